@@ -1,0 +1,210 @@
+namespace rqo150v
+{
+	using System;
+
+	/// <summary>
+	/// One adjustment line. The XML it builds places a value, quantity and lot adjustment under the
+	/// ItemRef.
+	/// </summary>
+	internal sealed class FRP : FRg, System.ICloneable
+	{
+		private FSH lotNumber;
+		private FPD item;
+		private FPF newQuantity;
+		private FPF quantityDifference;
+		private FXv newValue;
+		private FXv valueDifference;
+
+		public FRP() : base()
+		{
+			this.g("AdjustmentLine", 1, 1, 2);
+		}
+
+		public FRP(string data) : base()
+		{
+			this.g("AdjustmentLine", 1, 1, 2);
+			KG(data);
+		}
+
+		/// <summary>
+		/// This is a shallow copy, so the clone shares its field objects with the source line.
+		/// </summary>
+		public object Clone()
+		{
+			object copy = MemberwiseClone();
+			return copy;
+		}
+
+		public override string xI()
+		{
+			string result = "AdjustmentLineRet";
+			return result;
+		}
+
+		protected internal override void xw()
+		{
+			this.bsk = new FSH((object) null, "", "LineId", "TxnLineID", 2, 2, 0);
+			this.item = new FPD(null, "", "Item", "ItemRef", 0, 2, 2);
+			this.newQuantity = new FPF((object) null, "", "NewQuantity", "NewQuantity", 1, 2, 1);
+			this.newValue = new FXv((object) null, "", "NewValue", "NewValue", 1, 2, 1);
+			this.lotNumber = new FSH((object) null, "", "LotNumber", "LotNumber", 1, 2, 2);
+			this.quantityDifference = new FPF((object) null, "", "QuantityDifference", "QuantityDifference", 1, 2, 2);
+			this.valueDifference = new FXv((object) null, "", "ValueDifference", "ValueDifference", 2, 2, 0);
+			// The seven slots match the seven fields below, with the line ID first.
+			this.bsj = new FRl[7];
+			this.J = 0;
+			this.bsj[this.J++] = this.bsk;
+			this.bsj[this.J++] = this.item;
+			this.bsj[this.J++] = this.newQuantity;
+			this.bsj[this.J++] = this.newValue;
+			this.bsj[this.J++] = this.lotNumber;
+			this.bsj[this.J++] = this.quantityDifference;
+			this.bsj[this.J++] = this.valueDifference;
+		}
+
+		public string k()
+		{
+			string result = this.item.D();
+			return result;
+		}
+
+		public string D()
+		{
+			string result = this.item.W();
+			return result;
+		}
+
+		public string m()
+		{
+			string result = this.quantityDifference.Y();
+			return result;
+		}
+
+		public string W()
+		{
+			string result = this.valueDifference.l();
+			return result;
+		}
+
+		public string n()
+		{
+			string result = this.newValue.l();
+			return result;
+		}
+
+		public string l()
+		{
+			string result = this.newQuantity.Y();
+			return result;
+		}
+
+		public string t()
+		{
+			string result = this.lotNumber.Y();
+			return result;
+		}
+
+		public void m(string value)
+		{
+			this.item.l(value);
+		}
+
+		public void f(string value)
+		{
+			this.item.i(value);
+		}
+
+		public void Q(string value)
+		{
+			this.lotNumber.xq(value);
+		}
+
+		/// <summary>
+		/// Setting QuantityDifference clears NewQuantity and NewValue, so the line keeps only one
+		/// kind of quantity adjustment.
+		/// </summary>
+		public void a(string value)
+		{
+			this.newQuantity.l("");
+			this.newValue.V("");
+			this.quantityDifference.l(value);
+		}
+
+		/// <summary>
+		/// Setting a new value clears QuantityDifference, but NewQuantity is kept because it may be
+		/// sent inside ValueAdjustment.
+		/// </summary>
+		public void l(string value)
+		{
+			this.quantityDifference.l("");
+			this.newValue.V(value);
+		}
+
+		public void h(string value)
+		{
+			this.quantityDifference.l("");
+			this.newQuantity.l(value);
+		}
+
+		internal override string xy()
+		{
+			yqn builder = new yqn();
+			builder.yL(this.xP());
+			bool flag = this.item.xT();
+			if (!flag)
+			{
+				throw new FHE(201, "Required field Adjustment ItemRef not specified.");
+			}
+			builder.yL(this.item.xy());
+			// When NewValue is set the line becomes a ValueAdjustment, and a NewQuantity is sent
+			// with it if one is present. Otherwise it becomes a QuantityAdjustment that needs
+			// NewQuantity or QuantityDifference.
+			flag = !this.newValue.xT();
+			if (!flag)
+			{
+				builder.yL("<ValueAdjustment>");
+				flag = !this.newQuantity.xT();
+				if (!flag)
+				{
+					builder.yL(this.newQuantity.xy());
+				}
+				builder.yL(this.newValue.xy());
+				builder.yL("</ValueAdjustment>");
+			}
+			else
+			{
+				builder.yL("<QuantityAdjustment>");
+				flag = this.newQuantity.xT() || this.quantityDifference.xT();
+				if (!flag)
+				{
+					throw new FHE(201, "You must set a NewValue, NewQuantity, or QuantityDifference for each adjustment line.");
+				}
+				// If both are set, NewQuantity wins and QuantityDifference is left out.
+				flag = !this.newQuantity.xT();
+				if (!flag)
+				{
+					builder.yL(this.newQuantity.xy());
+				}
+				else
+				{
+					flag = !this.quantityDifference.xT();
+					if (!flag)
+					{
+						builder.yL(this.quantityDifference.xy());
+					}
+				}
+				builder.yL("</QuantityAdjustment>");
+			}
+			flag = !this.lotNumber.xT();
+			if (!flag)
+			{
+				builder.yL("<LotNumberAdjustment>");
+				builder.yL(this.lotNumber.xy());
+				builder.yL("</LotNumberAdjustment>");
+			}
+			builder.yL(this.xr());
+			string result = builder.J();
+			return result;
+		}
+	}
+}

@@ -1,0 +1,283 @@
+namespace rqo150v
+{
+	using System;
+
+	/// <summary>
+	/// A payment applied to one transaction, which can carry a credit memo and a discount.
+	/// </summary>
+	internal sealed class FRo : FRg, System.ICloneable
+	{
+		private FSH txnId;
+		private FSH txnType;
+		private FSH refNumber;
+		private FSH creditTxnId;
+		private FXv balanceRemaining;
+		private FXv amount;
+		private FXv discountAmount;
+		private FXv appliedAmount;
+		private FXv paymentAmount;
+		private FSS txnDate;
+		private FPD discountAccount;
+		/// <summary>
+		/// When this is non-empty, the raw XML replaces everything the fields would otherwise
+		/// build.
+		/// </summary>
+		private string rawXml;
+
+		public FRo() : base()
+		{
+			this.g("AppliedToTxn", 0, 1, 2);
+		}
+
+		public FRo(string data) : base()
+		{
+			this.g("AppliedToTxn", 0, 1, 2);
+			KG(data);
+		}
+
+		public object Clone()
+		{
+			object copy = MemberwiseClone();
+			return copy;
+		}
+
+		public override string xI()
+		{
+			string result = "AppliedToTxnRet";
+			return result;
+		}
+
+		protected internal override void xw()
+		{
+			this.txnId = new FSH((object) null, "", "Id", "TxnID", 0, 0, 2);
+			this.paymentAmount = new FXv((object) null, "", "PaymentAmount", "PaymentAmount", 1, 1, 2);
+			this.creditTxnId = new FSH((object) null, "", "CreditMemoId", "CreditTxnID", 1, 1, 2);
+			this.appliedAmount = new FXv((object) null, "", "CreditMemoAppliedAmount", "AppliedAmount", 1, 1, 2);
+			this.discountAmount = new FXv((object) null, "", "DiscountAmount", "DiscountAmount", 1, 1, 0);
+			this.discountAccount = new FPD(null, "", "DiscountAccount", "DiscountAccountRef", 1, 1, 0);
+			this.txnType = new FSH((object) null, "", "TransactionType", "TxnType", 2, 2, 0);
+			this.txnDate = new FSS((object) null, "", "TransactionDate", "TxnDate", 2, 2, 0);
+			this.refNumber = new FSH((object) null, "", "RefNumber", "RefNumber", 2, 2, 0);
+			this.balanceRemaining = new FXv((object) null, "", "BalanceRemaining", "BalanceRemaining", 2, 2, 0);
+			this.amount = new FXv((object) null, "", "Amount", "Amount", 2, 2, 0);
+			this.J = 0;
+			this.bsj = new FRl[11];
+			this.bsj[this.J++] = this.txnId;
+			this.bsj[this.J++] = this.paymentAmount;
+			this.bsj[this.J++] = this.creditTxnId;
+			this.bsj[this.J++] = this.appliedAmount;
+			this.bsj[this.J++] = this.discountAmount;
+			this.bsj[this.J++] = this.discountAccount;
+			this.bsj[this.J++] = this.txnType;
+			this.bsj[this.J++] = this.txnDate;
+			this.bsj[this.J++] = this.refNumber;
+			this.bsj[this.J++] = this.balanceRemaining;
+			this.bsj[this.J++] = this.amount;
+			this.rawXml = "";
+		}
+
+		internal override bool xT()
+		{
+			bool result;
+			// A line that has raw XML counts as set even when all its fields are empty.
+			bool empty = this.rawXml.Length <= 0;
+			if (!empty)
+			{
+				result = true;
+			}
+			else
+			{
+				result = base.xT();
+			}
+			return result;
+		}
+
+		internal override string xy()
+		{
+			yqn builder = new yqn();
+			bool flag = this.rawXml.Length <= 0;
+			if (!flag)
+			{
+				builder.yL(this.rawXml);
+			}
+			else
+			{
+				// L selects the wrapper element: mode 1 uses xo and xC, and every other mode uses
+				// xP and xr.
+				flag = !(this.L == 1);
+				if (!flag)
+				{
+					builder.yL(this.xo());
+				}
+				else
+				{
+					builder.yL(this.xP());
+				}
+				flag = this.txnId.xT();
+				if (!flag)
+				{
+					throw new FHE(201, "You must set a RefId for each AppliedTo line.");
+				}
+				builder.yL(this.txnId.xy());
+				// In mode 1, when no PaymentAmount has been set, the read-only Amount is sent as
+				// PaymentAmount; if Amount is also empty, nothing is sent.
+				flag = this.L != 1 || this.paymentAmount.xT();
+				if (!flag)
+				{
+					flag = !this.amount.xT();
+					if (!flag)
+					{
+						builder.yL("<PaymentAmount>" + this.amount.xH() + "</PaymentAmount>");
+					}
+				}
+				else
+				{
+					builder.yL(this.paymentAmount.Z(this.L));
+				}
+				// The credit memo ID and applied amount must be given together or not at all.
+				// Giving only one throws error 201.
+				flag = !this.creditTxnId.xT() && !this.appliedAmount.xT();
+				if (!flag)
+				{
+					flag = this.creditTxnId.xT() && this.appliedAmount.xT();
+					if (!flag)
+					{
+						throw new FHE(201, "CreditMemoId and CreditMemoAppliedAmount must either both be present, or neither be present in an AppliedTo line.");
+					}
+					builder.yL("<SetCredit>");
+					builder.yL(this.creditTxnId.xy());
+					builder.yL(this.appliedAmount.xy());
+					builder.yL("</SetCredit>");
+				}
+				builder.yL(this.discountAmount.Z(this.L));
+				builder.yL(this.discountAccount.Z(this.L));
+				flag = !(this.L == 1);
+				if (!flag)
+				{
+					builder.yL(this.xC());
+				}
+				else
+				{
+					builder.yL(this.xr());
+				}
+			}
+			string result = builder.J();
+			return result;
+		}
+
+		public string S()
+		{
+			string result = this.amount.l();
+			return result;
+		}
+
+		public string a()
+		{
+			string result = this.balanceRemaining.l();
+			return result;
+		}
+
+		public string e()
+		{
+			string result = this.appliedAmount.l();
+			return result;
+		}
+
+		public string D()
+		{
+			string result = this.creditTxnId.Y();
+			return result;
+		}
+
+		public string t()
+		{
+			string result = this.discountAccount.D();
+			return result;
+		}
+
+		public string g()
+		{
+			string result = this.discountAccount.W();
+			return result;
+		}
+
+		public string B()
+		{
+			string result = this.discountAmount.l();
+			return result;
+		}
+
+		public string i()
+		{
+			string result = this.paymentAmount.l();
+			return result;
+		}
+
+		public string O()
+		{
+			string result = this.txnId.Y();
+			return result;
+		}
+
+		public string k()
+		{
+			string result = this.refNumber.Y();
+			return result;
+		}
+
+		public string Q()
+		{
+			string result = this.txnType.Y();
+			return result;
+		}
+
+		public string Z()
+		{
+			string result = this.txnDate.Y();
+			return result;
+		}
+
+		public void i(string value)
+		{
+			this.appliedAmount.h(value);
+		}
+
+		public void h(string value)
+		{
+			this.creditTxnId.xq(value);
+		}
+
+		public void O(string value)
+		{
+			this.discountAccount.l(value);
+		}
+
+		public void n(string value)
+		{
+			this.discountAccount.i(value);
+		}
+
+		public void U(string value)
+		{
+			this.discountAmount.h(value);
+		}
+
+		public void t(string value)
+		{
+			this.paymentAmount.h(value);
+		}
+
+		public void a(string value)
+		{
+			this.txnId.xq(value);
+		}
+
+		/// <summary>
+		/// The value is stored as given and emitted verbatim by xy.
+		/// </summary>
+		public void D(string value)
+		{
+			this.rawXml = value;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+
+namespace rqo150v
+{
+	/// <summary>
+	/// Reference to an item sales tax, selectable by id or by full name.
+	/// </summary>
+	internal sealed class FXu : System.ICloneable
+	{
+		private FPD salesTaxRef;
+
+		public FXu()
+		{
+			salesTaxRef = new FPD(null, "", "ItemSalesTax", "ItemSalesTaxRef", 0, 0, 2);
+		}
+
+		public FXu(string value) : this()
+		{
+			salesTaxRef.KG(value);
+		}
+
+		/// <summary>
+		/// The copy is shallow, so the clone and the original share the same reference object.
+		/// </summary>
+		public object Clone()
+		{
+			object copy = MemberwiseClone();
+			return copy;
+		}
+
+		public void f(string value)
+		{
+			salesTaxRef.i(value);
+		}
+
+		public void Q(string value)
+		{
+			salesTaxRef.l(value);
+		}
+
+		public string D()
+		{
+			string result = salesTaxRef.W();
+			return result;
+		}
+
+		public string Y()
+		{
+			string result = salesTaxRef.D();
+			return result;
+		}
+
+		public string Q()
+		{
+			string result = salesTaxRef.xy();
+			return result;
+		}
+	}
+}

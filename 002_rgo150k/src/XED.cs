@@ -1,0 +1,27 @@
+namespace rgo150k {
+  class XED : XEO, qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Restores a file or folder on the user&apos;s Google Drive to their trash folder.' >");
+      sb.kj(r);
+      sb.kj("<input  name=Id            desc='The Id of the resource to be restored from trash. required='true' />");
+      sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      W(item);
+      this.o.mh(item.EU("Id"));
+      try {
+        // Restores a trashed resource by Id; "Success" is only written if NK() does not throw.
+        this.K("RestoreFromTrash");
+        this.o.NK();
+      } finally {
+        d();
+      }
+      item.Ej("Success", "TRUE");
+      item.kX();
+    }
+  }
+}

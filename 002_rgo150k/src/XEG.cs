@@ -1,0 +1,21 @@
+namespace rgo150k {
+  /// <summary>
+  /// Describes an ad group ad delete operation; running it always throws lp.
+  /// </summary>
+  class XEG : qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Deletes an ad group ad.'>");
+      sb.kj(XTX.x);
+      sb.kj(XTX.iy);
+      sb.kj(XTX.iT);
+      sb.kj("</rsb:info>");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      throw new lp("Not supported yet.");
+    }
+  }
+}

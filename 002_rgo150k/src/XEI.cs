@@ -1,0 +1,22 @@
+namespace rgo150k {
+  /// <summary>
+  /// Describes an ad group create operation; running it always throws lp.
+  /// </summary>
+  class XEI : qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Creates a new ad group.'>");
+      sb.kj(XTX.x);
+      sb.kj(XTX.S);
+      sb.kj(XTX.K);
+      sb.kj(XTX.R);
+      sb.kj("</rsb:info>");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      throw new lp("Not supported yet.");
+    }
+  }
+}

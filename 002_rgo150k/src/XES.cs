@@ -1,0 +1,22 @@
+namespace rgo150k {
+  /// <summary>
+  /// Describes an ad group ad create operation; running it always throws lp.
+  /// </summary>
+  class XES : qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Creates a new ad group ad.'>");
+      sb.kj(XTX.x);
+      sb.kj(XTX.io);
+      sb.kj(XTX.ih);
+      sb.kj(XTX.iT);
+      sb.kj("</rsb:info>");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      throw new lp("Not supported yet.");
+    }
+  }
+}

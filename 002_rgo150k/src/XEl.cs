@@ -1,0 +1,19 @@
+namespace rgo150k {
+  class XEl : qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Creates a new ad group criterion.'>");
+      sb.kj(XTX.x);
+      sb.kj(XTX.iF);
+      sb.kj(XTX.iu);
+      sb.kj(XTX.iD);
+      sb.kj("</rsb:info>");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      throw new lp("Not supported yet.");
+    }
+  }
+}

@@ -1,0 +1,19 @@
+namespace rgo150k {
+  class XEu : qA {
+    public string M() {
+      Yf sb = new Yf();
+      sb.kj("<rsb:info desc='Updates an existing ad group ad.'>");
+      sb.kj(XTX.x);
+      sb.kj(XTX.ix);
+      sb.kj(XTX.ih);
+      sb.kj(XTX.iT);
+      sb.kj("</rsb:info>");
+      string msg = sb.ToString();
+      return msg;
+    }
+
+    public void N(ru item) {
+      throw new lp("Not supported yet.");
+    }
+  }
+}
