@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data.Common;
-using qbxmlns;
-using rdti;
 using Microsoft.VisualBasic;
 using System.Globalization;
 

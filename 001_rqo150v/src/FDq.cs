@@ -1,11 +1,6 @@
 using System;
 using System.Data.SqlTypes;
-using evdefen.util;
-using rsb;
-using NSDK;
 
-using evdefen.ads;
-using evdefen.core;
 
 using rqo150v;
 

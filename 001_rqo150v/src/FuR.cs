@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using System.Data.CData.QuickBooks;
 
 namespace rqo150v
 {

@@ -1,4 +1,3 @@
-using EvdeFen.ADO.NET.QuickBooks;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Transactions;
 using System.Management;
 using System.Resources;
-using System.Data.CData;
 using System.Web.Mail;
 //}}AFX_GENERATED_IMPORTS_END
 

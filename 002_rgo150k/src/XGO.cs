@@ -1,5 +1,4 @@
 using System;
-using rml150k;
 
 namespace rgo150k {
     internal sealed class XGO: XIb, XIZ, XIY {

@@ -454,6 +454,7 @@ namespace System.Data.CData.GoogleApps {
       /// Otherwise a cleared builder and one with a removed key would differ.
       /// </summary>
       public override void Clear() {
+        base.Clear();
         _AutoCache = false;
         _CacheConnection = "";
         _CacheLocation = "";
@@ -972,10 +973,10 @@ namespace System.Data.CData.GoogleApps {
           } else if (_comparer.Compare(key, "verbosity") == 0) {
             this.Verbosity = System.Convert.ToString(value);
             return true;
-          } else if(ProviderUndocumentedPropertyList.Contains(key)) {
+          } else if(ProviderUndocumentedPropertyList.Contains(key.ToLower())) {
             // A repeated key overwrites the earlier value. The value goes only into this
             // dictionary, never into the base connection string.
-            UndocumentedProperties[key] = System.Convert.ToString(value);
+            UndocumentedProperties[key.ToLower()] = System.Convert.ToString(value);
             return true;
           } else {
             // The key is not recognised here. The indexer setter turns this false into an
