@@ -1,0 +1,12 @@
+namespace rqo150v
+{
+	/// <summary>
+	/// An error in a request's content: a missing or invalid field, or a QBXMLVersion too low for it.
+	/// </summary>
+	internal class FHE : FHm
+	{
+		public FHE(int code, string message) : base(code, message)
+		{
+		}
+	}
+}
