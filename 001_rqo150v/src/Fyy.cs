@@ -33,8 +33,8 @@ namespace rqo150v
             if (rows.S() > 0)
             {
                 tu t = (tu)rows.U(0);
-                int idx = t.ds("");
-                if (idx > -1)
+                int idx = t.ds("qb:supportedqbxmlversion");
+                if (idx > 0)
                 {
                     return t.db("qb:supportedqbxmlversion", idx - 1);
                 }

@@ -92,5 +92,21 @@ namespace rqo150v
 		{
 			return s.Replace(oldValue, newValue);
 		}
+
+		// copies every attribute of src into dst; with append false a name's values replace dst's
+		public static void W(tu src, tu dst, bool append)
+		{
+			foreach (string name in src.dq())
+			{
+				if (!append)
+				{
+					dst.dN(name);
+				}
+				for (int i = 0; i < src.ds(name); i++)
+				{
+					dst.dK(name + "#", src.db(name, i));
+				}
+			}
+		}
 	}
 }

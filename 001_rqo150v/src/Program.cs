@@ -1,0 +1,83 @@
+using System;
+
+namespace rqo150v
+{
+	/// <summary>
+	/// The start: "rqo150v.exe OPERATION [name=value ...]" runs one operation of the registry and
+	/// prints each row as name=value lines, rows separated by a blank line. Connection settings
+	/// (CompanyFile, QBPOS, ...) are given the same way and go to the _connection item.
+	/// </summary>
+	internal class Program : Fj
+	{
+		private System.IO.TextWriter a;
+		private bool b;
+
+		public Program(System.IO.TextWriter output)
+		{
+			a = output;
+		}
+
+		public static int Main(string[] args)
+		{
+			if (args.Length == 0)
+			{
+				Console.Error.WriteLine("usage: rqo150v.exe OPERATION [name=value ...]");
+				return 2;
+			}
+			try
+			{
+				new Program(Console.Out).Run(args);
+				return 0;
+			}
+			catch (Exception e)
+			{
+				FHm code = e as FHm;
+				Console.Error.WriteLine("error" + (code != null ? " " + code.S() : "") + ": " + e.Message);
+				return 1;
+			}
+		}
+
+		public void Run(string[] args)
+		{
+			Dk op = QBEntityBase.operations.k(args[0]);
+			tu input = new tE();
+			tk items = new tk();
+			tu connection = items.a("_connection");
+			for (int i = 1; i < args.Length; i++)
+			{
+				int eq = args[i].IndexOf('=');
+				if (eq <= 0)
+				{
+					throw new Hk("The argument " + args[i] + " is not of the form name=value.");
+				}
+				string name = args[i].Substring(0, eq);
+				string value = args[i].Substring(eq + 1);
+				if (Array.Exists(FRv.settings, s => s.Equals(name, StringComparison.OrdinalIgnoreCase)))
+				{
+					connection.dK(name, value);
+				}
+				else
+				{
+					input.dK(name, value);
+				}
+			}
+			op.K(new ly(input, items, this));
+		}
+
+		public void s(tu row)
+		{
+			if (b)
+			{
+				a.WriteLine();
+			}
+			b = true;
+			foreach (string name in row.dq())
+			{
+				for (int i = 0; i < row.ds(name); i++)
+				{
+					a.WriteLine(name + "=" + row.db(name, i));
+				}
+			}
+		}
+	}
+}

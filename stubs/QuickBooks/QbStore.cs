@@ -1,0 +1,753 @@
+// Stand-in for the accounting package (desktop and point of sale): one store of records, kept in
+// the company file named at BeginSession, that answers qbXML (and qbposXML) requests: Add, Mod,
+// Query with filters, ListDel/TxnDel, ListMerge, HostQuery and CompanyQuery. Failures of the
+// connection itself are COMExceptions with an HRESULT, as the processors expect.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Xml;
+
+namespace rqo150v
+{
+	internal class QbStore
+	{
+		public const int NotOpen = unchecked((int)0x80040402);
+		public const int CannotOpenFile = unchecked((int)0x80040408);
+		public const int BadTicket = unchecked((int)0x80040403);
+		public const int BadRequest = unchecked((int)0x80040400);
+
+		private static readonly string[] listKinds = { "Account", "BillingRate", "Class", "Currency", "Customer", "CustomerMsg", "CustomerType", "DateDrivenTerms", "Employee", "InventorySite", "JobType", "OtherName", "PaymentMethod", "PriceLevel", "SalesRep", "SalesTaxCode", "ShipMethod", "StandardTerms", "Template", "ToDo", "UnitOfMeasureSet", "Vehicle", "Vendor", "VendorType" };
+		private static readonly Dictionary<string, KeyValuePair<List<string>, int>> iterators = new Dictionary<string, KeyValuePair<List<string>, int>>();
+
+		private bool open;
+		private Dictionary<string, string> sessions = new Dictionary<string, string>();
+
+		public short ResponseIndex;
+		public short ResponseCount;
+
+		public void Open(string appName)
+		{
+			open = true;
+		}
+
+		public void Close()
+		{
+			open = false;
+			sessions.Clear();
+		}
+
+		// The company file must exist; an empty file is a new company.
+		public string Begin(string file)
+		{
+			if (!open)
+			{
+				throw new COMException("The connection has not been opened.", NotOpen);
+			}
+			if (string.IsNullOrEmpty(file) || !System.IO.File.Exists(file))
+			{
+				throw new COMException("The company file \"" + file + "\" could not be opened.", CannotOpenFile);
+			}
+			try
+			{
+				Load(file);
+			}
+			catch (XmlException)
+			{
+				throw new COMException("The company file \"" + file + "\" could not be opened.", CannotOpenFile);
+			}
+			string ticket = "{" + Guid.NewGuid().ToString() + "}";
+			sessions[ticket] = file;
+			return ticket;
+		}
+
+		public void End(string ticket)
+		{
+			Session(ticket);
+			sessions.Remove(ticket);
+		}
+
+		public string File(string ticket)
+		{
+			return Session(ticket);
+		}
+
+		public string[] Companies()
+		{
+			return new List<string>(sessions.Values).ToArray();
+		}
+
+		private string Session(string ticket)
+		{
+			string file;
+			if (ticket == null || !sessions.TryGetValue(ticket, out file))
+			{
+				throw new COMException("The session ticket is not valid.", BadTicket);
+			}
+			return file;
+		}
+
+		private static XmlDocument Load(string file)
+		{
+			XmlDocument co = new XmlDocument();
+			if (new FileInfo(file).Length == 0)
+			{
+				co.LoadXml("<QBCompany next=\"1\"/>");
+				co.DocumentElement.SetAttribute("name", Path.GetFileNameWithoutExtension(file));
+			}
+			else
+			{
+				co.Load(file);
+			}
+			return co;
+		}
+
+		public string Process(string ticket, string request)
+		{
+			string file = Session(ticket);
+			XmlDocument rq = new XmlDocument();
+			try
+			{
+				rq.LoadXml(request);
+			}
+			catch (XmlException e)
+			{
+				throw new COMException("The request could not be parsed: " + e.Message, BadRequest);
+			}
+			XmlElement msgs = First(rq.DocumentElement, null);
+			if (msgs == null || !msgs.Name.EndsWith("MsgsRq"))
+			{
+				throw new COMException("The request has no messages.", BadRequest);
+			}
+			XmlDocument co = Load(file);
+			XmlDocument rs = new XmlDocument();
+			XmlElement root = rs.CreateElement(rq.DocumentElement.Name);
+			rs.AppendChild(root);
+			XmlElement rsMsgs = rs.CreateElement(msgs.Name.Substring(0, msgs.Name.Length - 2) + "Rs");
+			root.AppendChild(rsMsgs);
+			ResponseCount = 0;
+			foreach (XmlNode n in msgs.ChildNodes)
+			{
+				XmlElement e = n as XmlElement;
+				if (e == null)
+				{
+					continue;
+				}
+				XmlElement answer = Answer(e, co, rs);
+				if (e.HasAttribute("requestID"))
+				{
+					answer.SetAttribute("requestID", e.GetAttribute("requestID"));
+				}
+				rsMsgs.AppendChild(answer);
+				ResponseIndex = ResponseCount++;
+				if (int.Parse(answer.GetAttribute("statusCode")) > 1 && msgs.GetAttribute("onError") != "continueOnError")
+				{
+					break;
+				}
+			}
+			co.Save(file);
+			return "<?xml version=\"1.0\" ?>" + rs.OuterXml;
+		}
+
+		private XmlElement Answer(XmlElement rq, XmlDocument co, XmlDocument rs)
+		{
+			string name = rq.Name.EndsWith("Rq") ? rq.Name.Substring(0, rq.Name.Length - 2) : rq.Name;
+			XmlElement a = rs.CreateElement(name + "Rs");
+			try
+			{
+				if (name == "HostQuery")
+				{
+					Host(a);
+				}
+				else if (name == "CompanyQuery")
+				{
+					Company(rq, co, a);
+				}
+				else if (name == "ListDel" || name == "TxnDel")
+				{
+					Delete(name.Substring(0, name.Length - 3), rq, co, a);
+				}
+				else if (name == "ListMerge")
+				{
+					Merge(rq, co, a);
+				}
+				else if (name.EndsWith("Add"))
+				{
+					string kind = name.Substring(0, name.Length - 3);
+					a.AppendChild(Import(a, Add(kind, First(rq, kind + "Add"), co)));
+				}
+				else if (name.EndsWith("Mod"))
+				{
+					string kind = name.Substring(0, name.Length - 3);
+					a.AppendChild(Import(a, Mod(kind, First(rq, kind + "Mod"), co)));
+				}
+				else if (name.EndsWith("Query"))
+				{
+					Query(name.Substring(0, name.Length - 5), rq, co, a);
+				}
+				else
+				{
+					throw new Status(3000, "The request " + rq.Name + " is not supported.");
+				}
+				if (!a.HasAttribute("statusCode"))
+				{
+					Set(a, 0, "Info", "Status OK");
+				}
+			}
+			catch (Status s)
+			{
+				a.RemoveAll();
+				Set(a, s.Code, s.Code == 1 ? "Info" : "Error", s.Message);
+			}
+			return a;
+		}
+
+		private sealed class Status : Exception
+		{
+			public int Code;
+
+			public Status(int code, string message) : base(message)
+			{
+				Code = code;
+			}
+		}
+
+		private static void Set(XmlElement a, int code, string severity, string message)
+		{
+			a.SetAttribute("statusCode", code.ToString());
+			a.SetAttribute("statusSeverity", severity);
+			a.SetAttribute("statusMessage", message);
+		}
+
+		private static XmlElement First(XmlElement e, string name)
+		{
+			if (e == null)
+			{
+				return null;
+			}
+			foreach (XmlNode n in e.ChildNodes)
+			{
+				if (n is XmlElement && (name == null || n.Name == name))
+				{
+					return (XmlElement)n;
+				}
+			}
+			return null;
+		}
+
+		private static List<XmlElement> All(XmlElement e, string name)
+		{
+			List<XmlElement> r = new List<XmlElement>();
+			foreach (XmlNode n in e.ChildNodes)
+			{
+				if (n is XmlElement && n.Name == name)
+				{
+					r.Add((XmlElement)n);
+				}
+			}
+			return r;
+		}
+
+		private static string Text(XmlElement e, string name)
+		{
+			XmlElement c = First(e, name);
+			return c == null ? null : c.InnerText;
+		}
+
+		private static XmlNode Import(XmlElement to, XmlElement e)
+		{
+			return to.OwnerDocument.ImportNode(e, true);
+		}
+
+		private static void Add(XmlElement e, string name, string value)
+		{
+			XmlElement c = e.OwnerDocument.CreateElement(name);
+			c.InnerText = value;
+			e.AppendChild(c);
+		}
+
+		private static string Now()
+		{
+			return DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture);
+		}
+
+		private static bool IsList(string kind)
+		{
+			return Array.IndexOf(listKinds, kind) >= 0 || kind.StartsWith("Item");
+		}
+
+		private static string Kind(XmlElement record)
+		{
+			return record.Name.Substring(0, record.Name.Length - 3);
+		}
+
+		private static string Id(XmlElement record)
+		{
+			return Text(record, "ListID") ?? Text(record, "TxnID");
+		}
+
+		private static XmlElement Find(XmlDocument co, string id)
+		{
+			foreach (XmlNode n in co.DocumentElement.ChildNodes)
+			{
+				if (n is XmlElement && Id((XmlElement)n) == id)
+				{
+					return (XmlElement)n;
+				}
+			}
+			return null;
+		}
+
+		private static string NewId(XmlDocument co)
+		{
+			int next = int.Parse(co.DocumentElement.GetAttribute("next"));
+			co.DocumentElement.SetAttribute("next", (next + 1).ToString());
+			return (0x80000000L + next).ToString("X") + "-" + ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds);
+		}
+
+		private static void Stamp(XmlElement record)
+		{
+			XmlElement m = First(record, "TimeModified");
+			m.InnerText = Now();
+			XmlElement s = First(record, "EditSequence");
+			s.InnerText = (long.Parse(s.InnerText) + 1).ToString();
+		}
+
+		// the full name of a list record: the parent's full name, a colon and its name
+		private static void Name(XmlElement record, XmlDocument co)
+		{
+			XmlElement name = First(record, "Name");
+			if (name == null)
+			{
+				return;
+			}
+			string full = name.InnerText;
+			string parent = Text(First(record, "ParentRef") ?? record, "FullName");
+			if (First(record, "ParentRef") != null && parent != null)
+			{
+				full = parent + ":" + full;
+			}
+			XmlElement f = First(record, "FullName");
+			if (f == null)
+			{
+				f = co.CreateElement("FullName");
+				record.InsertAfter(f, name);
+			}
+			f.InnerText = full;
+		}
+
+		// a line given in an Add or Mod ("ItemLineAdd") becomes a returned line ("ItemLineRet") with its own id
+		private static bool IsLine(string name)
+		{
+			return (name.EndsWith("Add") || name.EndsWith("Mod")) && name.Contains("Line");
+		}
+
+		private static XmlElement Line(XmlDocument co, XmlElement given)
+		{
+			XmlElement line = co.CreateElement(given.Name.Substring(0, given.Name.Length - 3) + "Ret");
+			string id = Text(given, "TxnLineID");
+			Add(line, "TxnLineID", id == null || id == "-1" ? NewId(co) : id);
+			foreach (XmlNode c in given.ChildNodes)
+			{
+				if (c is XmlElement && c.Name != "TxnLineID")
+				{
+					line.AppendChild(co.ImportNode(c, true));
+				}
+			}
+			return line;
+		}
+
+		private XmlElement Add(string kind, XmlElement given, XmlDocument co)
+		{
+			if (given == null)
+			{
+				throw new Status(3000, "The request has no " + kind + "Add element.");
+			}
+			bool list = IsList(kind);
+			string name = Text(given, "Name");
+			if (list && name != null)
+			{
+				foreach (XmlNode n in co.DocumentElement.ChildNodes)
+				{
+					if (n.Name == kind + "Ret" && Text((XmlElement)n, "Name") == name && Text(First((XmlElement)n, "ParentRef") ?? (XmlElement)n, "FullName") == Text(First(given, "ParentRef") ?? given, "FullName"))
+					{
+						throw new Status(3100, "The name \"" + name + "\" of the list element is already in use.");
+					}
+				}
+			}
+			XmlElement record = co.CreateElement(kind + "Ret");
+			string now = Now();
+			Add(record, list ? "ListID" : "TxnID", NewId(co));
+			Add(record, "TimeCreated", now);
+			Add(record, "TimeModified", now);
+			Add(record, "EditSequence", "1");
+			if (!list)
+			{
+				Add(record, "TxnNumber", co.DocumentElement.GetAttribute("next"));
+			}
+			foreach (XmlNode c in given.ChildNodes)
+			{
+				if (c is XmlElement)
+				{
+					record.AppendChild(IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true));
+				}
+			}
+			if (list)
+			{
+				Name(record, co);
+				if (First(record, "IsActive") == null)
+				{
+					Add(record, "IsActive", "true");
+				}
+			}
+			co.DocumentElement.AppendChild(record);
+			return record;
+		}
+
+		private XmlElement Mod(string kind, XmlElement given, XmlDocument co)
+		{
+			if (given == null)
+			{
+				throw new Status(3000, "The request has no " + kind + "Mod element.");
+			}
+			string id = Text(given, "ListID") ?? Text(given, "TxnID");
+			XmlElement record = id == null ? null : Find(co, id);
+			if (record == null || Kind(record) != kind)
+			{
+				throw new Status(3120, "Object \"" + id + "\" specified in the request cannot be found.");
+			}
+			if (Text(given, "EditSequence") != Text(record, "EditSequence"))
+			{
+				throw new Status(3200, "The provided edit sequence \"" + Text(given, "EditSequence") + "\" is out-of-date.");
+			}
+			List<string> linesGiven = new List<string>();
+			foreach (XmlNode c in given.ChildNodes)
+			{
+				if (!(c is XmlElement) || c.Name == "ListID" || c.Name == "TxnID" || c.Name == "EditSequence")
+				{
+					continue;
+				}
+				if (IsLine(c.Name))
+				{
+					XmlElement line = Line(co, (XmlElement)c);
+					if (!linesGiven.Contains(line.Name))
+					{
+						// lines of a kind that the Mod names replace all the record's lines of that kind
+						linesGiven.Add(line.Name);
+						foreach (XmlElement old in All(record, line.Name))
+						{
+							record.RemoveChild(old);
+						}
+					}
+					record.AppendChild(line);
+					continue;
+				}
+				XmlElement existing = First(record, c.Name);
+				XmlNode value = co.ImportNode(c, true);
+				if (existing != null)
+				{
+					record.ReplaceChild(value, existing);
+				}
+				else
+				{
+					record.AppendChild(value);
+				}
+			}
+			if (IsList(kind))
+			{
+				Name(record, co);
+			}
+			Stamp(record);
+			return record;
+		}
+
+		private void Delete(string type, XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			string kind = Text(rq, type + "DelType");
+			string idName = type == "List" ? "ListID" : "TxnID";
+			string id = Text(rq, idName);
+			XmlElement record = id == null ? null : Find(co, id);
+			if (record == null || Kind(record) != kind)
+			{
+				throw new Status(3120, "Object \"" + id + "\" specified in the request cannot be found.");
+			}
+			co.DocumentElement.RemoveChild(record);
+			Add(a, type + "DelType", kind);
+			Add(a, idName, id);
+			Add(a, "TimeDeleted", Now());
+			if (type == "List")
+			{
+				Add(a, "FullName", Text(record, "FullName") ?? "");
+			}
+			else if (Text(record, "RefNumber") != null)
+			{
+				Add(a, "RefNumber", Text(record, "RefNumber"));
+			}
+		}
+
+		// the records that refer to the merged-from element refer to the merged-to one, which then stays alone
+		private void Merge(XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			string kind = Text(rq, "ListMergeType");
+			XmlElement from = First(rq, "MergeFrom") ?? rq;
+			XmlElement to = First(rq, "MergeTo") ?? rq;
+			XmlElement fromRecord = Find(co, Text(from, "ListID") ?? "");
+			XmlElement toRecord = Find(co, Text(to, "ListID") ?? "");
+			if (fromRecord == null || toRecord == null || Kind(fromRecord) != kind || Kind(toRecord) != kind)
+			{
+				throw new Status(3120, "An object specified in the merge cannot be found.");
+			}
+			if (Text(from, "EditSequence") != Text(fromRecord, "EditSequence") || Text(to, "EditSequence") != Text(toRecord, "EditSequence"))
+			{
+				throw new Status(3200, "The provided edit sequence is out-of-date.");
+			}
+			string fromId = Text(fromRecord, "ListID");
+			foreach (XmlElement reference in co.DocumentElement.SelectNodes("//*[ListID='" + fromId + "']"))
+			{
+				if (reference.Name.EndsWith("Ref"))
+				{
+					First(reference, "ListID").InnerText = Text(toRecord, "ListID");
+					XmlElement full = First(reference, "FullName");
+					if (full != null)
+					{
+						full.InnerText = Text(toRecord, "FullName") ?? full.InnerText;
+					}
+				}
+			}
+			co.DocumentElement.RemoveChild(fromRecord);
+			Stamp(toRecord);
+			Add(a, "ListMergeType", kind);
+			XmlElement merged = a.OwnerDocument.CreateElement("MergeTo");
+			Add(merged, "ListID", Text(toRecord, "ListID"));
+			Add(merged, "EditSequence", Text(toRecord, "EditSequence"));
+			a.AppendChild(merged);
+		}
+
+		private void Host(XmlElement a)
+		{
+			XmlElement h = a.OwnerDocument.CreateElement("HostRet");
+			Add(h, "ProductName", "Accounting host stand-in");
+			Add(h, "MajorVersion", "13");
+			Add(h, "MinorVersion", "0");
+			Add(h, "Country", "US");
+			foreach (string v in new string[] { "1.0", "1.1", "2.0", "2.1", "3.0", "4.0", "4.1", "5.0", "6.0", "7.0", "8.0", "9.0", "10.0", "11.0", "12.0", "13.0" })
+			{
+				Add(h, "SupportedQBXMLVersion", v);
+			}
+			Add(h, "IsAutomaticLogin", "false");
+			Add(h, "QBFileMode", "SingleUser");
+			a.AppendChild(h);
+		}
+
+		private void Company(XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			XmlElement c = a.OwnerDocument.CreateElement("CompanyRet");
+			Add(c, "IsSampleCompany", "false");
+			Add(c, "CompanyName", co.DocumentElement.GetAttribute("name"));
+			foreach (XmlElement ext in co.DocumentElement.SelectNodes("CompanyDataExt/DataExtRet"))
+			{
+				if (All(rq, "OwnerID").Exists(o => o.InnerText == Text(ext, "OwnerID")))
+				{
+					c.AppendChild(Import(a, ext));
+				}
+			}
+			a.AppendChild(c);
+		}
+
+		private void Query(string kind, XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			List<XmlElement> found = new List<XmlElement>();
+			string iterator = rq.GetAttribute("iterator");
+			if (iterator == "Continue" || iterator == "Stop")
+			{
+				string itId = rq.GetAttribute("iteratorID");
+				if (!iterators.ContainsKey(itId))
+				{
+					throw new Status(3000, "The iterator \"" + itId + "\" is not valid.");
+				}
+				KeyValuePair<List<string>, int> it = iterators[itId];
+				iterators.Remove(itId);
+				if (iterator == "Stop")
+				{
+					return;
+				}
+				Page(it.Key, it.Value, rq, co, a, itId);
+				return;
+			}
+			foreach (XmlNode n in co.DocumentElement.ChildNodes)
+			{
+				XmlElement r = n as XmlElement;
+				if (r != null && r.Name.EndsWith("Ret") && (Kind(r) == kind || (kind == "Item" && Kind(r).StartsWith("Item"))) && Matches(r, rq))
+				{
+					found.Add(r);
+				}
+			}
+			List<string> ids = found.ConvertAll(Id);
+			if (iterator == "Start")
+			{
+				Page(ids, 0, rq, co, a, "{" + Guid.NewGuid().ToString() + "}");
+				return;
+			}
+			int max = int.Parse(Text(rq, "MaxReturned") ?? "0");
+			if (max > 0 && ids.Count > max)
+			{
+				ids.RemoveRange(max, ids.Count - max);
+			}
+			Output(ids, rq, co, a);
+		}
+
+		private void Page(List<string> ids, int start, XmlElement rq, XmlDocument co, XmlElement a, string itId)
+		{
+			int max = int.Parse(Text(rq, "MaxReturned") ?? "0");
+			int count = max > 0 ? Math.Min(max, ids.Count - start) : ids.Count - start;
+			int remaining = ids.Count - start - count;
+			if (remaining > 0)
+			{
+				iterators[itId] = new KeyValuePair<List<string>, int>(ids, start + count);
+			}
+			a.SetAttribute("iteratorRemainingCount", remaining.ToString());
+			a.SetAttribute("iteratorID", itId);
+			Output(ids.GetRange(start, count), rq, co, a);
+		}
+
+		private void Output(List<string> ids, XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			bool lines = Text(rq, "IncludeLineItems") == "true" || Text(rq, "IncludeLineItems") == "1";
+			List<string> only = All(rq, "IncludeRetElement").ConvertAll(e => e.InnerText);
+			List<string> owners = All(rq, "OwnerID").ConvertAll(e => e.InnerText);
+			foreach (string id in ids)
+			{
+				XmlElement r = Find(co, id);
+				if (r == null)
+				{
+					continue;
+				}
+				XmlElement copy = (XmlElement)Import(a, r);
+				List<XmlNode> drop = new List<XmlNode>();
+				foreach (XmlNode c in copy.ChildNodes)
+				{
+					bool line = c.Name.Contains("Line") && c.Name.EndsWith("Ret");
+					if ((line && !lines && !IsList(Kind(r))) || (c.Name == "DataExtRet" && !owners.Contains(Text((XmlElement)c, "OwnerID"))) || (only.Count > 0 && !only.Contains(c.Name) && c.Name != "DataExtRet"))
+					{
+						drop.Add(c);
+					}
+				}
+				foreach (XmlNode c in drop)
+				{
+					copy.RemoveChild(c);
+				}
+				a.AppendChild(copy);
+			}
+			if (ids.Count == 0)
+			{
+				throw new Status(1, "A query request did not find a matching object in the company file.");
+			}
+		}
+
+		// the filters of a query
+		private static bool Matches(XmlElement r, XmlElement rq)
+		{
+			List<string> ids = All(rq, "ListID").ConvertAll(e => e.InnerText);
+			ids.AddRange(All(rq, "TxnID").ConvertAll(e => e.InnerText));
+			List<string> names = All(rq, "FullName").ConvertAll(e => e.InnerText);
+			List<string> refs = All(rq, "RefNumber").ConvertAll(e => e.InnerText);
+			if (ids.Count + names.Count + refs.Count > 0)
+			{
+				return ids.Contains(Id(r)) || names.Contains(Text(r, "FullName") ?? Text(r, "Name")) || refs.Contains(Text(r, "RefNumber"));
+			}
+			string active = Text(rq, "ActiveStatus") ?? "ActiveOnly";
+			if (First(r, "IsActive") != null && active != "All" && (Text(r, "IsActive") == "true") != (active == "ActiveOnly"))
+			{
+				return false;
+			}
+			XmlElement modified = First(rq, "ModifiedDateRangeFilter") ?? rq;
+			if (!InRange(Text(r, "TimeModified"), Text(modified, "FromModifiedDate"), Text(modified, "ToModifiedDate")))
+			{
+				return false;
+			}
+			XmlElement txnDate = First(rq, "TxnDateRangeFilter") ?? rq;
+			if ((Text(txnDate, "FromTxnDate") != null || Text(txnDate, "ToTxnDate") != null) && (Text(r, "TxnDate") == null || !InRange(Text(r, "TxnDate"), Text(txnDate, "FromTxnDate"), Text(txnDate, "ToTxnDate"))))
+			{
+				return false;
+			}
+			XmlElement nameFilter = First(rq, "NameFilter");
+			if (nameFilter != null && !Like(Text(r, "FullName") ?? Text(r, "Name"), Text(nameFilter, "MatchCriterion"), Text(nameFilter, "Name")))
+			{
+				return false;
+			}
+			XmlElement refFilter = First(rq, "RefNumberFilter");
+			if (refFilter != null && !Like(Text(r, "RefNumber"), Text(refFilter, "MatchCriterion"), Text(refFilter, "RefNumber")))
+			{
+				return false;
+			}
+			if (!Refers(r, First(rq, "EntityFilter"), "EntityRef", "CustomerRef", "VendorRef", "PayeeEntityRef", "EmployeeRef") || !Refers(r, First(rq, "AccountFilter"), "AccountRef") || !Refers(r, First(rq, "CurrencyFilter"), "CurrencyRef"))
+			{
+				return false;
+			}
+			XmlElement balance = First(rq, "TotalBalanceFilter");
+			if (balance != null)
+			{
+				decimal have = decimal.Parse(Text(r, "TotalBalance") ?? Text(r, "Balance") ?? "0", CultureInfo.InvariantCulture);
+				int cmp = have.CompareTo(decimal.Parse(Text(balance, "Amount"), CultureInfo.InvariantCulture));
+				switch (Text(balance, "Operator"))
+				{
+					case "LessThan": return cmp < 0;
+					case "LessThanEqual": return cmp <= 0;
+					case "Equal": return cmp == 0;
+					case "GreaterThan": return cmp > 0;
+					default: return cmp >= 0;
+				}
+			}
+			return true;
+		}
+
+		private static bool InRange(string value, string from, string to)
+		{
+			if (from == null && to == null)
+			{
+				return true;
+			}
+			DateTime v = DateTime.Parse(value, CultureInfo.InvariantCulture);
+			return (from == null || v >= DateTime.Parse(from, CultureInfo.InvariantCulture)) && (to == null || v <= DateTime.Parse(to, CultureInfo.InvariantCulture).AddDays(to.Length <= 10 ? 1 : 0));
+		}
+
+		private static bool Like(string value, string criterion, string pattern)
+		{
+			if (value == null)
+			{
+				return false;
+			}
+			value = value.ToLowerInvariant();
+			pattern = (pattern ?? "").ToLowerInvariant();
+			switch (criterion)
+			{
+				case "StartsWith": return value.StartsWith(pattern);
+				case "EndsWith": return value.EndsWith(pattern);
+				default: return value.Contains(pattern);
+			}
+		}
+
+		// with a filter given, the record (or one of its lines) refers to the named list element in one of the references ending so
+		private static bool Refers(XmlElement r, XmlElement filter, params string[] endings)
+		{
+			if (filter == null)
+			{
+				return true;
+			}
+			List<string> ids = All(filter, "ListID").ConvertAll(e => e.InnerText);
+			List<string> names = All(filter, "FullName").ConvertAll(e => e.InnerText);
+			foreach (XmlElement e in r.GetElementsByTagName("*"))
+			{
+				foreach (string ending in endings)
+				{
+					if (e.Name.EndsWith(ending) && (ids.Contains(Text(e, "ListID")) || names.Contains(Text(e, "FullName"))))
+					{
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+	}
+}
