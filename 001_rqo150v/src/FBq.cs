@@ -165,7 +165,7 @@ namespace rqo150v
 				if (node.W())
 				{
 					//zero it out
-					return k.Q("");
+					return k.Q("TxnID");
 				}
 				else // it's a valid value.
 				{

@@ -6,7 +6,7 @@ namespace rqo150v
 	/// The connection base of the request components: the connection settings, the qbXML version,
 	/// the request envelope and the way requests reach the accounting package (bqm).
 	/// </summary>
-	internal class FRv
+	internal class FRv : FRm
 	{
 		// the connection settings KH knows
 		internal static readonly string[] settings = { "CompanyFile", "ApplicationId", "ApplicationName", "ConnectionMode", "QBXMLVersion", "QBPOS", "QBPOSVersion", "QBPOSComputerName", "QBPOSPractice", "DelayAfterOpen", "PersistentIdleTimeout" };
