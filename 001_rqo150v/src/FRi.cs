@@ -3,7 +3,8 @@ namespace rqo150v
 	/// <summary>
 	/// A collection of lines (i): a is the line element, x the group-line element, p and I their
 	/// elements in a response. xs(xml) adds one line made from the XML of a returned line; xs("") adds
-	/// an empty one. The lines are written in order, each in the request's mode.
+	/// an empty one. The lines are written in order, each in the request's mode and under the
+	/// collection's line element.
 	/// </summary>
 	internal abstract class FRi : FRl
 	{
@@ -51,6 +52,10 @@ namespace rqo150v
 			yqn builder = new yqn();
 			foreach (object line in f())
 			{
+				if (line is FRg && a.Length > 0)
+				{
+					((FRg) line).f(a);
+				}
 				if (line is FRl)
 				{
 					builder.yL(((FRl) line).Z(L));
