@@ -5,7 +5,7 @@ namespace rqo150v
 	/// <summary>
 	/// The start: "rqo150v.exe OPERATION [name=value ...]" runs one operation of the registry and
 	/// prints each row as name=value lines, rows separated by a blank line. Connection settings
-	/// (CompanyFile, QBPOS, ...) are given the same way and go to the _connection item.
+	/// (CompanyFile, QBPOS, ...) are given the same way; they are inputs too and go to the _connection item.
 	/// </summary>
 	internal class Program : Fj
 	{
@@ -56,10 +56,7 @@ namespace rqo150v
 				{
 					connection.dK(name, value);
 				}
-				else
-				{
-					input.dK(name, value);
-				}
+				input.dK(name, value);
 			}
 			op.K(new ly(input, items, this));
 		}

@@ -358,6 +358,33 @@ namespace rqo150v
 			return line;
 		}
 
+		// a reference given by ListID or FullName is completed with the other, as returned records carry both
+		private static void Resolve(XmlElement record, XmlDocument co)
+		{
+			foreach (XmlElement reference in record.SelectNodes(".//*[substring(name(), string-length(name()) - 2) = 'Ref']"))
+			{
+				string id = Text(reference, "ListID");
+				string name = Text(reference, "FullName");
+				XmlElement target = null;
+				foreach (XmlNode n in co.DocumentElement.ChildNodes)
+				{
+					XmlElement r = n as XmlElement;
+					if (r != null && Text(r, "ListID") != null && (id != null ? Text(r, "ListID") == id : Text(r, "FullName") == name))
+					{
+						target = r;
+						break;
+					}
+				}
+				if (target == null)
+				{
+					throw new Status(3140, "There is an invalid reference to \"" + (id ?? name) + "\" in " + reference.Name + ".");
+				}
+				reference.RemoveAll();
+				Add(reference, "ListID", Text(target, "ListID"));
+				Add(reference, "FullName", Text(target, "FullName") ?? Text(target, "Name") ?? "");
+			}
+		}
+
 		private XmlElement Add(string kind, XmlElement given, XmlDocument co)
 		{
 			if (given == null)
@@ -393,6 +420,7 @@ namespace rqo150v
 					record.AppendChild(IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true));
 				}
 			}
+			Resolve(record, co);
 			if (list)
 			{
 				Name(record, co);
@@ -421,6 +449,8 @@ namespace rqo150v
 			{
 				throw new Status(3200, "The provided edit sequence \"" + Text(given, "EditSequence") + "\" is out-of-date.");
 			}
+			XmlElement stored = record;
+			record = (XmlElement)stored.CloneNode(true);
 			List<string> linesGiven = new List<string>();
 			foreach (XmlNode c in given.ChildNodes)
 			{
@@ -454,11 +484,13 @@ namespace rqo150v
 					record.AppendChild(value);
 				}
 			}
+			Resolve(record, co);
 			if (IsList(kind))
 			{
 				Name(record, co);
 			}
 			Stamp(record);
+			co.DocumentElement.ReplaceChild(record, stored);
 			return record;
 		}
 
