@@ -1,6 +1,6 @@
 // Stand-in for the accounting package (desktop and point of sale): one store of records, kept in
 // the company file named at BeginSession, that answers qbXML (and qbposXML) requests: Add, Mod,
-// Query with filters, ListDel/TxnDel, ListMerge, HostQuery and CompanyQuery. Failures of the
+// Query with filters, ListDel/TxnDel (and the deleted-rows queries), ListMerge, HostQuery and CompanyQuery. Failures of the
 // connection itself are COMExceptions with an HRESULT, as the processors expect.
 using System;
 using System.Collections.Generic;
@@ -167,6 +167,10 @@ namespace rqo150v
 				else if (name == "ListDel" || name == "TxnDel")
 				{
 					Delete(name.Substring(0, name.Length - 3), rq, co, a);
+				}
+				else if (name == "ListDeletedQuery" || name == "TxnDeletedQuery")
+				{
+					Deleted(name.Substring(0, 3) == "Txn" ? "Txn" : "List", rq, co, a);
 				}
 				else if (name == "ListMerge")
 				{
@@ -505,6 +509,17 @@ namespace rqo150v
 				throw new Status(3120, "Object \"" + id + "\" specified in the request cannot be found.");
 			}
 			co.DocumentElement.RemoveChild(record);
+			XmlElement deleted = First(co.DocumentElement, "Deleted");
+			if (deleted == null)
+			{
+				deleted = (XmlElement)co.DocumentElement.AppendChild(co.CreateElement("Deleted"));
+			}
+			XmlElement entry = (XmlElement)deleted.AppendChild(co.CreateElement(type + "DeletedRet"));
+			Add(entry, type + "DelType", kind);
+			Add(entry, idName, id);
+			Add(entry, "TimeCreated", Text(record, "TimeCreated"));
+			Add(entry, "TimeDeleted", Now());
+			Add(entry, type == "List" ? "FullName" : "RefNumber", Text(record, type == "List" ? "FullName" : "RefNumber") ?? "");
 			Add(a, type + "DelType", kind);
 			Add(a, idName, id);
 			Add(a, "TimeDeleted", Now());
@@ -515,6 +530,24 @@ namespace rqo150v
 			else if (Text(record, "RefNumber") != null)
 			{
 				Add(a, "RefNumber", Text(record, "RefNumber"));
+			}
+		}
+
+		// the deletions of the kinds asked for, in the deleted-date range
+		private void Deleted(string type, XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			List<string> kinds = All(rq, type + "DelType").ConvertAll(e => e.InnerText);
+			XmlElement range = First(rq, "DeletedDateRangeFilter") ?? rq;
+			foreach (XmlElement entry in co.DocumentElement.SelectNodes("Deleted/" + type + "DeletedRet"))
+			{
+				if ((kinds.Count == 0 || kinds.Contains(Text(entry, type + "DelType"))) && InRange(Text(entry, "TimeDeleted"), Text(range, "FromDeletedDate"), Text(range, "ToDeletedDate")))
+				{
+					a.AppendChild(Import(a, entry));
+				}
+			}
+			if (!a.HasChildNodes)
+			{
+				throw new Status(1, "A query request did not find a matching object in the company file.");
 			}
 		}
 
