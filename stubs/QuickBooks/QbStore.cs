@@ -1,6 +1,6 @@
 // Stand-in for the accounting package (desktop and point of sale): one store of records, kept in
 // the company file named at BeginSession, that answers qbXML (and qbposXML) requests: Add, Mod,
-// Query with filters, ListDel/TxnDel, ListMerge, HostQuery and CompanyQuery. Failures of the
+// Query with filters, ListDel/TxnDel (and the deleted-rows queries), ListMerge, HostQuery and CompanyQuery. Failures of the
 // connection itself are COMExceptions with an HRESULT, as the processors expect.
 using System;
 using System.Collections.Generic;
@@ -167,6 +167,10 @@ namespace rqo150v
 				else if (name == "ListDel" || name == "TxnDel")
 				{
 					Delete(name.Substring(0, name.Length - 3), rq, co, a);
+				}
+				else if (name == "ListDeletedQuery" || name == "TxnDeletedQuery")
+				{
+					Deleted(name.Substring(0, 3) == "Txn" ? "Txn" : "List", rq, co, a);
 				}
 				else if (name == "ListMerge")
 				{
@@ -358,6 +362,33 @@ namespace rqo150v
 			return line;
 		}
 
+		// a reference given by ListID or FullName is completed with the other, as returned records carry both
+		private static void Resolve(XmlElement record, XmlDocument co)
+		{
+			foreach (XmlElement reference in record.SelectNodes(".//*[substring(name(), string-length(name()) - 2) = 'Ref']"))
+			{
+				string id = Text(reference, "ListID");
+				string name = Text(reference, "FullName");
+				XmlElement target = null;
+				foreach (XmlNode n in co.DocumentElement.ChildNodes)
+				{
+					XmlElement r = n as XmlElement;
+					if (r != null && Text(r, "ListID") != null && (id != null ? Text(r, "ListID") == id : Text(r, "FullName") == name))
+					{
+						target = r;
+						break;
+					}
+				}
+				if (target == null)
+				{
+					throw new Status(3140, "There is an invalid reference to \"" + (id ?? name) + "\" in " + reference.Name + ".");
+				}
+				reference.RemoveAll();
+				Add(reference, "ListID", Text(target, "ListID"));
+				Add(reference, "FullName", Text(target, "FullName") ?? Text(target, "Name") ?? "");
+			}
+		}
+
 		private XmlElement Add(string kind, XmlElement given, XmlDocument co)
 		{
 			if (given == null)
@@ -393,6 +424,7 @@ namespace rqo150v
 					record.AppendChild(IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true));
 				}
 			}
+			Resolve(record, co);
 			if (list)
 			{
 				Name(record, co);
@@ -421,6 +453,8 @@ namespace rqo150v
 			{
 				throw new Status(3200, "The provided edit sequence \"" + Text(given, "EditSequence") + "\" is out-of-date.");
 			}
+			XmlElement stored = record;
+			record = (XmlElement)stored.CloneNode(true);
 			List<string> linesGiven = new List<string>();
 			foreach (XmlNode c in given.ChildNodes)
 			{
@@ -454,11 +488,13 @@ namespace rqo150v
 					record.AppendChild(value);
 				}
 			}
+			Resolve(record, co);
 			if (IsList(kind))
 			{
 				Name(record, co);
 			}
 			Stamp(record);
+			co.DocumentElement.ReplaceChild(record, stored);
 			return record;
 		}
 
@@ -473,6 +509,17 @@ namespace rqo150v
 				throw new Status(3120, "Object \"" + id + "\" specified in the request cannot be found.");
 			}
 			co.DocumentElement.RemoveChild(record);
+			XmlElement deleted = First(co.DocumentElement, "Deleted");
+			if (deleted == null)
+			{
+				deleted = (XmlElement)co.DocumentElement.AppendChild(co.CreateElement("Deleted"));
+			}
+			XmlElement entry = (XmlElement)deleted.AppendChild(co.CreateElement(type + "DeletedRet"));
+			Add(entry, type + "DelType", kind);
+			Add(entry, idName, id);
+			Add(entry, "TimeCreated", Text(record, "TimeCreated"));
+			Add(entry, "TimeDeleted", Now());
+			Add(entry, type == "List" ? "FullName" : "RefNumber", Text(record, type == "List" ? "FullName" : "RefNumber") ?? "");
 			Add(a, type + "DelType", kind);
 			Add(a, idName, id);
 			Add(a, "TimeDeleted", Now());
@@ -483,6 +530,24 @@ namespace rqo150v
 			else if (Text(record, "RefNumber") != null)
 			{
 				Add(a, "RefNumber", Text(record, "RefNumber"));
+			}
+		}
+
+		// the deletions of the kinds asked for, in the deleted-date range
+		private void Deleted(string type, XmlElement rq, XmlDocument co, XmlElement a)
+		{
+			List<string> kinds = All(rq, type + "DelType").ConvertAll(e => e.InnerText);
+			XmlElement range = First(rq, "DeletedDateRangeFilter") ?? rq;
+			foreach (XmlElement entry in co.DocumentElement.SelectNodes("Deleted/" + type + "DeletedRet"))
+			{
+				if ((kinds.Count == 0 || kinds.Contains(Text(entry, type + "DelType"))) && InRange(Text(entry, "TimeDeleted"), Text(range, "FromDeletedDate"), Text(range, "ToDeletedDate")))
+				{
+					a.AppendChild(Import(a, entry));
+				}
+			}
+			if (!a.HasChildNodes)
+			{
+				throw new Status(1, "A query request did not find a matching object in the company file.");
 			}
 		}
 
