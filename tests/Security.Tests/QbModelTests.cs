@@ -7,11 +7,16 @@ namespace Security.Tests
 {
 	public class QbModelTests
 	{
-		static string Company()
+		static string Company(string records = "")
 		{
 			string file = Path.Combine(Path.GetTempPath(), "qbmodel-" + Guid.NewGuid().ToString("N") + ".qbw");
-			File.WriteAllText(file, "");
+			File.WriteAllText(file, records.Length == 0 ? "" : "<QBCompany next=\"10\" name=\"co\">" + records + "</QBCompany>");
 			return file;
+		}
+
+		static string Named(string kind, string id, string name)
+		{
+			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName></" + kind + "Ret>";
 		}
 
 		static string Set(FRq entity, string setting)
@@ -23,7 +28,7 @@ namespace Security.Tests
 		public void CheckIsAddedWithItsLinesInSlotOrderThenModifiedAndLoadedBack()
 		{
 			FBq check = new FBq(null, null);
-			Set(check, "CompanyFile=" + Company());
+			Set(check, "CompanyFile=" + Company(Named("Account", "1-A", "Checking") + Named("Vendor", "2-V", "Vendor A") + Named("ItemService", "3-I", "Widget") + Named("ItemService", "4-I", "Gadget")));
 			check.V("Checking");
 			Set(check, "TransactionDate=1/5/2026");
 			check.p("Vendor A");
