@@ -202,6 +202,19 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// Reads the entity of that id (ListID or TxnID, the element of slot 0) and loads it.
+		/// </summary>
+		public void Get(string id)
+		{
+			string element = KA();
+			if (element.Length == 0 || s == 0)
+			{
+				throw new FHE(421, "Reading " + KG() + " by id is not supported.");
+			}
+			c(k(3) + "<" + element + "Rq><" + K[0].element + ">" + FHg.k(id) + "</" + K[0].element + "><OwnerID>0</OwnerID></" + element + "Rq>" + i(), 3);
+		}
+
+		/// <summary>
 		/// Sends a request and loads the record of the response. With onError 3 (stop on error) a
 		/// status above 1 is thrown as an FHE with the status code and message.
 		/// </summary>
@@ -305,7 +318,8 @@ namespace rqo150v
 
 		/// <summary>
 		/// Settings and fields by name: EnforceMaxLength, QBXMLVersion (through Kq), IncludeRetElements,
-		/// the property name of any slot, "Lines[i].SubField" for line sub-fields; the rest goes to the
+		/// the property name of any slot (of a reference also
+		/// name+"Id" for its ListID and name+"Name" for its FullName), "Lines[i].SubField" for line sub-fields; the rest goes to the
 		/// connection settings.
 		/// </summary>
 		protected internal override string KH(yDH option)
@@ -342,6 +356,27 @@ namespace rqo150v
 						return K[index].Text();
 					}
 					K[index].Text(option.l());
+					return "";
+				}
+			}
+			for (int index = 0; index < s; index++)
+			{
+				FPD reference = K[index] as FPD;
+				if (reference != null && (option.f(reference.name + "Id") || option.f(reference.name + "Name")))
+				{
+					bool byId = option.f(reference.name + "Id");
+					if (option.W())
+					{
+						return byId ? reference.D() : reference.W();
+					}
+					if (byId)
+					{
+						reference.l(option.l());
+					}
+					else
+					{
+						reference.i(option.l());
+					}
 					return "";
 				}
 			}

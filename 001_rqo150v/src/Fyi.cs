@@ -1,0 +1,172 @@
+using System.IO;
+using System.Xml;
+
+namespace rqo150v
+{
+	/// <summary>
+	/// The base of the builders that fill a request component from an operation's inputs and write its
+	/// result back as rows: the shared input and output descriptions, the connection setup, addresses,
+	/// dates, custom fields and the writetofile sink. dM() is the mode: 0 add, 1 update.
+	/// </summary>
+	internal abstract class Fyi
+	{
+		public static string i = "<input name=writetofile               desc='A file to write the request to. When it is set the request is written there and not sent.'/>";
+		public static string bho = "<input name=logfile                   desc='A file the requests and responses are logged to.'/>";
+		public static string h = "<input name=qbxmlversion              desc='The qbXML version of the request.'/>";
+		public static string K = "<input name=customfield_name#         desc='The name of a custom field to set after the add.'/>"
+			+ "<input name=customfield_value#        desc='The value of the custom field of the same index.'/>";
+		public static string bhq = "<input name=creditcardnumber          desc='The credit card number.'/>"
+			+ "<input name=creditcardexpmonth        desc='The expiration month of the credit card.'/>"
+			+ "<input name=creditcardexpyear         desc='The expiration year of the credit card.'/>"
+			+ "<input name=creditcardnameoncard      desc='The name on the credit card.'/>"
+			+ "<input name=creditcardaddress         desc='The address of the credit card holder.'/>"
+			+ "<input name=creditcardpostalcode      desc='The postal code of the credit card holder.'/>";
+		public static string bhp = "<input name=jobstatus                 desc='The status of the job.' values='Awarded,Closed,InProgress,None,NotAwarded,Pending'/>"
+			+ "<input name=jobstartdate              desc='The start date of the job.'/>"
+			+ "<input name=jobprojectedenddate       desc='The projected end date of the job.'/>"
+			+ "<input name=jobenddate                desc='The end date of the job.'/>"
+			+ "<input name=jobdescription            desc='The description of the job.'/>"
+			+ "<input name=jobtype                   desc='The type of the job.'/>"
+			+ "<input name=jobtypeid                 desc='The id of the type of the job.'/>"
+			+ "<input name=note#                     desc='An additional note.'/>"
+			+ "<input name=noteid#                   desc='The id of the additional note to update.'/>"
+			+ "<input name=notebehavior#             desc='The behavior for the note: ADD or UPDATE.' values='ADD,UPDATE'/>";
+		public static string D = "<output name=creditcardnumber         desc='The credit card number.'/>"
+			+ "<output name=creditcardexpmonth       desc='The expiration month of the credit card.'/>"
+			+ "<output name=creditcardexpyear        desc='The expiration year of the credit card.'/>"
+			+ "<output name=creditcardnameoncard     desc='The name on the credit card.'/>"
+			+ "<output name=creditcardaddress        desc='The address of the credit card holder.'/>"
+			+ "<output name=creditcardpostalcode     desc='The postal code of the credit card holder.'/>";
+		public static string v = "<output name=jobstatus                desc='The status of the job.'/>"
+			+ "<output name=jobstartdate             desc='The start date of the job.'/>"
+			+ "<output name=jobprojectedenddate      desc='The projected end date of the job.'/>"
+			+ "<output name=jobenddate               desc='The end date of the job.'/>"
+			+ "<output name=jobdescription           desc='The description of the job.'/>"
+			+ "<output name=jobtype                  desc='The type of the job.'/>"
+			+ "<output name=jobtypeid                desc='The id of the type of the job.'/>"
+			+ "<output name=noteid#                  desc='The id of an additional note.'/>"
+			+ "<output name=date#                    desc='The date of an additional note.'/>"
+			+ "<output name=note#                    desc='An additional note.'/>";
+		public static string bhr = "<output name=customfield_name#        desc='The name of a custom field.'/>"
+			+ "<output name=customfield_value#       desc='The value of the custom field of the same index.'/>";
+
+		private static readonly string[] addressInputs = { "line1", "line2", "line3", "line4", "line5", "city", "state", "postalcode", "country", "note" };
+		private static readonly string[] addressParts = { "Addr1", "Addr2", "Addr3", "Addr4", "Addr5", "City", "State", "PostalCode", "Country", "Note" };
+
+		/// <summary>
+		/// The input descriptions of an address (prefixline1 .. prefixnote).
+		/// </summary>
+		public static string g(string prefix, string entity, string descPrefix)
+		{
+			return Describe("input", prefix, entity, descPrefix);
+		}
+
+		/// <summary>
+		/// The output descriptions of an address.
+		/// </summary>
+		public static string l(string prefix, string entity, string descPrefix)
+		{
+			return Describe("output", prefix, entity, descPrefix);
+		}
+
+		private static string Describe(string kind, string prefix, string entity, string descPrefix)
+		{
+			string text = "";
+			for (int index = 0; index < addressInputs.Length; index++)
+			{
+				text += "<" + kind + " name=" + prefix + addressInputs[index] + " desc='" + addressParts[index] + " of the " + descPrefix + "address of the " + entity + ".'/>";
+			}
+			return text;
+		}
+
+		/// <summary>
+		/// 0 add, 1 update.
+		/// </summary>
+		protected internal virtual int dM()
+		{
+			return Hd.ail;
+		}
+
+		/// <summary>
+		/// A date input in qbXML form (yyyy-MM-dd).
+		/// </summary>
+		protected internal string n(string date)
+		{
+			FSS field = new FSS();
+			field.S(date);
+			return field.Y();
+		}
+
+		/// <summary>
+		/// The address aggregate given, with the parts the prefixed inputs set replaced.
+		/// </summary>
+		protected internal string R(lF request, string prefix, string aggregate)
+		{
+			yAo address = new yAo();
+			address.a(aggregate);
+			for (int index = 0; index < addressInputs.Length; index++)
+			{
+				string value = request.sw(prefix + addressInputs[index]);
+				if (value != null)
+				{
+					address.c(addressParts[index] + "=" + value);
+				}
+			}
+			return address.W();
+		}
+
+		/// <summary>
+		/// Writes the parts of an address aggregate as the prefixed outputs.
+		/// </summary>
+		protected internal void p(lF row, string prefix, string aggregate)
+		{
+			yAo address = new yAo();
+			address.a(aggregate);
+			for (int index = 0; index < addressInputs.Length; index++)
+			{
+				row.su(prefix + addressInputs[index], address.c(addressParts[index]));
+			}
+		}
+
+		/// <summary>
+		/// Writes the custom fields (DataExtRet) of a response as customfield_name# and
+		/// customfield_value#.
+		/// </summary>
+		protected internal void f(lF row, string response)
+		{
+			if (Hu.Fo(response))
+			{
+				return;
+			}
+			XmlDocument document = new XmlDocument();
+			document.LoadXml(response);
+			foreach (XmlElement field in document.GetElementsByTagName("DataExtRet"))
+			{
+				XmlNode name = field.SelectSingleNode("DataExtName");
+				XmlNode value = field.SelectSingleNode("DataExtValue");
+				row.su("customfield_name#", name == null ? "" : name.InnerText);
+				row.su("customfield_value#", value == null ? "" : value.InnerText);
+			}
+		}
+
+		/// <summary>
+		/// Writes the request text to the writetofile file instead of sending it.
+		/// </summary>
+		protected internal void Oj(lF request, string text)
+		{
+			File.WriteAllText(request.sw("writetofile"), text);
+		}
+
+		/// <summary>
+		/// Gives the customer component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void EY(lF request, yWj customer)
+		{
+			customer.entity.Ks(request.dd());
+			if (!Hu.Fo(request.sw("qbxmlversion")))
+			{
+				customer.entity.Kq(request.sw("qbxmlversion"));
+			}
+		}
+	}
+}

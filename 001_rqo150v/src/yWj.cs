@@ -1,0 +1,156 @@
+namespace rqo150v
+{
+	/// <summary>
+	/// The customer component the customer builders fill: typed access to the customer's fields, the
+	/// settings by name (Ul), and add, read by id, custom fields, the request and response texts.
+	/// </summary>
+	internal sealed class yWj
+	{
+		internal QBCustomer entity = new QBCustomer(null);
+		private bool fullRequest;
+
+		private string C(string setting)
+		{
+			return entity.KH(new yDH(setting));
+		}
+
+		/// <summary>
+		/// "Name=value" sets, "Name" reads. FullRequest=True makes VQ() give the whole request.
+		/// </summary>
+		public string Ul(string setting)
+		{
+			yDH option = new yDH(setting);
+			if (option.f("FullRequest"))
+			{
+				if (option.W())
+				{
+					return fullRequest ? "True" : "False";
+				}
+				fullRequest = option.D();
+				return "";
+			}
+			return entity.KH(option);
+		}
+
+		public void VA()
+		{
+			entity.xs();
+		}
+
+		public void US(string id)
+		{
+			entity.Get(id);
+		}
+
+		public string Vd()
+		{
+			return C("Id");
+		}
+
+		/// <summary>
+		/// Sets a custom field (owner 0) of the customer.
+		/// </summary>
+		public void Y(string name, string value)
+		{
+			entity.c(entity.k(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + FHg.k(name) + "</DataExtName><ListDataExtType>Customer</ListDataExtType><ListObjRef><ListID>" + FHg.k(Vd()) + "</ListID></ListObjRef><DataExtValue>" + FHg.k(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.i(), 3);
+		}
+
+		/// <summary>
+		/// The request sent last, or the add request as it would be sent now (only the message unless
+		/// FullRequest is set).
+		/// </summary>
+		public string VQ()
+		{
+			if (entity.lastRequest.Length > 0)
+			{
+				return entity.lastRequest;
+			}
+			string request = entity.Request(0);
+			if (!fullRequest)
+			{
+				int start = request.IndexOf("<CustomerAddRq>");
+				int end = request.IndexOf("</CustomerAddRq>") + "</CustomerAddRq>".Length;
+				request = request.Substring(start, end - start);
+			}
+			return request;
+		}
+
+		public string Vb()
+		{
+			return entity.lastResponse;
+		}
+
+		public string VV()
+		{
+			return entity.Kr();
+		}
+
+		public void Ud(string value) { C("Name=" + value); }
+		public string bJ() { return C("Name"); }
+		public void U(string value) { C("AccountNumber=" + value); }
+		public string Q() { return C("AccountNumber"); }
+		public void a(string value) { C("Company=" + value); }
+		public string i() { return C("Company"); }
+		public void n(string value) { C("Contact=" + value); }
+		public string Y() { return C("Contact"); }
+		public void W(string value) { C("AlternateContact=" + value); }
+		public string V() { return C("AlternateContact"); }
+		public void Ua(string value) { C("Phone=" + value); }
+		public string bZ() { return C("Phone"); }
+		public void X(string value) { C("AlternatePhone=" + value); }
+		public string J() { return C("AlternatePhone"); }
+		public void Ub(string value) { C("Fax=" + value); }
+		public string bY() { return C("Fax"); }
+		public void UK(string value) { C("Email=" + value); }
+		public string bi() { return C("Email"); }
+		public void S(string value) { C("CreditLimit=" + value); }
+		public string bV() { return C("CreditLimit"); }
+		public void UW(string value) { C("TypeName=" + value); }
+		public string bX() { return C("TypeName"); }
+		public void UU(string value) { C("TypeId=" + value); }
+		public string bg() { return C("TypeId"); }
+		public void Uy(string value) { C("ResaleNumber=" + value); }
+		public string VJ() { return C("ResaleNumber"); }
+		public void UP(string value) { C("SalesRepName=" + value); }
+		public string VX() { return C("SalesRepName"); }
+		public void UT(string value) { C("SalesRepId=" + value); }
+		public string Vg() { return C("SalesRepId"); }
+		public void Uo(string value) { C("ParentName=" + value); }
+		public string bf() { return C("ParentName"); }
+		public void Uc(string value) { C("ParentId=" + value); }
+		public string bn() { return C("ParentId"); }
+		public void UJ(string value) { C("TaxCodeName=" + value); }
+		public string Vi() { return C("TaxCodeName"); }
+		public void Ui(string value) { C("TaxCodeId=" + value); }
+		public string VE() { return C("TaxCodeId"); }
+		public void Ug(string value) { C("TaxItemName=" + value); }
+		public string VY() { return C("TaxItemName"); }
+		public void Ue(string value) { C("TaxItemId=" + value); }
+		public string VL() { return C("TaxItemId"); }
+		public void Uq(string value) { C("TermsName=" + value); }
+		public string Vu() { return C("TermsName"); }
+		public void Ur(string value) { C("TermsId=" + value); }
+		public string VM() { return C("TermsId"); }
+		public void UX(bool value) { C("IsActive=" + (value ? "true" : "false")); }
+		public bool bW() { return C("IsActive") == "true"; }
+		public void UH(string value) { C("Notes=" + value); }
+		public string bc() { return C("Notes"); }
+		public void c(string value) { C("BillingAddress=" + value); }
+		public string X() { return C("BillingAddress"); }
+		public void Uf(string value) { C("ShippingAddress=" + value); }
+		public string VP() { return C("ShippingAddress"); }
+		public string g() { return C("Balance"); }
+		public void f(string value) { entity.creditCard.U("CreditCardAddress", value); }
+		public string W() { return entity.creditCard.Q("CreditCardAddress"); }
+		public void i(int value) { entity.creditCard.U("ExpirationMonth", value.ToString()); }
+		public int c() { return Hu.n(entity.creditCard.Q("ExpirationMonth"), 0); }
+		public void J(int value) { entity.creditCard.U("ExpirationYear", value.ToString()); }
+		public int n() { return Hu.n(entity.creditCard.Q("ExpirationYear"), 0); }
+		public void e(string value) { entity.creditCard.U("NameOnCard", value); }
+		public string f() { return entity.creditCard.Q("NameOnCard"); }
+		public void g(string value) { entity.creditCard.U("CreditCardNumber", value); }
+		public string Z() { return entity.creditCard.Q("CreditCardNumber"); }
+		public void l(string value) { entity.creditCard.U("CreditCardPostalCode", value); }
+		public string bQ() { return entity.creditCard.Q("CreditCardPostalCode"); }
+	}
+}
