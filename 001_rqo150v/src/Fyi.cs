@@ -158,15 +158,36 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// True when the input was given (an empty value counts).
+		/// </summary>
+		protected internal bool p(string value)
+		{
+			return value != null;
+		}
+
+		/// <summary>
+		/// Gives the time-tracking component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void YW(lF request, yno timeTracking)
+		{
+			Connect(request, timeTracking.entity);
+		}
+
+		private static void Connect(lF request, FRq entity)
+		{
+			entity.Ks(request.dd());
+			if (!Hu.Fo(request.sw("qbxmlversion")))
+			{
+				entity.Kq(request.sw("qbxmlversion"));
+			}
+		}
+
+		/// <summary>
 		/// Gives the customer component the connection settings and the qbXML version of the run.
 		/// </summary>
 		protected internal void EY(lF request, yWj customer)
 		{
-			customer.entity.Ks(request.dd());
-			if (!Hu.Fo(request.sw("qbxmlversion")))
-			{
-				customer.entity.Kq(request.sw("qbxmlversion"));
-			}
+			Connect(request, customer.entity);
 		}
 	}
 }

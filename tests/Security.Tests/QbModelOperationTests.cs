@@ -26,6 +26,29 @@ namespace Security.Tests
 			return output.ToString().Replace("\r\n", "\n");
 		}
 
+		private void Records(string records)
+		{
+			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"co\">" + records + "</QBCompany>");
+		}
+
+		private static string Named(string kind, string id, string name)
+		{
+			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName></" + kind + "Ret>";
+		}
+
+		[Fact]
+		public void AddTimeTrackingWritesTheRecordBack()
+		{
+			Records(Named("Employee", "1-E", "Eve") + Named("Customer", "2-C", "Ann") + Named("ItemService", "3-I", "Consulting"));
+			string row = Start("qbAddTimeTracking", "employeename=Eve", "customername=Ann", "serviceitemname=Consulting", "duration=2:30", "billablestatus=Billable", "date=03/04/2026", "notes=on site");
+			Assert.Contains("billablestatus=Billable\ncustomername=Ann\ncustomerId=2-C\nduration=2:30\nemployeeid=1-E\nemployeename=Eve\nnotes=on site\n", row);
+			Assert.Contains("\nserviceitemid=3-I\n", row);
+			Assert.Contains("\ndate=2026-03-04\n", row);
+			Assert.Matches("\nid=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("<Duration>PT2H30M</Duration>", File.ReadAllText(file));
+			Assert.Contains("Unknown BillableStatus", Assert.ThrowsAny<Exception>(() => Start("qbAddTimeTracking", "employeename=Eve", "duration=1", "billablestatus=maybe")).Message);
+		}
+
 		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
