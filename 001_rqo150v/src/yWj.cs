@@ -4,32 +4,22 @@ namespace rqo150v
 	/// The customer component the customer builders fill: typed access to the customer's fields, the
 	/// settings by name (Ul), and add, read by id, custom fields, the request and response texts.
 	/// </summary>
-	internal sealed class yWj
+	internal sealed class yWj : QBComponent
 	{
-		internal QBCustomer entity = new QBCustomer(null);
-		private bool fullRequest;
+		internal new QBCustomer entity;
 
-		private string C(string setting)
+		public yWj() : this(new QBCustomer(null))
 		{
-			return entity.KH(new yDH(setting));
 		}
 
-		/// <summary>
-		/// "Name=value" sets, "Name" reads. FullRequest=True makes VQ() give the whole request.
-		/// </summary>
+		private yWj(QBCustomer customer) : base(customer)
+		{
+			entity = customer;
+		}
+
 		public string Ul(string setting)
 		{
-			yDH option = new yDH(setting);
-			if (option.f("FullRequest"))
-			{
-				if (option.W())
-				{
-					return fullRequest ? "True" : "False";
-				}
-				fullRequest = option.D();
-				return "";
-			}
-			return entity.KH(option);
+			return Setting(setting);
 		}
 
 		public void VA()
@@ -47,32 +37,14 @@ namespace rqo150v
 			return C("Id");
 		}
 
-		/// <summary>
-		/// Sets a custom field (owner 0) of the customer.
-		/// </summary>
 		public void Y(string name, string value)
 		{
-			entity.c(entity.k(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + FHg.k(name) + "</DataExtName><ListDataExtType>Customer</ListDataExtType><ListObjRef><ListID>" + FHg.k(Vd()) + "</ListID></ListObjRef><DataExtValue>" + FHg.k(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.i(), 3);
+			CustomField(name, value);
 		}
 
-		/// <summary>
-		/// The request sent last, or the add request as it would be sent now (only the message unless
-		/// FullRequest is set).
-		/// </summary>
 		public string VQ()
 		{
-			if (entity.lastRequest.Length > 0)
-			{
-				return entity.lastRequest;
-			}
-			string request = entity.Request(0);
-			if (!fullRequest)
-			{
-				int start = request.IndexOf("<CustomerAddRq>");
-				int end = request.IndexOf("</CustomerAddRq>") + "</CustomerAddRq>".Length;
-				request = request.Substring(start, end - start);
-			}
-			return request;
+			return RequestText();
 		}
 
 		public string Vb()

@@ -7,30 +7,17 @@ namespace rqo150v
 	/// hours:minutes and sent as PTnHnM; the billing status is 0 empty, 1 billable, 2 not billable,
 	/// 3 billed.
 	/// </summary>
-	internal sealed class yno
+	internal sealed class yno : QBComponent
 	{
 		private static readonly string[] statuses = { "", "Billable", "NotBillable", "HasBeenBilled" };
-		internal QBTimeTracking entity = new QBTimeTracking(null);
-		private bool fullRequest;
 
-		private string C(string setting)
+		public yno() : base(new QBTimeTracking(null))
 		{
-			return entity.KH(new yDH(setting));
 		}
 
 		public string Hm(string setting)
 		{
-			yDH option = new yDH(setting);
-			if (option.f("FullRequest"))
-			{
-				if (option.W())
-				{
-					return fullRequest ? "True" : "False";
-				}
-				fullRequest = option.D();
-				return "";
-			}
-			return entity.KH(option);
+			return Setting(setting);
 		}
 
 		public void vJ()
@@ -48,30 +35,14 @@ namespace rqo150v
 			return C("Id");
 		}
 
-		/// <summary>
-		/// Sets a custom field (owner 0) of the transaction.
-		/// </summary>
 		public void O(string name, string value)
 		{
-			entity.c(entity.k(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + FHg.k(name) + "</DataExtName><TxnDataExtType>TimeTracking</TxnDataExtType><TxnID>" + FHg.k(vv()) + "</TxnID><DataExtValue>" + FHg.k(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.i(), 3);
+			CustomField(name, value);
 		}
 
-		/// <summary>
-		/// The request sent last, or the add request as it would be sent now.
-		/// </summary>
 		public string U()
 		{
-			if (entity.lastRequest.Length > 0)
-			{
-				return entity.lastRequest;
-			}
-			string request = entity.Request(0);
-			if (!fullRequest)
-			{
-				int start = request.IndexOf("<TimeTrackingAddRq>");
-				request = request.Substring(start, request.IndexOf("</TimeTrackingAddRq>") + "</TimeTrackingAddRq>".Length - start);
-			}
-			return request;
+			return RequestText();
 		}
 
 		public string vY()
