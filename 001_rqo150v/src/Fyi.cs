@@ -173,6 +173,14 @@ namespace rqo150v
 			Connect(request, timeTracking.entity);
 		}
 
+		/// <summary>
+		/// Gives the statement-charge component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Ez(lF request, ynS charge)
+		{
+			Connect(request, charge.entity);
+		}
+
 		private static void Connect(lF request, FRq entity)
 		{
 			entity.Ks(request.dd());

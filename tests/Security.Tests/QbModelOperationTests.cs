@@ -50,6 +50,19 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddStatementChargeWritesTheChargeBack()
+		{
+			Records(Named("Customer", "2-C", "Ann") + Named("ItemService", "3-I", "Consulting"));
+			string row = Start("qbAddStatementCharge", "customername=Ann", "itemname=Consulting", "quantity=2", "rate=50", "amount=100", "description=two hours", "referencenumber=SC-1");
+			Assert.Contains("\nreferencenumber=SC-1\ncustomername=Ann\ncustomerid=2-C\n", row);
+			Assert.Contains("\nitemid=3-I\nquantity=2\n", row);
+			Assert.Contains("\namount=100.00\n", row);
+			Assert.Contains("\neditsequence=1\n", row);
+			Assert.Contains("<ChargeRet>", File.ReadAllText(file));
+			Assert.Contains("Item name or id is missing.", Assert.ThrowsAny<Exception>(() => Start("qbAddStatementCharge", "customername=Ann")).Message);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
