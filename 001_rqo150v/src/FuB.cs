@@ -26,7 +26,7 @@ namespace rqo150v
                 Y(dy, rt);
                 Q(dy, rt);
 
-                if (!Hu.Fo(dy.sw("writetofile")))
+                if (Hu.Fo(dy.sw("writetofile")))
                 {
                     rt.Do();
                     D(dy, rt);

@@ -80,6 +80,22 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// The input descriptions of an address, older wording.
+		/// </summary>
+		public static string Q(string prefix, string entity)
+		{
+			return Describe("input", prefix, entity, prefix.Length == 0 ? "" : prefix.ToLower() + " ");
+		}
+
+		/// <summary>
+		/// The output descriptions of an address, older wording.
+		/// </summary>
+		public static string O(string prefix, string entity)
+		{
+			return Describe("output", prefix, entity, prefix.Length == 0 ? "" : prefix.ToLower() + " ");
+		}
+
+		/// <summary>
 		/// 0 add, 1 update.
 		/// </summary>
 		protected internal virtual int dM()
@@ -179,6 +195,14 @@ namespace rqo150v
 		protected internal void Ez(lF request, ynS charge)
 		{
 			Connect(request, charge.entity);
+		}
+
+		/// <summary>
+		/// Gives the vendor component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Eb(lF request, ylk vendor)
+		{
+			Connect(request, vendor.entity);
 		}
 
 		private static void Connect(lF request, FRq entity)

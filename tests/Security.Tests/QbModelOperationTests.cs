@@ -63,6 +63,23 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddVendorWritesTheVendorBackAndSendsOnlyWithoutWriteToFile()
+		{
+			string row = Start("qbAddVendor", "name=Acme", "company=Acme Inc", "phone=555-2", "line1=9 Dock Rd", "city=Portsmouth", "eligiblefor1099=true");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("\ncompany=Acme Inc\n", row);
+			Assert.Contains("\nphone=555-2\n", row);
+			Assert.Contains("\neligiblefor1099=True\n", row);
+			Assert.Contains("\nline1=9 Dock Rd\n", row);
+			Assert.Contains("\ncity=Portsmouth\n", row);
+			Assert.Contains("\nname=Acme\neditsequence=1\n", row);
+			Assert.Contains("Vendor name is missing.", Assert.ThrowsAny<Exception>(() => Start("qbAddVendor", "company=x")).Message);
+			Assert.Equal("", Start("qbAddVendor", "name=Later", "writetofile=" + request));
+			Assert.Contains("<VendorAdd><Name>Later</Name></VendorAdd>", File.ReadAllText(request));
+			Assert.DoesNotContain("Later", File.ReadAllText(file));
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
