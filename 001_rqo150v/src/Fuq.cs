@@ -28,7 +28,7 @@ namespace rqo150v{
 				Es(request, payment);
 				S(request, payment);
 				l(request, payment);
-				if(!Hu.Fo(request.sw("writetofile"))){
+				if(Hu.Fo(request.sw("writetofile"))){
 					// Custom fields are applied only after the send, because c() reads the id that
 					// the send assigns.
 					payment.rc();

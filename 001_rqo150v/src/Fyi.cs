@@ -50,6 +50,11 @@ namespace rqo150v
 		public static string bhr = "<output name=customfield_name#        desc='The name of a custom field.'/>"
 			+ "<output name=customfield_value#       desc='The value of the custom field of the same index.'/>";
 
+		/// <summary>
+		/// Set once the result has been written.
+		/// </summary>
+		protected internal bool bhn;
+
 		private static readonly string[] addressInputs = { "line1", "line2", "line3", "line4", "line5", "city", "state", "postalcode", "country", "note" };
 		private static readonly string[] addressParts = { "Addr1", "Addr2", "Addr3", "Addr4", "Addr5", "City", "State", "PostalCode", "Country", "Note" };
 
@@ -203,6 +208,14 @@ namespace rqo150v
 		protected internal void Eb(lF request, ylk vendor)
 		{
 			Connect(request, vendor.entity);
+		}
+
+		/// <summary>
+		/// Gives the receive-payment component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Es(lF request, ynj payment)
+		{
+			Connect(request, payment.entity);
 		}
 
 		private static void Connect(lF request, FRq entity)

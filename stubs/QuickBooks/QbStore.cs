@@ -344,7 +344,7 @@ namespace rqo150v
 		// a line given in an Add or Mod ("ItemLineAdd") becomes a returned line ("ItemLineRet") with its own id
 		private static bool IsLine(string name)
 		{
-			return (name.EndsWith("Add") || name.EndsWith("Mod")) && name.Contains("Line");
+			return (name.EndsWith("Add") || name.EndsWith("Mod")) && (name.Contains("Line") || name.StartsWith("AppliedToTxn"));
 		}
 
 		private static XmlElement Line(XmlDocument co, XmlElement given)

@@ -80,6 +80,20 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddReceivePaymentAppliesItToTheGivenTransactions()
+		{
+			Records(Named("Customer", "2-C", "Ann"));
+			string row = Start("qbAddReceivePayment", "customername=Ann", "amount=150", "autoapply=Custom", "memo=thanks",
+				"appliedtorefid#=T-1", "appliedtopaymentamount#=100", "appliedtorefid#=T-2", "appliedtopaymentamount#=50");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("\namount=150.00\nautoapply=Custom\n", row);
+			Assert.Contains("\ncustomerid=2-C\ncustomername=Ann\n", row);
+			Assert.Contains("\nappliedtopaymentamount=100.00\nappliedtopaymentamount=50.00\n", row);
+			Assert.Contains("\nappliedtorefid=T-1\nappliedtorefid=T-2\n", row);
+			Assert.Contains("AutoApply must be set", Assert.ThrowsAny<Exception>(() => Start("qbAddReceivePayment", "customername=Ann", "amount=1", "autoapply=ExistingTransactions", "appliedtorefid#=T-1")).Message);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
