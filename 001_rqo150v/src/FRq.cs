@@ -254,7 +254,7 @@ namespace rqo150v
 
 		/// <summary>
 		/// Loads the fields from a returned record: each slot from the element of its name, a line
-		/// collection from its line elements; then custom fields and Ko.
+		/// collection from its line elements, an aggregate also from XxxRet; then custom fields and Ko.
 		/// </summary>
 		internal void Load(string recordXml)
 		{
@@ -292,7 +292,7 @@ namespace rqo150v
 				}
 				for (int index = 0; index < s; index++)
 				{
-					if (K[index] != null && !(K[index] is FRi) && K[index].element == child.Q())
+					if (K[index] != null && !(K[index] is FRi) && (K[index].element == child.Q() || (K[index] is FRC && K[index].element + "Ret" == child.Q())))
 					{
 						K[index].KG(child.S());
 						break;

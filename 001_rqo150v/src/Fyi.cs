@@ -218,6 +218,14 @@ namespace rqo150v
 			Connect(request, payment.entity);
 		}
 
+		/// <summary>
+		/// Gives the deposit component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void EU(lF request, yWB deposit)
+		{
+			Connect(request, deposit.entity);
+		}
+
 		private static void Connect(lF request, FRq entity)
 		{
 			entity.Ks(request.dd());

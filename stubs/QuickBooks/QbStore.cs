@@ -341,10 +341,10 @@ namespace rqo150v
 			f.InnerText = full;
 		}
 
-		// a line given in an Add or Mod ("ItemLineAdd") becomes a returned line ("ItemLineRet") with its own id
+		// a line or aggregate given in an Add or Mod ("ItemLineAdd", "CashBackInfoAdd") becomes a returned one ("ItemLineRet") with its own id
 		private static bool IsLine(string name)
 		{
-			return (name.EndsWith("Add") || name.EndsWith("Mod")) && (name.Contains("Line") || name.StartsWith("AppliedToTxn"));
+			return name.EndsWith("Add") || name.EndsWith("Mod");
 		}
 
 		private static XmlElement Line(XmlDocument co, XmlElement given)

@@ -94,6 +94,22 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddDepositWritesTheDepositAndItsLinesBack()
+		{
+			Records(Named("Customer", "2-C", "Ann") + Named("Account", "1-A", "Checking") + Named("Account", "4-A", "Sales"));
+			string row = Start("qbAddDeposit", "deposittoaccount=Checking", "memo=dep", "cashbackaccount=Sales", "cashbackamount=5",
+				"itemaccount#=Sales", "itemamount#=100", "itementityname#=Ann", "itemaccount#=Sales", "itemamount#=20");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("\ncashbackaccount=Sales\ncashbackaccountid=4-A\ncashbackamount=5.00\n", row);
+			Assert.Contains("\ndeposittoaccountid=1-A\nmemo=dep\n", row);
+			Assert.Contains("\nitemcount=2\n", row);
+			Assert.Contains("\nitemamount=100.00\nitemamount=20.00\n", row);
+			Assert.Contains("\nitementityid=2-C\n", row);
+			Assert.Matches("\nitemlineid=[0-9A-F]+-[0-9]+\nitemlineid=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("DepositToAccount", Assert.ThrowsAny<Exception>(() => Start("qbAddDeposit", "memo=nowhere")).Message);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
