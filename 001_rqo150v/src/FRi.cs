@@ -77,7 +77,7 @@ namespace rqo150v
 		/// <summary>
 		/// Replaces the lines with those under the current element of the document.
 		/// </summary>
-		internal void Load(FHg document)
+		internal virtual void Load(FHg document)
 		{
 			f().Clear();
 			foreach (yut child in document.m())

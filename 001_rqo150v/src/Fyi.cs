@@ -226,6 +226,14 @@ namespace rqo150v
 			Connect(request, deposit.entity);
 		}
 
+		/// <summary>
+		/// Gives the journal-entry component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Ea(lF request, ynu entry)
+		{
+			Connect(request, entry.entity);
+		}
+
 		private static void Connect(lF request, FRq entity)
 		{
 			entity.Ks(request.dd());

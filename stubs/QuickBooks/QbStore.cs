@@ -341,15 +341,15 @@ namespace rqo150v
 			f.InnerText = full;
 		}
 
-		// a line or aggregate given in an Add or Mod ("ItemLineAdd", "CashBackInfoAdd") becomes a returned one ("ItemLineRet") with its own id
+		// a line or aggregate given in an Add or Mod ("ItemLineAdd", "CashBackInfoAdd", "JournalDebitLine") becomes a returned one ("ItemLineRet") with its own id
 		private static bool IsLine(string name)
 		{
-			return name.EndsWith("Add") || name.EndsWith("Mod");
+			return name.EndsWith("Add") || name.EndsWith("Mod") || name.EndsWith("Line");
 		}
 
 		private static XmlElement Line(XmlDocument co, XmlElement given)
 		{
-			XmlElement line = co.CreateElement(given.Name.Substring(0, given.Name.Length - 3) + "Ret");
+			XmlElement line = co.CreateElement((given.Name.EndsWith("Line") ? given.Name : given.Name.Substring(0, given.Name.Length - 3)) + "Ret");
 			string id = Text(given, "TxnLineID");
 			Add(line, "TxnLineID", id == null || id == "-1" ? NewId(co) : id);
 			foreach (XmlNode c in given.ChildNodes)

@@ -110,6 +110,23 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddJournalEntryWritesItsDebitAndCreditLinesBack()
+		{
+			Records(Named("Customer", "2-C", "Ann") + Named("Account", "1-A", "Checking") + Named("Account", "4-A", "Sales"));
+			string row = Start("qbAddJournalEntry", "referencenumber=J1", "adjustment=IsAdjustment",
+				"linetype#=Debit", "lineaccount#=Checking", "lineamount#=10", "linestatus#=NOTBILLABLE", "lineentityname#=Ann",
+				"linetype#=Credit", "lineaccount#=Sales", "lineamount#=10");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\nreferencenumber=J1\n", row);
+			Assert.Contains("\nadjustment=IsAdjustment\ncreditlinecount=1\ndebitlinecount=1\n", row);
+			Assert.Contains("\nlinetype=Debit\nlinetype=Credit\n", row);
+			Assert.Contains("\nlineaccountid=1-A\nlineaccountid=4-A\n", row);
+			Assert.Contains("\nlinestatus=NotBillable\nlinestatus=Empty\n", row);
+			Assert.Contains("\nlineentityid=2-C\n", row);
+			Assert.Contains("Either the lineaccount or the lineaccountid", Assert.ThrowsAny<Exception>(() => Start("qbAddJournalEntry", "linetype#=Debit", "lineamount#=10")).Message);
+			Assert.Contains("not both", Assert.ThrowsAny<Exception>(() => Start("qbAddJournalEntry", "firstdebitaccount=Checking", "linetype#=Debit", "lineaccount#=Checking")).Message);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
