@@ -202,7 +202,8 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Reads the entity of that id (ListID or TxnID, the element of slot 0) and loads it.
+		/// Reads the entity of that id (ListID or TxnID, the element of slot 0), a transaction with its
+		/// lines, and loads it.
 		/// </summary>
 		public void Get(string id)
 		{
@@ -211,7 +212,12 @@ namespace rqo150v
 			{
 				throw new FHE(421, "Reading " + KG() + " by id is not supported.");
 			}
-			c(k(3) + "<" + element + "Rq><" + K[0].element + ">" + FHg.k(id) + "</" + K[0].element + "><OwnerID>0</OwnerID></" + element + "Rq>" + i(), 3);
+			bool lines = false;
+			for (int index = 0; index < s; index++)
+			{
+				lines |= K[index] is FRi && K[0].element == "TxnID";
+			}
+			c(k(3) + "<" + element + "Rq><" + K[0].element + ">" + FHg.k(id) + "</" + K[0].element + ">" + (lines ? "<IncludeLineItems>true</IncludeLineItems>" : "") + "<OwnerID>0</OwnerID></" + element + "Rq>" + i(), 3);
 		}
 
 		/// <summary>

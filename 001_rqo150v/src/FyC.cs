@@ -25,6 +25,13 @@ namespace rqo150v
 			{ "qbAddJournalEntry", "JournalEntryAdd" },
 			{ "qbAddStatementCharge", "Fut" },
 			{ "qbAddTimeTracking", "Fuj" },
+			{ "qbUpdateCustomer", "CustomerUpdate" },
+			{ "qbUpdateVendor", "VendorUpdate" },
+			{ "qbUpdateTimeTracking", "TimeTrackingUpdate" },
+			{ "qbUpdateStatementCharge", "StatementChargeUpdate" },
+			{ "qbUpdateReceivePayment", "ReceivePaymentUpdate" },
+			{ "qbUpdateDeposit", "DepositUpdate" },
+			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
 		};
 
 		public Dk k(string name)

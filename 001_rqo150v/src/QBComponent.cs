@@ -7,6 +7,7 @@ namespace rqo150v
 	internal abstract class QBComponent
 	{
 		internal FRq entity;
+		internal bool modify;
 		private bool fullRequest;
 
 		protected QBComponent(FRq entity)
@@ -38,19 +39,28 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The request sent last, or the add request as it would be sent now (only the message unless
-		/// FullRequest is set).
+		/// Modifies the entity (loaded before with its id) and loads what comes back.
+		/// </summary>
+		internal void Update()
+		{
+			entity.xZ();
+		}
+
+		/// <summary>
+		/// The add (or, when modify is set, modify) request sent last, or as it would be sent now (only
+		/// the message unless FullRequest is set).
 		/// </summary>
 		protected string RequestText()
 		{
-			if (entity.lastRequest.Length > 0)
+			string element = modify ? entity.KE() : entity.KF();
+			if (entity.lastRequest.IndexOf("<" + element + "Rq>") >= 0)
 			{
 				return entity.lastRequest;
 			}
-			string request = entity.Request(0);
+			string request = entity.Request(modify ? 1 : 0);
 			if (!fullRequest)
 			{
-				string message = entity.KF() + "Rq>";
+				string message = element + "Rq>";
 				int start = request.IndexOf("<" + message);
 				request = request.Substring(start, request.IndexOf("</" + message) + message.Length + 2 - start);
 			}

@@ -341,7 +341,7 @@ namespace rqo150v
 			f.InnerText = full;
 		}
 
-		// a line or aggregate given in an Add or Mod ("ItemLineAdd", "CashBackInfoAdd", "JournalDebitLine") becomes a returned one ("ItemLineRet") with its own id
+		// a line or aggregate given in an Add or Mod ("ItemLineAdd", "CashBackInfoAdd", "JournalDebitLine"; a JournalLineMod by its JournalLineType) becomes a returned one ("ItemLineRet") with its own id
 		private static bool IsLine(string name)
 		{
 			return name.EndsWith("Add") || name.EndsWith("Mod") || name.EndsWith("Line");
@@ -349,12 +349,13 @@ namespace rqo150v
 
 		private static XmlElement Line(XmlDocument co, XmlElement given)
 		{
-			XmlElement line = co.CreateElement((given.Name.EndsWith("Line") ? given.Name : given.Name.Substring(0, given.Name.Length - 3)) + "Ret");
+			string kind = given.Name == "JournalLineMod" ? "Journal" + Text(given, "JournalLineType") + "Line" : (given.Name.EndsWith("Line") ? given.Name : given.Name.Substring(0, given.Name.Length - 3));
+			XmlElement line = co.CreateElement(kind + "Ret");
 			string id = Text(given, "TxnLineID");
 			Add(line, "TxnLineID", id == null || id == "-1" ? NewId(co) : id);
 			foreach (XmlNode c in given.ChildNodes)
 			{
-				if (c is XmlElement && c.Name != "TxnLineID")
+				if (c is XmlElement && c.Name != "TxnLineID" && c.Name != "JournalLineType")
 				{
 					line.AppendChild(co.ImportNode(c, true));
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using rqo150v;
 using Xunit;
 
@@ -124,6 +125,36 @@ namespace Security.Tests
 			Assert.Contains("\nlineentityid=2-C\n", row);
 			Assert.Contains("Either the lineaccount or the lineaccountid", Assert.ThrowsAny<Exception>(() => Start("qbAddJournalEntry", "linetype#=Debit", "lineamount#=10")).Message);
 			Assert.Contains("not both", Assert.ThrowsAny<Exception>(() => Start("qbAddJournalEntry", "firstdebitaccount=Checking", "linetype#=Debit", "lineaccount#=Checking")).Message);
+		}
+
+		private static string Value(string row, string name, int nth = 0)
+		{
+			return row.Split('\n').Where(l => l.StartsWith(name + "=")).ElementAt(nth).Substring(name.Length + 1);
+		}
+
+		[Fact]
+		public void UpdatesReadTheRecordFirstAndApplyTheLineBehaviours()
+		{
+			Records(Named("Account", "1-A", "Checking") + Named("Account", "4-A", "Sales"));
+			string customer = Value(Start("qbAddCustomer", "name=Ann", "phone=1"), "id");
+			string updated = Start("qbUpdateCustomer", "id=" + customer, "phone=2");
+			Assert.Contains("\nname=Ann\n", updated);
+			Assert.Contains("\nphone=2\n", updated);
+			Assert.Contains("\neditsequence=2\n", updated);
+
+			string added = Start("qbAddDeposit", "deposittoaccount=Checking", "itemaccount#=Sales", "itemamount#=100", "itemaccount#=Sales", "itemamount#=20");
+			updated = Start("qbUpdateDeposit", "id=" + Value(added, "id"), "memo=upd",
+				"item_behavior#=DELETE", "itemlineid#=" + Value(added, "itemlineid", 1), "item_behavior#=ADD", "itemaccount#2=Checking", "itemamount#2=7");
+			Assert.Contains("\nitemcount=2\n", updated);
+			Assert.Contains("\nitemaccount=Sales\nitemaccount=Checking\n", updated);
+			Assert.Contains("\nitemamount=100.00\nitemamount=7.00\n", updated);
+			Assert.Contains("can not be found", Assert.ThrowsAny<Exception>(() => Start("qbUpdateDeposit", "id=" + Value(added, "id"), "item_behavior#=UPDATE", "itemlineid#=nope")).Message);
+			Assert.Contains("must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateDeposit", "id=" + Value(added, "id"), "item_behavior#=", "itemamount#=1")).Message);
+
+			added = Start("qbAddJournalEntry", "linetype#=Debit", "lineaccount#=Checking", "lineamount#=10", "linetype#=Credit", "lineaccount#=Sales", "lineamount#=10");
+			updated = Start("qbUpdateJournalEntry", "id=" + Value(added, "id"), "linebehavior#=UPDATE", "lineid#=" + Value(added, "lineid"), "lineamount#=12");
+			Assert.Contains("\nlinetype=Debit\nlinetype=Credit\n", updated);
+			Assert.Contains("\nlineamount=12.00\nlineamount=10.00\n", updated);
 		}
 
 		[Fact]
