@@ -8,5 +8,10 @@ namespace rqo150v
 		public FHE(int code, string message) : base(code, message)
 		{
 		}
+
+		// the third argument is further detail, which a search error has none of
+		public FHE(int code, string message, string detail) : base(code, message)
+		{
+		}
 	}
 }

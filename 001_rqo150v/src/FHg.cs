@@ -117,5 +117,13 @@ namespace rqo150v
 		{
 			return SecurityElement.Escape(value ?? "");
 		}
+
+		/// <summary>
+		/// Turns the XML escapes of a text back into characters.
+		/// </summary>
+		public static string Q(string value)
+		{
+			return System.Net.WebUtility.HtmlDecode(value ?? "");
+		}
 	}
 }

@@ -203,8 +203,6 @@ namespace rqo150v
 					if (!check) {
 						bool hasListId = false;
 						for (int index = 0; index < elements.Length; index++) {
-							// U with two strings is taken here to return 0 on a match; the shown
-							// code does not define it.
 							check = !(U(elements[index],"ListID")==0);
 							if (!check) hasListId = true;
 							request += "<IncludeRetElement>"+FHg.k(elements[index])+"</IncludeRetElement>";
@@ -229,6 +227,10 @@ namespace rqo150v
 			request += "</"+GetRequestName()+">";
 			request += fullRequest ? base.i():"";
 			return request;
+		}
+		// compares two element names, without regard to case; 0 when they are the same
+		private static int U(string name,string other) {
+			return string.Compare(name,other,StringComparison.OrdinalIgnoreCase);
 		}
 		private bool SupportsIncludeRetElement() {
 			bool result;
@@ -782,7 +784,7 @@ namespace rqo150v
 			if (!iterateResults) throw new FHE(201,"You must set the IterateResults configuration setting to True to use this feature.");
 			if (cal==0) throw new FHE(201,"QueryType must be specified prior to search.");
 			//Validate Type.
-			if (!(cal == 2 || cal == 19 || cal == 38 || (cal >= 22 && cal <= 36))) throw new FHE(201,"This QueryType does not support Iterator Queries.");
+			if (cal == 2 || cal == 19 || cal == 38 || (cal >= 22 && cal <= 36)) throw new FHE(201,"This QueryType does not support Iterator Queries.");
 			string request; request = fullRequest ? k(3):"";
 			request += "<"+GetRequestName();
 			// StopIterator ends the server iterator instead of fetching the next page; both forms

@@ -157,5 +157,42 @@ namespace rqo150v
 		{
 			bqm.rP();
 		}
+
+		// the connection is to the online edition, whose responses carry a sign-on status (no owner ids, no line items asked for)
+		protected internal bool bqo;
+		// a status 530 (too many records) of the online edition still returns the records that came
+		protected internal bool bqr;
+		// the address of a remote connector that keeps iterators between requests
+		protected internal string bqj = "";
+		// iterators are used whatever the qbXML version
+		protected internal bool bqs;
+
+		protected internal bool a()
+		{
+			return bqo;
+		}
+
+		protected internal bool h()
+		{
+			return bqs;
+		}
+
+		// the message set of the requests: QBXML, or QBPOSXML in point-of-sale mode
+		protected internal string g()
+		{
+			return bqm.O() ? "QBPOSXML" : "QBXML";
+		}
+
+		// the error of a response status
+		protected internal FHE f(int status, string message, int source)
+		{
+			return new FHE(status, message);
+		}
+
+		// a status message of the component
+		protected internal void V(string status)
+		{
+			System.Diagnostics.Trace.WriteLine(status);
+		}
 	}
 }

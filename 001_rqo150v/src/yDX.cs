@@ -51,6 +51,14 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// Text read with its XML escapes (kind 9) with the escapes turned back into characters.
+		/// </summary>
+		public static byte[] Y(int kind, byte[] data)
+		{
+			return AH(FHg.Q(Ao(data)));
+		}
+
+		/// <summary>
 		/// Decodes base64 text given as bytes.
 		/// </summary>
 		public static byte[] U(byte[] data)
