@@ -29,6 +29,11 @@ namespace rqo150v
 
 		public Dk k(string name)
 		{
+			Dk entityOp = b(name ?? "");
+			if (entityOp != null)
+			{
+				return entityOp;
+			}
 			string cls;
 			if (name == null || !names.TryGetValue(name, out cls))
 			{
@@ -40,6 +45,42 @@ namespace rqo150v
 				throw new Hk("The operation " + name + " does not exist.");
 			}
 			return (Dk)Activator.CreateInstance(t);
+		}
+
+		// the search, get and delete operations of an entity (qbSearch<Entity>, qbGet<Entity>,
+		// qbDelete<Entity>) and of any kind (qbSearchEntities, qbGet, qbDelete, and the deleted rows)
+		private static Dk b(string name)
+		{
+			if (a(name, "qbSearchDeletedEntities"))
+			{
+				return new QBSearchEntity("ListDeleted");
+			}
+			if (a(name, "qbSearchDeletedTransactions"))
+			{
+				return new QBSearchEntity("TxnDeleted");
+			}
+			if (a(name, "qbSearchEntities") || a(name, "qbGet"))
+			{
+				return new QBSearchEntity(null);
+			}
+			if (a(name, "qbDelete"))
+			{
+				return new QBDeleteEntity(null);
+			}
+			foreach (string verb in new string[] { "qbSearch", "qbGet", "qbDelete" })
+			{
+				if (name.StartsWith(verb, StringComparison.OrdinalIgnoreCase) && name.Length > verb.Length)
+				{
+					string entity = name.Substring(verb.Length);
+					return verb == "qbDelete" ? (Dk)new QBDeleteEntity(entity) : new QBSearchEntity(entity);
+				}
+			}
+			return null;
+		}
+
+		private static bool a(string name, string other)
+		{
+			return name.Equals(other, StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

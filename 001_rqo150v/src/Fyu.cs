@@ -21,7 +21,7 @@ namespace rqo150v
             string fromname = a.sw("MergeFromName");
             string toid = a.sw("MergeToId");
             string toname = a.sw("MergeToName");
-            string version = bgh.sw("");
+            string version = y.dv("qbxmlversion");
 
             bool bShipToHandling = Hu.h(a.sw("OverwriteDuplicateShipToAddr"), false); 
 
