@@ -411,11 +411,12 @@ namespace rqo150v
 					{
 						context.dx();
 						nextPage = "";
-						found = true;
+						found = !lineKeyValue.Equals("");
 					}
 					else if (!found)
 					{
 						nextPage = row.g("rows@next");
+						row.b("rows@next");
 					}
 				}
 			}

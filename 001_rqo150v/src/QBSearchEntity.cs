@@ -5,8 +5,8 @@ using System.Xml;
 namespace rqo150v
 {
 	/// <summary>
-	/// Searches for the records of one kind through FHy and emits one row per record (with a
-	/// linekey, one per line of a record), each element under its name with the prefix "qb:",
+	/// Searches for the records of one kind through FHy and emits one row per record (for the
+	/// objecttype LineItem with a linekey, one per line of a record), each element under its name with the prefix "qb:",
 	/// and qb:id. It is qbSearch&lt;Entity&gt; and qbGet&lt;Entity&gt;; without an entity of its own
 	/// (qbSearchEntities, qbGet) the kind is the querytype input, and ListDeleted/TxnDeleted are
 	/// the deleted-rows searches. With an id it gets that record; with a pagesize it pages, and a
@@ -55,11 +55,12 @@ namespace rqo150v
 				}
 				q.mG();
 			}
+			bool lines = "LineItem".Equals(a.sw("objecttype")) && !Hu.Fo(a.sw("linekey")) && q.cal != 34 && q.cal != 38;
 			foreach (FHu record in q.W())
 			{
 				XmlDocument d = new XmlDocument();
 				d.LoadXml(record.xml);
-				e(a, d.DocumentElement, record.id);
+				e(a, d.DocumentElement, record.id, lines);
 			}
 			if (q.J() > 0)
 			{
@@ -178,10 +179,10 @@ namespace rqo150v
 			return matchType != null && (matchType.Equals("id", StringComparison.OrdinalIgnoreCase) || matchType.Equals("listid", StringComparison.OrdinalIgnoreCase));
 		}
 
-		// the rows of one record: one, or with a linekey one per line
-		private static void e(lF a, XmlElement record, string id)
+		// the rows of one record: one, or one per line
+		private static void e(lF a, XmlElement record, string id, bool lines)
 		{
-			if (Hu.Fo(a.sw("linekey")))
+			if (!lines)
 			{
 				f(a, record, false);
 				a.su("qb:id", id);
@@ -238,7 +239,7 @@ namespace rqo150v
 			info.du("<input name='querytype' desc='The kind of record, when the operation names none.' />");
 			info.du("<input name='objecttype' desc='List or Txn, for a kind the operation does not know.' />");
 			info.du("<input name='id' desc='The ListID or TxnID of the record to get.' />");
-			info.du("<input name='linekey' desc='When given, one row per line of each record.' />");
+			info.du("<input name='linekey' desc='With the objecttype LineItem, one row per line of each record.' />");
 			info.du("<input name='name' desc='The name to search for.' />");
 			info.du("<input name='namematchtype' desc='How the name matches.' values='Contains,StartsWith,EndsWith' />");
 			info.du("<input name='referencenumber' desc='The reference number to search for.' />");

@@ -1,0 +1,227 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using rqo150v;
+using Xunit;
+
+namespace Security.Tests
+{
+	public class QbSearchTests : IDisposable
+	{
+		private readonly string file = Path.GetTempFileName();
+
+		public void Dispose()
+		{
+			File.Delete(file);
+		}
+
+		private string Start(params string[] args)
+		{
+			StringWriter output = new StringWriter();
+			new Program(output).Run(args.Concat(new string[] { "companyfile=" + file }).ToArray());
+			return output.ToString().Replace("\r\n", "\n");
+		}
+
+		// adds a record through a raw request and returns its id
+		private string Add(string kind, string body)
+		{
+			string rq = "<?xml version=\"1.0\"?><?qbxml version=\"13.0\"?><QBXML><QBXMLMsgsRq onError=\"stopOnError\"><" + kind + "AddRq><" + kind + "Add>" + body + "</" + kind + "Add></" + kind + "AddRq></QBXMLMsgsRq></QBXML>";
+			return Regex.Match(Start("FmP", "rawxml=" + rq), "qb:(?:list|txn)id=(.*)").Groups[1].Value;
+		}
+
+		private string Invoice(string customer, params string[] lines)
+		{
+			return Add("Invoice", "<CustomerRef><FullName>" + customer + "</FullName></CustomerRef>" + string.Concat(lines.Select(d => "<InvoiceLineAdd><Desc>" + d + "</Desc></InvoiceLineAdd>")));
+		}
+
+		private static string[] Values(string output, string name)
+		{
+			return Regex.Matches(output, "^" + Regex.Escape(name) + "=(.*)$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+		}
+
+		[Fact]
+		public void SearchWithAFilterAndGetById()
+		{
+			Add("Customer", "<Name>Alice</Name>");
+			string albert = Add("Customer", "<Name>Albert</Name>");
+			Add("Customer", "<Name>Bob</Name>");
+			string found = Start("Fym", "entityname=Customer", "objecttype=KnownList", "name=al", "namematchtype=StartsWith");
+			Assert.Equal(new[] { "Alice", "Albert" }, Values(found, "qb:name"));
+			string got = Start("Fym", "entityname=Customer", "objecttype=KnownList", "id=" + albert);
+			Assert.Equal(new[] { albert }, Values(got, "qb:id"));
+			Assert.Equal(new[] { "Bob" }, Values(Start("qbSearchCustomer", "name=Bob"), "qb:fullname"));
+			Assert.Equal(new[] { "Alice", "Albert", "Bob" }, Values(Start("Fym", "entityname=Customers", "objecttype=List", "querytype=Customer"), "qb:name"));
+		}
+
+		[Fact]
+		public void PagesFollowRowsAtNext()
+		{
+			Add("Customer", "<Name>A</Name>");
+			string i1 = Invoice("A", "a1", "b1");
+			string i2 = Invoice("A", "a2");
+			string i3 = Invoice("A", "a3");
+			string lines = Start("Fym", "entityname=Invoice", "objecttype=LineItem", "linekey=TxnLineID", "pagesize=1");
+			Assert.Equal(new[] { "a1", "b1", "a2", "a3" }, Values(lines, "qb:desc"));
+			Assert.Empty(Values(lines, "rows@next"));
+
+			tu input = new tE();
+			input.dK("companyfile", file);
+			input.dK("pagesize", "2");
+			QbEngineTests.Rows rows = new QbEngineTests.Rows();
+			FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
+			Assert.Equal(new[] { i1, i2, null }, rows.All.Select(r => r.dv("qb:id")));
+			input.dK("rows@next", rows.All[2].dv("rows@next"));
+			rows.All.Clear();
+			FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
+			Assert.Equal(new[] { i3 }, rows.All.Select(r => r.dv("qb:id")));
+			Assert.Throws<Hk>(() => FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows)));
+		}
+
+		[Fact]
+		public void DeletesByIdAndListsTheDeletedRows()
+		{
+			string a = Add("Customer", "<Name>A</Name>");
+			string b = Add("Customer", "<Name>B</Name>");
+			string i1 = Invoice("A", "x");
+			string i2 = Invoice("A", "y");
+			Assert.Equal("id=" + a + "\n", Start("FFz", "entityname=Customer", "objecttype=KnownList", "id=" + a));
+			Start("FFz", "entityname=Customer", "objecttype=List", "id=" + b);
+			Start("FFz", "entityname=Invoice", "objecttype=KnownTransaction", "id=" + i1);
+			Start("FFz", "entityname=Invoice", "objecttype=Transaction", "id=" + i2);
+			Assert.Equal("", Start("qbSearchCustomer"));
+			Assert.Equal("", Start("qbSearchInvoice"));
+			Assert.Equal(new[] { i1, i2 }, Values(Start("FyD", "entityname=Invoice", "objecttype=KnownTransaction"), "id"));
+			Assert.Equal(new[] { a, b }, Values(Start("FyD", "entityname=Customer", "objecttype=List"), "id"));
+			FHE missing = Assert.Throws<FHE>(() => Start("FFz", "entityname=Invoice", "objecttype=KnownTransaction", "id=" + i1));
+			Assert.Equal(3120, missing.S());
+		}
+
+		[Fact]
+		public void LineItemDeletedRowsNameTheDeletedAndTheCurrentTransactions()
+		{
+			Add("Customer", "<Name>A</Name>");
+			string gone = Invoice("A", "x");
+			string kept = Invoice("A", "y", "z");
+			Start("FFz", "entityname=Invoice", "objecttype=KnownTransaction", "id=" + gone);
+			string output = Start("FyD", "entityname=Invoice", "objecttype=LineItem", "linekey=TxnLineID");
+			Assert.Equal(new[] { gone, kept }, Values(output, "Invoiceid"));
+			Assert.Equal(new[] { "Invoiceid", "Invoiceid" }, Values(output, "deleteby"));
+		}
+
+		[Fact]
+		public void MergesTwoCustomers()
+		{
+			string from = Add("Customer", "<Name>Old</Name>");
+			string to = Add("Customer", "<Name>New</Name>");
+			string invoice = Invoice("Old", "x");
+			Assert.Equal("success=True\n", Start("Fyu", "Type=Customer", "MergeFromName=Old", "MergeToId=" + to));
+			Assert.Equal(new[] { to }, Values(Start("qbSearchCustomer"), "qb:id"));
+			Assert.Contains("<ListID>" + to + "</ListID>", Values(Start("qbGetInvoice", "id=" + invoice), "qb:customerref")[0]);
+		}
+
+		[Fact]
+		public void ReportShapedSearchThroughFyk()
+		{
+			Add("ReportRow", "<RowType>TitleData</RowType><Column_Value>Name</Column_Value>");
+			Add("ReportRow", "<RowType>DataRow</RowType><Column_Value>a</Column_Value><Column_Value>b</Column_Value>");
+			Assert.Equal("id=1\nrowtype=TitleData\nColumnValue1=Name\n\nid=2\nrowtype=DataRow\nColumnValue1=a\nColumnValue2=b\n", Start("Fyk", "operationname=qbSearchReportRow"));
+		}
+
+		[Fact]
+		public void RefusalsOfTheOperations()
+		{
+			Assert.Equal("The Id must be specified to perform a delete.", Assert.Throws<Hk>(() => Start("FFz", "entityname=Customer", "objecttype=KnownList")).Message);
+			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<Hk>(() => Start("FFz", "entityname=Customer", "objecttype=Other", "id=1")).Message);
+			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<Hk>(() => Start("Fym", "entityname=Customer", "objecttype=Other")).Message);
+			Assert.Equal("A query type must be specified if the object type is List.", Assert.Throws<Hk>(() => Start("Fym", "entityname=Customer", "objecttype=List")).Message);
+			Assert.Equal("Could not find Item with Name 'A'.", Assert.Throws<Hk>(() => Start("Fyu", "Type=Item", "MergeFromName=A", "MergeToName=B")).Message);
+		}
+
+		[Fact]
+		public void CompositeIdsGetOneLine()
+		{
+			Add("Customer", "<Name>A</Name>");
+			string invoice = Invoice("A", "x", "y");
+			string[] ids = Values(Start("Fym", "entityname=Invoice", "objecttype=LineItem", "linekey=TxnLineID"), "qb:id");
+			Assert.Equal(2, ids.Length);
+			Assert.StartsWith(invoice + "|", ids[1]);
+			string one = Start("Fym", "entityname=Invoice", "objecttype=LineItem", "linekey=TxnLineID", "id=" + ids[1]);
+			Assert.Equal(new[] { "y" }, Values(one, "qb:desc"));
+			Assert.Equal(new[] { ids[1] }, Values(one, "qb:id"));
+			Assert.Equal(new[] { invoice }, Values(one, "Invoiceid"));
+		}
+
+		private static FHy Query(int type, string version)
+		{
+			FHy q = new FHy(null, null);
+			q.B(type);
+			q.KH(new yDH("QBXMLVersion=" + version));
+			return q;
+		}
+
+		[Fact]
+		public void QueryFiltersOfFHy()
+		{
+			FHy customers = Query(12, "13.0");
+			customers.h().J(1);
+			customers.h().Pk("a&b");
+			customers.g(5);
+			Assert.Equal("<CustomerQueryRq iterator=\"Start\"><MaxReturned>5</MaxReturned><ActiveStatus>ActiveOnly</ActiveStatus><NameFilter><MatchCriterion>StartsWith</MatchCriterion><Name>a&amp;b</Name></NameFilter><OwnerID>0</OwnerID></CustomerQueryRq>", Regex.Match(customers.ma(), "<CustomerQueryRq.*</CustomerQueryRq>").Value);
+			Assert.DoesNotContain("iterator", Query(12, "4.0").ma());
+
+			FHy accounts = Query(19, "13.0");
+			accounts.g(5);
+			Assert.DoesNotContain("iterator", accounts.ma());
+
+			FHy balances = Query(12, "13.0");
+			balances.h().PU("1");
+			balances.h().PT("2");
+			balances.h().Pw("3");
+			Assert.Equal(501, Assert.Throws<FHE>(() => balances.ma()).S());
+			Assert.Equal(201, Assert.Throws<FHE>(() => Query(0, "13.0").ma()).S());
+			Assert.Equal(752, Assert.Throws<FHE>(() => Query(14, "2.0").ma()).S());
+			Assert.Equal(201, Assert.Throws<FHE>(() => Query(38, "13.0").ma()).S());
+
+			FHy invoices = Query(4, "13.0");
+			invoices.h().Pn("R1");
+			invoices.V(true);
+			Assert.Contains("<RefNumber>R1</RefNumber><IncludeLineItems>true</IncludeLineItems><IncludeLinkedTxns>true</IncludeLinkedTxns>", invoices.ma());
+		}
+
+		[Fact]
+		public void IteratorStateOfFHy()
+		{
+			FHy q = Query(12, "13.0");
+			q.i(3);
+			Assert.Equal(999, Assert.Throws<FHE>(() => q.ms()).S());
+			q.R(1);
+			q.ms();
+			q.i(0);
+			Assert.Equal("No results left to retrieve.", Assert.Throws<FHE>(() => q.ms()).Message);
+			FHy accounts = Query(19, "13.0");
+			accounts.R(1);
+			accounts.i(3);
+			Assert.Equal("This QueryType does not support Iterator Queries.", Assert.Throws<FHE>(() => accounts.ms()).Message);
+			Assert.Equal(832, Assert.Throws<FHE>(() => q.R(2)).S());
+		}
+
+		[Fact]
+		public void ParsedRecordsKeepTheirIdsNamesAndIterator()
+		{
+			FHy q = Query(18, "13.0");
+			q.KH(new yDH("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"0\" statusSeverity=\"Info\" statusMessage=\"Status OK\" iteratorRemainingCount=\"4\" iteratorID=\"{x}\"><ItemServiceRet><ListID>1</ListID><Name>A &amp; B</Name><FullName>P:A &amp; B</FullName><ParentRef><FullName>P</FullName></ParentRef></ItemServiceRet><ItemGroupRet><ListID>2</ListID><Name>G</Name></ItemGroupRet><ClassRet><ListID>3</ListID></ClassRet></ItemQueryRs></QBXMLMsgsRs></QBXML>"));
+			Assert.Equal(2, q.W().D());
+			FHu first = (FHu)q.W().i(0);
+			Assert.Equal("1", first.id);
+			Assert.Equal("P:A & B", first.name);
+			Assert.Contains("<Name>A &amp; B</Name>", first.xml);
+			Assert.Equal("G", ((FHu)q.W().i(1)).name);
+			Assert.Equal("{x}", q.m());
+			Assert.Equal(4, q.J());
+			FHE error = Assert.Throws<FHE>(() => q.KH(new yDH("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"3100\" statusSeverity=\"Error\" statusMessage=\"Bad &amp; wrong\"/></QBXMLMsgsRs></QBXML>")));
+			Assert.Equal(3100, error.S());
+			Assert.Equal("Bad & wrong", error.Message);
+		}
+	}
+}
