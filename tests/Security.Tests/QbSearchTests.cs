@@ -152,6 +152,25 @@ namespace Security.Tests
 			Assert.Equal(new[] { invoice }, Values(one, "Invoiceid"));
 		}
 
+		[Fact]
+		public void BulkSaveReadsItsRowsAndColumnsFromTheTemporaryTable()
+		{
+			tk items = new tk();
+			items.a("_query").dK("table", "Customer");
+			items.a("_query").dK("TempSelectTable", "rows");
+			items.a("rows").dK("name#", "A");
+			items.a("rows").dK("name#", "B");
+			tu input = new tE();
+			input.dK("companyfile", file);
+			input.dK("entityname", "Customer");
+			input.dK("objecttype", "LineItem");
+			input.dK("linekey", "shiptoname");
+			Hk error = Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbEngineTests.Rows())));
+			Assert.Equal("Multiple values found for the name column. Please specify only a single value.", error.Message);
+			input.dK("objecttype", "KnownList");
+			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbEngineTests.Rows()))).Message);
+		}
+
 		private static FHy Query(int type, string version)
 		{
 			FHy q = new FHy(null, null);
