@@ -50,6 +50,11 @@ namespace rqo150v
 		public static string bhr = "<output name=customfield_name#        desc='The name of a custom field.'/>"
 			+ "<output name=customfield_value#       desc='The value of the custom field of the same index.'/>";
 
+		/// <summary>
+		/// Set once the result has been written.
+		/// </summary>
+		protected internal bool bhn;
+
 		private static readonly string[] addressInputs = { "line1", "line2", "line3", "line4", "line5", "city", "state", "postalcode", "country", "note" };
 		private static readonly string[] addressParts = { "Addr1", "Addr2", "Addr3", "Addr4", "Addr5", "City", "State", "PostalCode", "Country", "Note" };
 
@@ -77,6 +82,22 @@ namespace rqo150v
 				text += "<" + kind + " name=" + prefix + addressInputs[index] + " desc='" + addressParts[index] + " of the " + descPrefix + "address of the " + entity + ".'/>";
 			}
 			return text;
+		}
+
+		/// <summary>
+		/// The input descriptions of an address, older wording.
+		/// </summary>
+		public static string Q(string prefix, string entity)
+		{
+			return Describe("input", prefix, entity, prefix.Length == 0 ? "" : prefix.ToLower() + " ");
+		}
+
+		/// <summary>
+		/// The output descriptions of an address, older wording.
+		/// </summary>
+		public static string O(string prefix, string entity)
+		{
+			return Describe("output", prefix, entity, prefix.Length == 0 ? "" : prefix.ToLower() + " ");
 		}
 
 		/// <summary>
@@ -158,15 +179,60 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// True when the input was given (an empty value counts).
+		/// </summary>
+		protected internal bool p(string value)
+		{
+			return value != null;
+		}
+
+		/// <summary>
+		/// Gives the time-tracking component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void YW(lF request, yno timeTracking)
+		{
+			Connect(request, timeTracking.entity);
+		}
+
+		/// <summary>
+		/// Gives the statement-charge component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Ez(lF request, ynS charge)
+		{
+			Connect(request, charge.entity);
+		}
+
+		/// <summary>
+		/// Gives the vendor component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Eb(lF request, ylk vendor)
+		{
+			Connect(request, vendor.entity);
+		}
+
+		/// <summary>
+		/// Gives the receive-payment component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Es(lF request, ynj payment)
+		{
+			Connect(request, payment.entity);
+		}
+
+		private static void Connect(lF request, FRq entity)
+		{
+			entity.Ks(request.dd());
+			if (!Hu.Fo(request.sw("qbxmlversion")))
+			{
+				entity.Kq(request.sw("qbxmlversion"));
+			}
+		}
+
+		/// <summary>
 		/// Gives the customer component the connection settings and the qbXML version of the run.
 		/// </summary>
 		protected internal void EY(lF request, yWj customer)
 		{
-			customer.entity.Ks(request.dd());
-			if (!Hu.Fo(request.sw("qbxmlversion")))
-			{
-				customer.entity.Kq(request.sw("qbxmlversion"));
-			}
+			Connect(request, customer.entity);
 		}
 	}
 }

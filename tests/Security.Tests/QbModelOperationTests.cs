@@ -26,6 +26,73 @@ namespace Security.Tests
 			return output.ToString().Replace("\r\n", "\n");
 		}
 
+		private void Records(string records)
+		{
+			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"co\">" + records + "</QBCompany>");
+		}
+
+		private static string Named(string kind, string id, string name)
+		{
+			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName></" + kind + "Ret>";
+		}
+
+		[Fact]
+		public void AddTimeTrackingWritesTheRecordBack()
+		{
+			Records(Named("Employee", "1-E", "Eve") + Named("Customer", "2-C", "Ann") + Named("ItemService", "3-I", "Consulting"));
+			string row = Start("qbAddTimeTracking", "employeename=Eve", "customername=Ann", "serviceitemname=Consulting", "duration=2:30", "billablestatus=Billable", "date=03/04/2026", "notes=on site");
+			Assert.Contains("billablestatus=Billable\ncustomername=Ann\ncustomerId=2-C\nduration=2:30\nemployeeid=1-E\nemployeename=Eve\nnotes=on site\n", row);
+			Assert.Contains("\nserviceitemid=3-I\n", row);
+			Assert.Contains("\ndate=2026-03-04\n", row);
+			Assert.Matches("\nid=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("<Duration>PT2H30M</Duration>", File.ReadAllText(file));
+			Assert.Contains("Unknown BillableStatus", Assert.ThrowsAny<Exception>(() => Start("qbAddTimeTracking", "employeename=Eve", "duration=1", "billablestatus=maybe")).Message);
+		}
+
+		[Fact]
+		public void AddStatementChargeWritesTheChargeBack()
+		{
+			Records(Named("Customer", "2-C", "Ann") + Named("ItemService", "3-I", "Consulting"));
+			string row = Start("qbAddStatementCharge", "customername=Ann", "itemname=Consulting", "quantity=2", "rate=50", "amount=100", "description=two hours", "referencenumber=SC-1");
+			Assert.Contains("\nreferencenumber=SC-1\ncustomername=Ann\ncustomerid=2-C\n", row);
+			Assert.Contains("\nitemid=3-I\nquantity=2\n", row);
+			Assert.Contains("\namount=100.00\n", row);
+			Assert.Contains("\neditsequence=1\n", row);
+			Assert.Contains("<ChargeRet>", File.ReadAllText(file));
+			Assert.Contains("Item name or id is missing.", Assert.ThrowsAny<Exception>(() => Start("qbAddStatementCharge", "customername=Ann")).Message);
+		}
+
+		[Fact]
+		public void AddVendorWritesTheVendorBackAndSendsOnlyWithoutWriteToFile()
+		{
+			string row = Start("qbAddVendor", "name=Acme", "company=Acme Inc", "phone=555-2", "line1=9 Dock Rd", "city=Portsmouth", "eligiblefor1099=true");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("\ncompany=Acme Inc\n", row);
+			Assert.Contains("\nphone=555-2\n", row);
+			Assert.Contains("\neligiblefor1099=True\n", row);
+			Assert.Contains("\nline1=9 Dock Rd\n", row);
+			Assert.Contains("\ncity=Portsmouth\n", row);
+			Assert.Contains("\nname=Acme\neditsequence=1\n", row);
+			Assert.Contains("Vendor name is missing.", Assert.ThrowsAny<Exception>(() => Start("qbAddVendor", "company=x")).Message);
+			Assert.Equal("", Start("qbAddVendor", "name=Later", "writetofile=" + request));
+			Assert.Contains("<VendorAdd><Name>Later</Name></VendorAdd>", File.ReadAllText(request));
+			Assert.DoesNotContain("Later", File.ReadAllText(file));
+		}
+
+		[Fact]
+		public void AddReceivePaymentAppliesItToTheGivenTransactions()
+		{
+			Records(Named("Customer", "2-C", "Ann"));
+			string row = Start("qbAddReceivePayment", "customername=Ann", "amount=150", "autoapply=Custom", "memo=thanks",
+				"appliedtorefid#=T-1", "appliedtopaymentamount#=100", "appliedtorefid#=T-2", "appliedtopaymentamount#=50");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", row);
+			Assert.Contains("\namount=150.00\nautoapply=Custom\n", row);
+			Assert.Contains("\ncustomerid=2-C\ncustomername=Ann\n", row);
+			Assert.Contains("\nappliedtopaymentamount=100.00\nappliedtopaymentamount=50.00\n", row);
+			Assert.Contains("\nappliedtorefid=T-1\nappliedtorefid=T-2\n", row);
+			Assert.Contains("AutoApply must be set", Assert.ThrowsAny<Exception>(() => Start("qbAddReceivePayment", "customername=Ann", "amount=1", "autoapply=ExistingTransactions", "appliedtorefid#=T-1")).Message);
+		}
+
 		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
