@@ -6,9 +6,9 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Deletes an ad group ad.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.iy);
-      sb.kj(XTX.iT);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupAdDeleteIdInput);
+      sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

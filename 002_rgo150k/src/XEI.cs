@@ -6,10 +6,10 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Creates a new ad group.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.S);
-      sb.kj(XTX.K);
-      sb.kj(XTX.R);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupCampaignIdInput);
+      sb.kj(AdwordsOpsInfo.AdGroupInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

@@ -6,10 +6,10 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Creates a new ad group ad.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.io);
-      sb.kj(XTX.ih);
-      sb.kj(XTX.iT);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupAdCreateInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupAdInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

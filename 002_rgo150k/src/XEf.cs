@@ -3,9 +3,9 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Deletes a ad group criterion.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.ip);
-      sb.kj(XTX.iD);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupCriterionDeleteIdInput);
+      sb.kj(AdwordsOpsInfo.AdGroupCriterionOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

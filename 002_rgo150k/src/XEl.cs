@@ -3,10 +3,10 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Creates a new ad group criterion.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.iF);
-      sb.kj(XTX.iu);
-      sb.kj(XTX.iD);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupCriterionCreateInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupCriterionInputs);
+      sb.kj(AdwordsOpsInfo.AdGroupCriterionOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

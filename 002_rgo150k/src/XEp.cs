@@ -3,9 +3,9 @@ namespace rgo150k {
     public string M() {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Returns the list of ad group ads that meet the selector criteria or query.'>");
-      sb.kj(XTX.x);
-      sb.kj(XTX.o);
-      sb.kj(XTX.iT);
+      sb.kj(AdwordsOpsInfo.CommonInputs);
+      sb.kj(AdwordsOpsInfo.QueryInput);
+      sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
       string msg = sb.ToString();
       return msg;

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace rgo150k
+{
+	/// <summary>
+	/// Maps each operation (EXEC name) and table name to its class, and runs a named operation
+	/// with inputs and connection values, collecting the rows it emits.
+	/// </summary>
+	internal static class OperationRegistry
+	{
+		private static Dictionary<string, Func<qA>> operations = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
+		{
+			{ "AdGroupUpdate", () => new AdGroupUpdate() },
+			{ "AdGroupDelete", () => new AdGroupDelete() },
+			{ "AdGroupCriterionUpdate", () => new AdGroupCriterionUpdate() },
+			{ "CampaignCreate", () => new CampaignCreate() },
+			{ "CampaignDelete", () => new CampaignDelete() },
+			{ "CampaignCriterionCreate", () => new CampaignCriterionCreate() },
+			{ "CampaignCriterionUpdate", () => new CampaignCriterionUpdate() },
+			{ "CampaignCriterionDelete", () => new CampaignCriterionDelete() },
+			{ "AdGroupCreate", () => new XEI() },
+			{ "AdGroupAdCreate", () => new XES() },
+			{ "AdGroupAdUpdate", () => new XEu() },
+			{ "AdGroupAdDelete", () => new XEG() },
+			{ "AdGroupCriterionCreate", () => new XEl() },
+			{ "AdGroupCriterionDelete", () => new XEf() },
+		};
+
+		private static Dictionary<string, Func<qA>> tables = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
+		{
+		};
+
+		public static bool IsOperation(string name)
+		{
+			return operations.ContainsKey(name);
+		}
+
+		public static bool IsTable(string name)
+		{
+			return tables.ContainsKey(name);
+		}
+
+		public static qA Find(string name)
+		{
+			Func<qA> create;
+			if (operations.TryGetValue(name, out create) || tables.TryGetValue(name, out create))
+			{
+				return create();
+			}
+			throw new lp("No operation or table named '" + name + "' exists.");
+		}
+
+		/// <summary>
+		/// The names declared by M()'s &lt;input&gt; or &lt;output&gt; elements, without a trailing '#'.
+		/// Each element's text runs to the next '&lt;', so the unbalanced quotes some descriptions have
+		/// do not spill into the next element.
+		/// </summary>
+		public static List<string> Declared(qA operation, string element)
+		{
+			List<string> result = new List<string>();
+			foreach (Match m in Regex.Matches(operation.M(), "<" + element + "\\s+name\\s*=\\s*'?([^'\\s/>]+)", RegexOptions.IgnoreCase))
+			{
+				string name = m.Groups[1].Value.TrimEnd('#');
+				if (name != "*" && !result.Exists(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
+				{
+					result.Add(name);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Gives each input declared with default='…' that value when the inputs do not have it.
+		/// </summary>
+		public static void ApplyDefaults(qA operation, SM inputs)
+		{
+			foreach (Match m in Regex.Matches(operation.M(), "<input\\s+name\\s*=\\s*'?([^'\\s/>]+)[^<]*?\\bdefault\\s*=\\s*'([^']*)'", RegexOptions.IgnoreCase))
+			{
+				string name = m.Groups[1].Value.TrimEnd('#');
+				if (inputs.kE(name) == 0)
+				{
+					inputs.kN(name, m.Groups[2].Value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Runs the named operation or table: the inputs get the defaults the operation declares
+		/// and the connection values they lack; the language service gives the "_where" and
+		/// "_connection" maps.
+		/// </summary>
+		public static List<SM> Run(string name, SM inputs, Hk language)
+		{
+			qA operation = Find(name);
+			ApplyDefaults(operation, inputs);
+			lM.ad(inputs, language.Ek("_connection"));
+			List<SM> rows = new List<SM>();
+			Dictionary<string, object> context = new Dictionary<string, object>();
+			context["language.service"] = language;
+			operation.N(new ru(inputs, context, rows.Add));
+			return rows;
+		}
+	}
+}
