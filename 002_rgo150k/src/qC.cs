@@ -1,0 +1,6 @@
+namespace rgo150k
+{
+	internal abstract class qC
+	{
+	}
+}
