@@ -87,15 +87,15 @@ namespace rgo150k
 		}
 
 		/// <summary>
-		/// Runs the named operation or table: the inputs get the defaults the operation declares
-		/// and the connection values they lack; the language service gives the "_where" and
+		/// Runs the named operation or table: the inputs get the connection values they lack, then
+		/// the defaults the operation declares; the language service gives the "_where" and
 		/// "_connection" maps.
 		/// </summary>
 		public static List<SM> Run(string name, SM inputs, Hk language)
 		{
 			qA operation = Find(name);
-			ApplyDefaults(operation, inputs);
 			lM.ad(inputs, language.Ek("_connection"));
+			ApplyDefaults(operation, inputs);
 			List<SM> rows = new List<SM>();
 			Dictionary<string, object> context = new Dictionary<string, object>();
 			context["language.service"] = language;

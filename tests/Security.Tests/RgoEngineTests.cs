@@ -62,10 +62,8 @@ namespace Security.Tests
 		public void ConnectionValuesReachTheTableInputs()
 		{
 			var language = new Hk();
-			SM connection = language.Ek("_connection");
-			connection.kN("KEEPALIVE", "true");
-			connection.kN("OAuthAccessToken", "tok");
-			connection.kN("Timeout", "30");
+			var connection = new System.Data.CData.GoogleApps.GoogleAppsConnection("keep alive=true;OAuth Access Token=tok;Timeout=30;culture=en-US");
+			lM.e(connection.a.Properties, language.Ek("_connection"), true);
 			var target = new SM();
 			target.kN("timeout", "10");
 			var context = new Dictionary<string, object> { { "language.service", language } };
@@ -73,6 +71,8 @@ namespace Security.Tests
 			Assert.Equal("TRUE", target.kq("keepalive"));
 			Assert.Equal("tok", target.kq("authtoken"));
 			Assert.Equal("10", target.kq("timeout"));
+			Assert.Equal("en-US", target.kq("culture"));
+			Assert.Equal("NONE", target.kq("firewalltype"));
 		}
 	}
 }
