@@ -74,12 +74,15 @@ namespace Security.Tests
 		[Fact]
 		public void SchemaOnlyGivesTheDeclaredOutputsWithoutRunning()
 		{
-			using (var reader = Run(Command("EXEC CampaignCreate"), CommandBehavior.SchemaOnly))
+			using (var reader = Run(Command("EXEC CampaignCreate; EXEC AdGroupCriterionCreate"), CommandBehavior.SchemaOnly))
 			{
 				DataTable schema = reader.GetSchemaTable();
 				Assert.Equal("id", schema.Rows[0]["ColumnName"]);
 				Assert.Equal(reader.FieldCount, schema.Rows.Count);
 				Assert.False(reader.Read());
+				Assert.True(reader.NextResult());
+				Assert.Equal("adGroupId", reader.GetName(0));
+				Assert.False(reader.NextResult());
 				bool closed = false;
 				reader.Closed += (s, e) => closed = true;
 				reader.Close();
