@@ -586,7 +586,7 @@ namespace rgo150k
             // The entry index and entry list are cleared before the empty-body check, so an empty
             // reply leaves no entries.
             base.I = -1;
-            base.a.V(0);
+            base.entryPaths.V(0);
 
             if (response == null || ((XIS)this).J(response) <= 0)
             {
@@ -601,7 +601,7 @@ namespace rgo150k
             if (bvh == 0)
             {
                 // A single entry reply is stored as one entry rooted at "/json".
-                base.a.P("/json");
+                base.entryPaths.P("/json");
 
                 g(0);
                 XN(0);
@@ -664,7 +664,7 @@ namespace rgo150k
 
                     jsonReader.O(path.J());
 
-                    base.a.P(path.J());
+                    base.entryPaths.P(path.J());
 
                     g(index);
                     XN(index);
@@ -720,7 +720,7 @@ namespace rgo150k
 
             if (index > -1)
             {
-                jsonReader.O(base.a.K(index));
+                jsonReader.O(base.entryPaths.K(index));
 
                 int count;
                 count = jsonReader.H();
@@ -734,7 +734,7 @@ namespace rgo150k
                     XGJ element;
                     element = new XGJ();
 
-                    path.Q(base.a.K(index));
+                    path.Q(base.entryPaths.K(index));
                     path.x("/[");
                     path.V(i + 1);
                     path.x("]");

@@ -31,6 +31,11 @@ namespace rgo150k {
 
         private XIZ listener = null;
 
+        /// <summary>
+        /// The Google API address every Drive URL is built on; a setting may point it elsewhere.
+        /// </summary>
+        public static string BaseUrl = "https://www.googleapis.com";
+
         private XYH uploadStream = null;
         private XYH downloadStream = null;
 
@@ -88,8 +93,8 @@ namespace rgo150k {
             exportLinksText.O();
             ownerNamesText.O();
 
-            R.g("https://www.googleapis.com/drive/v2/files");
-            E.g("https://www.googleapis.com/drive/v2/changes");
+            R.g(BaseUrl + "/drive/v2/files");
+            E.g(BaseUrl + "/drive/v2/changes");
 
             uploadStream= null;
             downloadStream= null;
@@ -700,7 +705,7 @@ namespace rgo150k {
                 R.d(Pd(), url);
             }
             else if(length>0L) {
-                url.Q("https://www.googleapis.com/upload/drive/v2/files");
+                url.Q(BaseUrl + "/upload/drive/v2/files");
                 url.x("/");
                 url.x(Pd());
             }
@@ -752,10 +757,10 @@ namespace rgo150k {
                 url.Q(R.S());
             }
             else if(length>0L) {
-                url.Q("https://www.googleapis.com/upload/drive/v2/files");
+                url.Q(BaseUrl + "/upload/drive/v2/files");
             }
             else {
-                url.Q("https://www.googleapis.com/drive/v2/files");
+                url.Q(BaseUrl + "/drive/v2/files");
             }
             if(length>0L) {
                 url.x("?uploadType=resumable");

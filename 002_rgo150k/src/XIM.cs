@@ -10,7 +10,7 @@ namespace rgo150k{
 
 		protected internal vXI U=new vXI();
 
-		protected internal vXY a=new vXY();
+		protected internal vXY entryPaths=new vXY();
 
 		protected internal vXI w=new vXI();
 
@@ -38,7 +38,7 @@ namespace rgo150k{
 			headerBegin=null;
 			rfcBegin=null;
 			I=-1;
-			a.V(0);
+			entryPaths.V(0);
 			U.O();
 			extraHeaders.A();
 			url.O();
@@ -74,7 +74,7 @@ namespace rgo150k{
 
 		public int C(){
 			int result;
-			result=a.K();
+			result=entryPaths.K();
 			return result;
 		}
 
