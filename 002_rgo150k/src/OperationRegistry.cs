@@ -26,6 +26,16 @@ namespace rgo150k
 			{ "AdGroupAdDelete", () => new XEG() },
 			{ "AdGroupCriterionCreate", () => new XEl() },
 			{ "AdGroupCriterionDelete", () => new XEf() },
+			{ "ListResources", () => new XEE() },
+			{ "DownloadFile", () => new XEA() },
+			{ "UploadFile", () => new XEk() },
+			{ "UpdateResource", () => new XEr() },
+			{ "DeleteResource", () => new XEJ() },
+			{ "MovetoTrash", () => new XET() },
+			{ "RestoreFromTrash", () => new XED() },
+			{ "ListPermissions", () => new XEn() },
+			{ "UpdatePermission", () => new XEH() },
+			{ "DeletePermission", () => new XEq() },
 		};
 
 		private static Dictionary<string, Func<qA>> tables = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)

@@ -61,11 +61,10 @@ namespace rgo150k {
       } else {
         throw XEC.d("Google Drive Exception", "You must specify either the LocalFile path or FileData.");
       }
-      // id stays "" after the upload, so the branch below always reports "Success" as FALSE.
       String id = "";
       try {
         this.K("UploadFile");
-        this.o.mw(item.EU("Title"));
+        id = this.o.mw(item.EU("Title"));
       } finally {
         d();
       }

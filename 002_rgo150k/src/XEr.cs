@@ -23,13 +23,13 @@ namespace rgo150k {
     }
 
     /// <summary>
-    /// Title and Description are only set when non-empty, and both use the same setter mC.
+    /// Title and Description are only set when non-empty.
     /// </summary>
     public void N(ru item) {
       W(item);
       this.o.mh(item.EU("Id"));
       if (!lM.ml(item.EU("Title"))) {
-        this.o.mC(item.EU("Title"));
+        this.o.mS(item.EU("Title"));
       }
 
       if (!lM.ml(item.EU("Description"))) {
