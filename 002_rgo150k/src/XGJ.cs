@@ -231,15 +231,13 @@ namespace rgo150k
                 output.x("\":");
             }
 
-            // With no children, a value is written quoted; an empty value is written as "", [] or
+            // With no children, a value is written as a JSON string; an empty value is written as "", [] or
             // {} by type, so empty containers survive a round trip.
             if (Q() <= 0)
             {
                 if (x(J()) > 0)
                 {
-                    output.x("\"");
-                    output.x(J());
-                    output.x("\"");
+                    output.x(Newtonsoft.Json.JsonConvert.ToString(J()));
                 }
                 else
                 {

@@ -87,11 +87,11 @@ namespace Security.Tests
 		public void UpdateResourceChangesTitleDescriptionAndContent()
 		{
 			string id = Upload("draft.txt", Encoding.UTF8.GetBytes("old"));
-			var row = Assert.Single(Exec("UpdateResource", "Id", id, "Title", "final.txt", "Description", "the final text", "FileData", "new text", "Encoding", "NONE", "Starred", "TRUE"));
+			var row = Assert.Single(Exec("UpdateResource", "Id", id, "Title", "final.txt", "Description", "the \"final\" text\\", "FileData", "new text", "Encoding", "NONE", "Starred", "TRUE"));
 			Assert.Equal("TRUE", row.kq("Success"));
 			var resource = Resource(id);
 			Assert.Equal("final.txt", resource.kq("Title"));
-			Assert.Equal("the final text", resource.kq("Description"));
+			Assert.Equal("the \"final\" text\\", resource.kq("Description"));
 			Assert.Equal("8", resource.kq("Size"));
 			Assert.Equal("TRUE", resource.kq("Starred"));
 		}
