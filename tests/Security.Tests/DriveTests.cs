@@ -73,6 +73,24 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void ListResourcesPagesWithMaxResultsAndNextPageToken()
+		{
+			string tag = Guid.NewGuid().ToString("N");
+			for (int i = 0; i < 3; i++)
+			{
+				Upload(tag + i + ".txt", new byte[] { (byte)i });
+			}
+			string query = "title contains '" + tag + "'";
+			var first = Exec("ListResources", "Query", query, "MaxResults", "2");
+			Assert.Equal(2, first.Count);
+			string token = first[1].kq("NextPageToken");
+			Assert.NotEqual("", token);
+			var last = Assert.Single(Exec("ListResources", "Query", query, "MaxResults", "2", "NextPageToken", token));
+			Assert.Equal(tag + "2.txt", last.kq("Title"));
+			Assert.Equal("", last.kq("NextPageToken"));
+		}
+
+		[Fact]
 		public void DownloadFileWritesTheSameBytesToTheLocalFileOrReturnsThemEncoded()
 		{
 			byte[] content = { 0, 255, 13, 10, 34, 92 };

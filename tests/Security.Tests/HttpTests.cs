@@ -30,35 +30,6 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void ListFollowsNextPageTokenUntilTheLastPage()
-		{
-			string tag = Guid.NewGuid().ToString("N");
-			for (int i = 0; i < 3; i++)
-			{
-				var maker = DriveServer.Client();
-				maker.B(new byte[] { (byte)i });
-				maker.Hi(tag + i + ".bin");
-			}
-			var drive = DriveServer.Client();
-			drive.Nb(new XlJ("MaxResults=2"));
-			drive.d("q", "title contains '" + tag + "'");
-			drive.iQ();
-			Assert.Equal(2, drive.K());
-			string token = drive.V();
-			Assert.NotEqual("", token);
-
-			var next = DriveServer.Client();
-			next.Nb(new XlJ("MaxResults=2"));
-			next.d("q", "title contains '" + tag + "'");
-			next.F(token);
-			next.iQ();
-			Assert.Equal(1, next.K());
-			next.x(0);
-			Assert.Equal(tag + "2.bin", next.PV());
-			Assert.Equal("", next.V());
-		}
-
-		[Fact]
 		public void JsonErrorBodiesBecomeErrorsWithTheServiceMessage()
 		{
 			var wrong = DriveServer.Client("wrong-token");
