@@ -135,6 +135,18 @@ namespace rgo150k{
 			return ((XGq)drive.B().r(index)).g();
 		}
 
+		public int ChildCount(){
+			return drive.Children().r();
+		}
+
+		public string ChildId(int index){
+			return ((XGv)drive.Children().r(index)).W();
+		}
+
+		public string ChildLink(int index){
+			return ((XGv)drive.Children().r(index)).K();
+		}
+
 		public void L(string path){
 			drive.HJ(path);
 		}

@@ -100,11 +100,9 @@ namespace rgo150k {
           item.Ej("ParentIsRoot#", lM.mV(this.o.mJ(pindex)));
         }
 
-        // The child loop uses the same count and accessor as the parent loop, so the child outputs
-        // repeat the parent values.
-        for (int cindex = 0; cindex < this.o.bT(); cindex++) {
-          item.Ej("ChildIds#", this.o.my(cindex));
-          item.Ej("ChildLinks#", this.o.my(cindex));
+        for (int cindex = 0; cindex < this.o.ChildCount(); cindex++) {
+          item.Ej("ChildIds#", this.o.ChildId(cindex));
+          item.Ej("ChildLinks#", this.o.ChildLink(cindex));
         }
 
         item.kX();

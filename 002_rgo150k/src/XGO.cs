@@ -150,6 +150,9 @@ namespace rgo150k {
         public XYn B() {
             return parents;
         }
+        public XYn Children() {
+            return children;
+        }
         public string Ps() {
             return R.ph("description");
         }

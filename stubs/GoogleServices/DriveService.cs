@@ -297,7 +297,8 @@ namespace GoogleServices
                 file.Viewed = Flag(labels["viewed"], file.Viewed);
                 file.Trashed = Flag(labels["trashed"], file.Trashed);
             }
-            if (metadata["parents"] is JArray parents)
+            // As in Drive v2, a file given no folders stays where it is (a new one goes to the root).
+            if (metadata["parents"] is JArray parents && parents.Count > 0)
             {
                 file.Parents = parents.Select(p => (string)p["id"]).Select(id => id == "root" ? RootId : id).ToList();
             }

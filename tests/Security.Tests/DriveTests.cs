@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.CData.GoogleApps;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using rgo150k;
 using Xunit;
@@ -8,39 +11,57 @@ using Xunit;
 namespace Security.Tests
 {
 	/// <summary>
-	/// The ten Drive operations, each run by name through the engine against the stand-in server.
+	/// The ten Drive operations, each run as an EXEC statement through GoogleAppsDataReader against the
+	/// stand-in server.
 	/// </summary>
 	public class DriveTests
 	{
-		private static List<SM> Exec(string operation, params string[] inputs)
+		private static List<Dictionary<string, string>> Exec(string operation, params string[] inputs)
 		{
 			return ExecAs(DriveServer.Token, operation, inputs);
 		}
 
-		private static List<SM> ExecAs(string token, string operation, params string[] inputs)
+		/// <summary>
+		/// Runs "EXEC operation @name = @pN, …" through GoogleAppsDataReader in the context the
+		/// command builds behind its licence check, with the token in the connection string.
+		/// </summary>
+		private static List<Dictionary<string, string>> ExecAs(string token, string operation, params string[] inputs)
 		{
 			var unused = DriveServer.Server;
-			var values = new SM();
+			var cmd = new GoogleAppsCommand("", new GoogleAppsConnection(token == null ? "Offline=False" : "OAuth Access Token=" + token));
+			var text = new StringBuilder("EXEC " + operation);
 			for (int i = 0; i < inputs.Length; i += 2)
 			{
-				values.kN(inputs[i], inputs[i + 1]);
+				text.Append(i == 0 ? " @" : ", @").Append(inputs[i]).Append(" = @p").Append(i);
+				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, inputs[i + 1]));
 			}
-			var language = new Hk();
-			if (token != null)
+			cmd.CommandText = text.ToString();
+			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(CommandBehavior.Default) };
+			context.N((List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
+			var rows = new List<Dictionary<string, string>>();
+			using (var reader = new GoogleAppsDataReader(Ak.e(cmd.CommandText), context))
 			{
-				language.Ek("_connection").kN("OAuthAccessToken", token);
+				while (reader.Read())
+				{
+					var row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+					for (int i = 0; i < reader.FieldCount; i++)
+					{
+						row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetString(i);
+					}
+					rows.Add(row);
+				}
 			}
-			return OperationRegistry.Run(operation, values, language);
+			return rows;
 		}
 
 		private static string Upload(string title, byte[] content)
 		{
 			var row = Assert.Single(Exec("UploadFile", "LocalFile", DriveServer.TempFile(title, content), "Title", title, "Description", "about " + title));
-			Assert.Equal("TRUE", row.kq("Success"));
-			return row.kq("Id");
+			Assert.Equal("TRUE", row["Success"]);
+			return row["Id"];
 		}
 
-		private static SM Resource(string id)
+		private static Dictionary<string, string> Resource(string id)
 		{
 			return Assert.Single(Exec("ListResources", "Id", id));
 		}
@@ -50,12 +71,14 @@ namespace Security.Tests
 		{
 			string id = Upload("report.csv", Encoding.UTF8.GetBytes("a,b\r\n1,2\r\n"));
 			var row = Resource(id);
-			Assert.Equal("report.csv", row.kq("Title"));
-			Assert.Equal("about report.csv", row.kq("Description"));
-			Assert.Equal("text/csv", row.kq("MIMEType"));
-			Assert.Equal("csv", row.kq("Extension"));
-			Assert.Equal("10", row.kq("Size"));
-			Assert.Equal("FALSE", row.kq("Folder"));
+			Assert.Equal("report.csv", row["Title"]);
+			Assert.Equal("about report.csv", row["Description"]);
+			Assert.Equal("text/csv", row["MIMEType"]);
+			Assert.Equal("csv", row["Extension"]);
+			Assert.Equal("10", row["Size"]);
+			Assert.Equal("FALSE", row["Folder"]);
+			Assert.Equal("TRUE", row["ParentIsRoot"]);
+			Assert.Null(row["ChildIds"]);
 		}
 
 		[Fact]
@@ -66,10 +89,10 @@ namespace Security.Tests
 			string second = Upload(tag + "-b.pdf", new byte[] { 4, 5 });
 			var rows = Exec("ListResources", "Query", "title contains '" + tag + "'");
 			Assert.Equal(2, rows.Count);
-			Assert.Equal(new[] { first, second }, new[] { rows[0].kq("Id"), rows[1].kq("Id") });
-			Assert.Equal("application/pdf", rows[1].kq("MIMEType"));
-			Assert.Equal("2", rows[1].kq("Size"));
-			Assert.Equal("", rows[1].kq("NextPageToken"));
+			Assert.Equal(new[] { first, second }, new[] { rows[0]["Id"], rows[1]["Id"] });
+			Assert.Equal("application/pdf", rows[1]["MIMEType"]);
+			Assert.Equal("2", rows[1]["Size"]);
+			Assert.Equal("", rows[1]["NextPageToken"]);
 		}
 
 		[Fact]
@@ -83,11 +106,11 @@ namespace Security.Tests
 			string query = "title contains '" + tag + "'";
 			var first = Exec("ListResources", "Query", query, "MaxResults", "2");
 			Assert.Equal(2, first.Count);
-			string token = first[1].kq("NextPageToken");
+			string token = first[1]["NextPageToken"];
 			Assert.NotEqual("", token);
 			var last = Assert.Single(Exec("ListResources", "Query", query, "MaxResults", "2", "NextPageToken", token));
-			Assert.Equal(tag + "2.txt", last.kq("Title"));
-			Assert.Equal("", last.kq("NextPageToken"));
+			Assert.Equal(tag + "2.txt", last["Title"]);
+			Assert.Equal("", last["NextPageToken"]);
 		}
 
 		[Fact]
@@ -96,9 +119,9 @@ namespace Security.Tests
 			byte[] content = { 0, 255, 13, 10, 34, 92 };
 			string id = Upload("blob.bin", content);
 			string target = Path.Combine(Path.GetDirectoryName(DriveServer.TempFile("x", new byte[0])), "copy.bin");
-			Assert.Equal("TRUE", Assert.Single(Exec("DownloadFile", "Id", id, "LocalFile", target)).kq("Success"));
+			Assert.Equal("TRUE", Assert.Single(Exec("DownloadFile", "Id", id, "LocalFile", target))["Success"]);
 			Assert.Equal(content, File.ReadAllBytes(target));
-			Assert.Equal(Convert.ToBase64String(content), Assert.Single(Exec("DownloadFile", "Id", id)).kq("FileData"));
+			Assert.Equal(Convert.ToBase64String(content), Assert.Single(Exec("DownloadFile", "Id", id))["FileData"]);
 		}
 
 		[Fact]
@@ -106,12 +129,12 @@ namespace Security.Tests
 		{
 			string id = Upload("draft.txt", Encoding.UTF8.GetBytes("old"));
 			var row = Assert.Single(Exec("UpdateResource", "Id", id, "Title", "final.txt", "Description", "the \"final\" text\\", "FileData", "new text", "Encoding", "NONE", "Starred", "TRUE"));
-			Assert.Equal("TRUE", row.kq("Success"));
+			Assert.Equal("TRUE", row["Success"]);
 			var resource = Resource(id);
-			Assert.Equal("final.txt", resource.kq("Title"));
-			Assert.Equal("the \"final\" text\\", resource.kq("Description"));
-			Assert.Equal("8", resource.kq("Size"));
-			Assert.Equal("TRUE", resource.kq("Starred"));
+			Assert.Equal("final.txt", resource["Title"]);
+			Assert.Equal("the \"final\" text\\", resource["Description"]);
+			Assert.Equal("8", resource["Size"]);
+			Assert.Equal("TRUE", resource["Starred"]);
 		}
 
 		[Fact]
@@ -121,8 +144,8 @@ namespace Security.Tests
 			DriveServer.Server.Drive.AddPermission(id, "writer", "group", "team@example.com");
 			var rows = Exec("ListPermissions", "ResourceId", id);
 			Assert.Equal(2, rows.Count);
-			Assert.Equal(new[] { "OWNER", "USER", "owner@example.com" }, new[] { rows[0].kq("Role"), rows[0].kq("Type"), rows[0].kq("Value") });
-			Assert.Equal(new[] { "WRITER", "GROUP", "team@example.com", id }, new[] { rows[1].kq("Role"), rows[1].kq("Type"), rows[1].kq("Value"), rows[1].kq("ResourceId") });
+			Assert.Equal(new[] { "OWNER", "USER", "owner@example.com" }, new[] { rows[0]["Role"], rows[0]["Type"], rows[0]["Value"] });
+			Assert.Equal(new[] { "WRITER", "GROUP", "team@example.com", id }, new[] { rows[1]["Role"], rows[1]["Type"], rows[1]["Value"], rows[1]["ResourceId"] });
 		}
 
 		[Fact]
@@ -130,11 +153,11 @@ namespace Security.Tests
 		{
 			string id = Upload("open.txt", new byte[] { 1 });
 			string permission = DriveServer.Server.Drive.AddPermission(id, "reader", "user", "reader@example.com");
-			Assert.Equal("TRUE", Assert.Single(Exec("UpdatePermission", "ResourceId", id, "PermissionId", permission, "Type", "anyone", "AdditionalRole", "commenter")).kq("Success"));
+			Assert.Equal("TRUE", Assert.Single(Exec("UpdatePermission", "ResourceId", id, "PermissionId", permission, "Type", "anyone", "AdditionalRole", "commenter"))["Success"]);
 			var row = Exec("ListPermissions", "ResourceId", id)[1];
-			Assert.Equal(permission, row.kq("PermissionId"));
-			Assert.Equal("ANYONE", row.kq("Type"));
-			Assert.Equal("commenter", row.kq("AdditionalRoles"));
+			Assert.Equal(permission, row["PermissionId"]);
+			Assert.Equal("ANYONE", row["Type"]);
+			Assert.Equal("commenter", row["AdditionalRoles"]);
 		}
 
 		[Fact]
@@ -142,16 +165,16 @@ namespace Security.Tests
 		{
 			string id = Upload("private.txt", new byte[] { 1 });
 			string permission = DriveServer.Server.Drive.AddPermission(id, "reader", "user", "gone@example.com");
-			Assert.Equal("TRUE", Assert.Single(Exec("DeletePermission", "ResourceId", id, "PermissionId", permission)).kq("Success"));
-			Assert.Equal("OWNER", Assert.Single(Exec("ListPermissions", "ResourceId", id)).kq("Role"));
+			Assert.Equal("TRUE", Assert.Single(Exec("DeletePermission", "ResourceId", id, "PermissionId", permission))["Success"]);
+			Assert.Equal("OWNER", Assert.Single(Exec("ListPermissions", "ResourceId", id))["Role"]);
 		}
 
 		[Fact]
 		public void MovetoTrashMarksTheResourceTrashed()
 		{
 			string id = Upload("old.txt", new byte[] { 1 });
-			Assert.Equal("TRUE", Assert.Single(Exec("MovetoTrash", "Id", id)).kq("Success"));
-			Assert.Equal("TRUE", Resource(id).kq("Trashed"));
+			Assert.Equal("TRUE", Assert.Single(Exec("MovetoTrash", "Id", id))["Success"]);
+			Assert.Equal("TRUE", Resource(id)["Trashed"]);
 		}
 
 		[Fact]
@@ -159,15 +182,15 @@ namespace Security.Tests
 		{
 			string id = Upload("back.txt", new byte[] { 1 });
 			Exec("MovetoTrash", "Id", id);
-			Assert.Equal("TRUE", Assert.Single(Exec("RestoreFromTrash", "Id", id)).kq("Success"));
-			Assert.Equal("FALSE", Resource(id).kq("Trashed"));
+			Assert.Equal("TRUE", Assert.Single(Exec("RestoreFromTrash", "Id", id))["Success"]);
+			Assert.Equal("FALSE", Resource(id)["Trashed"]);
 		}
 
 		[Fact]
 		public void DeleteResourceRemovesTheFile()
 		{
 			string id = Upload("temp.txt", new byte[] { 1 });
-			Assert.Equal("TRUE", Assert.Single(Exec("DeleteResource", "Id", id)).kq("Success"));
+			Assert.Equal("TRUE", Assert.Single(Exec("DeleteResource", "Id", id))["Success"]);
 			var error = Assert.Throws<Xln>(() => Exec("ListResources", "Id", id));
 			Assert.Equal("File not found: " + id, error.Message);
 		}
