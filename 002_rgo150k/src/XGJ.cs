@@ -231,8 +231,8 @@ namespace rgo150k
                 output.x("\":");
             }
 
-            // With no children, a value is written as a JSON string; an empty value is written as "", [] or
-            // {} by type, so empty containers survive a round trip.
+            // With no children, a value is written as a JSON string; an empty value is written as
+            // "", [] or {} by type, so empty containers survive a round trip.
             if (Q() <= 0)
             {
                 if (x(J()) > 0)

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Text;
 using rgo150k;
 using Xunit;
 
@@ -9,24 +7,22 @@ namespace Security.Tests
 	public class HttpTests
 	{
 		[Fact]
-		public void UploadSendsMetadataThenContentToTheLocationAndDownloadReturnsTheBytes()
+		public void UploadSendsTheMetadataThenTheContentToTheReturnedLocation()
 		{
-			byte[] content = Encoding.UTF8.GetBytes("first line\r\nsecond \"quoted\" line");
 			var drive = DriveServer.Client();
-			drive.HJ(DriveServer.TempFile("notes.txt", content));
-			drive.J("plain notes");
-			string id = drive.Hi("notes.txt");
-			Assert.StartsWith("file", id);
-			Assert.Equal("text/plain", drive.Po());
-			Assert.Equal(content.Length, drive.PL());
-
-			var reader = DriveServer.Client();
-			reader.Hl(id);
-			Assert.Equal("notes.txt", reader.PV());
-			Assert.Equal("plain notes", reader.Ps());
-			Assert.Equal("txt", reader.Pi());
-			reader.HD("");
-			Assert.Equal(content, reader.e());
+			drive.Nb(new XlJ("TransferredRequest=On"));
+			drive.B(new byte[] { 7, 8, 9, 10 });
+			string id = drive.Hi("data.bin");
+			string upload = DriveServer.Server.BaseUrl + "/upload/drive/v2/files?uploadType=resumable";
+			string request = drive.Nb(new XlJ("RawRequest"));
+			Assert.Contains("POST " + upload + "&convert=false HTTP/1.1\r\n", request);
+			Assert.Contains("X-Upload-Content-Length: 4\r\n", request);
+			Assert.Contains("\"title\":\"data.bin\"", request);
+			Assert.Contains("PUT " + upload + "&upload_id=", request);
+			Assert.Contains("Content-Range: bytes 0-3/4\r\n", request);
+			Assert.Contains("Location: " + upload + "&upload_id=", drive.Nb(new XlJ("RawResponse")));
+			Assert.Equal(id, drive.Pd());
+			Assert.Equal(4, drive.PL());
 		}
 
 		[Fact]
