@@ -172,7 +172,7 @@ namespace rgo150k {
         followRedirects=true;
       }
       else {
-        followRedirects=vvW.H(properties.EU("followredirects"));
+        followRedirects=rgo150k.lM.C(properties.EU("followredirects"),true);
       }
       this.ifModifiedSince=properties.EU("ifmodifiedsince");
       contentType=properties.EU("contenttype");

@@ -26,6 +26,10 @@ namespace rgo150k
 			{ "AdGroupAdDelete", () => new XEG() },
 			{ "AdGroupCriterionCreate", () => new XEl() },
 			{ "AdGroupCriterionDelete", () => new XEf() },
+			{ "AdGroupQuery", () => new AdGroupQuery() },
+			{ "AdGroupCriterionQuery", () => new AdGroupCriterionQuery() },
+			{ "CampaignCriterionQuery", () => new CampaignCriterionQuery() },
+			{ "AdGroupAdQuery", () => new XEp() },
 			{ "ListResources", () => new XEE() },
 			{ "DownloadFile", () => new XEA() },
 			{ "UploadFile", () => new XEk() },
@@ -109,6 +113,7 @@ namespace rgo150k
 			List<SM> rows = new List<SM>();
 			Dictionary<string, object> context = new Dictionary<string, object>();
 			context["language.service"] = language;
+			context["operation"] = operation;
 			operation.N(new ru(inputs, context, rows.Add));
 			return rows;
 		}

@@ -13,6 +13,7 @@ namespace rgo150k {
     /// in F; c and F are static, so concurrent requests share them.
     /// </summary>
     public static string L = "https://adwords.google.com/api/adwords/cm/";
+    public static string LoginUrl = "https://www.google.com/accounts/ClientLogin";
     private static string serviceName = "";
     private static string apiKey = "";
     private static string loginSource = "nsoftware-melmetro";
@@ -83,7 +84,7 @@ namespace rgo150k {
     /// </summary>
     public string V(string requestBody, string authToken, bool flag, ru item) {
       this.O = new XTY(item);
-      this.O.oE("text/xml; charset=utf-8");
+      this.O.A("text/xml; charset=utf-8");
       this.O.lq("SOAPAction", "");
       this.O.lk();
       this.O.lj(null);
@@ -117,7 +118,13 @@ namespace rgo150k {
             // The stale cached token is removed first, so Q with isRetry true logs in again
             // instead of reading it back from the cache.
             RemoveCachedToken(base.O, XEY.serviceName);
-            authorization = "GoogleLogin auth=" + Q(base.O, XEY.serviceName, retry);
+            string token = Q(base.O, XEY.serviceName, retry);
+            authorization = "GoogleLogin auth=" + token;
+            // The sign-in used this transport: point it at the service again, with an envelope
+            // that carries the new token.
+            this.O.lh(XEY.L + XEY.c + "/" + XEY.F);
+            this.O.oE(t(base.O, token));
+            this.O.A("text/xml; charset=utf-8");
           }
         }
       } while (retry);
@@ -126,6 +133,7 @@ namespace rgo150k {
     }
 
     protected internal string W(ru item, string service) {
+      base.O = item;
       string token = Q(item, service, false);
       return token;
     }
@@ -171,7 +179,7 @@ namespace rgo150k {
       this.O.A("application/x-www-form-urlencoded");
       this.O.oo(true);
       try {
-        this.O.lk("https://www.google.com/accounts/ClientLogin");
+        this.O.lk(XEY.LoginUrl);
         // The token is the text after "Auth=" in the login response, with surrounding whitespace
         // trimmed.
         authToken = this.O.lw().Substring(this.O.lw().IndexOf("Auth=") + 5).Trim();

@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 namespace GoogleServices
 {
     /// <summary>
-    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2. Every request must carry
+    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, and the ads service. Every Drive request must carry
     /// "Authorization: Bearer {token}" with the token given at construction.
     /// </summary>
     public sealed class GoogleServer : IDisposable
@@ -22,6 +22,7 @@ namespace GoogleServices
 
         public string BaseUrl { get; private set; }
         public DriveService Drive { get; private set; }
+        public readonly AdsService Ads = new AdsService();
 
         public GoogleServer(string accessToken)
         {
@@ -63,6 +64,10 @@ namespace GoogleServices
             Exchange exchange = new Exchange(context);
             try
             {
+                if (Ads.Handle(exchange))
+                {
+                    return;
+                }
                 string authorization = context.Request.Headers["Authorization"];
                 if (string.IsNullOrEmpty(authorization))
                 {
