@@ -22,7 +22,7 @@ namespace rqo150v
 		  String lpszDomain,String lpszPassword, int dwLogonType,
 		  int dwLogonProvider, out IntPtr phToken);
 
-		private FyR m = null;
+		private FyR cjd = null;
 
 		private yFR cje = new yFR();
 
@@ -47,7 +47,7 @@ namespace rqo150v
 		{
 			if (w is FyR)
 			{
-				this.m = (FyR)w;
+				this.cjd = (FyR)w;
 			}
 			cjg = new FHB(this, aa);
 			this.U();
@@ -443,7 +443,7 @@ namespace rqo150v
 		private void f(string w, string aa, int ab)
 		{
 			this.W(w).B(yDX.AH(aa), 0, ab);
-		} // SendBytes
+		} // SetEOL
 
 		private string i(string w)
 		{
@@ -743,12 +743,13 @@ namespace rqo150v
 		protected internal override void sx(string w, int aa, string ab)
 		{
 			h(w, "Client has connected.");
-			// Sends a blank line right away, then registers per-connection state 4 so the request
-			// line is expected next.
+			// Sets the end of line to CRLF so DataIn gets one line at a time (an empty one, once the
+			// headers end, hands on the body as it comes), then registers per-connection state 4 so
+			// the request line is expected next.
 			f(w, "\r\n", 2);
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireConnected(w, aa, ab);
+				this.cjd.FireConnected(w, aa, ab);
 			}
 			cjh.h(new rqo150v.FPC(w, 4));
 		} // FireConnected
@@ -764,50 +765,50 @@ namespace rqo150v
 			}
 			finally
 			{
-				if (this.m != null)
+				if (this.cjd != null)
 				{
-					this.m.FireDisconnected(w, aa, ab);
+					this.cjd.FireDisconnected(w, aa, ab);
 				}
 			}
 		} // FireDisconnected
 
 		protected internal void t(string w, string aa)
 		{
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireStatus(w, aa);
+				this.cjd.FireStatus(w, aa);
 			}
 		} // FireStatus
 
 		protected internal void h(string w, int aa, string ab, string ac, bool[] ad)
 		{
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireAuthorization(w, aa, ab, ac, ad);
+				this.cjd.FireAuthorization(w, aa, ab, ac, ad);
 			}
 		} // FireAuthorization
 
 		protected internal void e(string w, int aa, string ab)
 		{
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireRequest(w, aa, ab);
+				this.cjd.FireRequest(w, aa, ab);
 			}
 		} // FireRequest
 
 		protected internal void B(string w, int aa, string ab)
 		{
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireResponse(w, aa, ab);
+				this.cjd.FireResponse(w, aa, ab);
 			}
 		} // FireResponse
 
 		protected internal void a(string w, string aa, string ab)
 		{
-			if (this.m != null)
+			if (this.cjd != null)
 			{
-				this.m.FireHeader(w, aa, ab);
+				this.cjd.FireHeader(w, aa, ab);
 			}
 		} // FireHeader
 

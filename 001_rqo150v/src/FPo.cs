@@ -20,6 +20,12 @@ namespace rqo150v
 
 		void Hq();
 
+		string xE(string ticket);
+
+		short Ho();
+
+		string xM(string ticket);
+
 		void Hd(string computerName);
 
 		void HN(string version);

@@ -92,6 +92,17 @@ namespace rqo150v
 			}
 		}
 
+		// whether requests go to the point of sale
+		public bool h()
+		{
+			return bqm.O();
+		}
+
+		public void Y(bool pos)
+		{
+			bqm.B(pos);
+		}
+
 		// the qbXML version requests are made in
 		protected internal string Kr()
 		{

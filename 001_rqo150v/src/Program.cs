@@ -21,11 +21,23 @@ namespace rqo150v
 		{
 			if (args.Length == 0)
 			{
-				Console.Error.WriteLine("usage: rqo150v.exe OPERATION [name=value ...]");
+				Console.Error.WriteLine("usage: rqo150v.exe OPERATION [name=value ...] | connector [port] APPNAME PASSWORD [name=value ...]");
 				return 2;
 			}
 			try
 			{
+				if (args[0] == "connector")
+				{
+					int port, at = args.Length > 1 && int.TryParse(args[1], out port) ? 2 : 1;
+					FyR owner = new FyR();
+					FPH server = new FPH(owner, null);
+					owner.Status += (id, message) => Console.WriteLine(message);
+					server.p(args[at], args[at + 1], string.Join(" ", args, at + 2, args.Length - at - 2), 0);
+					server.xL(at == 2 ? int.Parse(args[1]) : 2080);
+					server.l(true);
+					server.xw(true);
+					return 0;
+				}
 				new Program(Console.Out).Run(args);
 				return 0;
 			}

@@ -161,6 +161,27 @@ namespace rqo150v
 			}
 		}
 
+		// asks the processor about the session: 0 its company file, 1 the open company names, 2 the
+		// number of responses of the last request
+		public string rK(int what)
+		{
+			bool own = b.Length == 0;
+			rX();
+			try
+			{
+				string result = what == 0 ? a.xE(b) : what == 1 ? a.xM(b) : "" + a.Ho();
+				rT();
+				return result;
+			}
+			finally
+			{
+				if (own)
+				{
+					rP();
+				}
+			}
+		}
+
 		private void rT()
 		{
 			int code = a.HP();
