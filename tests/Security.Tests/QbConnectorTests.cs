@@ -1,0 +1,127 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using rqo150v;
+using Xunit;
+
+namespace Security.Tests
+{
+	public class QbConnectorTests : IDisposable
+	{
+		private readonly string file = Path.GetTempFileName();
+		private readonly FPH server = new FPH(null, null);
+		private readonly int port;
+
+		public QbConnectorTests()
+		{
+			server.p("app", "secret", "CompanyFile=\"" + file + "\"", 0);
+			server.KH(new yDH("LocalHost=127.0.0.1"));
+			server.xL(0);
+			server.xw(true);
+			port = int.Parse(server.KH(new yDH("LocalPort")));
+		}
+
+		public void Dispose()
+		{
+			server.V();
+			File.Delete(file);
+		}
+
+		private static string Qb(string body)
+		{
+			return "<?xml version=\"1.0\"?><?qbxml version=\"13.0\"?><QBXML><QBXMLMsgsRq onError=\"stopOnError\">" + body + "</QBXMLMsgsRq></QBXML>";
+		}
+
+		private string Send(string request, int split = -1)
+		{
+			using (TcpClient client = new TcpClient("127.0.0.1", port))
+			{
+				client.ReceiveTimeout = 10000;
+				NetworkStream stream = client.GetStream();
+				byte[] data = Encoding.UTF8.GetBytes(request);
+				split = split < 0 ? data.Length : split;
+				stream.Write(data, 0, split);
+				Thread.Sleep(split < data.Length ? 200 : 0);
+				stream.Write(data, split, data.Length - split);
+				return new StreamReader(stream).ReadToEnd().TrimStart();
+			}
+		}
+
+		private string Post(string body, string credentials = "app:secret", string type = "0", string extra = "", int split = -1)
+		{
+			string head = "POST / HTTP/1.0\r\nContent-Length: " + body.Length + (credentials == null ? "" : "\r\nAuthorization: Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(credentials)))
+				+ "\r\nX-AcctSyncVersion: 2.0\r\nX-AcctSyncApplicationName: app\r\nX-AcctSyncInteractionType: " + type + "\r\n" + extra + "\r\n";
+			return Send(head + body, split < 0 ? -1 : head.Length + split);
+		}
+
+		[Fact]
+		public void AddsAndQueriesACustomerOverHttp()
+		{
+			string added = Post(Qb("<CustomerAddRq><CustomerAdd><Name>Ann</Name></CustomerAdd></CustomerAddRq>"));
+			Assert.StartsWith("HTTP/1.0 200 OK\r\n", added);
+			Assert.Contains("<CustomerAddRs statusCode=\"0\"", added);
+			// the body comes in two pieces, each authenticated, and is run once all of it is there
+			string found = Post(Qb("<CustomerQueryRq><FullName>Ann</FullName></CustomerQueryRq>"), split: 20);
+			string body = found.Substring(found.IndexOf("\r\n\r\n") + 4);
+			Assert.Contains("Content-Length: " + body.Length + "\r\n", found);
+			Assert.Contains("<Name>Ann</Name>", body);
+		}
+
+		[Theory]
+		[InlineData("app:wrong")]
+		[InlineData("other:secret")]
+		[InlineData(null)]
+		public void WrongCredentialsGet401(string credentials)
+		{
+			string reply = Post(Qb("<HostQueryRq/>"), credentials);
+			Assert.StartsWith("HTTP/1.0 401 Authorization Required\r\n", reply);
+			Assert.Contains("WWW-Authenticate: Basic realm=", reply);
+		}
+
+		[Fact]
+		public void OnlyAPostToTheRootIsServed()
+		{
+			Assert.StartsWith("HTTP/1.0 404 Not Found\r\n", Send("GET / HTTP/1.0\r\n\r\n"));
+			Assert.StartsWith("HTTP/1.0 404 Not Found\r\n", Send("POST /other HTTP/1.0\r\n\r\n"));
+		}
+
+		[Fact]
+		public void PersistentConnectionOpensAndCloses()
+		{
+			Assert.StartsWith("HTTP/1.0 200 OK\r\n", Post("-", type: "101"));
+			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
+			Assert.Contains(file, Post("x", type: "1"));
+			Assert.StartsWith("HTTP/1.0 200 OK\r\n", Post("-", type: "102"));
+			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
+		}
+
+		[Fact]
+		public void CloseIsIgnoredWhileAnIdleTimeoutIsSet()
+		{
+			server.KH(new yDH("PersistentIdleTimeout=60"));
+			Post("-", type: "101");
+			Post("-", type: "102");
+			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
+		}
+
+		[Fact]
+		public void TheMicMustMatchTheBody()
+		{
+			string body = Qb("<HostQueryRq/>");
+			string mic = Convert.ToBase64String(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(body)));
+			Assert.StartsWith("HTTP/1.0 200 OK\r\n", Post(body, extra: "X-AcctSyncMIC: " + mic + "\r\n"));
+			Assert.StartsWith("HTTP/1.0 400 Bad Request\r\n", Post(body, extra: "X-AcctSyncMIC: AAAA\r\n"));
+		}
+
+		[Fact]
+		public void AFailedRequestGets517WithTheMessage()
+		{
+			string reply = Post("<QBXML>");
+			Assert.StartsWith("HTTP/1.0 517 Server Error: ", reply);
+			Assert.Contains("(0x80040400)", reply);
+		}
+	}
+}
