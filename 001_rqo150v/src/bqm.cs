@@ -19,6 +19,7 @@ namespace rqo150v
 		private bool f;
 		private int q;
 		private int h;
+		private DateTime r;
 		protected internal string i = "";
 		protected internal string j = "";
 		protected internal string k = "rqo150v";
@@ -112,6 +113,7 @@ namespace rqo150v
 			string ticket = a.NF(i, l);
 			rT();
 			b = ticket;
+			r = DateTime.Now;
 			if (q > 0)
 			{
 				Thread.Sleep(q);
@@ -132,12 +134,12 @@ namespace rqo150v
 			rT();
 		}
 
-		// keeps a persistent session alive
+		// keeps a persistent session open until it has been idle for the idle timeout (seconds)
 		public void ru()
 		{
-			if (b.Length > 0)
+			if (b.Length > 0 && h > 0 && (DateTime.Now - r).TotalSeconds > h)
 			{
-				a.Hy();
+				rP();
 			}
 		}
 
@@ -149,6 +151,7 @@ namespace rqo150v
 			try
 			{
 				string response = a.NE(b, request);
+				r = DateTime.Now;
 				rT();
 				return response;
 			}

@@ -13,12 +13,17 @@ namespace Security.Tests
 	{
 		private readonly string file = Path.GetTempFileName();
 		private readonly FPH server = new FPH(null, null);
-		private readonly int port;
+		private int port;
 
 		public QbConnectorTests()
 		{
 			server.p("app", "secret", "CompanyFile=\"" + file + "\"", 0);
 			server.KH(new yDH("LocalHost=127.0.0.1"));
+			Start();
+		}
+
+		private void Start()
+		{
 			server.xL(0);
 			server.xw(true);
 			port = int.Parse(server.KH(new yDH("LocalPort")));
@@ -99,12 +104,16 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void CloseIsIgnoredWhileAnIdleTimeoutIsSet()
+		public void WithAnIdleTimeoutCloseIsIgnoredUntilTheConnectionIsIdle()
 		{
-			server.KH(new yDH("PersistentIdleTimeout=60"));
+			server.V();
+			server.KH(new yDH("PersistentIdleTimeout=1"));
+			Start();
 			Post("-", type: "101");
 			Post("-", type: "102");
 			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
+			Thread.Sleep(2000);
+			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
 		}
 
 		[Fact]
