@@ -23,6 +23,7 @@ namespace rqo150v
 		private int e = 3;
 		private int g = 60;
 		private int h;
+		private volatile bool q;
 		private Dictionary<string, Connection> j = new Dictionary<string, Connection>();
 
 		public FPi(object owner, object ctx)
@@ -61,10 +62,9 @@ namespace rqo150v
 			{
 				HH();
 			}
-			else if (a != null)
+			else
 			{
-				a.Stop();
-				a = null;
+				q = true;
 			}
 		}
 
@@ -75,6 +75,7 @@ namespace rqo150v
 			{
 				return;
 			}
+			q = false;
 			a = new TcpListener(IPAddress.Parse(c), d);
 			a.Start();
 			A = true;
@@ -159,6 +160,11 @@ namespace rqo150v
 			{
 				while (A)
 				{
+					if (q && a != null)
+					{
+						a.Stop();
+						a = null;
+					}
 					List<Socket> readable = new List<Socket>();
 					if (a != null)
 					{
