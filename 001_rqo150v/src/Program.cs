@@ -6,6 +6,8 @@ namespace rqo150v
 	/// The start: "rqo150v.exe OPERATION [name=value ...]" runs one operation of the registry and
 	/// prints each row as name=value lines, rows separated by a blank line. Connection settings
 	/// (CompanyFile, QBPOS, ...) are given the same way; they are inputs too and go to the _connection item.
+	/// "rqo150v.exe connector [port] APPNAME PASSWORD [name=value ...]" serves the remote connector FPH
+	/// for that application, the settings making its connection string, until stopped.
 	/// </summary>
 	internal class Program : Fj
 	{
@@ -28,12 +30,12 @@ namespace rqo150v
 			{
 				if (args[0] == "connector")
 				{
-					int port, at = args.Length > 1 && int.TryParse(args[1], out port) ? 2 : 1;
+					int port = 0, at = args.Length > 1 && int.TryParse(args[1], out port) ? 2 : 1;
 					FyR owner = new FyR();
 					FPH server = new FPH(owner, null);
 					owner.Status += (id, message) => Console.WriteLine(message);
 					server.p(args[at], args[at + 1], string.Join(" ", args, at + 2, args.Length - at - 2), 0);
-					server.xL(at == 2 ? int.Parse(args[1]) : 2080);
+					server.xL(at == 2 ? port : 2080);
 					server.l(true);
 					server.xw(true);
 					return 0;
