@@ -117,6 +117,16 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void TheQbposHeaderSendsTheRequestToThePointOfSale()
+		{
+			string body = "<?xml version=\"1.0\"?><?qbposxml version=\"3.0\"?><QBPOSXML><QBPOSXMLMsgsRq onError=\"stopOnError\"><CustomerQueryRq/></QBPOSXMLMsgsRq></QBPOSXML>";
+			string reply = Post(body, extra: "X-QBPOS: True\r\nX-QBPOSVersion: 3\r\n");
+			Assert.StartsWith("HTTP/1.0 200 OK\r\n", reply);
+			Assert.Contains("<QBPOSXMLMsgsRs><CustomerQueryRs statusCode=", reply);
+			Assert.Equal("True", server.KH(new yDH("QBPOS")));
+		}
+
+		[Fact]
 		public void TheMicMustMatchTheBody()
 		{
 			string body = Qb("<HostQueryRq/>");
