@@ -92,6 +92,17 @@ namespace rqo150v
 			}
 		}
 
+		// whether requests go to the point of sale
+		public bool h()
+		{
+			return bqm.O();
+		}
+
+		public void Y(bool pos)
+		{
+			bqm.B(pos);
+		}
+
 		// the qbXML version requests are made in
 		protected internal string Kr()
 		{
@@ -164,17 +175,10 @@ namespace rqo150v
 		protected internal bool bqr;
 		// the address of a remote connector that keeps iterators between requests
 		protected internal string bqj = "";
-		// iterators are used whatever the qbXML version
-		protected internal bool bqs;
 
 		protected internal bool a()
 		{
 			return bqo;
-		}
-
-		protected internal bool h()
-		{
-			return bqs;
 		}
 
 		// the message set of the requests: QBXML, or QBPOSXML in point-of-sale mode
