@@ -51,7 +51,9 @@ namespace Security.Tests
 			string got = Start("Fym", "entityname=Customer", "objecttype=KnownList", "id=" + albert);
 			Assert.Equal(new[] { albert }, Values(got, "qb:id"));
 			Assert.Equal(new[] { "Bob" }, Values(Start("qbSearchCustomer", "name=Bob"), "qb:fullname"));
-			Assert.Equal(new[] { "Alice", "Albert", "Bob" }, Values(Start("Fym", "entityname=Customers", "objecttype=List", "querytype=Customer"), "qb:name"));
+			string list = Start("Fym", "entityname=Customers", "objecttype=List", "querytype=Customer");
+			Assert.Equal(new[] { "Alice", "Albert", "Bob" }, Values(list, "qb:name"));
+			Assert.Equal(Values(list, "qb:listid"), Values(list, "qb:id"));
 		}
 
 		[Fact]
