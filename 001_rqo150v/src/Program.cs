@@ -73,7 +73,7 @@ namespace rqo150v
 				input.dK(name, value);
 			}
 			// what the statement layer gives each run: the hash codes that key its caches
-			connection.dK("_hashcode", string.Join(";", connection.dq()).GetHashCode().ToString());
+			connection.dK("_hashcode", string.Join(";", Array.ConvertAll(connection.dq(), n => n + "=" + connection.dv(n))).GetHashCode().ToString());
 			items.a("_query").dK("_hashcode", string.Join(" ", args).GetHashCode().ToString());
 			op.K(new ly(input, items, this));
 		}
