@@ -40,6 +40,9 @@ namespace rgo150k
 
 		private static Dictionary<string, Func<qA>> tables = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
 		{
+			{ "Calendars", () => new XvT() },
+			{ "CalendarEvents", () => new XvE() },
+			{ "ContactGroups", () => new XvH() },
 		};
 
 		public static bool IsOperation(string name)
@@ -110,6 +113,13 @@ namespace rgo150k
 			Dictionary<string, object> context = new Dictionary<string, object>();
 			context["language.service"] = language;
 			operation.N(new ru(inputs, context, rows.Add));
+			// A table's last row may name where the next page starts ("rows@next"): it runs again from there.
+			for (string next = null; IsTable(name) && rows.Count > 0 && !lM.ml(rows[rows.Count - 1].kq("rows@next")) && rows[rows.Count - 1].kq("rows@next") != next; )
+			{
+				next = rows[rows.Count - 1].kq("rows@next");
+				inputs.kN("rows@next", next);
+				Find(name).N(new ru(inputs, context, rows.Add));
+			}
 			return rows;
 		}
 	}

@@ -22,6 +22,8 @@ namespace GoogleServices
 
         public string BaseUrl { get; private set; }
         public DriveService Drive { get; private set; }
+        public CalendarService Calendar { get; private set; }
+        public ContactGroupService ContactGroups { get; private set; }
 
         public GoogleServer(string accessToken)
         {
@@ -36,6 +38,8 @@ namespace GoogleServices
             probe.Stop();
             BaseUrl = "http://127.0.0.1:" + port;
             Drive = new DriveService(BaseUrl);
+            Calendar = new CalendarService(BaseUrl);
+            ContactGroups = new ContactGroupService(BaseUrl);
             listener.Prefixes.Add(BaseUrl + "/");
             listener.Start();
             new Thread(Loop) { IsBackground = true }.Start();
@@ -72,7 +76,7 @@ namespace GoogleServices
                 {
                     exchange.Error(401, "Invalid Credentials");
                 }
-                else if (!Drive.Handle(exchange))
+                else if (!Drive.Handle(exchange) && !Calendar.Handle(exchange) && !ContactGroups.Handle(exchange))
                 {
                     exchange.Error(404, "Not Found");
                 }
