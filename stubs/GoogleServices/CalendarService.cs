@@ -3,7 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Text;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace GoogleServices
@@ -56,7 +59,7 @@ namespace GoogleServices
         {
             if (parts.Length == 0 && x.Method == "POST")
             {
-                JObject body = Typed(x.Json());
+                JObject body = Typed(x);
                 if (string.IsNullOrEmpty((string)body["summary"]))
                 {
                     x.Error(400, "Missing title.");
@@ -84,7 +87,7 @@ namespace GoogleServices
                     return true;
                 case "PUT":
                 case "PATCH":
-                    JObject body = Typed(x.Json());
+                    JObject body = Typed(x);
                     if (x.Method == "PUT")
                     {
                         foreach (string field in CalendarFields)
@@ -120,7 +123,7 @@ namespace GoogleServices
                 {
                     return false;
                 }
-                JObject body = Typed(x.Json());
+                JObject body = Typed(x);
                 string id = (string)body["id"];
                 if (id == null || !calendars.ContainsKey(id))
                 {
@@ -149,7 +152,7 @@ namespace GoogleServices
                     return true;
                 case "PUT":
                 case "PATCH":
-                    Copy(Typed(x.Json()), found, ListFields);
+                    Copy(Typed(x), found, ListFields);
                     x.Reply(200, Describe(found));
                     return true;
                 case "DELETE":
@@ -181,7 +184,7 @@ namespace GoogleServices
                 JObject created = new JObject { ["kind"] = "calendar#event", ["id"] = "evt" + (++counter), ["status"] = "confirmed", ["created"] = Now() };
                 created["htmlLink"] = baseUrl + "/calendar/event?eid=" + created["id"];
                 created["iCalUID"] = created["id"] + "@google.com";
-                if (Save(x, created, Typed(x.Json())))
+                if (Save(x, created, Typed(x)))
                 {
                     list.Add(created);
                 }
@@ -200,7 +203,7 @@ namespace GoogleServices
                 case "PUT":
                 case "PATCH":
                     JObject changed = (JObject)found.DeepClone();
-                    JObject body = Typed(x.Json());
+                    JObject body = Typed(x);
                     if (x.Method == "PUT")
                     {
                         foreach (JProperty field in found.Properties().Where(p => !new[] { "kind", "id", "created", "htmlLink", "iCalUID", "etag", "updated" }.Contains(p.Name)).ToList())
@@ -362,20 +365,23 @@ namespace GoogleServices
         }
 
         /// <summary>
-        /// The body with the booleans and numbers it sends as text turned into JSON values.
+        /// The body, its times kept as sent, with the booleans and numbers it sends as text turned
+        /// into JSON values.
         /// </summary>
-        private static JObject Typed(JObject body)
+        private static JObject Typed(Exchange x)
         {
+            string text = Encoding.UTF8.GetString(x.Body).Trim();
+            JObject body = text.Length == 0 ? new JObject() : (JObject)JToken.ReadFrom(new JsonTextReader(new StringReader(text)) { DateParseHandling = DateParseHandling.None });
             foreach (JValue value in body.Descendants().OfType<JValue>().Where(v => v.Type == JTokenType.String && v.Parent is JProperty).ToList())
             {
-                string name = ((JProperty)value.Parent).Name, text = (string)value;
+                string name = ((JProperty)value.Parent).Name, given = (string)value;
                 bool flag;
                 int number;
-                if (Booleans.Contains(name) && bool.TryParse(text, out flag))
+                if (Booleans.Contains(name) && bool.TryParse(given, out flag))
                 {
                     value.Value = flag;
                 }
-                else if (Numbers.Contains(name) && int.TryParse(text, out number))
+                else if (Numbers.Contains(name) && int.TryParse(given, out number))
                 {
                     value.Value = number;
                 }

@@ -12,7 +12,8 @@ using Newtonsoft.Json.Linq;
 namespace GoogleServices
 {
     /// <summary>
-    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2. Every request must carry
+    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, Calendar v3 under /calendar/v3 and the
+    /// contact groups feed under /m8/feeds/groups. Every request must carry
     /// "Authorization: Bearer {token}" with the token given at construction.
     /// </summary>
     public sealed class GoogleServer : IDisposable
