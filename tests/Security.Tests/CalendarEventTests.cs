@@ -70,6 +70,7 @@ namespace Security.Tests
 			var rows = CalendarSql.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND MaxResults = 2 AND MaxItems = 3 AND OrderBy = 'startTime'", calendar);
 			Assert.Equal(new[] { "Day 1", "Day 2", "Day 3" }, rows.Select(r => r["Summary"]));
 			Assert.Equal(new[] { "Day 4", "Day 5" }, CalendarSql.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND TimeMin = '2026-10-03T12:00:00Z'", calendar).Select(r => r["Summary"]));
+			Assert.Equal("Day 2", Assert.Single(CalendarSql.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND Query = 'day 2'", calendar))["Summary"]);
 		}
 
 		[Fact]

@@ -46,12 +46,14 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void DeleteTakesTheCalendarOffTheList()
+		public void DeleteTakesTheCalendarOffTheListAndInsertByIdPutsItBack()
 		{
 			string id = Create("Old");
 			Assert.Single(CalendarSql.Run("DELETE FROM Calendars WHERE Id = @p0", id));
 			Assert.DoesNotContain(CalendarSql.Run("SELECT * FROM Calendars"), r => r["Id"] == id);
 			Assert.Contains("Not Found", Assert.Throws<Xln>(() => CalendarSql.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
+			var back = Assert.Single(CalendarSql.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, 'Archive')", id));
+			Assert.Equal(new[] { "Old", "Archive" }, new[] { back["Summary"], back["SummaryOverride"] });
 		}
 
 		[Fact]
