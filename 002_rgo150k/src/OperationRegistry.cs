@@ -26,6 +26,10 @@ namespace rgo150k
 			{ "AdGroupAdDelete", () => new XEG() },
 			{ "AdGroupCriterionCreate", () => new XEl() },
 			{ "AdGroupCriterionDelete", () => new XEf() },
+			{ "AdGroupQuery", () => new AdGroupQuery() },
+			{ "AdGroupCriterionQuery", () => new AdGroupCriterionQuery() },
+			{ "CampaignCriterionQuery", () => new CampaignCriterionQuery() },
+			{ "AdGroupAdQuery", () => new XEp() },
 			{ "ListResources", () => new XEE() },
 			{ "DownloadFile", () => new XEA() },
 			{ "UploadFile", () => new XEk() },
@@ -112,6 +116,7 @@ namespace rgo150k
 			List<SM> rows = new List<SM>();
 			Dictionary<string, object> context = new Dictionary<string, object>();
 			context["language.service"] = language;
+			context["operation"] = operation;
 			operation.N(new ru(inputs, context, rows.Add));
 			// A table's last row may name where the next page starts ("rows@next"): it runs again from there.
 			for (string next = null; IsTable(name) && rows.Count > 0 && !lM.ml(rows[rows.Count - 1].kq("rows@next")) && rows[rows.Count - 1].kq("rows@next") != next; )

@@ -12,8 +12,8 @@ using Newtonsoft.Json.Linq;
 namespace GoogleServices
 {
     /// <summary>
-    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, Calendar v3 under /calendar/v3 and the
-    /// contact groups feed under /m8/feeds/groups. Every request must carry
+    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, Calendar v3 under /calendar/v3, the
+    /// contact groups feed under /m8/feeds/groups, and the ads service. Every Google API request must carry
     /// "Authorization: Bearer {token}" with the token given at construction.
     /// </summary>
     public sealed class GoogleServer : IDisposable
@@ -25,6 +25,7 @@ namespace GoogleServices
         public DriveService Drive { get; private set; }
         public CalendarService Calendar { get; private set; }
         public ContactGroupService ContactGroups { get; private set; }
+        public readonly AdsService Ads = new AdsService();
 
         public GoogleServer(string accessToken)
         {
@@ -68,6 +69,10 @@ namespace GoogleServices
             Exchange exchange = new Exchange(context);
             try
             {
+                if (Ads.Handle(exchange))
+                {
+                    return;
+                }
                 string authorization = context.Request.Headers["Authorization"];
                 if (string.IsNullOrEmpty(authorization))
                 {
