@@ -44,6 +44,9 @@ namespace rgo150k
 
 		private static Dictionary<string, Func<qA>> tables = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
 		{
+			{ "Calendars", () => new XvT() },
+			{ "CalendarEvents", () => new XvE() },
+			{ "ContactGroups", () => new XvH() },
 		};
 
 		public static bool IsOperation(string name)
@@ -115,6 +118,13 @@ namespace rgo150k
 			context["language.service"] = language;
 			context["operation"] = operation;
 			operation.N(new ru(inputs, context, rows.Add));
+			// A table's last row may name where the next page starts ("rows@next"): it runs again from there.
+			for (string next = null; IsTable(name) && rows.Count > 0 && !lM.ml(rows[rows.Count - 1].kq("rows@next")) && rows[rows.Count - 1].kq("rows@next") != next; )
+			{
+				next = rows[rows.Count - 1].kq("rows@next");
+				inputs.kN("rows@next", next);
+				Find(name).N(new ru(inputs, context, rows.Add));
+			}
 			return rows;
 		}
 	}

@@ -12,7 +12,8 @@ using Newtonsoft.Json.Linq;
 namespace GoogleServices
 {
     /// <summary>
-    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, and the ads service. Every Drive request must carry
+    /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, Calendar v3 under /calendar/v3, the
+    /// contact groups feed under /m8/feeds/groups, and the ads service. Every Google API request must carry
     /// "Authorization: Bearer {token}" with the token given at construction.
     /// </summary>
     public sealed class GoogleServer : IDisposable
@@ -22,6 +23,8 @@ namespace GoogleServices
 
         public string BaseUrl { get; private set; }
         public DriveService Drive { get; private set; }
+        public CalendarService Calendar { get; private set; }
+        public ContactGroupService ContactGroups { get; private set; }
         public readonly AdsService Ads = new AdsService();
 
         public GoogleServer(string accessToken)
@@ -37,6 +40,8 @@ namespace GoogleServices
             probe.Stop();
             BaseUrl = "http://127.0.0.1:" + port;
             Drive = new DriveService(BaseUrl);
+            Calendar = new CalendarService(BaseUrl);
+            ContactGroups = new ContactGroupService(BaseUrl);
             listener.Prefixes.Add(BaseUrl + "/");
             listener.Start();
             new Thread(Loop) { IsBackground = true }.Start();
@@ -77,7 +82,7 @@ namespace GoogleServices
                 {
                     exchange.Error(401, "Invalid Credentials");
                 }
-                else if (!Drive.Handle(exchange))
+                else if (!Drive.Handle(exchange) && !Calendar.Handle(exchange) && !ContactGroups.Handle(exchange))
                 {
                     exchange.Error(404, "Not Found");
                 }
