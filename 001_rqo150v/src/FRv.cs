@@ -92,6 +92,17 @@ namespace rqo150v
 			}
 		}
 
+		// whether requests go to the point of sale
+		public bool h()
+		{
+			return bqm.O();
+		}
+
+		public void Y(bool pos)
+		{
+			bqm.B(pos);
+		}
+
 		// the qbXML version requests are made in
 		protected internal string Kr()
 		{
@@ -156,6 +167,36 @@ namespace rqo150v
 		public void Js()
 		{
 			bqm.rP();
+		}
+
+		// the connection is to the online edition, whose responses carry a sign-on status (no owner ids, no line items asked for)
+		protected internal bool bqo;
+		// a status 530 (too many records) of the online edition still returns the records that came
+		protected internal bool bqr;
+		// the address of a remote connector that keeps iterators between requests
+		protected internal string bqj = "";
+
+		protected internal bool a()
+		{
+			return bqo;
+		}
+
+		// the message set of the requests: QBXML, or QBPOSXML in point-of-sale mode
+		protected internal string g()
+		{
+			return bqm.O() ? "QBPOSXML" : "QBXML";
+		}
+
+		// the error of a response status
+		protected internal FHE f(int status, string message, int source)
+		{
+			return new FHE(status, message);
+		}
+
+		// a status message of the component
+		protected internal void V(string status)
+		{
+			System.Diagnostics.Trace.WriteLine(status);
 		}
 	}
 }
