@@ -158,6 +158,16 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void SaveEntityInsertsThenUpdatesACustomer()
+		{
+			string id = Value(Start("QBSaveEntity", "entityname=Customer", "objecttype=KnownList", "name=Yoo", "phone=1"), "id");
+			string updated = Start("QBSaveEntity", "entityname=Customer", "objecttype=LineItem", "linekey=shiptoname", "customerid=" + id, "phone=2");
+			Assert.Contains("\nid=" + id + "\nname=Yoo\n", updated);
+			Assert.Contains("\nphone=2\n", updated);
+			Assert.Contains("\neditsequence=2\n", updated);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",
