@@ -107,12 +107,13 @@ namespace Security.Tests
 		public void WithAnIdleTimeoutCloseIsIgnoredUntilTheConnectionIsIdle()
 		{
 			server.V();
-			server.KH(new yDH("PersistentIdleTimeout=1"));
+			server.KH(new yDH("PersistentIdleTimeout=3"));
 			Start();
 			Post("-", type: "101");
 			Post("-", type: "102");
 			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
-			Thread.Sleep(2000);
+			for (int i = 0; i < 100 && server.KH(new yDH("ConnectedToQB")) == "True"; i++)
+				Thread.Sleep(100);
 			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
 		}
 
