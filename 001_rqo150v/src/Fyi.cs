@@ -101,6 +101,14 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// The entity's own input descriptions, where a builder gives them.
+		/// </summary>
+		protected internal virtual string l()
+		{
+			return "";
+		}
+
+		/// <summary>
 		/// 0 add, 1 update.
 		/// </summary>
 		protected internal virtual int dM()
