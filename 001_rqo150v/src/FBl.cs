@@ -25,5 +25,24 @@ namespace rqo150v
 			// EOF: QBVector xs Method Code Gen
 			// ==================================
 		}
+
+		/// <summary>
+		/// A returned group line becomes a QBLineGroup.
+		/// </summary>
+		internal override void Load(FHg document)
+		{
+			f().Clear();
+			foreach (yut child in document.m())
+			{
+				if (child.Q() == p)
+				{
+					xs(child.S());
+				}
+				else if (I.Length > 0 && child.Q() == I)
+				{
+					f().Add(new QBLineGroup(this, child.S()));
+				}
+			}
+		}
 	}
 }

@@ -47,6 +47,14 @@ namespace rqo150v
 			+ "<output name=noteid#                  desc='The id of an additional note.'/>"
 			+ "<output name=date#                    desc='The date of an additional note.'/>"
 			+ "<output name=note#                    desc='An additional note.'/>";
+		public static string r = "<output name=transactioncount         desc='The count of the transactions linked to this one.'/>"
+			+ "<output name=transactionid#           desc='The id of a linked transaction.'/>"
+			+ "<output name=transactiondate#         desc='The date of a linked transaction.'/>"
+			+ "<output name=transactionlinktype#     desc='The link type of a linked transaction.'/>"
+			+ "<output name=transactionreferencenumber# desc='The reference number of a linked transaction.'/>"
+			+ "<output name=transactiontype#         desc='The type of a linked transaction.'/>"
+			+ "<output name=transactionamount#       desc='The amount of a linked transaction.'/>";
+		public static string e = "<output name=itemcustomfields#        desc='The custom fields of a line item.'/>";
 		public static string bhr = "<output name=customfield_name#        desc='The name of a custom field.'/>"
 			+ "<output name=customfield_value#       desc='The value of the custom field of the same index.'/>";
 
@@ -175,6 +183,104 @@ namespace rqo150v
 				XmlNode value = field.SelectSingleNode("DataExtValue");
 				row.su("customfield_name#", name == null ? "" : name.InnerText);
 				row.su("customfield_value#", value == null ? "" : value.InnerText);
+			}
+		}
+
+		/// <summary>
+		/// The custom fields (DataExtRet) of a line as the XML that itemcustomfields# carries; of a
+		/// group line (group true) only its own, not its member lines'.
+		/// </summary>
+		protected internal string Q(lF row, string lineXml, bool group)
+		{
+			if (Hu.Fo(lineXml))
+			{
+				return "";
+			}
+			XmlDocument document = new XmlDocument();
+			document.LoadXml("<r>" + lineXml + "</r>");
+			string fields = "";
+			foreach (XmlElement field in group ? document.DocumentElement.SelectNodes("DataExtRet") : document.GetElementsByTagName("DataExtRet"))
+			{
+				fields += field.OuterXml;
+			}
+			return fields;
+		}
+
+		protected internal string Y(lF row, string lineXml)
+		{
+			return Q(row, lineXml, false);
+		}
+
+		/// <summary>
+		/// A number given as text, or -1 when there is none.
+		/// </summary>
+		protected internal double U(string number)
+		{
+			double value;
+			return double.TryParse(number, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : -1;
+		}
+
+		/// <summary>
+		/// An amount as qbXML writes it.
+		/// </summary>
+		protected internal string J(double amount)
+		{
+			return amount.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>
+		/// In update mode, applies input line i to the member line of an item group (of the kind given)
+		/// that it names by itemlineid, or to the group line itself when it is updated. True when the
+		/// line was handled here and is not to be taken as a line of the transaction.
+		/// </summary>
+		protected internal bool u(ju groups, int kind, lF request, int i)
+		{
+			string lineId = request.sq("itemlineid", i);
+			string behavior = (request.sq("item_behavior", i) ?? "").ToUpper();
+			if (Hu.Fo(lineId))
+			{
+				return false;
+			}
+			for (int index = 0; index < groups.S(); index++)
+			{
+				ynE group = (ynE) groups.U(index);
+				if (group.l() == lineId)
+				{
+					if (!behavior.Equals("UPDATE"))
+					{
+						return false;
+					}
+					Set(group, -1, "Quantity", request.sq("itemquantity", i));
+					Set(group, -1, "UnitOfMeasure", request.sq("itemunitofmeasure", i));
+					return true;
+				}
+				int member = group.Member(lineId);
+				if (member < 0)
+				{
+					continue;
+				}
+				if (behavior.Equals("DELETE"))
+				{
+					group.Remove(member);
+					return true;
+				}
+				string[] inputs = { "itemname", "itemid", "itemdescription", "itemquantity", "itemunitofmeasure", "itemrate", "itemratepercent", "itemclass", "itemclassid", "itemamount", "itemservicedate", "itemtaxcode", "itemtaxcodeid", "itemoverrideaccount", "itemoverrideaccountid", "itemother1", "itemother2", "itemcustomer", "itemcustomerid" };
+				string[] elements = { "ItemRef/FullName", "ItemRef/ListID", "Desc", "Quantity", "UnitOfMeasure", "Rate", "RatePercent", "ClassRef/FullName", "ClassRef/ListID", "Amount", "ServiceDate", "SalesTaxCodeRef/FullName", "SalesTaxCodeRef/ListID", "OverrideItemAccountRef/FullName", "OverrideItemAccountRef/ListID", "Other1", "Other2", "CustomerRef/FullName", "CustomerRef/ListID" };
+				for (int input = 0; input < inputs.Length; input++)
+				{
+					string value = request.sq(inputs[input], i);
+					Set(group, member, elements[input], input == 10 && p(value) ? n(value) : value);
+				}
+				return true;
+			}
+			return false;
+		}
+
+		private static void Set(ynE group, int member, string element, string value)
+		{
+			if (value != null)
+			{
+				group.Set(member, element, value);
 			}
 		}
 

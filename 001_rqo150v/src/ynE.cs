@@ -1,0 +1,262 @@
+using System.Xml;
+
+namespace rqo150v
+{
+	/// <summary>
+	/// An item-group line of a sales or purchase transaction, read from the XML of the returned group
+	/// line (XxxLineGroupRet) with its member lines (XxxLineRet), changed member by member and given
+	/// back as XML for the transaction to write. p(kind) names the transaction: 1 CreditMemo,
+	/// 2 Estimate, 3 Invoice, 4 PurchaseOrder, 5 SalesOrder, 6 SalesReceipt.
+	/// </summary>
+	internal sealed class ynE
+	{
+		private static readonly string[] kinds = { "", "CreditMemo", "Estimate", "Invoice", "PurchaseOrder", "SalesOrder", "SalesReceipt" };
+		private string kind = "";
+		private string version = "";
+		private XmlDocument document = new XmlDocument();
+
+		public ynE()
+		{
+			document.LoadXml("<r/>");
+		}
+
+		public void p(int kind)
+		{
+			this.kind = kinds[kind];
+		}
+
+		/// <summary>
+		/// The qbXML version of the transaction the group belongs to.
+		/// </summary>
+		public void xS(string version)
+		{
+			this.version = version;
+		}
+
+		/// <summary>
+		/// Loads the group line from the inner XML of its returned element.
+		/// </summary>
+		public void WQ(string xml)
+		{
+			document.LoadXml("<r>" + (xml ?? "") + "</r>");
+		}
+
+		/// <summary>
+		/// The group line as XML, with its members as changed.
+		/// </summary>
+		public string V()
+		{
+			return document.DocumentElement.InnerXml;
+		}
+
+		private XmlNodeList Members()
+		{
+			return document.DocumentElement.SelectNodes(kind + "LineRet");
+		}
+
+		private static string Text(XmlNode node, string path)
+		{
+			XmlNode value = node == null ? null : node.SelectSingleNode(path);
+			return value == null ? "" : value.InnerText;
+		}
+
+		private string Text(int member, string path)
+		{
+			return Text(Members()[member], path);
+		}
+
+		/// <summary>
+		/// The line id of the group, or -1 for a group not yet added.
+		/// </summary>
+		public string l()
+		{
+			string id = Text(document.DocumentElement, "TxnLineID");
+			return id.Length == 0 ? "-1" : id;
+		}
+
+		public string p()
+		{
+			return Text(document.DocumentElement, "ItemGroupRef/FullName");
+		}
+
+		public string a()
+		{
+			return Text(document.DocumentElement, "ItemGroupRef/ListID");
+		}
+
+		/// <summary>
+		/// The total amount of the group.
+		/// </summary>
+		public string O()
+		{
+			return Text(document.DocumentElement, "TotalAmount");
+		}
+
+		/// <summary>
+		/// The number of member lines.
+		/// </summary>
+		public int D()
+		{
+			return Members().Count;
+		}
+
+		/// <summary>
+		/// The XML of a member line.
+		/// </summary>
+		public string D(int member)
+		{
+			return Members()[member].InnerXml;
+		}
+
+		/// <summary>
+		/// The index of the member line of that line id, or -1.
+		/// </summary>
+		internal int Member(string lineId)
+		{
+			XmlNodeList members = Members();
+			for (int index = 0; index < members.Count; index++)
+			{
+				if (Text(members[index], "TxnLineID") == lineId)
+				{
+					return index;
+				}
+			}
+			return -1;
+		}
+
+		internal void Remove(int member)
+		{
+			XmlNode line = Members()[member];
+			line.ParentNode.RemoveChild(line);
+		}
+
+		/// <summary>
+		/// Sets an element ("Quantity", "ItemRef/FullName") of a member line, or of the group itself
+		/// (member -1). Setting a reference's name or id drops the other part.
+		/// </summary>
+		internal void Set(int member, string path, string value)
+		{
+			XmlElement line = member < 0 ? document.DocumentElement : (XmlElement) Members()[member];
+			string[] parts = path.Split('/');
+			XmlElement target = line[parts[0]];
+			if (target == null)
+			{
+				target = document.CreateElement(parts[0]);
+				line.AppendChild(target);
+			}
+			if (parts.Length > 1)
+			{
+				target.RemoveAll();
+				XmlElement part = document.CreateElement(parts[1]);
+				target.AppendChild(part);
+				target = part;
+			}
+			target.InnerText = value;
+		}
+
+		public string O(int member)
+		{
+			return Text(member, "ItemRef/ListID");
+		}
+
+		public string Z(int member)
+		{
+			return Text(member, "ItemRef/FullName");
+		}
+
+		public string R(int member)
+		{
+			return Text(member, "Amount");
+		}
+
+		public string xQ(int member)
+		{
+			return Text(member, "TxnLineID");
+		}
+
+		public string xR(int member)
+		{
+			return Text(member, "Quantity");
+		}
+
+		public string xh(int member)
+		{
+			return Text(member, "Rate");
+		}
+
+		public string xt(int member)
+		{
+			return Text(member, "RatePercent");
+		}
+
+		public string xB(int member)
+		{
+			return Text(member, "UnitOfMeasure");
+		}
+
+		public string c(int member)
+		{
+			return Text(member, "ClassRef/FullName");
+		}
+
+		public string t(int member)
+		{
+			return Text(member, "ClassRef/ListID");
+		}
+
+		public string xc(int member)
+		{
+			return Text(member, "ServiceDate");
+		}
+
+		public string xD(int member)
+		{
+			return Text(member, "OverrideItemAccountRef/FullName");
+		}
+
+		public string xm(int member)
+		{
+			return Text(member, "OverrideItemAccountRef/ListID");
+		}
+
+		public string S(int member)
+		{
+			return Text(member, "Desc");
+		}
+
+		public string xJ(int member)
+		{
+			return Text(member, "SalesTaxCodeRef/FullName");
+		}
+
+		public string xk(int member)
+		{
+			return Text(member, "SalesTaxCodeRef/ListID");
+		}
+
+		public string xp(int member)
+		{
+			return Text(member, "Other1");
+		}
+
+		public string xl(int member)
+		{
+			return Text(member, "Other2");
+		}
+
+		public string B(int member)
+		{
+			return Text(member, "CustomerRef/FullName");
+		}
+
+		public string J(int member)
+		{
+			return Text(member, "CustomerRef/ListID");
+		}
+
+		public string xW(int member)
+		{
+			return Text(member, "IsManuallyClosed");
+		}
+	}
+}
