@@ -67,7 +67,7 @@ namespace rqo150v
 			this.but = new FPy(this, false, "IsToBePrinted", "IsToBePrinted", 1, 1, 2);
 			this.u = new FPy(this, false, "IsToBeEmailed", "IsToBeEmailed", 1, 1, 2);
 			this.j = new FPy(this, false, "IsTaxIncluded", "IsTaxIncluded", 1, 1, 2);
-			this.A = new FPD(this, "", "CustomerSalesTaxCode", "CustomerSalesTaxCodeRef", 1, 1, 2);
+			this.A = new FPD(this, "", "CustomerSalesTax", "CustomerSalesTaxCodeRef", 1, 1, 2);
 			this.bux = new FSH(this, "", "Other", "Other", 1, 1, 2, 29);
 			((FRX) this).A = new FXv(this, "", "Tax1Total", "Tax1Total", 2, 2, 0);
 			((FRX) this).n = new FXv(this, "", "Tax2Total", "Tax2Total", 2, 2, 0);

@@ -1,8 +1,9 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// An item line: item, description, quantity, price, class, amount, inventory site, serial or lot
-	/// number, tax code and the link to another transaction's line.
+	/// An item line: item, description, quantity, price (rate, price level or cost), class, amount,
+	/// inventory site, serial or lot number, customer and billable status, tax code, override account,
+	/// part number, closed flag and the link to another transaction's line.
 	/// </summary>
 	internal class FRj : FRg
 	{
@@ -45,7 +46,7 @@ namespace rqo150v
 			this.h = new FSH(null, "", "Other2", "Other2", 1, 1, 2, 29);
 			this.linkTxnId = new FSH(null, "", "LinkToTxnId", "TxnID", 1, 2, 2);
 			this.linkTxnLineId = new FSH(null, "", "LinkToTxnLineId", "TxnLineID", 1, 2, 2);
-			this.bsj = new FRl[] { bsk, bsm, b, M, d, m, bss, r, H, bsn, v, bsr, bso, F, O, u, h };
+			this.bsj = new FRl[] { bsk, bsm, b, M, d, m, bss, new FPD(null, "", "PriceLevel", "PriceLevelRef", 1, 1, 2), new FPF(null, "", "Cost", "Cost", 1, 1, 2), r, H, bsn, v, bsr, bso, F, new FPD(null, "", "Customer", "CustomerRef", 1, 1, 2), new FSH(null, "", "BillableStatus", "BillableStatus", 1, 1, 2), O, new FPD(null, "", "OverrideItemAccount", "OverrideItemAccountRef", 1, 1, 2), new FSH(null, "", "ManufacturerPartNumber", "ManufacturerPartNumber", 1, 1, 2, 31), new FPy(null, false, "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2), u, h };
 			this.J = bsj.Length;
 		}
 

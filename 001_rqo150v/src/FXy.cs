@@ -195,6 +195,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// A group line has no inventory site, serial or lot number: they read as "".
 		/// Credit card paths are tested first, so a column under CreditCardTxnInfo never reaches
 		/// the line item or base handling.
 		/// </summary>
@@ -236,7 +237,7 @@ namespace rqo150v
 				index = column.Q();
 				if (column.W())
 				{
-					return ((FXD) this.v.f().Q(index)).l();
+					return this.v.f().Q(index) is FXD ? ((FXD) this.v.f().Q(index)).l() : "";
 				}
 				((FXD) this.v.f().Q(index)).S(column.l());
 				return "";
@@ -246,7 +247,7 @@ namespace rqo150v
 				index = column.Q();
 				if (column.W())
 				{
-					return ((FXD) this.v.f().Q(index)).i();
+					return this.v.f().Q(index) is FXD ? ((FXD) this.v.f().Q(index)).i() : "";
 				}
 				((FXD) this.v.f().Q(index)).D(column.l());
 				return "";
@@ -256,7 +257,7 @@ namespace rqo150v
 				index = column.Q();
 				if (column.W())
 				{
-					return ((FXD) this.v.f().Q(index)).Vr();
+					return this.v.f().Q(index) is FXD ? ((FXD) this.v.f().Q(index)).Vr() : "";
 				}
 				((FXD) this.v.f().Q(index)).TV(column.l());
 				return "";
@@ -266,7 +267,7 @@ namespace rqo150v
 				index = column.Q();
 				if (column.W())
 				{
-					return ((FXD) this.v.f().Q(index)).VW();
+					return this.v.f().Q(index) is FXD ? ((FXD) this.v.f().Q(index)).VW() : "";
 				}
 				((FXD) this.v.f().Q(index)).Ts(column.l());
 				return "";

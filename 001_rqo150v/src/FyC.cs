@@ -32,6 +32,7 @@ namespace rqo150v
 			{ "qbUpdateReceivePayment", "ReceivePaymentUpdate" },
 			{ "qbUpdateDeposit", "DepositUpdate" },
 			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
+			{ "qbUpdateSalesReceipt", "SalesReceiptUpdate" },
 		};
 
 		public Dk k(string name)

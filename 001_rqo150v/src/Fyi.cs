@@ -358,6 +358,14 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// Gives the sales-receipt component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void El(lF request, ynH receipt)
+		{
+			Connect(request, receipt.entity);
+		}
+
+		/// <summary>
 		/// Gives the customer component the connection settings and the qbXML version of the run.
 		/// </summary>
 		protected internal void EY(lF request, yWj customer)

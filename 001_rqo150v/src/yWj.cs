@@ -32,6 +32,14 @@ namespace rqo150v
 			entity.Get(id);
 		}
 
+		/// <summary>
+		/// Reads the customer of that full name.
+		/// </summary>
+		public void Uz(string name)
+		{
+			entity.c(entity.k(3) + "<CustomerQueryRq><FullName>" + FHg.k(name) + "</FullName><OwnerID>0</OwnerID></CustomerQueryRq>" + entity.i(), 3);
+		}
+
 		public string Vd()
 		{
 			return C("Id");

@@ -357,7 +357,8 @@ namespace rqo150v
 			{
 				if (c is XmlElement && c.Name != "TxnLineID" && c.Name != "JournalLineType")
 				{
-					line.AppendChild(co.ImportNode(c, true));
+					// the member lines of a group line are lines too
+					line.AppendChild(IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true));
 				}
 			}
 			return line;

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Xml;
+using rqo150v;
+using Xunit;
+
+namespace Security.Tests
+{
+	public class QbAddMoreTests : IDisposable
+	{
+		private readonly string file = Path.GetTempFileName();
+		private readonly string request = Path.GetTempFileName();
+
+		public QbAddMoreTests()
+		{
+			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"co\">" + Named("Customer", "2-C", "Ann", "<BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress>")
+				+ Named("Vendor", "3-V", "Acme", "<VendorAddress><Addr1>9 Dock Rd</Addr1></VendorAddress>") + Named("ItemService", "4-I", "Consulting", "")
+				+ Named("ItemService", "5-I", "Travel", "") + Named("ItemGroup", "6-G", "Kit", "") + Named("Account", "7-A", "Bank", "") + Named("Account", "8-A", "Fuel", "")
+				+ Named("Employee", "9-E", "Eve", "<EmployeeAddress><Addr1>4 Elm St</Addr1></EmployeeAddress>") + "</QBCompany>");
+		}
+
+		public void Dispose()
+		{
+			File.Delete(file);
+			File.Delete(request);
+		}
+
+		private static string Named(string kind, string id, string name, string more)
+		{
+			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName>" + more + "</" + kind + "Ret>";
+		}
+
+		private string Start(params string[] args)
+		{
+			StringWriter output = new StringWriter();
+			string[] all = new string[args.Length + 1];
+			args.CopyTo(all, 0);
+			all[args.Length] = "CompanyFile=" + file;
+			new Program(output).Run(all);
+			return output.ToString().Replace("\r\n", "\n");
+		}
+
+		private static string Value(string rows, string name)
+		{
+			return Regex.Match(rows, "(?m)^" + name + "=(.*)$").Groups[1].Value;
+		}
+
+		// gives the stored group line of a transaction the member lines the package makes of a group item
+		private void Members(string kind, params string[] members)
+		{
+			XmlDocument co = new XmlDocument();
+			co.Load(file);
+			XmlElement group = (XmlElement) co.GetElementsByTagName(kind + "LineGroupRet")[0];
+			foreach (string member in members)
+			{
+				XmlElement line = co.CreateElement(kind + "LineRet");
+				line.InnerXml = member;
+				group.AppendChild(line);
+			}
+			co.Save(file);
+		}
+
+		[Fact]
+		public void AddSalesReceiptWritesItemAndGroupLinesBack()
+		{
+			string rows = Start("qbAddSalesReceipt", "customername=Ann", "referencenumber=SR-1", "date=03/04/2026", "depositaccount=Bank", "memo=paid",
+				"itemname#1=Consulting", "itemquantity#1=2", "itemrate#1=50", "itemgroup#2=Kit", "itemquantity#2=3", "itemname#3=Travel", "itemamount#3=30");
+			Assert.Contains("\nreferencenumber=SR-1\ncustomername=Ann\ncustomerid=2-C\ndate=2026-03-04\nbillingline1=1 Main St\n", rows);
+			Assert.Contains("\ndepositaccount=Bank\ndepositaccountid=7-A\n", rows);
+			Assert.Contains("\nitemcount=3\n", rows);
+			Assert.Contains("\nitemname=Consulting\nitemname=\nitemname=Travel\n", rows);
+			Assert.Contains("\nitemgroup=\nitemgroup=Kit\nitemgroup=\n", rows);
+			Assert.Contains("<SalesReceiptLineGroupRet>", File.ReadAllText(file));
+			Assert.Equal("", Start("qbAddSalesReceipt", "customername=Ann", "itemname#=Travel", "writetofile=" + request));
+			Assert.Contains("<SalesReceiptAdd><CustomerRef><FullName>Ann</FullName></CustomerRef><BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress><SalesReceiptLineAdd><ItemRef><FullName>Travel</FullName></ItemRef></SalesReceiptLineAdd></SalesReceiptAdd>", File.ReadAllText(request));
+		}
+
+		[Fact]
+		public void UpdateSalesReceiptChangesGroupMembersWithinTheirGroup()
+		{
+			string added = Start("qbAddSalesReceipt", "customername=Ann", "itemname#1=Consulting", "itemgroup#2=Kit", "itemquantity#2=3");
+			string id = Value(added, "id");
+			string group = Regex.Matches(added, "(?m)^itemlineid=(.*)$")[1].Groups[1].Value;
+			Members("SalesReceipt", "<TxnLineID>M-1</TxnLineID><ItemRef><ListID>4-I</ListID><FullName>Consulting</FullName></ItemRef><Amount>5.00</Amount>",
+				"<TxnLineID>M-2</TxnLineID><ItemRef><ListID>5-I</ListID><FullName>Travel</FullName></ItemRef><Amount>7.00</Amount>");
+			string rows = Start("qbUpdateSalesReceipt", "id=" + id, "memo=changed", "outputitem=lineitem", "itemlineid#1=M-2", "item_behavior#1=UPDATE", "itemamount#1=9",
+				"itemlineid#2=" + group, "item_behavior#2=UPDATE", "itemquantity#2=4", "itemlineid#3=M-1", "item_behavior#3=DELETE");
+			Assert.Contains("\nitemname=\nitemlineid=" + group + "\nitemgroup=Kit\nitemgroupid=6-G\nitemquantity=4\n", rows);
+			Assert.Contains("itemamount=9.00\nitemid=5-I\nitemname=Travel\nitemlineid=M-2\nitemgroup=Kit\n", rows);
+			Assert.DoesNotContain("M-1", rows);
+			Assert.Contains("\neditsequence=2\n", rows);
+			Assert.Contains("The item_behavior must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "id=" + id, "itemlineid#2=M-2", "item_behavior#2=UPDATE")).Message);
+			Assert.Contains("lineid X can not be found", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "id=" + id, "itemlineid#=X", "item_behavior#=UPDATE")).Message);
+			Assert.Contains("The id of the Sales Receipt", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "memo=x")).Message);
+		}
+	}
+}
