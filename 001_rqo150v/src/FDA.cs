@@ -350,7 +350,7 @@ namespace rqo150v
 					}
 
 					if (!Hu.Fo(itemGroupId)) {
-						memo.xE(index, itemGroupId);
+						memo.xF(index, itemGroupId);
 					}
 				}
 				else {

@@ -32,6 +32,16 @@ namespace rqo150v
 			{ "qbUpdateReceivePayment", "ReceivePaymentUpdate" },
 			{ "qbUpdateDeposit", "DepositUpdate" },
 			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
+			{ "qbAddInvoice", "InvoiceAdd" },
+			{ "qbUpdateInvoice", "InvoiceUpdate" },
+			{ "qbAddCreditMemo", "CreditMemoAdd" },
+			{ "qbUpdateCreditMemo", "CreditMemoUpdate" },
+			{ "qbAddEstimate", "EstimateAdd" },
+			{ "qbUpdateEstimate", "EstimateUpdate" },
+			{ "qbAddSalesOrder", "SalesOrderAdd" },
+			{ "qbUpdateSalesOrder", "SalesOrderUpdate" },
+			{ "qbAddEmployee", "EmployeeAdd" },
+			{ "qbUpdateEmployee", "EmployeeUpdate" },
 		};
 
 		public Dk k(string name)

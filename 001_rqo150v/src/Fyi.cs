@@ -348,6 +348,15 @@ namespace rqo150v
 			Connect(request, entry.entity);
 		}
 
+		/// <summary>
+		/// Gives the component of an invoice, credit memo, estimate or sales order the connection settings
+		/// and the qbXML version of the run.
+		/// </summary>
+		protected internal void Ew(lF request, QBSalesComponent sale)
+		{
+			Connect(request, sale.entity);
+		}
+
 		private static void Connect(lF request, FRq entity)
 		{
 			entity.Ks(request.dd());

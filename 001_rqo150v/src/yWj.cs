@@ -391,5 +391,32 @@ namespace rqo150v
 		{
 			return entity.creditCard.Q("CreditCardPostalCode");
 		}
+
+		/// <summary>
+		/// Takes the settings of a connection string ("Name=value;...").
+		/// </summary>
+		public void UM(string settings)
+		{
+			foreach (string setting in (settings ?? "").Split(';'))
+			{
+				if (setting.Trim().Length > 0)
+				{
+					Ul(setting.Trim());
+				}
+			}
+		}
+
+		public void Uv(string connection)
+		{
+			UM(connection);
+		}
+
+		/// <summary>
+		/// Reads the customer of that full name.
+		/// </summary>
+		public void Uz(string name)
+		{
+			entity.c(entity.k(3) + "<CustomerQueryRq><FullName>" + FHg.k(name) + "</FullName><OwnerID>0</OwnerID></CustomerQueryRq>" + entity.i(), 3);
+		}
 	}
 }
