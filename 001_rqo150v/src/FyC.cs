@@ -33,6 +33,16 @@ namespace rqo150v
 			{ "qbUpdateDeposit", "DepositUpdate" },
 			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
 			{ "qbUpdateSalesReceipt", "SalesReceiptUpdate" },
+			{ "qbAddInvoice", "InvoiceAdd" },
+			{ "qbUpdateInvoice", "InvoiceUpdate" },
+			{ "qbAddCreditMemo", "CreditMemoAdd" },
+			{ "qbUpdateCreditMemo", "CreditMemoUpdate" },
+			{ "qbAddEstimate", "EstimateAdd" },
+			{ "qbUpdateEstimate", "EstimateUpdate" },
+			{ "qbAddSalesOrder", "SalesOrderAdd" },
+			{ "qbUpdateSalesOrder", "SalesOrderUpdate" },
+			{ "qbAddEmployee", "EmployeeAdd" },
+			{ "qbUpdateEmployee", "EmployeeUpdate" },
 		};
 
 		public Dk k(string name)
