@@ -56,7 +56,7 @@ namespace rqo150v{
 				// writetofile switches the operation from sending the request to serializing it
 				// with FullRequest=True and writing that text through Oj, so no response handling
 				// happens.
-				if(!Hu.Fo(request.sw("writetofile"))){
+				if(Hu.Fo(request.sw("writetofile"))){
 					purchaseOrder.So();
 					U(request, purchaseOrder);
 					c(request, purchaseOrder);

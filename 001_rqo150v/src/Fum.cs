@@ -295,9 +295,9 @@ namespace rqo150v
 				{
 					order.c(ylo.e(request.sw("istobeprinted")));
 				}
-				if (!Hu.Fo(request.sw("")))
+				if (!Hu.Fo(request.sw("includelinkedtxns")))
 				{
-					order.U(ylo.e(request.sw("")));
+					order.U(ylo.e(request.sw("includelinkedtxns")));
 				}
 				if (!Hu.Fo(request.sw("ismanuallyclosed")))
 				{

@@ -33,6 +33,7 @@ namespace rqo150v
 			{ "qbUpdateDeposit", "DepositUpdate" },
 			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
 			{ "qbUpdateSalesReceipt", "SalesReceiptUpdate" },
+			{ "qbUpdatePurchaseOrder", "PurchaseOrderUpdate" },
 			{ "qbAddInvoice", "InvoiceAdd" },
 			{ "qbUpdateInvoice", "InvoiceUpdate" },
 			{ "qbAddCreditMemo", "CreditMemoAdd" },

@@ -375,6 +375,26 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// Gives the purchase-order component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Ec(lF request, ynl order)
+		{
+			Connect(request, order.entity);
+		}
+
+		/// <summary>
+		/// Gives the search component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void EE(lF request, ynq query)
+		{
+			query.entity.Ks(request.dd());
+			if (!Hu.Fo(request.sw("qbxmlversion")))
+			{
+				query.entity.KH(new yDH("QBXMLVersion=" + request.sw("qbxmlversion")));
+			}
+		}
+
+		/// <summary>
 		/// Gives the customer component the connection settings and the qbXML version of the run.
 		/// </summary>
 		protected internal void EY(lF request, yWj customer)

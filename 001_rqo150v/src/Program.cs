@@ -72,8 +72,14 @@ namespace rqo150v
 				}
 				input.dK(name, value);
 			}
+			// the settings as the connection string the operations read as conn
+			string settings = string.Join(";", Array.ConvertAll(connection.dq(), n => n + "=" + connection.dv(n)));
+			if (input.ds("conn") == 0 && settings.Length > 0)
+			{
+				input.dK("conn", settings);
+			}
 			// what the statement layer gives each run: the hash codes that key its caches
-			connection.dK("_hashcode", string.Join(";", Array.ConvertAll(connection.dq(), n => n + "=" + connection.dv(n))).GetHashCode().ToString());
+			connection.dK("_hashcode", settings.GetHashCode().ToString());
 			items.a("_query").dK("_hashcode", string.Join(" ", args).GetHashCode().ToString());
 			op.K(new ly(input, items, this));
 		}

@@ -62,6 +62,29 @@ namespace rqo150v
 			return "";
 		}
 
+		/// <summary>
+		/// O(), Q(), Y() and f() read the first four lines.
+		/// </summary>
+		public string O()
+		{
+			return c("Addr1");
+		}
+
+		public string Q()
+		{
+			return c("Addr2");
+		}
+
+		public string Y()
+		{
+			return c("Addr3");
+		}
+
+		public string f()
+		{
+			return c("Addr4");
+		}
+
 		public void D(string value)
 		{
 			parts["Addr1"] = value;

@@ -32,6 +32,14 @@ namespace rqo150v
 			entity.Get(id);
 		}
 
+		/// <summary>
+		/// Loads the customer from a returned CustomerRet.
+		/// </summary>
+		public void Un(string xml)
+		{
+			entity.Load(xml);
+		}
+
 		public string Vd()
 		{
 			return C("Id");

@@ -24,6 +24,22 @@ namespace rqo150v
 			entity.Get(id);
 		}
 
+		/// <summary>
+		/// Reads the vendor of that full name.
+		/// </summary>
+		public void GW(string name)
+		{
+			entity.c(entity.k(3) + "<VendorQueryRq><FullName>" + FHg.k(name) + "</FullName><OwnerID>0</OwnerID></VendorQueryRq>" + entity.i(), 3);
+		}
+
+		/// <summary>
+		/// Loads the vendor from a returned VendorRet.
+		/// </summary>
+		public void GF(string xml)
+		{
+			entity.Load(xml);
+		}
+
 		public string Dy()
 		{
 			return C("Id");

@@ -612,6 +612,11 @@ namespace rqo150v
 			XmlElement c = a.OwnerDocument.CreateElement("CompanyRet");
 			Add(c, "IsSampleCompany", "false");
 			Add(c, "CompanyName", co.DocumentElement.GetAttribute("name"));
+			// the company's address, where the company file gives one
+			if (First(co.DocumentElement, "Address") != null)
+			{
+				c.AppendChild(Import(a, First(co.DocumentElement, "Address")));
+			}
 			foreach (XmlElement ext in co.DocumentElement.SelectNodes("CompanyDataExt/DataExtRet"))
 			{
 				if (All(rq, "OwnerID").Exists(o => o.InnerText == Text(ext, "OwnerID")))
@@ -740,6 +745,12 @@ namespace rqo150v
 			}
 			XmlElement nameFilter = First(rq, "NameFilter");
 			if (nameFilter != null && !Like(Text(r, "FullName") ?? Text(r, "Name"), Text(nameFilter, "MatchCriterion"), Text(nameFilter, "Name")))
+			{
+				return false;
+			}
+			XmlElement nameRange = First(rq, "NameRangeFilter");
+			string recordName = Text(r, "FullName") ?? Text(r, "Name") ?? "";
+			if (nameRange != null && (string.Compare(recordName, Text(nameRange, "FromName") ?? "", StringComparison.OrdinalIgnoreCase) < 0 || (Text(nameRange, "ToName") != null && string.Compare(recordName, Text(nameRange, "ToName"), StringComparison.OrdinalIgnoreCase) > 0)))
 			{
 				return false;
 			}

@@ -14,7 +14,7 @@ namespace Security.Tests
 
 		public QbAddMoreTests()
 		{
-			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"co\">" + Named("Customer", "2-C", "Ann", "<BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress>")
+			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"Our Co\"><Address><Addr1>10 High St</Addr1><City>York</City></Address>" + Named("Customer", "2-C", "Ann", "<BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress>")
 				+ Named("Vendor", "3-V", "Acme", "<VendorAddress><Addr1>9 Dock Rd</Addr1></VendorAddress>") + Named("ItemService", "4-I", "Consulting", "")
 				+ Named("ItemService", "5-I", "Travel", "") + Named("ItemGroup", "6-G", "Kit", "") + Named("Account", "7-A", "Bank", "") + Named("Account", "8-A", "Fuel", "")
 				+ Named("Employee", "9-E", "Eve", "<EmployeeAddress><Addr1>4 Elm St</Addr1></EmployeeAddress>") + "</QBCompany>");
@@ -93,6 +93,39 @@ namespace Security.Tests
 			Assert.Contains("The item_behavior must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "id=" + id, "itemlineid#2=M-2", "item_behavior#2=UPDATE")).Message);
 			Assert.Contains("lineid X can not be found", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "id=" + id, "itemlineid#=X", "item_behavior#=UPDATE")).Message);
 			Assert.Contains("The id of the Sales Receipt", Assert.ThrowsAny<Exception>(() => Start("qbUpdateSalesReceipt", "memo=x")).Message);
+		}
+
+		[Fact]
+		public void AddPurchaseOrderShipsToTheCompanyUnlessNamed()
+		{
+			string rows = Start("qbAddPurchaseOrder", "vendorname=Acme", "referencenumber=PO-1", "expecteddate=2026-05-01", "memo=parts",
+				"itemname#1=Consulting", "itemquantity#1=2", "itemrate#1=50", "itemname#2=Travel", "itemamount#2=30", "itemcustomer#2=Ann");
+			Assert.Contains("\nreferencenumber=PO-1\nvendorname=Acme\nvendorid=3-V\n", rows);
+			Assert.Contains("\nexpecteddate=2026-05-01\n", rows);
+			Assert.Contains("\nvendorline1=9 Dock Rd\n", rows);
+			Assert.Contains("\nshippingline1=Our Co\nshippingline2=10 High St\n", rows);
+			Assert.Contains("\nshippingcity=York\n", rows);
+			Assert.Contains("\nitemname=Consulting\nitemname=Travel\n", rows);
+			Assert.Contains("\nitemcustomer=\nitemcustomer=Ann\nitemcustomerid=\nitemcustomerid=2-C\n", rows);
+			Assert.Contains("\nshippingline1=Eve\nshippingline2=4 Elm St\n", Start("qbAddPurchaseOrder", "vendorid=3-V", "shiptoname=Eve", "itemname#=Travel"));
+			Assert.Contains("\nshippingline1=9 Dock Rd\n", Start("qbAddPurchaseOrder", "vendorid=3-V", "shiptoname=Acme", "itemname#=Travel"));
+			Assert.Contains("Ship to name must already exist", Assert.ThrowsAny<Exception>(() => Start("qbAddPurchaseOrder", "vendorid=3-V", "shiptoname=Nobody", "itemname#=Travel")).Message);
+			Assert.Contains("Vendor name or id is missing.", Assert.ThrowsAny<Exception>(() => Start("qbAddPurchaseOrder", "itemname#=Travel")).Message);
+			Assert.Equal("", Start("qbAddPurchaseOrder", "vendorname=Acme", "itemname#=Travel", "writetofile=" + request));
+			Assert.Contains("<PurchaseOrderAdd><VendorRef><FullName>Acme</FullName></VendorRef><VendorAddress><Addr1>9 Dock Rd</Addr1></VendorAddress><ShipAddress><Addr1>Our Co</Addr1>", File.ReadAllText(request));
+		}
+
+		[Fact]
+		public void UpdatePurchaseOrderRecomputesAnUpdatedLineAndAddsLines()
+		{
+			string added = Start("qbAddPurchaseOrder", "vendorname=Acme", "itemname#1=Consulting", "itemquantity#1=2", "itemrate#1=50", "itemname#2=Travel", "itemamount#2=30");
+			string line = Regex.Match(added, "(?m)^itemlineid=(.*)$").Groups[1].Value;
+			string rows = Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "ismanuallyclosed=true", "itemlineid#1=" + line, "item_behavior#1=UPDATE", "itemquantity#1=3",
+				"item_behavior#2=ADD", "itemname#2=Travel", "itemamount#2=5");
+			Assert.Contains("\nismanuallyclosed=True\n", rows);
+			Assert.Contains("\nitemname=Consulting\nitemname=Travel\nitemname=Travel\n", rows);
+			Assert.Contains("\nitemamount=150.00\nitemamount=30.00\nitemamount=5.00\n", rows.Replace("\nitemcustomfields=", "\n").Replace("\n\n", "\n"));
+			Assert.Contains("You may not delete the last Line Item", Assert.ThrowsAny<Exception>(() => Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "deleteabsentlines=PurchaseOrderLineItems", "itemlineid#=" + line, "item_behavior#=DELETE")).Message);
 		}
 	}
 }
