@@ -375,12 +375,15 @@ namespace rqo150v
 					{
 						return byId ? reference.D() : reference.W();
 					}
+					// a reference set one way drops what it held the other way
 					if (byId)
 					{
+						reference.i("");
 						reference.l(option.l());
 					}
 					else
 					{
+						reference.l("");
 						reference.i(option.l());
 					}
 					return "";

@@ -395,6 +395,38 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// Gives the check component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void EP(lF request, yWW transaction)
+		{
+			Connect(request, transaction.entity);
+		}
+
+		/// <summary>
+		/// Gives the credit card charge component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void EH(lF request, yWE transaction)
+		{
+			Connect(request, transaction.entity);
+		}
+
+		/// <summary>
+		/// Gives the credit card credit component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void Et(lF request, yWq transaction)
+		{
+			Connect(request, transaction.entity);
+		}
+
+		/// <summary>
+		/// Gives the item receipt component the connection settings and the qbXML version of the run.
+		/// </summary>
+		protected internal void YE(lF request, yny transaction)
+		{
+			Connect(request, transaction.entity);
+		}
+
+		/// <summary>
 		/// Gives the customer component the connection settings and the qbXML version of the run.
 		/// </summary>
 		protected internal void EY(lF request, yWj customer)

@@ -278,7 +278,7 @@ namespace rqo150v
 
 		private static bool IsList(string kind)
 		{
-			return Array.IndexOf(listKinds, kind) >= 0 || kind.StartsWith("Item");
+			return Array.IndexOf(listKinds, kind) >= 0 || (kind.StartsWith("Item") && kind != "ItemReceipt");
 		}
 
 		private static string Kind(XmlElement record)

@@ -127,5 +127,81 @@ namespace Security.Tests
 			Assert.Contains("\nitemamount=150.00\nitemamount=30.00\nitemamount=5.00\n", rows.Replace("\nitemcustomfields=", "\n").Replace("\n\n", "\n"));
 			Assert.Contains("You may not delete the last Line Item", Assert.ThrowsAny<Exception>(() => Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "deleteabsentlines=PurchaseOrderLineItems", "itemlineid#=" + line, "item_behavior#=DELETE")).Message);
 		}
+
+		[Fact]
+		public void PurchaseOrderLinkedTransactionsAreRowsOfTheirOwn()
+		{
+			string added = Start("qbAddPurchaseOrder", "vendorname=Acme", "itemname#=Travel");
+			XmlDocument co = new XmlDocument();
+			co.Load(file);
+			XmlElement order = (XmlElement) co.GetElementsByTagName("PurchaseOrderRet")[0];
+			foreach (string bill in new[] { "B-1", "B-2" })
+			{
+				XmlElement linked = co.CreateElement("LinkedTxn");
+				linked.InnerXml = "<TxnID>" + bill + "</TxnID><TxnType>Bill</TxnType><TxnDate>2026-06-01</TxnDate><LinkType>QUANTYPE</LinkType><Amount>4.00</Amount>";
+				order.InsertBefore(linked, order["PurchaseOrderLineRet"]);
+			}
+			co.Save(file);
+			string rows = Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "memo=billed", "outputitem=linkedtxn");
+			string[] each = rows.Split(new[] { "\n\n" }, StringSplitOptions.None);
+			Assert.Equal(2, each.Length);
+			Assert.Contains("transactioncount=2\n", each[0]);
+			Assert.Contains("transactionid=B-1\ntransactiondate=2026-06-01\ntransactionlinktype=QUANTYPE\ntransactionreferencenumber=\ntransactiontype=Bill\ntransactionamount=4.00\n", each[0]);
+			Assert.Contains("transactionid=B-2\n", each[1]);
+			Assert.Contains("memo=billed\n", each[1]);
+		}
+
+		[Fact]
+		public void AddCheckWritesItemGroupAndExpenseLinesBack()
+		{
+			string rows = Start("qbAddCheck", "account=Bank", "payeename=Acme", "date=03/04/2026", "referencenumber=101", "addresscity=Bath",
+				"itemname#1=Consulting", "itemquantity#1=2", "itemcost#1=10", "itemgroup#2=Kit", "itemquantity#2=1", "expenseaccount#=Fuel", "expenseamount#=12.5", "expensememo#=gas");
+			Assert.Contains("\naccount=Bank\naccountid=7-A\npayeename=Acme\npayeeid=3-V\ndate=2026-03-04\nreferencenumber=101\n", rows);
+			Assert.Contains("\naddresscity=Bath\n", rows);
+			Assert.Contains("\nitemcount=2\nexpensecount=1\n", rows);
+			Assert.Contains("\nitemname=Consulting\nitemname=\nitemid=4-I\nitemid=\nitemgroup=\nitemgroup=Kit\nitemgroupid=\nitemgroupid=6-G\n", rows);
+			Assert.Contains("\nexpenseaccount=Fuel\nexpenseaccountid=8-A\nexpenseamount=12.50\nexpensememo=gas\n", rows);
+			Assert.Contains("Required field Account not specified", Assert.ThrowsAny<Exception>(() => Start("qbAddCheck", "payeename=Acme", "date=2026-03-04", "expenseaccount#=Fuel")).Message);
+			Assert.Contains("item group of item line 1 is missing", Assert.ThrowsAny<Exception>(() => Start("qbAddCheck", "account=Bank", "date=2026-03-04", "itemquantity#=1")).Message);
+			Assert.Equal("", Start("qbAddCheck", "account=Bank", "date=2026-03-04", "expenseaccount#=Fuel", "expenseamount#=1", "writetofile=" + request));
+			Assert.Contains("<CheckAdd><AccountRef><FullName>Bank</FullName></AccountRef><TxnDate>2026-03-04</TxnDate><ExpenseLineAdd><AccountRef><FullName>Fuel</FullName></AccountRef><Amount>1.00</Amount></ExpenseLineAdd></CheckAdd>", File.ReadAllText(request));
+		}
+
+		[Fact]
+		public void CardChargeAndCreditKeepItemAndExpenseLinesApart()
+		{
+			string charge = Start("qbAddCreditCardCharge", "account=Bank", "payeename=Acme", "itemname#=Consulting", "itemamount#=20", "expenseaccount#1=Fuel", "expenseamount#1=5", "expenseaccount#2=Bank", "expenseamount#2=7");
+			Assert.Contains("\nitemcount=1\nexpensecount=2\n", charge);
+			string first = Regex.Match(charge, "(?m)^expenselineid=(.*)$").Groups[1].Value;
+			string rows = Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "outputitem=expenseitem", "expenselineid#1=" + first, "expense_behavior#1=DELETE",
+				"expense_behavior#2=ADD", "expenseaccount#2=Fuel", "expenseamount#2=9");
+			string[] each = rows.Split(new[] { "\n\n" }, StringSplitOptions.None);
+			Assert.Equal(2, each.Length);
+			Assert.Contains("\nitemcount=1\nexpensecount=2\n", each[0]);
+			Assert.Contains("\nexpenseaccount=Bank\nexpenseaccountid=7-A\nexpenseamount=7.00\n", each[0]);
+			Assert.Contains("\nexpenseaccount=Fuel\nexpenseaccountid=8-A\nexpenseamount=9.00\n", each[1]);
+			Assert.Contains("The expense_behavior must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "expense_behavior#2=DELETE")).Message);
+			Assert.Contains("account of expense line 1 is missing", Assert.ThrowsAny<Exception>(() => Start("qbAddCreditCardCredit", "account=Bank", "expenseamount#=3")).Message);
+			string credit = Start("qbAddCreditCardCredit", "account=Bank", "memo=refund", "expenseaccount#=Fuel", "expenseamount#=3", "outputitem=lineitem", "itemname#=Travel", "itemamount#=1");
+			Assert.Contains("\nmemo=refund\n", credit);
+			Assert.Contains("\nitemname=Travel\nitemid=5-I\n", credit);
+			Assert.DoesNotContain("expenseaccount=", credit);
+			Assert.Contains("<CreditCardCreditRet>", File.ReadAllText(file));
+		}
+
+		[Fact]
+		public void AddItemReceiptFromAVendor()
+		{
+			string rows = Start("qbAddItemReceipt", "vendorname=Acme", "date=2026-01-02", "referencenumber=IR-1", "itemname#=Consulting", "itemquantity#=4", "itemcost#=2", "expenseaccount#=Fuel", "expenseamount#=1");
+			Assert.Matches("^id=[0-9A-F]+-[0-9]+\n", rows);
+			Assert.Contains("\nvendorname=Acme\nvendorid=3-V\n", rows);
+			Assert.Contains("\nitemname=Consulting\nitemid=4-I\n", rows);
+			Assert.Contains("\nitemquantity=4\nitemunitofmeasure=\nitemcost=2\n", rows);
+			Assert.Contains("Required field Vendor not specified", Assert.ThrowsAny<Exception>(() => Start("qbAddItemReceipt", "date=2026-01-02", "itemname#=Consulting")).Message);
+			string id = Value(rows, "id");
+			Assert.Contains("\nreferencenumber=IR-2\n", Start("qbUpdateItemReceipt", "id=" + id, "referencenumber=IR-2"));
+			Assert.Equal("", Start("qbUpdateItemReceipt", "id=" + id, "memo=later", "writetofile=" + request));
+			Assert.Contains("<ItemReceiptMod><TxnID>" + id + "</TxnID><EditSequence>2</EditSequence>", File.ReadAllText(request));
+		}
 	}
 }
