@@ -181,6 +181,10 @@ namespace rqo150v
 					string kind = name.Substring(0, name.Length - 3);
 					a.AppendChild(Import(a, Add(kind, First(rq, kind + "Add"), co)));
 				}
+				else if (name == "DataExtMod")
+				{
+					a.AppendChild(Import(a, DataExt(First(rq, "DataExtMod"), co)));
+				}
 				else if (name.EndsWith("Mod"))
 				{
 					string kind = name.Substring(0, name.Length - 3);
@@ -498,6 +502,31 @@ namespace rqo150v
 			Stamp(record);
 			co.DocumentElement.ReplaceChild(record, stored);
 			return record;
+		}
+
+		// a custom field set on a list record or transaction: its DataExtRet of that owner and name is replaced
+		private XmlElement DataExt(XmlElement given, XmlDocument co)
+		{
+			string id = Text(First(given, "ListObjRef") ?? given, "ListID") ?? Text(given, "TxnID");
+			XmlElement record = id == null ? null : Find(co, id);
+			if (record == null)
+			{
+				throw new Status(3120, "Object \"" + id + "\" specified in the request cannot be found.");
+			}
+			foreach (XmlElement old in All(record, "DataExtRet"))
+			{
+				if (Text(old, "OwnerID") == Text(given, "OwnerID") && Text(old, "DataExtName") == Text(given, "DataExtName"))
+				{
+					record.RemoveChild(old);
+				}
+			}
+			XmlElement ext = co.CreateElement("DataExtRet");
+			Add(ext, "OwnerID", Text(given, "OwnerID"));
+			Add(ext, "DataExtName", Text(given, "DataExtName"));
+			Add(ext, "DataExtType", "STR255TYPE");
+			Add(ext, "DataExtValue", Text(given, "DataExtValue") ?? "");
+			record.AppendChild(ext);
+			return ext;
 		}
 
 		private void Delete(string type, XmlElement rq, XmlDocument co, XmlElement a)

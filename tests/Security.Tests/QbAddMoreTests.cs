@@ -72,6 +72,7 @@ namespace Security.Tests
 			Assert.Contains("\nitemname=Consulting\nitemname=\nitemname=Travel\n", rows);
 			Assert.Contains("\nitemgroup=\nitemgroup=Kit\nitemgroup=\n", rows);
 			Assert.Contains("<SalesReceiptLineGroupRet>", File.ReadAllText(file));
+			Assert.Contains("\ncustomfield_name=Color\ncustomfield_value=Red\n", Start("qbAddSalesReceipt", "customername=Ann", "itemname#=Travel", "customfield_name#=Color", "customfield_value#=Red"));
 			Assert.Equal("", Start("qbAddSalesReceipt", "customername=Ann", "itemname#=Travel", "writetofile=" + request));
 			Assert.Contains("<SalesReceiptAdd><CustomerRef><FullName>Ann</FullName></CustomerRef><BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress><SalesReceiptLineAdd><ItemRef><FullName>Travel</FullName></ItemRef></SalesReceiptLineAdd></SalesReceiptAdd>", File.ReadAllText(request));
 		}
@@ -161,6 +162,7 @@ namespace Security.Tests
 			Assert.Contains("\nitemcount=2\nexpensecount=1\n", rows);
 			Assert.Contains("\nitemname=Consulting\nitemname=\nitemid=4-I\nitemid=\nitemgroup=\nitemgroup=Kit\nitemgroupid=\nitemgroupid=6-G\n", rows);
 			Assert.Contains("\nexpenseaccount=Fuel\nexpenseaccountid=8-A\nexpenseamount=12.50\nexpensememo=gas\n", rows);
+			Assert.Contains("\ncustomfield_name=Color\ncustomfield_value=Red\n", Start("qbAddCheck", "account=Bank", "date=2026-03-04", "expenseaccount#=Fuel", "customfield_name#=Color", "customfield_value#=Red"));
 			Assert.Contains("Required field Account not specified", Assert.ThrowsAny<Exception>(() => Start("qbAddCheck", "payeename=Acme", "date=2026-03-04", "expenseaccount#=Fuel")).Message);
 			Assert.Contains("item group of item line 1 is missing", Assert.ThrowsAny<Exception>(() => Start("qbAddCheck", "account=Bank", "date=2026-03-04", "itemquantity#=1")).Message);
 			Assert.Equal("", Start("qbAddCheck", "account=Bank", "date=2026-03-04", "expenseaccount#=Fuel", "expenseamount#=1", "writetofile=" + request));
