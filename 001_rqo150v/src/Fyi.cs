@@ -349,10 +349,10 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Gives the component of an invoice, credit memo, estimate or sales order the connection settings
+		/// Gives the component of an invoice, credit memo, estimate, sales order or employee the connection settings
 		/// and the qbXML version of the run.
 		/// </summary>
-		protected internal void Ew(lF request, QBSalesComponent sale)
+		protected internal void Ew(lF request, QBComponent sale)
 		{
 			Connect(request, sale.entity);
 		}

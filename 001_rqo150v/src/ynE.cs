@@ -254,9 +254,13 @@ namespace rqo150v
 			return Text(member, "CustomerRef/ListID");
 		}
 
-		public string xW(int member)
+		/// <summary>
+		/// Whether a member line is closed by hand: 0 not set, 1 true, 2 false.
+		/// </summary>
+		public int xW(int member)
 		{
-			return Text(member, "IsManuallyClosed");
+			string closed = Text(member, "IsManuallyClosed");
+			return closed == "true" ? 1 : closed == "false" ? 2 : 0;
 		}
 	}
 }
