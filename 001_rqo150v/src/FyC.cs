@@ -32,6 +32,7 @@ namespace rqo150v
 			{ "qbUpdateReceivePayment", "ReceivePaymentUpdate" },
 			{ "qbUpdateDeposit", "DepositUpdate" },
 			{ "qbUpdateJournalEntry", "JournalEntryUpdate" },
+			{ "qbUpdateSalesReceipt", "SalesReceiptUpdate" },
 			{ "qbAddInvoice", "InvoiceAdd" },
 			{ "qbUpdateInvoice", "InvoiceUpdate" },
 			{ "qbAddCreditMemo", "CreditMemoAdd" },
