@@ -39,7 +39,6 @@ namespace rqo150v
 			bool estimate = kind == "Estimate";
 			I = new FPD(this, "", "Customer", "CustomerRef", 0, 1, 2);
 			f = new FPD(this, "", "Template", "TemplateRef", 1, 1, 2);
-			A = new FPD(this, "", "CustomerSalesTax", "CustomerSalesTaxCodeRef", 1, 1, 2);
 			bte = new FPm(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
 			lines = new Lines(this, kind + "Line");
 			linkTo = new QBAggregateList(this, "LinkToTxnID", "LinkToTxnID", "LinkToTxnID", "", 1, 2, 2);
@@ -117,7 +116,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// An item line, with the price level, the markup and the account overriding the item's.
+		/// An item line of the kind's line element, with the markup of an estimate's line.
 		/// </summary>
 		internal sealed class Line : FRR
 		{
@@ -131,19 +130,19 @@ namespace rqo150v
 				s = xml;
 			}
 
+			/// <summary>
+			/// The markup of an estimate's line follows its tax code.
+			/// </summary>
 			protected internal override void xw()
 			{
 				base.xw();
-				bsj = new FRl[]
+				List<FRl> fields = new List<FRl>(bsj);
+				fields.InsertRange(fields.IndexOf(O) + 1, new FRl[]
 				{
-					bsk, bsm, b, M, d, m, bss,
-					new FPD(null, "", "PriceLevel", "PriceLevelRef", 1, 1, 2),
-					r, H, bsn, v, bsr, bso, F, O,
 					new FPF(null, "", "MarkupRate", "MarkupRate", 1, 1, 2),
-					new FPF(null, "", "MarkupRatePercent", "MarkupRatePercent", 1, 1, 2),
-					new FPD(null, "", "OverrideItemAccount", "OverrideItemAccountRef", 1, 1, 2),
-					u, h
-				};
+					new FPF(null, "", "MarkupRatePercent", "MarkupRatePercent", 1, 1, 2)
+				});
+				bsj = fields.ToArray();
 				J = bsj.Length;
 			}
 		}

@@ -246,12 +246,9 @@ namespace rqo150v
 			C("ItemSalesTaxName=" + value);
 		}
 
-		/// <summary>
-		/// Settings by name; the customer's sales tax code is "CustomerSalesTaxName" and "CustomerSalesTaxId".
-		/// </summary>
 		public string Uh(string value)
 		{
-			return Config(value.StartsWith("CustomerSalesTax") ? "CustomerSalesTaxCode" + value.Substring("CustomerSalesTax".Length) : value);
+			return Config(value);
 		}
 
 		public void Uk(string value)
