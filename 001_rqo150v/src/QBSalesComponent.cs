@@ -37,6 +37,19 @@ namespace rqo150v
 				linkToIndex = option.R();
 				return "";
 			}
+			// a sub-field of a group line ("LineItems[i].InventorySiteId"), which the entity takes for
+			// an item line
+			int dot = option.O().IndexOf('.');
+			if (dot > 0 && option.Q() >= 0 && option.Q() < lines.f().Count && lines.f()[option.Q()] is QBLineGroup)
+			{
+				FRC line = (FRC) lines.f()[option.Q()];
+				if (option.W())
+				{
+					return Line(line, option.O().Substring(dot + 1));
+				}
+				Line(line, option.O().Substring(dot + 1), option.l());
+				return "";
+			}
 			return Setting(setting);
 		}
 
@@ -103,11 +116,19 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Puts a line made from returned XML at index (past the end, appends it).
+		/// Puts a line made from returned XML (of a group line, a QBLineGroup) at index (past the end,
+		/// appends it).
 		/// </summary>
 		protected void LineXml(int index, string xml)
 		{
-			lines.xs(xml ?? "");
+			if ((xml ?? "").Contains("<ItemGroupRef>"))
+			{
+				lines.f().Add(new QBLineGroup(lines, xml));
+			}
+			else
+			{
+				lines.xs(xml ?? "");
+			}
 			object line = lines.f()[lines.f().Count - 1];
 			if (index < lines.f().Count - 1)
 			{

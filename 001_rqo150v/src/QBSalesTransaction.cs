@@ -148,7 +148,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The lines; a returned group line (or the XML of one) becomes a QBLineGroup.
+		/// The lines; a returned group line becomes a QBLineGroup (FBl).
 		/// </summary>
 		internal sealed class Lines : FBl
 		{
@@ -158,14 +158,7 @@ namespace rqo150v
 
 			public override void xs(string reference)
 			{
-				if ((reference ?? "").Contains("<ItemGroupRef>"))
-				{
-					f().Add(new QBLineGroup(this, reference));
-				}
-				else
-				{
-					f().Add(new Line(a, reference));
-				}
+				f().Add(new Line(a, reference));
 			}
 		}
 	}

@@ -19,11 +19,12 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Whether a line is closed by hand: 0 not set, 1 true, 2 false.
+		/// Whether a line is closed by hand: 0 not set (always for a group line), 1 true, 2 false.
 		/// </summary>
 		public int Ph(int index)
 		{
-			return ((FXk) entity.P.f()[index]).Q();
+			FXk line = entity.P.f()[index] as FXk;
+			return line == null ? 0 : line.Q();
 		}
 
 		public void Vr(int index, int value)

@@ -14,7 +14,7 @@ namespace Security.Tests
 		public QbSalesTests()
 		{
 			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"co\">" + Named("Customer", "2-C", "Ann") + Named("ItemService", "3-I", "Consulting")
-				+ Named("ItemService", "4-I", "Travel") + Named("Account", "5-A", "Receivable") + "</QBCompany>");
+				+ Named("ItemService", "4-I", "Travel") + Named("Account", "5-A", "Receivable") + Named("ItemGroup", "6-G", "Kit") + "</QBCompany>");
 		}
 
 		public void Dispose()
@@ -129,11 +129,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void UpdateSalesOrderClosesALine()
+		public void UpdateSalesOrderClosesALineAndChangesAGroup()
 		{
-			string row = Start("qbAddSalesOrder", "customername=Ann", "itemname#=Consulting", "itemquantity#=2");
-			string updated = Start("qbUpdateSalesOrder", "id=" + Value(row, "id"), "itemlineid#=" + Value(row, "itemlineid"), "item_behavior#=UPDATE", "itemmanuallyclosed#=true");
-			Assert.Contains("\nitemmanuallyclosed=True\n", updated);
+			string row = Start("qbAddSalesOrder", "customername=Ann", "itemname#=Consulting", "itemname#=", "itemgroup#=", "itemgroup#=Kit", "itemquantity#=2", "itemquantity#=1");
+			Assert.Contains("\nitemgroup=\nitemgroup=Kit\nitemgroupid=\nitemgroupid=6-G\n", row);
+			Assert.Contains("<SalesOrderLineGroupRet>", File.ReadAllText(file));
+			string updated = Start("qbUpdateSalesOrder", "id=" + Value(row, "id"), "itemlineid#=" + Value(row, "itemlineid"), "item_behavior#=UPDATE", "itemmanuallyclosed#=true",
+				"itemlineid#=" + Value(row, "itemlineid", 1), "item_behavior#=UPDATE", "itemquantity#=", "itemquantity#=4");
+			Assert.Contains("\nitemquantity=2\nitemquantity=4\n", updated);
+			Assert.Contains("\nitemmanuallyclosed=True\nitemmanuallyclosed=NotSet\n", updated);
 			Assert.Contains("\neditsequence=2\n", updated);
 		}
 
