@@ -30,30 +30,7 @@ namespace Security.Tests
 		private static List<Dictionary<string, string>> Exec(string operation, params string[] inputs)
 		{
 			var unused = server.Value;
-			var cmd = new GoogleAppsCommand("", new GoogleAppsConnection("Offline=False"));
-			var text = new StringBuilder("EXEC " + operation);
-			for (int i = 0; i < inputs.Length; i += 2)
-			{
-				text.Append(i == 0 ? " @" : ", @").Append(inputs[i]).Append(" = @p").Append(i);
-				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, inputs[i + 1]));
-			}
-			cmd.CommandText = text.ToString();
-			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(CommandBehavior.Default) };
-			context.N((List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
-			var rows = new List<Dictionary<string, string>>();
-			using (var reader = new GoogleAppsDataReader(Ak.e(cmd.CommandText), context))
-			{
-				while (reader.Read())
-				{
-					var row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-					for (int i = 0; i < reader.FieldCount; i++)
-					{
-						row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetString(i);
-					}
-					rows.Add(row);
-				}
-			}
-			return rows;
+			return DriveServer.Exec("Offline=False", operation, inputs);
 		}
 
 		/// <summary>

@@ -12,14 +12,14 @@ namespace Security.Tests
 	{
 		private static string Create(string summary)
 		{
-			return Assert.Single(CalendarSql.Run("INSERT INTO Calendars (Summary, Description) VALUES (@p0, @p1)", summary, "about " + summary))["Id"];
+			return Assert.Single(DriveServer.Run("INSERT INTO Calendars (Summary, Description) VALUES (@p0, @p1)", summary, "about " + summary))["Id"];
 		}
 
 		[Fact]
 		public void InsertCreatesCalendarsThatSelectLists()
 		{
 			string first = Create("Team"), second = Create("Holidays");
-			var rows = CalendarSql.Run("SELECT * FROM Calendars");
+			var rows = DriveServer.Run("SELECT * FROM Calendars");
 			Assert.Equal("Team", rows.Single(r => r["Id"] == first)["Summary"]);
 			Assert.Equal("about Holidays", rows.Single(r => r["Id"] == second)["Description"]);
 			Assert.Equal("owner", rows.Single(r => r["Id"] == second)["AccessRole"]);
@@ -29,7 +29,7 @@ namespace Security.Tests
 		public void SelectByIdGetsOneCalendar()
 		{
 			string id = Create("Rota");
-			var row = Assert.Single(CalendarSql.Run("SELECT Id, Summary FROM Calendars WHERE Id = @p0", id));
+			var row = Assert.Single(DriveServer.Run("SELECT Id, Summary FROM Calendars WHERE Id = @p0", id));
 			Assert.Equal("Rota", row["Summary"]);
 		}
 
@@ -37,22 +37,22 @@ namespace Security.Tests
 		public void UpdateChangesTheSummaryOrTheListEntry()
 		{
 			string id = Create("Draft");
-			Assert.Equal("Final", Assert.Single(CalendarSql.Run("UPDATE Calendars SET Summary = @p0 WHERE Id = @p1", "Final", id))["Summary"]);
-			var entry = Assert.Single(CalendarSql.Run("UPDATE Calendars SET ColorId = '7', ReminderMethods = 'email; popup', ReminderMinutes = '30; 10' WHERE Id = @p0", id));
+			Assert.Equal("Final", Assert.Single(DriveServer.Run("UPDATE Calendars SET Summary = @p0 WHERE Id = @p1", "Final", id))["Summary"]);
+			var entry = Assert.Single(DriveServer.Run("UPDATE Calendars SET ColorId = '7', ReminderMethods = 'email; popup', ReminderMinutes = '30; 10' WHERE Id = @p0", id));
 			Assert.Equal("7", entry["ColorId"]);
 			Assert.Equal("email; popup", entry["ReminderMethods"]);
 			Assert.Equal("30; 10", entry["ReminderMinutes"]);
-			Assert.Equal("Final", Assert.Single(CalendarSql.Run("SELECT * FROM Calendars WHERE Id = @p0", id))["Summary"]);
+			Assert.Equal("Final", Assert.Single(DriveServer.Run("SELECT * FROM Calendars WHERE Id = @p0", id))["Summary"]);
 		}
 
 		[Fact]
 		public void DeleteTakesTheCalendarOffTheListAndInsertByIdPutsItBack()
 		{
 			string id = Create("Old");
-			Assert.Single(CalendarSql.Run("DELETE FROM Calendars WHERE Id = @p0", id));
-			Assert.DoesNotContain(CalendarSql.Run("SELECT * FROM Calendars"), r => r["Id"] == id);
-			Assert.Contains("Not Found", Assert.Throws<Xln>(() => CalendarSql.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
-			var back = Assert.Single(CalendarSql.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, 'Archive')", id));
+			Assert.Single(DriveServer.Run("DELETE FROM Calendars WHERE Id = @p0", id));
+			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM Calendars"), r => r["Id"] == id);
+			Assert.Contains("Not Found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
+			var back = Assert.Single(DriveServer.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, 'Archive')", id));
 			Assert.Equal(new[] { "Old", "Archive" }, new[] { back["Summary"], back["SummaryOverride"] });
 		}
 
@@ -62,19 +62,19 @@ namespace Security.Tests
 			Create("One");
 			Create("Two");
 			Create("Three");
-			Assert.Equal(3, CalendarSql.Run("SELECT * FROM Calendars WHERE MaxResults = 1 AND MaxItems = 3").Count);
-			Assert.Equal(2, CalendarSql.Run("SELECT * FROM Calendars WHERE MaxItems = 2").Count);
+			Assert.Equal(3, DriveServer.Run("SELECT * FROM Calendars WHERE MaxResults = 1 AND MaxItems = 3").Count);
+			Assert.Equal(2, DriveServer.Run("SELECT * FROM Calendars WHERE MaxItems = 2").Count);
 		}
 
 		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
-			Assert.Contains("must specify a calendar Id to update", Assert.Throws<rb>(() => CalendarSql.Run("UPDATE Calendars SET Summary = 'x' WHERE Summary = 'y'")).Message);
-			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<rb>(() => CalendarSql.Run("DELETE FROM Calendars WHERE Summary = 'y'")).Message);
-			Assert.Contains("Only filtering by Id", Assert.Throws<rb>(() => CalendarSql.Run("SELECT * FROM Calendars WHERE Summary = 'y'")).Message);
-			Assert.Contains("cannot set reminders when creating", Assert.Throws<rb>(() => CalendarSql.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES ('x', 'email')")).Message);
-			Assert.Contains("either one of the following combinations", Assert.Throws<rb>(() => CalendarSql.Run("UPDATE Calendars SET Summary = 'x', Hidden = 'true' WHERE Id = 'c'")).Message);
-			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => CalendarSql.Run("UPDATE Calendars SET ReminderMethods = 'email; popup', ReminderMinutes = '10' WHERE Id = 'c'")).Message);
+			Assert.Contains("must specify a calendar Id to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = 'x' WHERE Summary = 'y'")).Message);
+			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM Calendars WHERE Summary = 'y'")).Message);
+			Assert.Contains("Only filtering by Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Summary = 'y'")).Message);
+			Assert.Contains("cannot set reminders when creating", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES ('x', 'email')")).Message);
+			Assert.Contains("either one of the following combinations", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = 'x', Hidden = 'true' WHERE Id = 'c'")).Message);
+			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET ReminderMethods = 'email; popup', ReminderMinutes = '10' WHERE Id = 'c'")).Message);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Security.Tests
 	{
 		private static string Create(string title)
 		{
-			return Assert.Single(CalendarSql.Run("INSERT INTO ContactGroups (Title, Content) VALUES (@p0, @p1)", title, "about " + title))["Id"];
+			return Assert.Single(DriveServer.Run("INSERT INTO ContactGroups (Title, Content) VALUES (@p0, @p1)", title, "about " + title))["Id"];
 		}
 
 		[Fact]
@@ -20,10 +20,10 @@ namespace Security.Tests
 		{
 			string friends = Create("Friends"), family = Create("Family");
 			Assert.Contains("/base/", friends);
-			var rows = CalendarSql.Run("SELECT * FROM ContactGroups");
+			var rows = DriveServer.Run("SELECT * FROM ContactGroups");
 			Assert.Equal("Friends", rows.Single(r => r["Id"] == friends)["Title"]);
 			Assert.Equal("about Family", rows.Single(r => r["Id"] == family)["Content"]);
-			var row = Assert.Single(CalendarSql.Run("SELECT Title, editlink FROM ContactGroups WHERE Id = @p0", family));
+			var row = Assert.Single(DriveServer.Run("SELECT Title, editlink FROM ContactGroups WHERE Id = @p0", family));
 			Assert.Equal(new[] { "Family", family.Replace("/base/", "/full/") }, new[] { row["Title"], row["editlink"] });
 		}
 
@@ -31,11 +31,11 @@ namespace Security.Tests
 		public void UpdateChangesTheTitleAndDeleteRemovesTheGroup()
 		{
 			string id = Create("Club");
-			var updated = Assert.Single(CalendarSql.Run("UPDATE ContactGroups SET Title = 'Chess club' WHERE Id = @p0", id));
+			var updated = Assert.Single(DriveServer.Run("UPDATE ContactGroups SET Title = 'Chess club' WHERE Id = @p0", id));
 			Assert.Equal(new[] { "Chess club", "about Club" }, new[] { updated["Title"], updated["Content"] });
-			Assert.Single(CalendarSql.Run("DELETE FROM ContactGroups WHERE Id = @p0", id));
-			Assert.DoesNotContain(CalendarSql.Run("SELECT * FROM ContactGroups"), r => r["Id"] == id);
-			Assert.Contains("Group not found", Assert.Throws<Xln>(() => CalendarSql.Run("SELECT * FROM ContactGroups WHERE Id = @p0", id)).Message);
+			Assert.Single(DriveServer.Run("DELETE FROM ContactGroups WHERE Id = @p0", id));
+			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM ContactGroups"), r => r["Id"] == id);
+			Assert.Contains("Group not found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM ContactGroups WHERE Id = @p0", id)).Message);
 		}
 
 		[Fact]
@@ -44,17 +44,17 @@ namespace Security.Tests
 			Create("A");
 			Create("B");
 			Create("C");
-			int all = CalendarSql.Run("SELECT * FROM ContactGroups").Count;
-			Assert.Equal(all, CalendarSql.Run("SELECT * FROM ContactGroups WHERE MaxResults = 1").Count);
-			Assert.Equal(3, CalendarSql.Run("SELECT * FROM ContactGroups WHERE MaxResults = 2 AND MaxItems = 3").Count);
+			int all = DriveServer.Run("SELECT * FROM ContactGroups").Count;
+			Assert.Equal(all, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = 1").Count);
+			Assert.Equal(3, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = 2 AND MaxItems = 3").Count);
 		}
 
 		[Fact]
 		public void RefusalsComeBackAsTheirMessages()
 		{
-			Assert.Contains("must specify a Title", Assert.Throws<rb>(() => CalendarSql.Run("INSERT INTO ContactGroups (Content) VALUES ('x')")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => CalendarSql.Run("UPDATE ContactGroups SET Title = 'x' WHERE Content = 'y'")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => CalendarSql.Run("DELETE FROM ContactGroups WHERE Title = 'y'")).Message);
+			Assert.Contains("must specify a Title", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO ContactGroups (Content) VALUES ('x')")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("UPDATE ContactGroups SET Title = 'x' WHERE Content = 'y'")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM ContactGroups WHERE Title = 'y'")).Message);
 		}
 	}
 }

@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.CData.GoogleApps;
 using System.IO;
+using System.Reflection;
+using System.Text;
 using GoogleServices;
 using rgo150k;
 
@@ -37,6 +42,59 @@ namespace Security.Tests
 			string path = Path.Combine(dir, name);
 			File.WriteAllBytes(path, content);
 			return path;
+		}
+
+		/// <summary>
+		/// Runs one SQL statement through GoogleAppsDataReader, in the context the command builds behind its
+		/// licence check, against the shared server; the values are the parameters @p0, @p1, …
+		/// </summary>
+		public static List<Dictionary<string, string>> Sql(string connectionString, string sql, params string[] values)
+		{
+			var unused = Server;
+			var cmd = new GoogleAppsCommand(sql, new GoogleAppsConnection(connectionString));
+			for (int i = 0; i < values.Length; i++)
+			{
+				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, values[i]));
+			}
+			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(CommandBehavior.Default) };
+			context.N((List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
+			var rows = new List<Dictionary<string, string>>();
+			using (var reader = new GoogleAppsDataReader(Ak.e(sql), context))
+			{
+				while (reader.Read())
+				{
+					var row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+					for (int i = 0; i < reader.FieldCount; i++)
+					{
+						row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetString(i);
+					}
+					rows.Add(row);
+				}
+			}
+			return rows;
+		}
+
+		/// <summary>
+		/// Runs "EXEC operation @name = @pN, …" with the given name and value pairs.
+		/// </summary>
+		public static List<Dictionary<string, string>> Exec(string connectionString, string operation, params string[] inputs)
+		{
+			var text = new StringBuilder("EXEC " + operation);
+			var values = new List<string>();
+			for (int i = 0; i < inputs.Length; i += 2)
+			{
+				text.Append(i == 0 ? " @" : ", @").Append(inputs[i]).Append(" = @p").Append(values.Count);
+				values.Add(inputs[i + 1]);
+			}
+			return Sql(connectionString, text.ToString(), values.ToArray());
+		}
+
+		/// <summary>
+		/// Runs one statement with the shared token in the connection string.
+		/// </summary>
+		public static List<Dictionary<string, string>> Run(string sql, params string[] values)
+		{
+			return Sql("OAuth Access Token=" + Token, sql, values);
 		}
 	}
 }

@@ -21,37 +21,9 @@ namespace Security.Tests
 			return ExecAs(DriveServer.Token, operation, inputs);
 		}
 
-		/// <summary>
-		/// Runs "EXEC operation @name = @pN, …" through GoogleAppsDataReader in the context the
-		/// command builds behind its licence check, with the token in the connection string.
-		/// </summary>
 		private static List<Dictionary<string, string>> ExecAs(string token, string operation, params string[] inputs)
 		{
-			var unused = DriveServer.Server;
-			var cmd = new GoogleAppsCommand("", new GoogleAppsConnection(token == null ? "Offline=False" : "OAuth Access Token=" + token));
-			var text = new StringBuilder("EXEC " + operation);
-			for (int i = 0; i < inputs.Length; i += 2)
-			{
-				text.Append(i == 0 ? " @" : ", @").Append(inputs[i]).Append(" = @p").Append(i);
-				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, inputs[i + 1]));
-			}
-			cmd.CommandText = text.ToString();
-			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(CommandBehavior.Default) };
-			context.N((List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
-			var rows = new List<Dictionary<string, string>>();
-			using (var reader = new GoogleAppsDataReader(Ak.e(cmd.CommandText), context))
-			{
-				while (reader.Read())
-				{
-					var row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-					for (int i = 0; i < reader.FieldCount; i++)
-					{
-						row[reader.GetName(i)] = reader.IsDBNull(i) ? null : reader.GetString(i);
-					}
-					rows.Add(row);
-				}
-			}
-			return rows;
+			return DriveServer.Exec(token == null ? "Offline=False" : "OAuth Access Token=" + token, operation, inputs);
 		}
 
 		private static string Upload(string title, byte[] content)
