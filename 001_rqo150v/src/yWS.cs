@@ -1,7 +1,8 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// The estimate component the estimate builders fill: the estimate, its item lines and linked transactions by index.
+	/// The estimate component the estimate builders fill: the estimate, its item lines and linked
+	/// transactions by index.
 	/// </summary>
 	internal sealed class yWS : QBSalesComponent
 	{

@@ -1,7 +1,8 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// The invoice component the invoice builders fill: the invoice, its item lines and linked transactions by index.
+	/// The invoice component the invoice builders fill: the invoice, its item lines and linked
+	/// transactions by index.
 	/// </summary>
 	internal sealed class yWo : QBSalesComponent
 	{

@@ -1,7 +1,8 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// The credit memo component the credit memo builders fill: the credit memo, its item lines and linked transactions by index.
+	/// The credit memo component the credit memo builders fill: the credit memo, its item lines and
+	/// linked transactions by index.
 	/// </summary>
 	internal sealed class yWt : QBSalesComponent
 	{

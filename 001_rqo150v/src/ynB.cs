@@ -1,7 +1,8 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// The sales order component the sales order builders fill: the sales order (FHz), its item lines and linked transactions by index.
+	/// The sales order component the sales order builders fill: the sales order (FHz), its item lines
+	/// and linked transactions by index.
 	/// </summary>
 	internal sealed class ynB : QBSalesComponent
 	{
