@@ -255,12 +255,12 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Whether a member line is closed by hand: 0 not set, 1 true, 2 false.
+		/// Whether a member line is manually closed: 0 not set, 1 true, 2 false.
 		/// </summary>
 		public int xW(int member)
 		{
 			string closed = Text(member, "IsManuallyClosed");
-			return closed == "true" ? 1 : closed == "false" ? 2 : 0;
+			return closed.Length == 0 ? 0 : (closed == "true" ? 1 : 2);
 		}
 	}
 }
