@@ -8,7 +8,7 @@ namespace rqo150v
 	/// component by name; a reference by its name as FieldName and its id as FieldId; "date" inputs in
 	/// any date form; "address" the prefixed address inputs). The item lines (item*# inputs) and
 	/// expense lines (expense*# inputs) are added, or in update mode changed by their
-	/// item_behavior# and expense_behavior# (ADD, UPDATE, DELETE) and line ids.
+	/// item_behavior# and expensebehavior# (ADD, UPDATE, DELETE) and line ids.
 	/// </summary>
 	internal abstract class QBPurchaseBuilder : Fyi
 	{
@@ -53,7 +53,7 @@ namespace rqo150v
 		/// </summary>
 		protected string Lines(string prefix, string[] pairs, string entity)
 		{
-			return Describe("input", pairs, entity, "#") + (dM() == 1 ? "<input name=" + prefix + "_behavior# desc='The behavior for the line: ADD, UPDATE or DELETE.' values='ADD,UPDATE,DELETE'/>" : "");
+			return Describe("input", pairs, entity, "#") + (dM() == 1 ? "<input name=" + Behavior(prefix) + "# desc='The behavior for the line: ADD, UPDATE or DELETE.' values='ADD,UPDATE,DELETE'/>" : "");
 		}
 
 		/// <summary>
@@ -91,6 +91,14 @@ namespace rqo150v
 			Lines(request, transaction, 1, "expense", expenses);
 		}
 
+		/// <summary>
+		/// The behavior input of a kind of line, as the generic operations name it.
+		/// </summary>
+		private static string Behavior(string prefix)
+		{
+			return prefix == "item" ? "item_behavior" : prefix + "behavior";
+		}
+
 		private int Find(QBPurchaseComponent transaction, int kind, string lineId)
 		{
 			for (int index = 0; index < transaction.Count(kind); index++)
@@ -108,7 +116,7 @@ namespace rqo150v
 			int count = 0;
 			if (dM() == 1)
 			{
-				count = request.sC(prefix + "_behavior");
+				count = request.sC(Behavior(prefix));
 			}
 			else
 			{
@@ -122,11 +130,11 @@ namespace rqo150v
 				int index = transaction.Count(kind);
 				if (dM() == 1)
 				{
-					string behavior = (request.sq(prefix + "_behavior", i) ?? "").ToUpper();
+					string behavior = (request.sq(Behavior(prefix), i) ?? "").ToUpper();
 					string lineId = request.sq(prefix + "lineid", i);
 					if (behavior.Length == 0)
 					{
-						throw new Hk("The " + prefix + "_behavior must be specified for Update " + prefix + "s.");
+						throw new Hk("The " + Behavior(prefix) + " must be specified for Update " + prefix + "s.");
 					}
 					if (behavior != "ADD")
 					{

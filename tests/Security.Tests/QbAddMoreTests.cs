@@ -175,14 +175,16 @@ namespace Security.Tests
 			string charge = Start("qbAddCreditCardCharge", "account=Bank", "payeename=Acme", "itemname#=Consulting", "itemamount#=20", "expenseaccount#1=Fuel", "expenseamount#1=5", "expenseaccount#2=Bank", "expenseamount#2=7");
 			Assert.Contains("\nitemcount=1\nexpensecount=2\n", charge);
 			string first = Regex.Match(charge, "(?m)^expenselineid=(.*)$").Groups[1].Value;
-			string rows = Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "outputitem=expenseitem", "expenselineid#1=" + first, "expense_behavior#1=DELETE",
-				"expense_behavior#2=ADD", "expenseaccount#2=Fuel", "expenseamount#2=9");
+			string rows = Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "outputitem=expenseitem", "expenselineid#1=" + first, "expensebehavior#1=DELETE",
+				"expensebehavior#2=ADD", "expenseaccount#2=Fuel", "expenseamount#2=9");
 			string[] each = rows.Split(new[] { "\n\n" }, StringSplitOptions.None);
 			Assert.Equal(2, each.Length);
 			Assert.Contains("\nitemcount=1\nexpensecount=2\n", each[0]);
 			Assert.Contains("\nexpenseaccount=Bank\nexpenseaccountid=7-A\nexpenseamount=7.00\n", each[0]);
 			Assert.Contains("\nexpenseaccount=Fuel\nexpenseaccountid=8-A\nexpenseamount=9.00\n", each[1]);
-			Assert.Contains("The expense_behavior must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "expense_behavior#2=DELETE")).Message);
+			Start("FFz", "entityname=CreditCardCharge", "objecttype=LineItem", "linekey=expenselineid", "id=" + Value(charge, "id") + "|" + Value(each[0], "expenselineid"));
+			Assert.DoesNotContain(Value(each[0], "expenselineid"), File.ReadAllText(file));
+			Assert.Contains("The expensebehavior must be specified", Assert.ThrowsAny<Exception>(() => Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "expensebehavior#2=DELETE")).Message);
 			Assert.Contains("account of expense line 1 is missing", Assert.ThrowsAny<Exception>(() => Start("qbAddCreditCardCredit", "account=Bank", "expenseamount#=3")).Message);
 			string credit = Start("qbAddCreditCardCredit", "account=Bank", "memo=refund", "expenseaccount#=Fuel", "expenseamount#=3", "outputitem=lineitem", "itemname#=Travel", "itemamount#=1");
 			Assert.Contains("\nmemo=refund\n", credit);
