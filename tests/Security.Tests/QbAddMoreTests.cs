@@ -28,17 +28,12 @@ namespace Security.Tests
 
 		private static string Named(string kind, string id, string name, string more)
 		{
-			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName>" + more + "</" + kind + "Ret>";
+			return QbCompany.Named(kind, id, name, more);
 		}
 
 		private string Start(params string[] args)
 		{
-			StringWriter output = new StringWriter();
-			string[] all = new string[args.Length + 1];
-			args.CopyTo(all, 0);
-			all[args.Length] = "CompanyFile=" + file;
-			new Program(output).Run(all);
-			return output.ToString().Replace("\r\n", "\n");
+			return QbCompany.Start(file, args);
 		}
 
 		private static string Value(string rows, string name)

@@ -19,12 +19,7 @@ namespace Security.Tests
 
 		private string Start(params string[] args)
 		{
-			StringWriter output = new StringWriter();
-			string[] all = new string[args.Length + 1];
-			args.CopyTo(all, 0);
-			all[args.Length] = "CompanyFile=" + file;
-			new Program(output).Run(all);
-			return output.ToString().Replace("\r\n", "\n");
+			return QbCompany.Start(file, args);
 		}
 
 		private void Records(string records)
@@ -34,7 +29,7 @@ namespace Security.Tests
 
 		private static string Named(string kind, string id, string name)
 		{
-			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName></" + kind + "Ret>";
+			return QbCompany.Named(kind, id, name);
 		}
 
 		[Fact]

@@ -23,9 +23,7 @@ namespace Security.Tests
 
 		private string Start(params string[] args)
 		{
-			StringWriter output = new StringWriter();
-			new Program(output).Run(args);
-			return output.ToString().Replace("\r\n", "\n");
+			return QbCompany.Start(null, args);
 		}
 
 		private List<tu> Raw(string body, params string[] settings)

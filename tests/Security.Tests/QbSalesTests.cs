@@ -25,14 +25,12 @@ namespace Security.Tests
 
 		private static string Named(string kind, string id, string name)
 		{
-			return "<" + kind + "Ret><ListID>" + id + "</ListID><Name>" + name + "</Name><FullName>" + name + "</FullName></" + kind + "Ret>";
+			return QbCompany.Named(kind, id, name);
 		}
 
 		private string Start(params string[] args)
 		{
-			StringWriter output = new StringWriter();
-			new Program(output).Run(args.Concat(new[] { "CompanyFile=" + file }).ToArray());
-			return output.ToString().Replace("\r\n", "\n");
+			return QbCompany.Start(file, args);
 		}
 
 		private static string Value(string row, string name, int nth = 0)

@@ -18,9 +18,7 @@ namespace Security.Tests
 
 		private string Start(params string[] args)
 		{
-			StringWriter output = new StringWriter();
-			new Program(output).Run(args.Concat(new string[] { "companyfile=" + file }).ToArray());
-			return output.ToString().Replace("\r\n", "\n");
+			return QbCompany.Start(file, args);
 		}
 
 		// adds a record through a raw request and returns its id
