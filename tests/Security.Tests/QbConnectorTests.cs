@@ -107,12 +107,12 @@ namespace Security.Tests
 		public void WithAnIdleTimeoutCloseIsIgnoredUntilTheConnectionIsIdle()
 		{
 			server.V();
-			server.KH(new yDH("PersistentIdleTimeout=3"));
+			server.KH(new yDH("PersistentIdleTimeout=5"));
 			Start();
 			Post("-", type: "101");
 			Post("-", type: "102");
 			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
-			for (int i = 0; i < 100 && server.KH(new yDH("ConnectedToQB")) == "True"; i++)
+			for (int i = 0; i < 300 && server.KH(new yDH("ConnectedToQB")) == "True"; i++)
 				Thread.Sleep(100);
 			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
 		}

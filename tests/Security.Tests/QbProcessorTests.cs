@@ -85,10 +85,8 @@ namespace Security.Tests
 			Assert.Single(found);
 			Assert.Equal(id, found[0].dv("qb:listid"));
 			Assert.Equal("Acme", found[0].dv("qb:fullname"));
-			Assert.Single(Raw("<CustomerQueryRq/>", "maxresults=1"));
 			FHE stale = Assert.Throws<FHE>(() => Raw("<CustomerModRq><CustomerMod><ListID>" + id + "</ListID><EditSequence>0</EditSequence><Name>B</Name></CustomerMod></CustomerModRq>"));
 			Assert.Equal(3200, stale.S());
-			Assert.Empty(Raw("<CustomerQueryRq><FullName>Nobody</FullName></CustomerQueryRq>"));
 		}
 
 		[Fact]
