@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace rqo150v
 {
-    class FFz : FFj, Dk, Fj
+    class FFz : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
@@ -14,41 +14,41 @@ namespace rqo150v
                 throw new Hk("The Id must be specified to perform a delete.");
             }
 
-            U(a);
-            FFi.f(a, y);
+            Initialize(a);
+            FFi.f(a, request);
 
             string name = "";
-            if (Q.Equals("KnownList") || Q.Equals("KnownTransaction"))
+            if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                name = "qbDelete" + bgi;
-                y.dK("id", a.sw("id"));
+                name = "qbDelete" + entityName;
+                request.dK("id", a.sw("id"));
             }
-            else if (Q.Equals("List") || Q.Equals("Transaction"))
+            else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
                 name = "qbDelete";
-                if (Q.Equals("List"))
+                if (objectType.Equals("List"))
                 {
-                    y.dK("objecttype", "List");
+                    request.dK("objecttype", "List");
                 }
                 else
                 {
-                    y.dK("objecttype", "Txn");
+                    request.dK("objecttype", "Txn");
                 }
-                y.dK("objectname", bgi);
+                request.dK("objectname", entityName);
             }
-            else if (Q.Equals("LineItem"))
+            else if (objectType.Equals("LineItem"))
             {
-                name = "qbUpdate" + bgi;
-                k(a.sw("id"));
-                n(a, "DELETE");
+                name = "qbUpdate" + entityName;
+                ParseCompositeId(a.sw("id"));
+                SetLineBehaviors(a, "DELETE");
             }
 
             if (Hu.Fo(name))
             {
                 throw new Hk("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
-            S.Clear();
-            (a as ly).r(FFj.bgj.k(name), y, this);
+            results.Clear();
+            (a as ly).r(QBEntityBase.operations.k(name), request, this);
 
             a.su("id", a.sw("id"));
             a.dx();
@@ -73,7 +73,7 @@ namespace rqo150v
         {
             ll temp = ((tE)a).l();
 
-            S.Add(temp);
+            results.Add(temp);
         }
     }
 }

@@ -87,17 +87,17 @@ namespace rqo150v
 			{
 				return "";
 			}
-			yqn builder = new yqn();
-			builder.yL(L == 1 ? xo() : xP());
+			RD builder = new RD();
+			builder.du(L == 1 ? xo() : xP());
 			for (int index = 0; index < J; index++)
 			{
 				if (bsj[index] != null)
 				{
-					builder.yL(bsj[index].Z(L));
+					builder.du(bsj[index].Z(L));
 				}
 			}
-			builder.yL(L == 1 ? xC() : xr());
-			return builder.J();
+			builder.du(L == 1 ? xC() : xr());
+			return builder.ToString();
 		}
 
 		/// <summary>

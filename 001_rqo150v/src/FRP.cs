@@ -148,32 +148,32 @@ namespace rqo150v
 
 		internal override string xy()
 		{
-			yqn builder = new yqn();
-			builder.yL(this.xP());
+			RD builder = new RD();
+			builder.du(this.xP());
 			bool flag = this.item.xT();
 			if (!flag)
 			{
 				throw new FHE(201, "Required field Adjustment ItemRef not specified.");
 			}
-			builder.yL(this.item.xy());
+			builder.du(this.item.xy());
 			// When NewValue is set the line becomes a ValueAdjustment, and a NewQuantity is sent
 			// with it if one is present. Otherwise it becomes a QuantityAdjustment that needs
 			// NewQuantity or QuantityDifference.
 			flag = !this.newValue.xT();
 			if (!flag)
 			{
-				builder.yL("<ValueAdjustment>");
+				builder.du("<ValueAdjustment>");
 				flag = !this.newQuantity.xT();
 				if (!flag)
 				{
-					builder.yL(this.newQuantity.xy());
+					builder.du(this.newQuantity.xy());
 				}
-				builder.yL(this.newValue.xy());
-				builder.yL("</ValueAdjustment>");
+				builder.du(this.newValue.xy());
+				builder.du("</ValueAdjustment>");
 			}
 			else
 			{
-				builder.yL("<QuantityAdjustment>");
+				builder.du("<QuantityAdjustment>");
 				flag = this.newQuantity.xT() || this.quantityDifference.xT();
 				if (!flag)
 				{
@@ -183,27 +183,27 @@ namespace rqo150v
 				flag = !this.newQuantity.xT();
 				if (!flag)
 				{
-					builder.yL(this.newQuantity.xy());
+					builder.du(this.newQuantity.xy());
 				}
 				else
 				{
 					flag = !this.quantityDifference.xT();
 					if (!flag)
 					{
-						builder.yL(this.quantityDifference.xy());
+						builder.du(this.quantityDifference.xy());
 					}
 				}
-				builder.yL("</QuantityAdjustment>");
+				builder.du("</QuantityAdjustment>");
 			}
 			flag = !this.lotNumber.xT();
 			if (!flag)
 			{
-				builder.yL("<LotNumberAdjustment>");
-				builder.yL(this.lotNumber.xy());
-				builder.yL("</LotNumberAdjustment>");
+				builder.du("<LotNumberAdjustment>");
+				builder.du(this.lotNumber.xy());
+				builder.du("</LotNumberAdjustment>");
 			}
-			builder.yL(this.xr());
-			string result = builder.J();
+			builder.du(this.xr());
+			string result = builder.ToString();
 			return result;
 		}
 	}

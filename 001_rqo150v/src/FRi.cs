@@ -49,7 +49,7 @@ namespace rqo150v
 			{
 				throw new FHE(201, "Required field " + name + " not specified.");
 			}
-			yqn builder = new yqn();
+			RD builder = new RD();
 			foreach (object line in f())
 			{
 				if (line is FRg && a.Length > 0)
@@ -58,10 +58,10 @@ namespace rqo150v
 				}
 				if (line is FRl)
 				{
-					builder.yL(((FRl) line).Z(L));
+					builder.du(((FRl) line).Z(L));
 				}
 			}
-			return builder.J();
+			return builder.ToString();
 		}
 
 		internal override string xy()

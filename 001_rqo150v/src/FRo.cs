@@ -94,11 +94,11 @@ namespace rqo150v
 
 		internal override string xy()
 		{
-			yqn builder = new yqn();
+			RD builder = new RD();
 			bool flag = this.rawXml.Length <= 0;
 			if (!flag)
 			{
-				builder.yL(this.rawXml);
+				builder.du(this.rawXml);
 			}
 			else
 			{
@@ -107,18 +107,18 @@ namespace rqo150v
 				flag = !(this.L == 1);
 				if (!flag)
 				{
-					builder.yL(this.xo());
+					builder.du(this.xo());
 				}
 				else
 				{
-					builder.yL(this.xP());
+					builder.du(this.xP());
 				}
 				flag = this.txnId.xT();
 				if (!flag)
 				{
 					throw new FHE(201, "You must set a RefId for each AppliedTo line.");
 				}
-				builder.yL(this.txnId.xy());
+				builder.du(this.txnId.xy());
 				// In mode 1, when no PaymentAmount has been set, the read-only Amount is sent as
 				// PaymentAmount; if Amount is also empty, nothing is sent.
 				flag = this.L != 1 || this.paymentAmount.xT();
@@ -127,12 +127,12 @@ namespace rqo150v
 					flag = !this.amount.xT();
 					if (!flag)
 					{
-						builder.yL("<PaymentAmount>" + this.amount.xH() + "</PaymentAmount>");
+						builder.du("<PaymentAmount>" + this.amount.xH() + "</PaymentAmount>");
 					}
 				}
 				else
 				{
-					builder.yL(this.paymentAmount.Z(this.L));
+					builder.du(this.paymentAmount.Z(this.L));
 				}
 				// The credit memo ID and applied amount must be given together or not at all.
 				// Giving only one throws error 201.
@@ -144,24 +144,24 @@ namespace rqo150v
 					{
 						throw new FHE(201, "CreditMemoId and CreditMemoAppliedAmount must either both be present, or neither be present in an AppliedTo line.");
 					}
-					builder.yL("<SetCredit>");
-					builder.yL(this.creditTxnId.xy());
-					builder.yL(this.appliedAmount.xy());
-					builder.yL("</SetCredit>");
+					builder.du("<SetCredit>");
+					builder.du(this.creditTxnId.xy());
+					builder.du(this.appliedAmount.xy());
+					builder.du("</SetCredit>");
 				}
-				builder.yL(this.discountAmount.Z(this.L));
-				builder.yL(this.discountAccount.Z(this.L));
+				builder.du(this.discountAmount.Z(this.L));
+				builder.du(this.discountAccount.Z(this.L));
 				flag = !(this.L == 1);
 				if (!flag)
 				{
-					builder.yL(this.xC());
+					builder.du(this.xC());
 				}
 				else
 				{
-					builder.yL(this.xr());
+					builder.du(this.xr());
 				}
 			}
-			string result = builder.J();
+			string result = builder.ToString();
 			return result;
 		}
 

@@ -141,7 +141,7 @@ namespace rqo150v
 		/// </summary>
 		internal string Body(int L)
 		{
-			yqn builder = new yqn();
+			RD builder = new RD();
 			string version = Kr();
 			for (int index = 0; index < s; index++)
 			{
@@ -163,9 +163,9 @@ namespace rqo150v
 				{
 					((FRC) field).L = L;
 				}
-				builder.yL(field is FRi ? field.Z(L) : field.Emit(mode == 3 ? 1 : mode));
+				builder.du(field is FRi ? field.Z(L) : field.Emit(mode == 3 ? 1 : mode));
 			}
-			return builder.J();
+			return builder.ToString();
 		}
 
 		/// <summary>

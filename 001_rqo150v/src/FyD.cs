@@ -4,12 +4,12 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyD : FFj, Dk, Fj
+    class FyD : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
-            U(a);
-            FFi.f(a, y);
+            Initialize(a);
+            FFi.f(a, request);
 
             string name = "";
             string type = "";
@@ -18,21 +18,21 @@ namespace rqo150v
             ll q = c.Y("_query");
             if (!Hu.Fo(q.g("QBStartModifiedDate")))
             {
-                y.dK("startmodifieddate", q.g("QBStartModifiedDate"));
+                request.dK("startmodifieddate", q.g("QBStartModifiedDate"));
             }
             if (!Hu.Fo(q.g("QBEndModifiedDate")))
             {
-                y.dK("endmodifieddate", q.g("QBEndModifiedDate"));
+                request.dK("endmodifieddate", q.g("QBEndModifiedDate"));
             }
-            if (Q.Equals("KnownList") || Q.Equals("List"))
+            if (objectType.Equals("KnownList") || objectType.Equals("List"))
             {
                 name = "qbSearchDeletedEntities";
             }
-            else if (Q.Equals("KnownTransaction") || Q.Equals("Transaction"))
+            else if (objectType.Equals("KnownTransaction") || objectType.Equals("Transaction"))
             {
                 name = "qbSearchDeletedTransactions";
             }
-            else if (Q.Equals("LineItem") || Q.Equals("OtherCollection"))
+            else if (objectType.Equals("LineItem") || objectType.Equals("OtherCollection"))
             {
                 string listtype = a.sw("listtype");
                 if (listtype != null && listtype.Equals("List"))
@@ -52,14 +52,14 @@ namespace rqo150v
                 throw new Hk("The object type must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
 
-            y.dK("querytype", bgi);
-            y.dK("txntype", bgi);
-            S.Clear();
-            (a as ly).r(FFj.bgj.k(name), y, this);
+            request.dK("querytype", entityName);
+            request.dK("txntype", entityName);
+            results.Clear();
+            (a as ly).r(QBEntityBase.operations.k(name), request, this);
 
-            for (int i = 0; i < S.S(); ++i)
+            for (int i = 0; i < results.S(); ++i)
             {
-                tu t = (tu)S.U(i);
+                tu t = (tu)results.U(i);
                 string id = "";
 
                 if (name.Equals("qbSearchDeletedEntities"))
@@ -77,9 +77,9 @@ namespace rqo150v
                     }
                 }
 
-                if (Q.Equals("LineItem"))
+                if (objectType.Equals("LineItem"))
                 {
-                    string linekey = J();
+                    string linekey = GetIdPrefix();
                     a.su("deleteby", linekey + "id");
                     a.su(linekey + "id", id);
                 }
@@ -92,17 +92,17 @@ namespace rqo150v
             }
 
 
-            if (Q.Equals("LineItem"))
+            if (objectType.Equals("LineItem"))
             {
                 tu l = a.dK();
                 l.db(a.dd());
                 l.dK("objecttype", type);
-                S.Clear();
+                results.Clear();
                 (a as ly).r(new Fym(), l, this);
-                for (int i = 0; i < S.S(); ++i)
+                for (int i = 0; i < results.S(); ++i)
                 {
-                    tu t = (tu)S.U(i);
-                    string linekey = J();
+                    tu t = (tu)results.U(i);
+                    string linekey = GetIdPrefix();
                     a.su("deleteby", linekey + "id");
                     a.su(linekey + "id", t.dv("qb:id"));
                     a.dx();
@@ -126,9 +126,9 @@ namespace rqo150v
 
         public void s(tu a)
         {
-            tu temp = bgh.dK();
+            tu temp = context.dK();
             Hu.W(a, temp, false);
-            S.Add(temp);
+            results.Add(temp);
         }
     }
 }

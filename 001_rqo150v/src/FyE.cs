@@ -2,16 +2,16 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyE : FFj, Dk
+    class FyE : QBEntityBase, Dk
     {
         public void K(lF a)
         {
-            y = a.dK();
+            request = a.dK();
 
-            FFi.n(a, y);
-            FFi.f(a, y);
+            FFi.n(a, request);
+            FFi.f(a, request);
 
-            (a as ly).sr(new FWE(), y);
+            (a as ly).sr(new FWE(), request);
         }
 
         public string o()

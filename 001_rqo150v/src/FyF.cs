@@ -2,30 +2,30 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyF : FFj, Dk, Fj
+    class FyF : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
-            bgh = a;
-            y = a.dK();
-            Hu.W(a.dd(), y, false);
-            FFi.n(a, y);
-            FFi.f(a, y);
+            context = a;
+            request = a.dK();
+            Hu.W(a.dd(), request, false);
+            FFi.n(a, request);
+            FFi.f(a, request);
 
             string operationname = a.sw("operationname");
-            base.S.Clear();
-            (a as ly).r(FFj.bgj.k(operationname), y, this);
+            base.results.Clear();
+            (a as ly).r(QBEntityBase.operations.k(operationname), request, this);
 
             S();
         }
         public void S()
         {
-            for (int i = 0; i < base.S.S(); ++i)
+            for (int i = 0; i < base.results.S(); ++i)
             {
-                ll l = (ll)base.S.U(i);
-                ll s = ((tE)bgh.dN()).l();
+                ll l = (ll)base.results.U(i);
+                ll s = ((tE)context.dN()).l();
                 s.m(l.k());
-                bgh.dx();
+                context.dx();
             }
         }
 
@@ -45,7 +45,7 @@ namespace rqo150v
         public void s(tu a)
         {
             ll temp = ((tE)a).l();
-            base.S.Add(temp);
+            base.results.Add(temp);
         }
     }
 }

@@ -3,37 +3,37 @@ using System.Text;
 
 namespace rqo150v
 {
-    class Fyk : FFj, Dk, Fj
+    class Fyk : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
-            bgh = a;
-            y = a.dK();
-            Hu.W(a.dd(), y, false);
-            FFi.n(a, y);
-            FFi.f(a, y);
+            context = a;
+            request = a.dK();
+            Hu.W(a.dd(), request, false);
+            FFi.n(a, request);
+            FFi.f(a, request);
 
             string operationname = a.sw("operationname");
-            S.Clear();
-            (a as ly).r(FFj.bgj.k(operationname), y, this);
+            results.Clear();
+            (a as ly).r(QBEntityBase.operations.k(operationname), request, this);
 
             // Whether to push in the TitleData rows or not.
             // Default is True. If it is false, the TitleData rows will be ignored and not pushed.
             // If this option is true or not specified, the default behavior is to push in the TitleData rows
             
             bool bPushInTitleColumnsFlag = true;
-            if ( !Hu.Fo(y.dv("pushtitlecolumns")) )
+            if ( !Hu.Fo(request.dv("pushtitlecolumns")) )
             {
-                bPushInTitleColumnsFlag = Hu.h(y.dv("pushtitlecolumns"), true);
+                bPushInTitleColumnsFlag = Hu.h(request.dv("pushtitlecolumns"), true);
             }
 
             O(bPushInTitleColumnsFlag);
         }
         public void O(bool bPushInTitleColumnsFlag)
         {
-            for (int i = 0; i < S.S(); ++i)
+            for (int i = 0; i < results.S(); ++i)
             {
-                ll l = (ll)S.U(i);
+                ll l = (ll)results.U(i);
                 string type = l.g("qb:rowtype");
 
                 if ( type.Equals("TitleData") && bPushInTitleColumnsFlag == false)
@@ -41,14 +41,14 @@ namespace rqo150v
                     // skip TitleData rows
                     continue;
                 }
-                bgh.su("id", (i + 1) + "");
-                bgh.su("rowtype", type);
+                context.su("id", (i + 1) + "");
+                context.su("rowtype", type);
 
                 for (int j = 0; j < l.Y("column_value"); ++j)
                 {
-                    bgh.su("ColumnValue" + (j + 1), l.S("qb:column_value", j + 1));
+                    context.su("ColumnValue" + (j + 1), l.S("qb:column_value", j + 1));
                 }
-                bgh.dx();
+                context.dx();
             }
         }
 
@@ -68,7 +68,7 @@ namespace rqo150v
         public void s(tu a)
         {
             ll temp = ((tE)a).l();
-            S.Add(temp);
+            results.Add(temp);
         }
     }
 }

@@ -6,26 +6,26 @@ using System.Security;
 
 namespace rqo150v
 {
-    class Fym : FFj, Dk, Fj
+    class Fym : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
-            U(a);
-            FFi.f(a, y);
+            Initialize(a);
+            FFi.f(a, request);
 
             string name = "";
-            if (Q.Equals("KnownList") || Q.Equals("KnownTransaction"))
+            if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
                 if (Hu.Fo(a.sw("id")))
                 {
-                    name = "qbSearch" + bgi;
+                    name = "qbSearch" + entityName;
                 }
                 else
                 {
-                    name = "qbGet" + bgi;
+                    name = "qbGet" + entityName;
                 }
             }
-            else if (Q.Equals("List") || Q.Equals("Transaction"))
+            else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
                 if (Hu.Fo(a.sw("id")))
                 {
@@ -35,112 +35,112 @@ namespace rqo150v
                 {
                     name = "qbGet";
                 }
-                if (Q.Equals("Transaction"))
+                if (objectType.Equals("Transaction"))
                 {
-                    y.dK("objecttype", "Txn");
+                    request.dK("objecttype", "Txn");
                 }
                 else
                 {
-                    y.dK("objecttype", "List");
+                    request.dK("objecttype", "List");
                 }
-                y.dK("specialquerytype", bgi);
-                y.dK("objectname", bgi);
-                if (Hu.Fo(bgh.sw("querytype")))
+                request.dK("specialquerytype", entityName);
+                request.dK("objectname", entityName);
+                if (Hu.Fo(context.sw("querytype")))
                 {
-                    throw new Hk("A query type must be specified if the object type is " + Q + ".");
+                    throw new Hk("A query type must be specified if the object type is " + objectType + ".");
                 }
-                y.dK("querytype", bgh.sw("querytype"));
+                request.dK("querytype", context.sw("querytype"));
 
 
             }
-            else if (Q.Equals("LineItem"))
+            else if (objectType.Equals("LineItem"))
             {
-                name = "qbSearch" + bgi;
+                name = "qbSearch" + entityName;
 
-                string linekey = J();
+                string linekey = GetIdPrefix();
                 if (!Hu.Fo(a.sw("id")))
                 {
-                    name = "qbGet" + bgi;
+                    name = "qbGet" + entityName;
                     string[] id = Hu.gT(a.sw("id"), "|");
-                    y.dK("id", id[0]);
+                    request.dK("id", id[0]);
                     if (id.Length > 1)
                     {
-                        F = id[1];
+                        lineKeyValue = id[1];
                     }
                 }
                 else if (!Hu.Fo(a.sw(linekey + "id")))
                 {
-                    name = "qbGet" + bgi;
-                    y.dK("id", a.sw(linekey + "id"));
+                    name = "qbGet" + entityName;
+                    request.dK("id", a.sw(linekey + "id"));
                 }
                 
             }
-            else if (Q.Equals("OtherCollection"))
+            else if (objectType.Equals("OtherCollection"))
             {
                 name = "qbSearchEntities";
-                y.dK("specialquerytype", bgi);
-                y.dK("objectname", bgi);
-                if (Hu.Fo(bgh.sw("querytype")))
+                request.dK("specialquerytype", entityName);
+                request.dK("objectname", entityName);
+                if (Hu.Fo(context.sw("querytype")))
                 {
-                    throw new Hk("A query type must be specified if the object type is " + Q + ".");
+                    throw new Hk("A query type must be specified if the object type is " + objectType + ".");
                 }
-                y.dK("querytype", bgh.sw("querytype"));
-                y.dK("objecttype", bgh.sw("listtype"));
-                string linekey = J();
+                request.dK("querytype", context.sw("querytype"));
+                request.dK("objecttype", context.sw("listtype"));
+                string linekey = GetIdPrefix();
 
                 if (!Hu.Fo(a.sw("id")))
                 {
                     name = "qbGet";
                     string[] id = Hu.gT(a.sw("id"), "|");
-                    y.dK("id", id[0]);
+                    request.dK("id", id[0]);
                     if (id.Length > 1)
                     {
-                        F = id[1];
+                        lineKeyValue = id[1];
                     }
-                    string qbxmlversion = y.dv("qbxmlversion");
+                    string qbxmlversion = request.dv("qbxmlversion");
                     string template = "<?xml version=\"1.0\" ?>"
                         + "<?qbxml version=\"" + qbxmlversion + "\"?>"
                         + "<QBXML>"
                         + "<QBXMLMsgsRq onError=\"stopOnError\">"
-                        + "<" + bgi + "QueryRq>"
-                        + "<" + y.dv("listtype") + "ID>" + SecurityElement.Escape(id[0]) + "</" + y.dv("listtype") + "ID>"
-                        + "</" + bgi + "QueryRq>"
+                        + "<" + entityName + "QueryRq>"
+                        + "<" + request.dv("listtype") + "ID>" + SecurityElement.Escape(id[0]) + "</" + request.dv("listtype") + "ID>"
+                        + "</" + entityName + "QueryRq>"
                         + "</QBXMLMsgsRq>" + "</QBXML>";
-                    y.dK("rawxml", template);
+                    request.dK("rawxml", template);
                 }
                 else if (!Hu.Fo(a.sw(linekey + "id")))
                 {
                     name = "qbGet";
-                    y.dK("id", a.sw(linekey + "id"));
+                    request.dK("id", a.sw(linekey + "id"));
                 }
             }
 
-            y.dK("PaidStatus", "ALL");
+            request.dK("PaidStatus", "ALL");
             if (!Hu.Fo(a.sw("ispaid")))
             {
                 string paid = a.sw("ispaid").ToLower();
                 if (paid.Equals("1") || paid.Equals("t") || paid.Equals("true"))
                 {
-                    y.dK("PaidStatus", "PAID");
+                    request.dK("PaidStatus", "PAID");
                 }
                 else if (paid.Equals("0") || paid.Equals("f") || paid.Equals("false"))
                 {
-                    y.dK("PaidStatus", "UNPAID");
+                    request.dK("PaidStatus", "UNPAID");
                 }
                 
             }
 
-            y.dK("ActiveStatus", "ALL");
+            request.dK("ActiveStatus", "ALL");
             if (!Hu.Fo(a.sw("isactive")))
             {
                 string active = a.sw("isactive").ToLower();
                 if (active.Equals("1") || active.Equals("t") || active.Equals("true"))
                 {
-                    y.dK("ActiveStatus", "ACTIVE");
+                    request.dK("ActiveStatus", "ACTIVE");
                 }
                 else if (active.Equals("0") || active.Equals("f") || active.Equals("false"))
                 {
-                    y.dK("ActiveStatus", "INACTIVE");
+                    request.dK("ActiveStatus", "INACTIVE");
                 }
 
             }
@@ -152,7 +152,7 @@ namespace rqo150v
             tu query = wx.sd("_query");
             
             string columns = query.dv("QBSelectedColumns");
-            y.dK("includeretelements", columns);
+            request.dK("includeretelements", columns);
             
             if (!(!Hu.Fo(conn.dv("SupportEnhancedSQL")) && Hu.h(conn.dv("SupportEnhancedSQL"), false)))
             {
@@ -170,58 +170,58 @@ namespace rqo150v
             }
             if (!Hu.Fo(startModifiedDate))
             {
-                y.dK("startmodifieddate", startModifiedDate);
+                request.dK("startmodifieddate", startModifiedDate);
             }
             if (!Hu.Fo(endModifiedDate))
             {
-                y.dK("endmodifieddate", endModifiedDate);
+                request.dK("endmodifieddate", endModifiedDate);
             }
             if (!Hu.Fo(startTxnDate))
             {
-                y.dK("starttxndate", startTxnDate);
+                request.dK("starttxndate", startTxnDate);
             }
             if (!Hu.Fo(endTxnDate))
             {
-                y.dK("endtxndate", endTxnDate);
+                request.dK("endtxndate", endTxnDate);
             }
 
 
             string QBNameMatchType = query.dv("QBNameMatchType");
             if (!Hu.Fo(QBNameMatchType))
             {
-                y.dK("namematchtype", query.dv("QBNameMatchType"));
+                request.dK("namematchtype", query.dv("QBNameMatchType"));
             }
 
             string QBReferenceNumberMatchType = query.dv("QBReferenceNumberMatchType");
             if (!Hu.Fo(QBReferenceNumberMatchType))
             {
-                y.dK("referencenumbermatchtype", query.dv("QBReferenceNumberMatchType"));
+                request.dK("referencenumbermatchtype", query.dv("QBReferenceNumberMatchType"));
             }
 
             string QBReferenceNumber = query.dv("QBReferenceNumber");
             if (!Hu.Fo(QBReferenceNumber))
             {
-                y.dK("referencenumber", query.dv("QBReferenceNumber"));
+                request.dK("referencenumber", query.dv("QBReferenceNumber"));
             }
 
             string QBTotalBalance = query.dv("QBTotalBalance");
             if (!Hu.Fo(QBTotalBalance))
             {
-                y.dK("totalbalance", query.dv("QBTotalBalance"));
+                request.dK("totalbalance", query.dv("QBTotalBalance"));
             }
             else
             {
                 string QBMaxBalance = query.dv("QBMaxBalance");
                 if (!Hu.Fo(QBMaxBalance))
                 {
-                    y.dK("maxbalance", query.dv("QBMaxBalance"));
+                    request.dK("maxbalance", query.dv("QBMaxBalance"));
                 }
                 else
                 {
                     string QBMinBalance = query.dv("QBMinBalance");
                     if (!Hu.Fo(QBMinBalance))
                     {
-                        y.dK("minbalance", query.dv("QBMinBalance"));
+                        request.dK("minbalance", query.dv("QBMinBalance"));
                     }
 
                 }
@@ -231,101 +231,101 @@ namespace rqo150v
             string QBName = query.dv("QBName");
             if (!Hu.Fo(QBName))
             {
-                y.dK("name", query.dv("QBName"));
+                request.dK("name", query.dv("QBName"));
             }
             string QBEntity = query.dv("QBEntity");
             if (!Hu.Fo(QBEntity))
             {
-                y.dK("entity", query.dv("QBEntity"));
+                request.dK("entity", query.dv("QBEntity"));
             }
             string QBItem = query.dv("QBItem");
             if (!Hu.Fo(QBItem))
             {
-                y.dK("item", query.dv("QBItem"));
+                request.dK("item", query.dv("QBItem"));
             }
             string QBAccount = query.dv("QBAccount");
             if (!Hu.Fo(QBAccount))
             {
-                y.dK("account", query.dv("QBAccount"));
+                request.dK("account", query.dv("QBAccount"));
             }
             string QBClass = query.dv("QBClass");
             if (!Hu.Fo(QBClass))
             {
-                y.dK("class", query.dv("QBClass"));
+                request.dK("class", query.dv("QBClass"));
             }
             string QBEntityMatchType = query.dv("QBEntityMatchType");
             if (!Hu.Fo(QBEntityMatchType))
             {
-                y.dK("entitytype", query.dv("QBEntityMatchType"));
+                request.dK("entitytype", query.dv("QBEntityMatchType"));
             }
             string QBAccountMatchType = query.dv("QBAccountMatchType");
             if (!Hu.Fo(QBAccountMatchType))
             {
-                y.dK("accounttype", query.dv("QBAccountMatchType"));
+                request.dK("accounttype", query.dv("QBAccountMatchType"));
             }
             string QBClassMatchType = query.dv("QBClassMatchType");
             if (!Hu.Fo(QBClassMatchType))
             {
-                y.dK("classtype", query.dv("QBClassMatchType"));
+                request.dK("classtype", query.dv("QBClassMatchType"));
             }
             string QBItemMatchType = query.dv("QBItemMatchType");
             if (!Hu.Fo(QBItemMatchType))
             {
-                y.dK("itemtype", query.dv("QBItemMatchType"));
+                request.dK("itemtype", query.dv("QBItemMatchType"));
             }
             if (Hu.Fo(name))
             {
                 throw new Hk("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
 
-            O(y);
-            W = bgh.dK();
+            AddDateRange(request);
+            pseudoColumnOutputs = context.dK();
             if (!Hu.Fo(a.sw("pseudocolumns")) &&
                 a.sw("pseudocolumns").IndexOf('*') != -1)
             {
-                FFi.e(W, bgh);
+                FFi.e(pseudoColumnOutputs, context);
             }
-            this.i(this);
+            this.PrepareChildTables(this);
 
-            if (!FFj.m.ContainsKey(query.dv("_hashcode")))
+            if (!QBEntityBase.entityCache.ContainsKey(query.dv("_hashcode")))
             {
-                FFj.m.g(query.dv("_hashcode"), conn.dv("_hashcode"));
+                QBEntityBase.entityCache.g(query.dv("_hashcode"), conn.dv("_hashcode"));
             }
-            y.dK("connectionguid", query.dv("_hashcode"));
+            request.dK("connectionguid", query.dv("_hashcode"));
 
-            S.Clear();
-            (a as ly).r(FFj.bgj.k(name), y, this);
+            results.Clear();
+            (a as ly).r(QBEntityBase.operations.k(name), request, this);
 
-            if (!Hu.Fo(v))
+            if (!Hu.Fo(lineKey))
             {
-                v = "qb:" + v.ToLower();
+                lineKey = "qb:" + lineKey.ToLower();
             }
 
-            if (Q.Equals("List") || Q.Equals("Transaction") || Q.Equals("KnownList") || Q.Equals("KnownTransaction"))
+            if (objectType.Equals("List") || objectType.Equals("Transaction") || objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                if (P.S() < 1)
+                if (childTables.S() < 1)
                 {
-                    p();
+                    OutputEntities();
                 }
                 else
                 {
-                    this.a();
+                    this.OutputEntitiesWithChildTables();
                 }
             }
-            else if (Q.Equals("LineItem"))
+            else if (objectType.Equals("LineItem"))
             {
-                string iterator = U(v, false);
+                string iterator = OutputLineItems(lineKey, false);
                 while (!Hu.Fo(iterator))
                 {
-                    y.dK("rows@next", iterator);
-                    S.Clear();
-                    (a as ly).r(FFj.bgj.k(name), y, this);
-                    iterator = U(v, false);
+                    request.dK("rows@next", iterator);
+                    results.Clear();
+                    (a as ly).r(QBEntityBase.operations.k(name), request, this);
+                    iterator = OutputLineItems(lineKey, false);
                 }
             }
-            else if (Q.Equals("OtherCollection"))
+            else if (objectType.Equals("OtherCollection"))
             {
-                Y(v);
+                OutputCollection(lineKey);
             }
         }
 
@@ -349,7 +349,7 @@ namespace rqo150v
         public void s(tu a)
         {
             ll temp = ((tE)a).l();
-            S.Add(temp);
+            results.Add(temp);
         }
     }
 }

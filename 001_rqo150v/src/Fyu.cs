@@ -4,24 +4,24 @@ using System.Security;
 
 namespace rqo150v
 {
-    class Fyu : FFj, Dk, Fj
+    class Fyu : QBEntityBase, Dk, Fj
     {
         public void K(lF a)
         {
-            bgh = a;
-            y = a.dK();
-            Hu.W(a.dd(), y, false);
-            FFi.n(a, y);
-            FFi.f(a, y);
+            context = a;
+            request = a.dK();
+            Hu.W(a.dd(), request, false);
+            FFi.n(a, request);
+            FFi.f(a, request);
 
-            string user = y.dv("user");
+            string user = request.dv("user");
 
             string mergetype = a.sw("Type");
             string fromid = a.sw("MergeFromId");
             string fromname = a.sw("MergeFromName");
             string toid = a.sw("MergeToId");
             string toname = a.sw("MergeToName");
-            string version = y.dv("qbxmlversion");
+            string version = request.dv("qbxmlversion");
 
             bool bShipToHandling = Hu.h(a.sw("OverwriteDuplicateShipToAddr"), false); 
 
@@ -49,12 +49,12 @@ namespace rqo150v
                 rd.du("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
             }
             rd.du("</ListMergeRq></QBXMLMsgsRq></QBXML>");
-            y.dK("rawxml", rd.ToString());
+            request.dK("rawxml", rd.ToString());
 
-            S.Clear();
+            results.Clear();
             try
             {
-                (a as ly).r(new FmP(), y, this);
+                (a as ly).r(new FmP(), request, this);
                 a.su("success", "True");
             }
             catch (Exception e3)
@@ -68,8 +68,8 @@ namespace rqo150v
         private jn setListType(string tabletype, string id, string name)
         {
             jn type = new jn();
-            tu t = bgh.dK();
-            Hu.W(y, t, false);
+            tu t = context.dK();
+            Hu.W(request, t, false);
             if (!Hu.Fo(id))
             {
                 t.dK("id", id);
@@ -83,15 +83,15 @@ namespace rqo150v
             tu[] accts = null;
             if (tabletype.ToLower().Equals("account"))
             {
-                accts = (bgh as ly).so(new Fmo(), t);
+                accts = (context as ly).so(new Fmo(), t);
             }
             else if (tabletype.ToLower().Equals("customer"))
             {
-                accts = (bgh as ly).so(new FEv(), t);
+                accts = (context as ly).so(new FEv(), t);
             }
             else if (tabletype.ToLower().Equals("vendor"))
             {
-                accts = (bgh as ly).so(new Fvk(), t);
+                accts = (context as ly).so(new Fvk(), t);
             }
             if (accts == null || accts.Length == 0)
             {
@@ -128,7 +128,7 @@ namespace rqo150v
         {
             ll temp = ((tE)a).l();
 
-            S.Add(temp);
+            results.Add(temp);
         }
     }
 }

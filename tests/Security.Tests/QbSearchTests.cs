@@ -69,13 +69,13 @@ namespace Security.Tests
 			input.dK("companyfile", file);
 			input.dK("pagesize", "2");
 			QbEngineTests.Rows rows = new QbEngineTests.Rows();
-			FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
+			QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
 			Assert.Equal(new[] { i1, i2, null }, rows.All.Select(r => r.dv("qb:id")));
 			input.dK("rows@next", rows.All[2].dv("rows@next"));
 			rows.All.Clear();
-			FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
+			QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
 			Assert.Equal(new[] { i3 }, rows.All.Select(r => r.dv("qb:id")));
-			Assert.Throws<Hk>(() => FFj.bgj.k("qbSearchInvoice").K(new ly(input, new tk(), rows)));
+			Assert.Throws<Hk>(() => QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows)));
 		}
 
 		[Fact]
