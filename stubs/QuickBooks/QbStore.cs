@@ -18,7 +18,7 @@ namespace rqo150v
 		public const int BadTicket = unchecked((int)0x80040403);
 		public const int BadRequest = unchecked((int)0x80040400);
 
-		private static readonly string[] listKinds = { "Account", "BillingRate", "Class", "Currency", "Customer", "CustomerMsg", "CustomerType", "DateDrivenTerms", "Employee", "InventorySite", "JobType", "OtherName", "PaymentMethod", "PriceLevel", "SalesRep", "SalesTaxCode", "ShipMethod", "StandardTerms", "Template", "ToDo", "UnitOfMeasureSet", "Vehicle", "Vendor", "VendorType" };
+		private static readonly string[] listKinds = { "Account", "BillingRate", "Class", "Currency", "Customer", "CustomerMsg", "CustomerType", "DateDrivenTerms", "Employee", "InventorySite", "JobType", "OtherName", "PaymentMethod", "PayrollItemNonWage", "PayrollItemWage", "PriceLevel", "SalesRep", "SalesTaxCode", "ShipMethod", "StandardTerms", "Template", "ToDo", "UnitOfMeasureSet", "Vehicle", "Vendor", "VendorType" };
 		private static readonly Dictionary<string, KeyValuePair<List<string>, int>> iterators = new Dictionary<string, KeyValuePair<List<string>, int>>();
 
 		private bool open;
@@ -249,7 +249,7 @@ namespace rqo150v
 			List<XmlElement> r = new List<XmlElement>();
 			foreach (XmlNode n in e.ChildNodes)
 			{
-				if (n is XmlElement && n.Name == name)
+				if (n is XmlElement && (name == null || n.Name == name))
 				{
 					r.Add((XmlElement)n);
 				}
@@ -407,7 +407,7 @@ namespace rqo150v
 			{
 				foreach (XmlNode n in co.DocumentElement.ChildNodes)
 				{
-					if (n.Name == kind + "Ret" && Text((XmlElement)n, "Name") == name && Text(First((XmlElement)n, "ParentRef") ?? (XmlElement)n, "FullName") == Text(First(given, "ParentRef") ?? given, "FullName"))
+					if (n.Name == kind + "Ret" && Text((XmlElement)n, "Name") == name && Text(First((XmlElement)n, "ParentRef"), "FullName") == Text(First(given, "ParentRef"), "FullName"))
 					{
 						throw new Status(3100, "The name \"" + name + "\" of the list element is already in use.");
 					}
@@ -461,38 +461,28 @@ namespace rqo150v
 			}
 			XmlElement stored = record;
 			record = (XmlElement)stored.CloneNode(true);
-			List<string> linesGiven = new List<string>();
+			List<string> namesGiven = new List<string>();
 			foreach (XmlNode c in given.ChildNodes)
 			{
 				if (!(c is XmlElement) || c.Name == "ListID" || c.Name == "TxnID" || c.Name == "EditSequence")
 				{
 					continue;
 				}
-				if (IsLine(c.Name))
+				XmlNode value = IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true);
+				string set = value.Name.Replace("Group", "");
+				if (!namesGiven.Contains(set))
 				{
-					XmlElement line = Line(co, (XmlElement)c);
-					if (!linesGiven.Contains(line.Name))
+					// elements of a name that the Mod gives replace all the record's elements of that name; a transaction's lines and group lines are one set
+					namesGiven.Add(set);
+					foreach (XmlElement old in All(record, null))
 					{
-						// lines of a kind that the Mod names replace all the record's lines of that kind
-						linesGiven.Add(line.Name);
-						foreach (XmlElement old in All(record, line.Name))
+						if (old.Name.Replace("Group", "") == set)
 						{
 							record.RemoveChild(old);
 						}
 					}
-					record.AppendChild(line);
-					continue;
 				}
-				XmlElement existing = First(record, c.Name);
-				XmlNode value = co.ImportNode(c, true);
-				if (existing != null)
-				{
-					record.ReplaceChild(value, existing);
-				}
-				else
-				{
-					record.AppendChild(value);
-				}
+				record.AppendChild(value);
 			}
 			Resolve(record, co);
 			if (IsList(kind))
@@ -811,12 +801,13 @@ namespace rqo150v
 
 		private static bool InRange(string value, string from, string to)
 		{
-			if (from == null && to == null)
+			// an empty end is no bound
+			if (string.IsNullOrEmpty(from) && string.IsNullOrEmpty(to))
 			{
 				return true;
 			}
 			DateTime v = DateTime.Parse(value, CultureInfo.InvariantCulture);
-			return (from == null || v >= DateTime.Parse(from, CultureInfo.InvariantCulture)) && (to == null || v <= DateTime.Parse(to, CultureInfo.InvariantCulture).AddDays(to.Length <= 10 ? 1 : 0));
+			return (string.IsNullOrEmpty(from) || v >= DateTime.Parse(from, CultureInfo.InvariantCulture)) && (string.IsNullOrEmpty(to) || v <= DateTime.Parse(to, CultureInfo.InvariantCulture).AddDays(to.Length <= 10 ? 1 : 0));
 		}
 
 		private static bool Like(string value, string criterion, string pattern)
