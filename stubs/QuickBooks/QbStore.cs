@@ -1,6 +1,6 @@
 // Stand-in for the accounting package (desktop and point of sale): one store of records, kept in
 // the company file named at BeginSession, that answers qbXML (and qbposXML) requests: Add, Mod,
-// Query with filters, ListDel/TxnDel (and the deleted-rows queries), ListMerge, HostQuery and CompanyQuery. Failures of the
+// Query with filters, ListDel/TxnDel (and the deleted-rows queries), ListMerge, DataExtMod, HostQuery and CompanyQuery. Failures of the
 // connection itself are COMExceptions with an HRESULT, as the processors expect.
 using System;
 using System.Collections.Generic;

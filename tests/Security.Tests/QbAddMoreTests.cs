@@ -189,6 +189,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void CardChargeItemLinesAndGroupLinesAreOneSet()
+		{
+			string charge = Start("qbAddCreditCardCharge", "account=Bank", "itemname#1=Consulting", "itemamount#1=20", "itemgroup#2=Kit");
+			string rows = Start("qbUpdateCreditCardCharge", "id=" + Value(charge, "id"), "itemlineid#1=" + Value(charge, "itemlineid"), "item_behavior#1=DELETE");
+			Assert.Contains("\nitemcount=1\n", rows);
+			Assert.Contains("\nitemname=\nitemid=\nitemgroup=Kit\n", rows);
+		}
+
+		[Fact]
 		public void AddItemReceiptFromAVendor()
 		{
 			string rows = Start("qbAddItemReceipt", "vendorname=Acme", "date=2026-01-02", "referencenumber=IR-1", "itemname#=Consulting", "itemquantity#=4", "itemcost#=2", "expenseaccount#=Fuel", "expenseamount#=1");

@@ -163,6 +163,21 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void UpdateCustomerKeepsEachShipToAddress()
+		{
+			string id = Value(Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "shiptoname#=Home", "shiptoaddr1#=1 Side St", "shiptoname#=Work", "shiptoaddr1#=2 Dock Rd"), "id");
+			string updated = Start("qbUpdateCustomer", "QBXMLVersion=13.0", "id=" + id, "phone=2");
+			Assert.Contains("\nshiptoname=Home\nshiptoname=Work\nshiptoaddr1=1 Side St\nshiptoaddr1=2 Dock Rd\n", updated);
+		}
+
+		[Fact]
+		public void AddCustomerRefusesANameInUse()
+		{
+			Start("qbAddCustomer", "name=Ann");
+			Assert.Contains("\"Ann\" of the list element is already in use", Assert.ThrowsAny<Exception>(() => Start("qbAddCustomer", "name=Ann")).Message);
+		}
+
+		[Fact]
 		public void AddCustomerWritesTheAddedCustomerBack()
 		{
 			string row = Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Ann", "company=Ann Co", "phone=555-1", "billingline1=1 Main St", "billingcity=Springfield",

@@ -151,6 +151,14 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddEmployeeEarnsByAWageItemAddedThroughTheProgram()
+		{
+			Start("FmP", "rawxml=<?xml version=\"1.0\"?><?qbxml version=\"13.0\"?><QBXML><QBXMLMsgsRq onError=\"stopOnError\"><PayrollItemWageAddRq><PayrollItemWageAdd><Name>Salary</Name><WageType>SalaryRegular</WageType></PayrollItemWageAdd></PayrollItemWageAddRq></QBXMLMsgsRq></QBXML>");
+			string row = Start("qbAddEmployee", "name=Eve", "earningswagename#=Salary", "earningsrate#=100", "outputitem=earnings");
+			Assert.Contains("\nearningswagename=Salary\n", row);
+		}
+
+		[Fact]
 		public void UpdateEmployeeKeepsWhatIsNotGiven()
 		{
 			string id = Value(Start("qbAddEmployee", "name=Eve Smith", "phone=555", "line1=1 Main St"), "id");

@@ -98,6 +98,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void DeletedRowsFromADateWithNoEnd()
+		{
+			string a = Add("Customer", "<Name>A</Name>");
+			Start("FFz", "entityname=Customer", "objecttype=KnownList", "id=" + a);
+			Assert.Equal(new[] { a }, Values(Start("FyD", "entityname=Customer", "objecttype=KnownList", "startmodifieddate=2001-01-01"), "id"));
+			Assert.Equal("", Start("FyD", "entityname=Customer", "objecttype=KnownList", "startmodifieddate=2099-01-01"));
+		}
+
+		[Fact]
 		public void LineItemDeletedRowsNameTheDeletedAndTheCurrentTransactions()
 		{
 			Add("Customer", "<Name>A</Name>");
