@@ -1,8 +1,10 @@
 // Stand-in: the ads query service and its ClientLogin sign-in, which cannot be reached from here.
 // It hands out a token for a user's email and password, and answers an AWQL query with the rows a
-// test gives it for the account and service, keeping only the fields the SELECT names.
+// test gives it for the account and service that its WHERE (= and IN, joined by AND) keeps, with
+// only the fields the SELECT names.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -159,6 +161,17 @@ namespace GoogleServices
             {
                 rows.TryGetValue(Text(header, "clientCustomerId") + "/" + service, out found);
                 found = new List<Dictionary<string, string>>(found ?? new List<Dictionary<string, string>>());
+            }
+            Match where = Regex.Match(Text(query, "query"), @"\sWHERE\s+(.+?)(\s+(ORDER\s+BY|LIMIT|DURING)\s.*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            foreach (string condition in where.Success ? Regex.Split(where.Groups[1].Value, @"\s+AND\s+", RegexOptions.IgnoreCase) : new string[0])
+            {
+                Match test = Regex.Match(condition, @"^\s*(\w+)\s*(=|IN\s*\((.*)\)|\S+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                if (!test.Success || test.Groups[2].Value != "=" && !test.Groups[3].Success)
+                {
+                    throw new Fault("QueryError: only = and IN are served, not " + condition.Trim());
+                }
+                string[] values = (test.Groups[3].Success ? test.Groups[3].Value.Split(',') : new[] { condition.Substring(test.Length) }).Select(v => v.Trim().Trim('\'', '"')).ToArray();
+                found = found.Where(row => row.Any(value => string.Equals(value.Key.Split('/').Last(), test.Groups[1].Value, StringComparison.OrdinalIgnoreCase) && values.Contains(value.Value))).ToList();
             }
             StringBuilder entries = new StringBuilder();
             foreach (Dictionary<string, string> row in found)

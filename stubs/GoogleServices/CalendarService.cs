@@ -1,5 +1,6 @@
 // Stand-in: the Calendar v3 part of the stand-in Google server: calendars, the user's calendar
 // list and the events of each calendar, with paging (maxResults/pageToken) and the list filters.
+// The signed-in user's primary calendar, whose id is the user's email, exists from the start.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,9 +26,14 @@ namespace GoogleServices
         private readonly Dictionary<string, List<JObject>> events = new Dictionary<string, List<JObject>>();
         private int counter;
 
-        public CalendarService(string baseUrl)
+        public CalendarService(string baseUrl, string email)
         {
             this.baseUrl = baseUrl;
+            JObject primary = new JObject { ["kind"] = "calendar#calendar", ["id"] = email, ["summary"] = email, ["timeZone"] = "UTC" };
+            Touch(primary);
+            calendars[email] = primary;
+            events[email] = new List<JObject>();
+            calendarList.Add(new JObject { ["id"] = email, ["accessRole"] = "owner", ["primary"] = true, ["selected"] = true, ["hidden"] = false, ["defaultReminders"] = new JArray() });
         }
 
         public bool Handle(Exchange x)

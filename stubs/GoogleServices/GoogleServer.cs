@@ -14,12 +14,13 @@ namespace GoogleServices
     /// <summary>
     /// Serves Drive v2 under /drive/v2 and /upload/drive/v2, Calendar v3 under /calendar/v3, the
     /// contact groups feed under /m8/feeds/groups, and the ads service. Every Google API request must carry
-    /// "Authorization: Bearer {token}" with the token given at construction.
+    /// "Authorization: Bearer {token}" with the token given at construction, that of the user whose email is given.
     /// </summary>
     public sealed class GoogleServer : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
         private readonly string accessToken;
+        private readonly string email;
 
         public string BaseUrl { get; private set; }
         public DriveService Drive { get; private set; }
@@ -27,9 +28,10 @@ namespace GoogleServices
         public ContactGroupService ContactGroups { get; private set; }
         public readonly AdsService Ads = new AdsService();
 
-        public GoogleServer(string accessToken)
+        public GoogleServer(string accessToken, string email)
         {
             this.accessToken = accessToken;
+            this.email = email;
         }
 
         public void Start()
@@ -40,7 +42,7 @@ namespace GoogleServices
             probe.Stop();
             BaseUrl = "http://127.0.0.1:" + port;
             Drive = new DriveService(BaseUrl);
-            Calendar = new CalendarService(BaseUrl);
+            Calendar = new CalendarService(BaseUrl, email);
             ContactGroups = new ContactGroupService(BaseUrl);
             listener.Prefixes.Add(BaseUrl + "/");
             listener.Start();

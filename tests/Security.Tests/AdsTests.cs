@@ -69,6 +69,19 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void TheWhereOfAQueryKeepsItsRowsAndAnOperatorTheServiceDoesNotTakeIsRefused()
+		{
+			var account = Account("AdGroupService",
+				new Dictionary<string, string> { { "id", "11" }, { "name", "Shoes" }, { "campaignId", "7" } },
+				new Dictionary<string, string> { { "id", "12" }, { "name", "Hats" }, { "campaignId", "8" } },
+				new Dictionary<string, string> { { "id", "13" }, { "name", "Hats" }, { "campaignId", "9" } });
+			var row = Assert.Single(Exec("AdGroupQuery", Inputs(account, "SELECT Id, Name WHERE CampaignId IN (7, 9) AND Name = 'Hats'", "email", account[0], "password", account[1])));
+			Assert.Equal(new[] { "13", "1" }, new[] { row["id"], row["totalnumentries"] });
+			var error = Assert.Throws<rb>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id WHERE CampaignId != 7", "email", account[0], "password", account[1])));
+			Assert.Contains("only = and IN are served, not CampaignId != 7", error.P());
+		}
+
+		[Fact]
 		public void AdGroupCriterionQuerySignsInAndCopiesTheCriterionIdIntoId()
 		{
 			var account = Account("AdGroupCriterionService",

@@ -87,6 +87,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void WithoutACalendarIdTheEventsAreThoseOfTheUsersPrimaryCalendar()
+		{
+			string connection = "OAuth Access Token=" + DriveServer.Token + ";Email=" + DriveServer.Email, summary = System.Guid.NewGuid().ToString("N");
+			string id = Assert.Single(DriveServer.Sql(connection, "INSERT INTO CalendarEvents (Summary, StartDateTime, EndDateTime) VALUES (@p0, '2026-08-01T09:00:00Z', '2026-08-01T10:00:00Z')", summary))["Id"];
+			var row = Assert.Single(DriveServer.Sql(connection, "SELECT Id, CalendarId FROM CalendarEvents WHERE Query = @p0", summary));
+			Assert.Equal(new[] { id, DriveServer.Email }, new[] { row["Id"], row["CalendarId"] });
+		}
+
+		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
 			Assert.Contains("must specify the Id (event Id) of the event you want to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE CalendarEvents SET Summary = 'x' WHERE CalendarId = 'c'")).Message);

@@ -16,10 +16,11 @@ namespace Security.Tests
 	internal static class DriveServer
 	{
 		public const string Token = "test-access-token";
+		public const string Email = "user@example.com";
 
 		private static readonly Lazy<GoogleServer> server = new Lazy<GoogleServer>(() =>
 		{
-			var s = new GoogleServer(Token);
+			var s = new GoogleServer(Token, Email);
 			s.Start();
 			XGO.BaseUrl = s.BaseUrl;
 			return s;
