@@ -135,6 +135,10 @@ namespace rgo150k{
 			return ((XGq)drive.B().r(index)).g();
 		}
 
+		public void ListChildren(){
+			drive.ListChildren();
+		}
+
 		public int ChildCount(){
 			return drive.Children().r();
 		}

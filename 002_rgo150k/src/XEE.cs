@@ -68,44 +68,48 @@ namespace rgo150k {
         } else {
           this.o.bv();
         }
+        for (int i = 0; i < this.o.m(); i++) {
+          this.o.mG(i);
+          item.Ej("Id", this.o.bR());
+          item.Ej("Title", this.o.bg());
+          item.Ej("Description", this.o.bN());
+          item.Ej("Formats", this.o.bp());
+          item.Ej("Extension", this.o.bl());
+          item.Ej("MIMEType", this.o.bC());
+          item.Ej("CreatedDate", this.o.ba());
+          item.Ej("ModifiedDate", this.o.bD());
+          // Size is formatted by lM.mX before output.
+          item.Ej("Size", lM.mX(this.o.by()));
+          item.Ej("Owners", this.o.bx());
+          // The folder flag is an integer where 0 means FALSE and any other value means TRUE.
+          item.Ej("Folder", (this.o.bO() == 0) ? "FALSE" : "TRUE");
+          item.Ej("Starred", lM.mV(this.o.bj()));
+          item.Ej("Restricted", lM.mV(this.o.bU()));
+          item.Ej("Hidden", lM.mV(this.o.bK()));
+          item.Ej("Trashed", lM.mV(this.o.bH()));
+          item.Ej("Viewed", lM.mV(this.o.bq()));
+          item.Ej("ETag", this.o.bf());
+          item.Ej("NextPageToken", this.o.bS());
+          // Parent entries come in pairs: for each index, an Id and its is-root flag are appended
+          // together, so the two lists stay aligned.
+          for (int pindex = 0; pindex < this.o.bT(); pindex++) {
+            item.Ej("ParentIds#", this.o.my(pindex));
+            item.Ej("ParentIsRoot#", lM.mV(this.o.mJ(pindex)));
+          }
+
+          // A folder's children come from its children list, asked for while the credentials are set.
+          if (this.o.bO() != 0) {
+            this.o.ListChildren();
+          }
+          for (int cindex = 0; cindex < this.o.ChildCount(); cindex++) {
+            item.Ej("ChildIds#", this.o.ChildId(cindex));
+            item.Ej("ChildLinks#", this.o.ChildLink(cindex));
+          }
+
+          item.kX();
+        }
       } finally {
         d();
-      }
-      for (int i = 0; i < this.o.m(); i++) {
-        this.o.mG(i);
-        item.Ej("Id", this.o.bR());
-        item.Ej("Title", this.o.bg());
-        item.Ej("Description", this.o.bN());
-        item.Ej("Formats", this.o.bp());
-        item.Ej("Extension", this.o.bl());
-        item.Ej("MIMEType", this.o.bC());
-        item.Ej("CreatedDate", this.o.ba());
-        item.Ej("ModifiedDate", this.o.bD());
-        // Size is formatted by lM.mX before output.
-        item.Ej("Size", lM.mX(this.o.by()));
-        item.Ej("Owners", this.o.bx());
-        // The folder flag is an integer where 0 means FALSE and any other value means TRUE.
-        item.Ej("Folder", (this.o.bO() == 0) ? "FALSE" : "TRUE");
-        item.Ej("Starred", lM.mV(this.o.bj()));
-        item.Ej("Restricted", lM.mV(this.o.bU()));
-        item.Ej("Hidden", lM.mV(this.o.bK()));
-        item.Ej("Trashed", lM.mV(this.o.bH()));
-        item.Ej("Viewed", lM.mV(this.o.bq()));
-        item.Ej("ETag", this.o.bf());
-        item.Ej("NextPageToken", this.o.bS());
-        // Parent entries come in pairs: for each index, an Id and its is-root flag are appended
-        // together, so the two lists stay aligned.
-        for (int pindex = 0; pindex < this.o.bT(); pindex++) {
-          item.Ej("ParentIds#", this.o.my(pindex));
-          item.Ej("ParentIsRoot#", lM.mV(this.o.mJ(pindex)));
-        }
-
-        for (int cindex = 0; cindex < this.o.ChildCount(); cindex++) {
-          item.Ej("ChildIds#", this.o.ChildId(cindex));
-          item.Ej("ChildLinks#", this.o.ChildLink(cindex));
-        }
-
-        item.kX();
       }
     }
   }

@@ -177,6 +177,7 @@ namespace rgo150k {
         public void d(int index, bool select) {
             R.lf(index, select);
             LoadParents(false);
+            children.Clear();
         }
         public int Pw() {
             if(u(Po(), "application/vnd.google-apps.folder")==0) {
@@ -650,6 +651,21 @@ namespace rgo150k {
                 R.u(queryParams, base.P());
             }
             d(0, true);
+        }
+        /// <summary>
+        /// Fills Children(), which selecting a file empties, with the children list
+        /// (files/{id}/children) of the current file, following its pages.
+        /// </summary>
+        public void ListChildren() {
+            vXI url= new vXI();
+            R.d(Pd(), url);
+            url.x("/children");
+            k.g(url.J());
+            this.D= 4;
+            do {
+                k.x();
+            } while(base.J(k.W())>0);
+            this.D= 0;
         }
         public void ia() {
             PreparePermissionsUrl();

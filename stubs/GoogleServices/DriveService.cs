@@ -1,5 +1,6 @@
 // Stand-in: the Drive v2 part of the stand-in Google server (files with content, resumable
-// upload, download, list with q/maxResults/pageToken, update, trash, delete and permissions).
+// upload, download, list with q/maxResults/pageToken, a folder's children list from its files'
+// parents, update, trash, delete and permissions).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -93,6 +94,17 @@ namespace GoogleServices
                 if (parts[1] == "permissions")
                 {
                     return Permissions(x, file, parts);
+                }
+                if (parts.Length == 2 && x.Method == "GET" && parts[1] == "children")
+                {
+                    Page(x, files.Where(f => f.Parents.Contains(file.Id)).Cast<object>().ToList(), item => new JObject
+                    {
+                        ["kind"] = "drive#childReference",
+                        ["id"] = ((DriveFile)item).Id,
+                        ["selfLink"] = baseUrl + "/drive/v2/files/" + file.Id + "/children/" + ((DriveFile)item).Id,
+                        ["childLink"] = baseUrl + "/drive/v2/files/" + ((DriveFile)item).Id
+                    });
+                    return true;
                 }
                 return false;
             }

@@ -176,5 +176,16 @@ namespace Security.Tests
 			var missing = Assert.Throws<rb>(() => ExecAs(null, "ListResources"));
 			Assert.Equal("You must supply the OAuthAccessToken.", missing.P());
 		}
+
+		[Fact]
+		public void ListResourcesGivesAFolderItsChildren()
+		{
+			string folder = Assert.Single(Exec("UploadFile", "Title", "box", "MIMEType", "application/vnd.google-apps.folder", "FileData", "AA=="))["Id"];
+			string first = Assert.Single(Exec("UploadFile", "Title", "in-a.txt", "FileData", "AQ==", "Parents#", folder))["Id"];
+			string second = Assert.Single(Exec("UploadFile", "Title", "in-b.txt", "FileData", "Ag==", "Parents#", folder))["Id"];
+			var row = Resource(folder);
+			Assert.Equal(new[] { "TRUE", first + ";" + second }, new[] { row["Folder"], row["ChildIds"] });
+			Assert.EndsWith("/children/" + second, row["ChildLinks"]);
+		}
 	}
 }
