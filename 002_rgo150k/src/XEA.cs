@@ -22,10 +22,10 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mp(item.EU("Id"));
+      this.o.Hl(item.EU("Id"));
       string FileFormat;
       if (!lM.ml(item.EU("localfile"))) {
-        this.o.L(item.EU("localfile"));
+        this.o.HJ(item.EU("localfile"));
       }
 
       // An empty FileFormat is passed as "", which the input description treats as the file's
@@ -33,19 +33,19 @@ namespace rgo150k {
       FileFormat = lM.aa(item.EU("FileFormat"), "");
       try {
         this.K("DownloadFile");
-        this.o.mA(FileFormat);
+        this.o.HD(FileFormat);
       } finally {
         d();
       }
       // FileData is only written when bytes came back in memory; an empty result leaves FileData
       // unset but still reports success.
-      if (this.o.bb().Length > 0) {
+      if (this.o.e().Length > 0) {
         // The Encoding comparison is case-sensitive, so any value other than exactly "NONE" or
         // "BASE64" writes no FileData.
         if (item.EU("Encoding").Equals("NONE")) {
-          item.Ej("FileData", lM.UX(this.o.bb()));
+          item.Ej("FileData", lM.UX(this.o.e()));
         } else if (item.EU("Encoding").Equals("BASE64")) {
-          item.Ej("FileData", lM.UK(this.o.bb()));
+          item.Ej("FileData", lM.UK(this.o.e()));
         }
       }
       item.Ej("Success", "TRUE");

@@ -12,11 +12,11 @@ namespace rgo150k {
 
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("Id"));
+      this.o.S(item.EU("Id"));
       try {
         // Restores a trashed resource by Id; "Success" is only written if NK() does not throw.
         this.K("RestoreFromTrash");
-        this.o.NK();
+        this.o.iN();
       } finally {
         d();
       }

@@ -42,68 +42,68 @@ namespace rgo150k {
     public void N(ru item) {
       W(item);
       if (!lM.ml(item.EU("IncludeFiles"))) {
-        // IncludeFiles and MaxResults go through the same mx() setting as "name=value" text, e.g.
+        // IncludeFiles and MaxResults go through the same Nb() setting as "name=value" text, e.g.
         // "MaxResults=50".
-        this.o.mx("IncludeFiles=" + item.EU("IncludeFiles"));
+        this.o.Nb(new XlJ("IncludeFiles=" + item.EU("IncludeFiles")));
       }
 
       if (!lM.ml(item.EU("MaxResults"))) {
-        this.o.mx("MaxResults=" + item.EU("MaxResults"));
+        this.o.Nb(new XlJ("MaxResults=" + item.EU("MaxResults")));
       }
 
       if (!lM.ml(item.EU("NextPageToken"))) {
-        this.o.mt(item.EU("NextPageToken"));
+        this.o.F(item.EU("NextPageToken"));
       }
 
       if (!lM.ml(item.EU("Query"))) {
-        this.o.Y("q", item.EU("Query"));
+        this.o.d("q", item.EU("Query"));
       }
 
       try {
         this.K("ListResources");
-        // A non-empty Id fetches that one resource through mp(); otherwise bv() lists every
+        // A non-empty Id fetches that one resource through Hl(); otherwise iQ() lists every
         // resource the filters allow.
         if (!lM.ml(item.EU("Id"))) {
-          this.o.mp(item.EU("Id"));
+          this.o.Hl(item.EU("Id"));
         } else {
-          this.o.bv();
+          this.o.iQ();
         }
-        for (int i = 0; i < this.o.m(); i++) {
-          this.o.mG(i);
-          item.Ej("Id", this.o.bR());
-          item.Ej("Title", this.o.bg());
-          item.Ej("Description", this.o.bN());
-          item.Ej("Formats", this.o.bp());
-          item.Ej("Extension", this.o.bl());
-          item.Ej("MIMEType", this.o.bC());
-          item.Ej("CreatedDate", this.o.ba());
-          item.Ej("ModifiedDate", this.o.bD());
+        for (int i = 0; i < this.o.K(); i++) {
+          this.o.x(i);
+          item.Ej("Id", this.o.Pd());
+          item.Ej("Title", this.o.PV());
+          item.Ej("Description", this.o.Ps());
+          item.Ej("Formats", this.o.PQ());
+          item.Ej("Extension", this.o.Pi());
+          item.Ej("MIMEType", this.o.Po());
+          item.Ej("CreatedDate", this.o.L());
+          item.Ej("ModifiedDate", this.o.Pj());
           // Size is formatted by lM.mX before output.
-          item.Ej("Size", lM.mX(this.o.by()));
-          item.Ej("Owners", this.o.bx());
+          item.Ej("Size", lM.mX(this.o.PL()));
+          item.Ej("Owners", this.o.PK());
           // The folder flag is an integer where 0 means FALSE and any other value means TRUE.
-          item.Ej("Folder", (this.o.bO() == 0) ? "FALSE" : "TRUE");
-          item.Ej("Starred", lM.mV(this.o.bj()));
-          item.Ej("Restricted", lM.mV(this.o.bU()));
-          item.Ej("Hidden", lM.mV(this.o.bK()));
-          item.Ej("Trashed", lM.mV(this.o.bH()));
-          item.Ej("Viewed", lM.mV(this.o.bq()));
-          item.Ej("ETag", this.o.bf());
-          item.Ej("NextPageToken", this.o.bS());
+          item.Ej("Folder", (this.o.Pw() == 0) ? "FALSE" : "TRUE");
+          item.Ej("Starred", lM.mV(this.o.PN()));
+          item.Ej("Restricted", lM.mV(this.o.Pr()));
+          item.Ej("Hidden", lM.mV(this.o.Pa()));
+          item.Ej("Trashed", lM.mV(this.o.Pu()));
+          item.Ej("Viewed", lM.mV(this.o.Pc()));
+          item.Ej("ETag", this.o.PP());
+          item.Ej("NextPageToken", this.o.V());
           // Parent entries come in pairs: for each index, an Id and its is-root flag are appended
           // together, so the two lists stay aligned.
-          for (int pindex = 0; pindex < this.o.bT(); pindex++) {
-            item.Ej("ParentIds#", this.o.my(pindex));
-            item.Ej("ParentIsRoot#", lM.mV(this.o.mJ(pindex)));
+          for (int pindex = 0; pindex < this.o.B().r(); pindex++) {
+            item.Ej("ParentIds#", ((XGq)this.o.B().r(pindex)).H());
+            item.Ej("ParentIsRoot#", lM.mV(((XGq)this.o.B().r(pindex)).g()));
           }
 
           // A folder's children come from its children list, asked for while the credentials are set.
-          if (this.o.bO() != 0) {
+          if (this.o.Pw() != 0) {
             this.o.ListChildren();
           }
-          for (int cindex = 0; cindex < this.o.ChildCount(); cindex++) {
-            item.Ej("ChildIds#", this.o.ChildId(cindex));
-            item.Ej("ChildLinks#", this.o.ChildLink(cindex));
+          for (int cindex = 0; cindex < this.o.Children().r(); cindex++) {
+            item.Ej("ChildIds#", ((XGv)this.o.Children().r(cindex)).W());
+            item.Ej("ChildLinks#", ((XGv)this.o.Children().r(cindex)).K());
           }
 
           item.kX();

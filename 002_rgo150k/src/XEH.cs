@@ -21,25 +21,25 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("ResourceId"));
-      this.o.A(item.EU("PermissionId"));
+      this.o.S(item.EU("ResourceId"));
+      this.o.HF(item.EU("PermissionId"));
       string Type = item.EU("Type");
       if (YY.K(Type, "USER")) {
-        this.o.mb(0);
+        this.o.HK(0);
       } else if (YY.K(Type, "GROUP")) {
-        this.o.mb(1);
+        this.o.HK(1);
       } else if (YY.K(Type, "DOMAIN")) {
-        this.o.mb(2);
+        this.o.HK(2);
       } else if (YY.K(Type, "ANYONE")) {
-        this.o.mb(3);
+        this.o.HK(3);
       }
 
       // A missing AdditionalRole is sent as "", so any additional role not given is cleared rather
       // than left as it was.
-      this.o.x(lM.aa(item.EU("AdditionalRole"), ""));
+      this.o.HW(lM.aa(item.EU("AdditionalRole"), ""));
       try {
         this.K("UpdatePermission");
-        this.o.NS();
+        this.o.ic();
       } finally {
         d();
       }

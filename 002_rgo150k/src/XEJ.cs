@@ -15,12 +15,12 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("Id"));
+      this.o.S(item.EU("Id"));
       try {
         // d() runs in the finally block even when bI() throws, so cleanup does not depend on the
         // call succeeding.
         this.K("DeleteResource");
-        this.o.bI();
+        this.o.id();
       } finally {
         d();
       }

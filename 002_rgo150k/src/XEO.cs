@@ -1,10 +1,10 @@
 namespace rgo150k{
 	/// <summary>
-	/// Base of the Drive file operations: W sets up the Drive component o from the item (access
+	/// Base of the Drive file operations: W sets up the Drive client o from the item (access
 	/// token and timeout), K names the operation being run and d ends it.
 	/// </summary>
 	internal abstract class XEO{
-		protected internal DriveFacade o;
+		protected internal XGO o;
 
 		protected internal string r="<input name=OAuthAccessToken desc='The OAuth access token; the connection gives it when the statement does not.' />";
 
@@ -15,9 +15,9 @@ namespace rgo150k{
 			if(lM.ml(token)){
 				throw XEC.d("Google Drive Exception", "You must supply the OAuthAccessToken.");
 			}
-			o=new DriveFacade();
-			o.Authorize("Bearer "+token);
-			o.Timeout(lM.L(item.EU("Timeout"), 60));
+			o=new XGO(null,null);
+			((XIb)o).F("Bearer "+token);
+			o.Nj(lM.L(item.EU("Timeout"), 60));
 		}
 
 		protected internal void K(string name){
@@ -28,7 +28,7 @@ namespace rgo150k{
 		/// Ends the operation: the component keeps its results but no longer its credentials.
 		/// </summary>
 		protected internal void d(){
-			o.Authorize("");
+			((XIb)o).F("");
 			operation="";
 		}
 	}

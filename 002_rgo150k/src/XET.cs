@@ -16,10 +16,10 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("Id"));
+      this.o.S(item.EU("Id"));
       try {
         this.K("MovetoTrash");
-        this.o.bZ();
+        this.o.ir();
       } finally {
         d();
       }

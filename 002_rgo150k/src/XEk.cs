@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 
 namespace rgo150k {
   class XEk : XEO, qA {
@@ -29,34 +30,36 @@ namespace rgo150k {
     public void N(ru item) {
       W(item);
       if (!lM.ml(item.EU("Description"))) {
-        this.o.mC(item.EU("Description"));
+        this.o.J(item.EU("Description"));
       }
 
       if (!lM.ml(item.EU("MIMEType"))) {
-        this.o.mQ(item.EU("MIMEType"));
+        this.o.HT(item.EU("MIMEType"));
       }
 
-      this.o.mo(lM.C(item.EU("Starred"), false));
-      this.o.mI(lM.C(item.EU("Restricted"), false));
-      this.o.mD(lM.C(item.EU("Hidden"), false));
+      this.o.HN(lM.C(item.EU("Starred"), false));
+      this.o.HH(lM.C(item.EU("Restricted"), false));
+      this.o.HU(lM.C(item.EU("Hidden"), false));
       // ConvertDocument defaults to false, so the file keeps its own format unless the caller asks
       // for conversion.
-      this.o.C(lM.C(item.EU("ConvertDocument"), false));
+      this.o.W(lM.C(item.EU("ConvertDocument"), false));
       // The check uses the key "Parents" but the loop reads the "parents" list, adding one parent
       // per indexed value.
       if (!lM.ml(item.EU("Parents"))) {
         for (int i = 0; i < item.ED("parents"); i++) {
-          this.o.mL(item.Eb("parents", i));
+          XGq parent = new XGq();
+          parent.d(item.Eb("parents", i));
+          this.o.B().Add(parent);
         }
       }
 
       if (!lM.ml(item.EU("LocalFile"))) {
-        this.o.L(item.EU("LocalFile"));
+        this.o.HJ(item.EU("LocalFile"));
       } else if (!lM.ml(item.EU("FileData"))) {
         if (item.EU("Encoding").Equals("NONE")) {
-          this.o.mN(item.EU("FileData"));
+          this.o.B(Encoding.UTF8.GetBytes(item.EU("FileData")));
         } else if (item.EU("Encoding").Equals("BASE64")) {
-          this.o.mN(lM.Uj(item.EU("FileData")));
+          this.o.B(lM.Uj(item.EU("FileData")));
         }
       } else {
         throw XEC.d("Google Drive Exception", "You must specify either the LocalFile path or FileData.");
@@ -64,7 +67,7 @@ namespace rgo150k {
       String id = "";
       try {
         this.K("UploadFile");
-        id = this.o.mw(item.EU("Title"));
+        id = this.o.Hi(item.EU("Title"));
       } finally {
         d();
       }

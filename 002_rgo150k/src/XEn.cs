@@ -27,49 +27,49 @@ namespace rgo150k {
       W(item);
       // A page token is only forwarded when supplied, so the first call starts at the first page.
       if (!lM.ml(item.EU("NextPageToken"))) {
-        this.o.mV(item.EU("NextPageToken"));
+        this.o.K(item.EU("NextPageToken"));
       }
-      this.o.mh(item.EU("ResourceId"));
+      this.o.S(item.EU("ResourceId"));
       try {
         this.K("ListPermissions");
-        this.o.bm();
+        this.o.ia();
       } finally {
         d();
       }
-      for (int i = 0; i < this.o.C(); i++) {
-        this.o.z(i);
+      for (int i = 0; i < this.o.PF(); i++) {
+        this.o.HM(i);
         item.Ej("ResourceId", item.EU("ResourceId"));
-        item.Ej("PermissionId", this.o.g());
+        item.Ej("PermissionId", this.o.Pe());
         string Role = "";
         // Role codes map 0, 1, 2 to READER, WRITER, OWNER; any other code leaves Role empty.
-        if (this.o.O() == 0) {
+        if (this.o.PX() == 0) {
           Role = "READER";
-        } else if (this.o.O() == 1) {
+        } else if (this.o.PX() == 1) {
           Role = "WRITER";
-        } else if (this.o.O() == 2) {
+        } else if (this.o.PX() == 2) {
           Role = "OWNER";
         }
 
         string Type = "";
         // Type codes map 0 to 3 to USER, GROUP, DOMAIN, ANYONE, matching the codes set when a
         // permission is updated; other codes give an empty Type.
-        if (this.o.e() == 0) {
+        if (this.o.PB() == 0) {
           Type = "USER";
-        } else if (this.o.e() == 1) {
+        } else if (this.o.PB() == 1) {
           Type = "GROUP";
-        } else if (this.o.e() == 2) {
+        } else if (this.o.PB() == 2) {
           Type = "DOMAIN";
-        } else if (this.o.e() == 3) {
+        } else if (this.o.PB() == 3) {
           Type = "ANYONE";
         }
 
         item.Ej("Role", Role);
         item.Ej("Type", Type);
-        item.Ej("Value", this.o.I());
-        item.Ej("AdditionalRoles", this.o.S());
-        item.Ej("ETag", this.o.x());
+        item.Ej("Value", this.o.Py());
+        item.Ej("AdditionalRoles", this.o.Ph());
+        item.Ej("ETag", this.o.PG());
         // The next-page token is repeated on every row, so callers can read it from any row.
-        item.Ej("NextPageToken", this.o.H());
+        item.Ej("NextPageToken", this.o.F());
         item.kX();
       }
     }

@@ -17,13 +17,13 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("ResourceId"));
-      this.o.A(item.EU("PermissionId"));
+      this.o.S(item.EU("ResourceId"));
+      this.o.HF(item.EU("PermissionId"));
       try {
         // The finally block runs d() whether or not the call throws, so any exception from bw()
         // still reaches the caller.
         this.K("DeletePermission");
-        this.o.bw();
+        this.o.iw();
       } finally {
         d();
       }

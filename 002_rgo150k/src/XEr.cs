@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 
 namespace rgo150k {
   class XEr : XEO, qA {
@@ -27,43 +28,43 @@ namespace rgo150k {
     /// </summary>
     public void N(ru item) {
       W(item);
-      this.o.mh(item.EU("Id"));
+      this.o.S(item.EU("Id"));
       if (!lM.ml(item.EU("Title"))) {
-        this.o.mS(item.EU("Title"));
+        this.o.HQ(item.EU("Title"));
       }
 
       if (!lM.ml(item.EU("Description"))) {
-        this.o.mC(item.EU("Description"));
+        this.o.J(item.EU("Description"));
       }
 
       if (!lM.ml(item.EU("MIMEType"))) {
-        this.o.mQ(item.EU("MIMEType"));
+        this.o.HT(item.EU("MIMEType"));
       }
 
       // Every flag defaults to false when the input is empty, so an update with no flags given
       // clears all four.
-      this.o.mo(lM.C(item.EU("Starred"), false));
-      this.o.mI(lM.C(item.EU("Restricted"), false));
-      this.o.mD(lM.C(item.EU("Hidden"), false));
-      this.o.mf(lM.C(item.EU("Viewed"), false));
+      this.o.HN(lM.C(item.EU("Starred"), false));
+      this.o.HH(lM.C(item.EU("Restricted"), false));
+      this.o.HU(lM.C(item.EU("Hidden"), false));
+      this.o.HV(lM.C(item.EU("Viewed"), false));
       // A local path takes precedence over FileData; with neither, the update fails before any
       // request is made.
       if (!lM.ml(item.EU("LocalFile"))) {
-        this.o.L(item.EU("LocalFile"));
+        this.o.HJ(item.EU("LocalFile"));
       } else if (!lM.ml(item.EU("FileData"))) {
         // With FileData, the match on Encoding is case-sensitive: "NONE" passes the text as-is,
         // "BASE64" decodes it first, and any other value sets no content.
         if (item.EU("Encoding").Equals("NONE")) {
-          this.o.mN(item.EU("FileData"));
+          this.o.B(Encoding.UTF8.GetBytes(item.EU("FileData")));
         } else if (item.EU("Encoding").Equals("BASE64")) {
-          this.o.mN(lM.Uj(item.EU("FileData")));
+          this.o.B(lM.Uj(item.EU("FileData")));
         }
       } else {
         throw XEC.d("Google Drive Exception", "You must specify either the LocalFile path or FileData.");
       }
       try {
         this.K("UpdateResource");
-        this.o.NC();
+        this.o.iu();
       } finally {
         d();
       }
