@@ -71,7 +71,7 @@ namespace rqo150v
 		}
 
 		// the search, get and delete operations of an entity (qbSearch<Entity>, qbGet<Entity>,
-		// qbDelete<Entity>) and of any kind (qbSearchEntities, qbGet, qbDelete, and the deleted rows)
+		// qbDelete<Entity>) and of any kind (qbSearchEntities, qbGet, qbDelete, qbAdd, and the deleted rows)
 		private static Dk b(string name)
 		{
 			if (a(name, "qbSearchDeletedEntities"))
@@ -89,6 +89,10 @@ namespace rqo150v
 			if (a(name, "qbDelete"))
 			{
 				return new QBDeleteEntity(null);
+			}
+			if (a(name, "qbAdd"))
+			{
+				return new QBAddEntity();
 			}
 			foreach (string verb in new string[] { "qbSearch", "qbGet", "qbDelete" })
 			{

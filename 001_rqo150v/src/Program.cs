@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 
 namespace rqo150v
 {
@@ -57,6 +58,7 @@ namespace rqo150v
 			tu input = new tE();
 			tk items = new tk();
 			tu connection = items.a("_connection");
+			tu query = items.a("_query");
 			for (int i = 1; i < args.Length; i++)
 			{
 				int eq = args[i].IndexOf('=');
@@ -70,6 +72,11 @@ namespace rqo150v
 				{
 					connection.dK(name, value);
 				}
+				else if (!Regex.IsMatch(op.o(), "name\\s*=\\s*['\"]" + Regex.Escape(name.Split('#')[0]) + "#?['\"]", RegexOptions.IgnoreCase))
+				{
+					// an input the operation does not take itself: a column of the table it runs on
+					query.dK("column#", name.Split('#')[0]);
+				}
 				input.dK(name, value);
 			}
 			// the settings as the connection string the operations read as conn
@@ -80,7 +87,9 @@ namespace rqo150v
 			}
 			// what the statement layer gives each run: the hash codes that key its caches
 			connection.dK("_hashcode", settings.GetHashCode().ToString());
-			items.a("_query").dK("_hashcode", string.Join(" ", args).GetHashCode().ToString());
+			query.dK("_hashcode", string.Join(" ", args).GetHashCode().ToString());
+			// and the table the run is on
+			query.dK("table", input.dv("tablename") ?? input.dv("entityname"));
 			op.K(new ly(input, items, this));
 		}
 
