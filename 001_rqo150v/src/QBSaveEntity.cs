@@ -146,6 +146,15 @@ namespace rqo150v
 			info.du("<input name='objecttype'      desc='The type of object. For instance, KnownTransaction, KnownList, LineItem, List, Transaction, OtherCollection.' value='KnownList, KnownTransaction, LineItem, List, Transaction, OtherCollection' required='true' />");
 			info.du("<input name='conn'            desc='The connection property.' />");
 			info.du("<input name='tablename'       desc='Optional input in case the table name is different from the entity name.' />");
+			info.du("<input name='linekey'         desc='The key of the lines, for the object type LineItem.' />");
+			info.du("<input name='listtype'        desc='List or Txn, for the object type OtherCollection.' />");
+			info.du("<input name='qbcollections#'  desc='The columns that begin with one of these are the N-th of a collection by their N-th value.' />");
+			info.du("<input name='aggregatecolumns' desc='The aggregate columns, comma-separated.' />");
+			info.du("<input name='childtables'     desc='The child tables of the aggregate columns, comma-separated.' />");
+			info.du("<input name='childlinekeys'   desc='The line keys of the child tables, comma-separated.' />");
+			info.du("<input name='customfields'    desc='The custom fields, as CustomField elements of a Name and a Value.' />");
+			info.du("<input name='pseudocolumns'   desc='The pseudo columns to echo on every row.' />");
+			info.du("<input name='renameoutputs'   desc='Pairs of an output and its new name, comma-separated.' />");
 			info.du("<input name='*'               desc='Inputs may vary for various operations.' />");
 			info.du("<output name='id'             desc='Id of the returned entity.' />");
 			info.du("<output name='*'              desc='Entities may be returned with many values.' />");

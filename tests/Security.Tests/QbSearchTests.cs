@@ -171,6 +171,17 @@ namespace Security.Tests
 			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbEngineTests.Rows()))).Message);
 		}
 
+		[Fact]
+		public void SaveEntityAddsToATableWithoutAnOperationOfItsOwn()
+		{
+			Start("QBSaveEntity", "entityname=Class", "objecttype=List", "Name=Consulting");
+			Start("QBSaveEntity", "entityname=Class", "objecttype=List", "Name=Audits", "ParentRef/FullName=Consulting");
+			Assert.Equal(new[] { "Consulting", "Consulting:Audits" }, Values(Start("Fym", "entityname=Class", "objecttype=List", "querytype=Class"), "qb:fullname"));
+			Add("Customer", "<Name>Ann</Name>");
+			string[] charge = Values(Start("QBSaveEntity", "entityname=Charge", "objecttype=Transaction", "CustomerRef/FullName=Ann", "Amount=5"), "qb:id");
+			Assert.Equal(charge, Values(Start("Fym", "entityname=Charge", "objecttype=Transaction", "querytype=Charge"), "qb:id"));
+		}
+
 		private static FHy Query(int type, string version)
 		{
 			FHy q = new FHy(null, null);
