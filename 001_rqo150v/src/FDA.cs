@@ -283,15 +283,8 @@ namespace rqo150v
 					}
 					else if (!Hu.Fo(lineId)) {
 						handledLineIds += lineId + ",";
-						int j;
-						for (j = 0; j < lineIds.Length; j++) {
-							if (lineIds[j].Equals(lineId)) {
-								index = j;
-								break;
-							}
-						}
-
-						if (j == lineIds.Length) {
+						index = Find(memo.gg(), memo.ma, lineId);
+						if (index < 0) {
 							throw new Hk("The line item of lineid " + lineId + " can not be found.");
 						}
 					}

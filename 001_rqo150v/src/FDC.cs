@@ -135,9 +135,8 @@ namespace rqo150v {
 		private void ApplyLineItems(lF request, yWB deposit) {
 			String[] existingLineIds = null;
 			Int32 lineCount = 0;
-			// In update mode the existing line ids are captured before any change, so later
-			// lookups and the absent-line sweep see the original lines even after adds and
-			// deletes.
+			// In update mode the existing line ids are captured before any change, so the
+			// absent-line sweep sees the original lines even after adds and deletes.
 			if (dM() == 1) {
 				existingLineIds = new String[deposit.t()];
 				for (int idx = 0; idx < deposit.t(); idx++) {
@@ -195,15 +194,9 @@ namespace rqo150v {
 							// Every named line is recorded with a trailing comma, giving a list
 							// like "12,15," for the absent-line check.
 							processedLineIds = processedLineIds + lineId + ",";
-							int pos = 0;
-							for (; pos < existingLineIds.Length; pos++) {
-								if (existingLineIds[pos].Equals(lineId)) {
-									target = pos;
-									break;
-								}
-							}
-							if (pos == existingLineIds.Length) {
-								// A lineid missing from the original lines is an error, not an
+							target = Find(deposit.t(), deposit.S, lineId);
+							if (target < 0) {
+								// A lineid missing from the current lines is an error, not an
 								// implicit add.
 								throw new Hk("The line item of lineid " + lineId + " can not be found.");
 							}
@@ -277,7 +270,7 @@ namespace rqo150v {
 							for (int line = 0; line < deposit.t(); line++) {
 								// Lines are matched by current position, since earlier deletes
 								// shift indexes.
-								if (existingId.Equals(deposit.lk(line))) {
+								if (existingId.Equals(deposit.S(line))) {
 									deposit.Y(line);
 									break;
 								}

@@ -254,14 +254,8 @@ namespace rqo150v {
                         estimate.m();
                     } else if (!Hu.Fo(lineId)) {
                         touchedLineIds = touchedLineIds + lineId + ",";
-                        int search;
-                        for (search = 0; search < existingLineIds.Length; search++) {
-                            if (existingLineIds[search].Equals(lineId)) {
-                                targetIndex = search;
-                                break;
-                            }
-                        }
-                        if (search == existingLineIds.Length)
+                        targetIndex = Find(estimate.a(), estimate.a, lineId);
+                        if (targetIndex < 0)
                             throw new Hk("The line item of lineid " + lineId + " can not be found.");
                     } else
                         throw new Hk("The itemlineid must be specified for update or delete line items.");

@@ -371,15 +371,8 @@ namespace rqo150v
                         if (!Hu.Fo(sItemLineId))
                         {
                             sLineItemIdToDel = sLineItemIdToDel + sItemLineId + ",";
-                            for (index = 0; index < arrLineItemIds.Length; index++)
-                            {
-                                if (arrLineItemIds[index].Equals(sItemLineId))
-                                {
-                                    nLineItemId = index;
-                                    break;
-                                }
-                            }
-                            if (index == arrLineItemIds.Length)
+                            nLineItemId = Find(arInvoice.cs(), arInvoice.B, sItemLineId);
+                            if (nLineItemId < 0)
                                 throw new Hk("The line item of lineid " + sItemLineId + " can not be found.");
                         }
                         else

@@ -451,6 +451,13 @@ namespace rqo150v
 				rq.D(); // need to clear earnings out
 			}
 
+			// The ids (the positions as read) of the entries, kept in step with the edits below.
+			System.Collections.Generic.List<string> ids = new System.Collections.Generic.List<string>();
+			for (int n = 0; n < rq.U(); n++)
+			{
+				ids.Add(n.ToString());
+			}
+
 			// 2. Loop through the corresponding fields and call the Employeerq method.
 			for (int ii = 0; ii < iCnt; ii++)
 			{
@@ -462,8 +469,8 @@ namespace rqo150v
 				string earningsbehavior = dt.sq("earningsbehavior", ii);
 
 				// The entry index defaults to the loop position. ADD replaces it with the index of
-				// the newly appended entry, and UPDATE or DELETE replace it with the parsed
-				// earningsid.
+				// the newly appended entry, and UPDATE or DELETE replace it with the index of the
+				// entry of that earningsid.
 				int ieid = ii;
 				if (dM() == 1)
 				{
@@ -482,22 +489,14 @@ namespace rqo150v
 					{
 						ieid = rq.U();
 						rq.Y();
+						ids.Add(null);
 					}
 					else if (!Hu.Fo(earningsid))
 					{
-						// -1 stays in place when earningsid is not an integer, so a parse failure
-						// and an out-of-range id end in the same error.
-						int it = -1;
-						try
-						{
-							it = int.Parse(earningsid);
-							ieid = it;
-						}
-						catch (System.Exception) { }
-
-						// Only ids from 0 up to one less than the current number of entries are
-						// accepted. With 3 entries, ids 0 to 2 pass and 3 is rejected.
-						if (it == -1 || it >= rq.U())
+						// Only the ids of the entries as read that are still there are accepted.
+						// With 3 entries, ids 0 to 2 pass and 3 is rejected.
+						ieid = Find(ids.Count, n => ids[n], earningsid);
+						if (ieid < 0)
 						{
 							throw new Hk("The earningsid " + earningsid +
 								" is not a proper id.");
@@ -514,6 +513,7 @@ namespace rqo150v
 					if (earningsbehavior.ToUpper().Equals("DELETE"))
 					{
 						rq.g(ieid);
+						ids.RemoveAt(ieid);
 						continue;
 					}
 				}

@@ -558,16 +558,10 @@ internal class FuA : Fyi{
 				// If not adding a new line, checking if being updated at least.
 				else if(!Hu.Fo(lineId)) {
 					updatedIds += lineId + ",";
-					int j;
-					for(j = 0; j < existingLineIds.Length; j++) {
-						if(existingLineIds[j].Equals(lineId)) {
-							index = j;
-							break;
-						}
-					}
+					index = Find(order.f(), order.R, lineId);
 
 		// If the associated line item doesn't exist, error.
-					if(j == existingLineIds.Length) throw new Hk("The line item of lineid " + lineId + " can not be found.");
+					if(index < 0) throw new Hk("The line item of lineid " + lineId + " can not be found.");
 
 		}
 

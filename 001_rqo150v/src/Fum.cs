@@ -492,15 +492,8 @@ namespace rqo150v
 						if (!(Hu.Fo(lineId)))
 						{
 							processedLineIds = processedLineIds + lineId + ",";
-							for (j = 0; j < existingLineIds.Length; j++)
-							{
-								if (existingLineIds[j].Equals(lineId))
-								{
-									lineIndex = j;
-									break;
-								}
-							}
-							if (j == existingLineIds.Length)
+							lineIndex = Find(order.a(), order.J, lineId);
+							if (lineIndex < 0)
 							{
 								throw new Hk("The line item of lineid " + lineId + " can not be found.");
 							}

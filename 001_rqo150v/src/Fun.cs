@@ -400,9 +400,8 @@ namespace rqo150v
 			int itemCount = 0;
 			if (this.dM() == 1)
 			{
-				// The line ids are captured before any line is added or deleted. Lookups by line
-				// id therefore run against the receipt as it was loaded, not as it is being
-				// edited.
+				// The line ids are captured before any line is added or deleted, for the
+				// absent-lines check.
 				lineIds = new string[receipt.O()];
 				for (int i = 0; i < receipt.O(); i++)
 				{
@@ -512,18 +511,8 @@ namespace rqo150v
 						// Every id appended here is followed by a comma, which is the format the
 						// absent-lines check below relies on.
 						updatedLineIds = updatedLineIds + lineId + ",";
-						int j;
-						for (j = 0; j < lineIds.Length; j++)
-						{
-							if (lineIds[j].Equals(lineId))
-							{
-								index = j;
-								break;
-							}
-						}
-						// The search loop only reaches lineIds.Length when no break happened, so
-						// this means the id matched no line that existed before the edits began.
-						if (j == lineIds.Length)
+						index = Find(receipt.O(), receipt.ap, lineId);
+						if (index < 0)
 						{
 							throw new Hk("The line item of lineid " + lineId + " can not be found.");
 						}

@@ -39,9 +39,8 @@ namespace rqo150v{
 			int count = request.sC("appliedtorefid");
 			int i;
 			if(dM() == 1){
-				// The ref ids are captured before any entries are added or removed, so lookups and
-				// the absent-line pass below see the payment as it was loaded, not as it is being
-				// changed.
+				// The ref ids are captured before any entries are added or removed, so the
+				// absent-line pass below sees the payment as it was loaded.
 				existingIds = new string[payment.c()];
 				for(i = 0; i < payment.c(); i ++){
 					existingIds[i] = payment.a(i);
@@ -67,24 +66,18 @@ namespace rqo150v{
 						throw new Hk("The appliedto_behavior must be specified for Update items.");
 					}
 					if(behavior.ToUpper().Equals("ADD")){
+						index = payment.c();
 						payment.i();
 					}else{
 						// The ids are joined with a trailing comma and later tested with IndexOf,
 						// which is a substring test. So an existing id that appears inside a
 						// longer updated id also counts as updated.
 						updatedIds += refId + ",";
-						int j;
-						for(j = 0; j < existingIds.Length; j ++){
-							if(existingIds[j].Equals(refId)){
-								index = j;
-								break;
-							}
-						}
-						// If no existing entry has this ref id, a new entry is appended and the
-						// index points at it. For example, with 3 existing entries the new one is
-						// at index 3.
-						if(j == existingIds.Length){
-							index = j;
+						index = Find(payment.c(), payment.a, refId);
+						// If no entry has this ref id, a new entry is appended and the index
+						// points at it. For example, with 3 entries the new one is at index 3.
+						if(index < 0){
+							index = payment.c();
 							payment.i();
 						}
 					}

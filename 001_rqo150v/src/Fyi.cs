@@ -221,6 +221,22 @@ namespace rqo150v
 		}
 
 		/// <summary>
+		/// The index of the line of an id among the current lines (their count and the id of each), or
+		/// -1 when none has it.
+		/// </summary>
+		protected internal static int Find(int count, System.Func<int, string> id, string lineId)
+		{
+			for (int index = 0; index < count; index++)
+			{
+				if (id(index) == lineId)
+				{
+					return index;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
 		/// An amount as qbXML writes it.
 		/// </summary>
 		protected internal string J(double amount)

@@ -341,14 +341,7 @@ namespace rqo150v
 					}
 					else if (!Hu.Fo(lineId))
 					{
-						for (int existing = 0; existing < existingIds.Length; existing++)
-						{
-							if (existingIds[existing].Equals(lineId))
-							{
-								lineIndex = existing;
-								break;
-							}
-						}
+						lineIndex = Find(entry.J(), entry.m, lineId);
 					}
 
 					if (behavior.ToUpper().Equals("DELETE"))

@@ -99,18 +99,6 @@ namespace rqo150v
 			return prefix == "item" ? "item_behavior" : prefix + "behavior";
 		}
 
-		private int Find(QBPurchaseComponent transaction, int kind, string lineId)
-		{
-			for (int index = 0; index < transaction.Count(kind); index++)
-			{
-				if (transaction.Line(kind, index, "LineId") == lineId)
-				{
-					return index;
-				}
-			}
-			throw new Hk("The line item of lineid " + lineId + " can not be found.");
-		}
-
 		private void Lines(lF request, QBPurchaseComponent transaction, int kind, string prefix, string[] inputs)
 		{
 			int count = 0;
@@ -142,7 +130,11 @@ namespace rqo150v
 						{
 							throw new Hk("The " + prefix + "lineid must be specified for update or delete " + prefix + " lines.");
 						}
-						index = Find(transaction, kind, lineId);
+						index = Find(transaction.Count(kind), n => transaction.Line(kind, n, "LineId"), lineId);
+						if (index < 0)
+						{
+							throw new Hk("The line item of lineid " + lineId + " can not be found.");
+						}
 						if (behavior == "DELETE")
 						{
 							transaction.Remove(kind, index);
