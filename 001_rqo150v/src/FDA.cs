@@ -84,8 +84,8 @@ namespace rqo150v
 				memo.GD("IsToBeEmailed=" + Hu.h(context.sw("istobeemailed"), false));
 			}
 
-			if (!Hu.Fo(context.sw(""))) {
-				memo.D(ylo.e(context.sw("")));
+			if (!Hu.Fo(context.sw("includelinkedtxns"))) {
+				memo.D(ylo.e(context.sw("includelinkedtxns")));
 			}
 
 			if (context.sw("istaxincluded") != null) {

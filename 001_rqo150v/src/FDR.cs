@@ -131,8 +131,8 @@ namespace rqo150v {
             try {
                 if (request.sw("referencenumber") != null)
                     estimate.VW(request.sw("referencenumber"));
-                if (!Hu.Fo(request.sw("")))
-                    estimate.Vr("IncludeLinkedTxns=" + request.sw(""));
+                if (!Hu.Fo(request.sw("includelinkedtxns")))
+                    estimate.Vr("IncludeLinkedTxns=" + request.sw("includelinkedtxns"));
                 if (request.sw("date") != null)
                     estimate.Vt(this.n(request.sw("date")));
                 if (request.sw("duedate") != null)
@@ -229,7 +229,7 @@ namespace rqo150v {
                 System.String quantity = request.sq("itemquantity", index);
                 System.String rate = request.sq("itemrate", index);
                 if (!Hu.Fo(rate) && rate.EndsWith("%"))
-                    rate = jz.i(rate, 0, rate.Length);
+                    rate = jz.i(rate, 0, rate.Length - 1);
                 System.String taxCode = request.sq("itemtaxcode", index);
                 System.String taxCodeId = request.sq("itemtaxcodeid", index);
                 System.String amount = request.sq("itemamount", index);

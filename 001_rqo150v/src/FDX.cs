@@ -156,9 +156,9 @@ namespace rqo150v
                 arInvoice.Q(yVar.sw("accountid"));
             }
 
-            if (!Hu.Fo(yVar.sw("")))
+            if (!Hu.Fo(yVar.sw("includelinkedtxns")))
             {
-                arInvoice.n(ylo.e(yVar.sw("")));
+                arInvoice.n(ylo.e(yVar.sw("includelinkedtxns")));
             }
 
             if (!Hu.Fo(yVar.sw("istobeemailed")))

@@ -436,7 +436,7 @@ internal class FuA : Fyi{
 			if(data.sw("taxitem")!=null) order.Ue(data.sw("taxitem"));
 			if(data.sw("taxitemid")!=null) order.Um(data.sw("taxitemid"));
 			if(data.sw("other")!=null) order.PZ(data.sw("other"));
-			if(!Hu.Fo(data.sw(""))) order.n(ylo.e(data.sw("")));
+			if(!Hu.Fo(data.sw("includelinkedtxns"))) order.n(ylo.e(data.sw("includelinkedtxns")));
 			if(!Hu.Fo(data.sw("istobeprinted"))) order.h(ylo.e(data.sw("istobeprinted")));
 			if(data.sw("shipmethod")!=null) order.UV(data.sw("shipmethod"));
 			if(data.sw("shipmethodid")!=null) order.Us(data.sw("shipmethodid"));

@@ -31,6 +31,11 @@ namespace rqo150v
 				if (args[0] == "connector")
 				{
 					int port = 0, at = args.Length > 1 && int.TryParse(args[1], out port) ? 2 : 1;
+					if (args.Length < at + 2)
+					{
+						Console.Error.WriteLine("usage: rqo150v.exe connector [port] APPNAME PASSWORD [name=value ...]");
+						return 2;
+					}
 					FyR owner = new FyR();
 					FPH server = new FPH(owner, null);
 					owner.Status += (id, message) => Console.WriteLine(message);

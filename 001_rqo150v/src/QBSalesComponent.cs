@@ -165,7 +165,7 @@ namespace rqo150v
 
 		/// <summary>
 		/// Sets a sub-field of a line; naming an item group makes the line a group line (keeping its
-		/// quantity and unit).
+		/// line id, quantity and unit).
 		/// </summary>
 		protected void Line(int index, string subField, string value)
 		{
@@ -173,6 +173,7 @@ namespace rqo150v
 			if (subField.StartsWith("ItemGroup") && line is FRj)
 			{
 				QBLineGroup group = new QBLineGroup(lines, "");
+				group.U("LineId", line.Q("LineId"));
 				group.U("Quantity", line.Q("Quantity"));
 				group.U("UnitOfMeasure", line.Q("UnitOfMeasure"));
 				lines.f()[index] = line = group;

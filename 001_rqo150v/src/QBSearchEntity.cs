@@ -82,7 +82,7 @@ namespace rqo150v
 			{
 				throw new Hk("A query type must be specified.");
 			}
-			int code = Array.IndexOf(kinds, kind);
+			int code = Array.IndexOf(kinds, kind == "StatementCharge" ? "Charge" : kind);
 			if (code < 0 && Array.IndexOf(items, kind) >= 0)
 			{
 				code = 18;
