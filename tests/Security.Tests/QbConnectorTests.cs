@@ -143,5 +143,22 @@ namespace Security.Tests
 			Assert.StartsWith("HTTP/1.0 517 Server Error: ", reply);
 			Assert.Contains("(0x80040400)", reply);
 		}
+
+		[Fact]
+		public void TheStartWithTooFewArgumentsPrintsTheUsage()
+		{
+			TextWriter error = Console.Error;
+			StringWriter usage = new StringWriter();
+			Console.SetError(usage);
+			try
+			{
+				Assert.Equal(2, Program.Main(new[] { "connector", "2080", "app" }));
+			}
+			finally
+			{
+				Console.SetError(error);
+			}
+			Assert.StartsWith("usage: rqo150v.exe connector", usage.ToString());
+		}
 	}
 }

@@ -90,6 +90,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void UpdateReceivePaymentAddsAnAppliedToLine()
+		{
+			Records(Named("Customer", "2-C", "Ann"));
+			string id = Value(Start("qbAddReceivePayment", "customername=Ann", "amount=3", "appliedtorefid#=T-1", "appliedtopaymentamount#=1"), "id");
+			string updated = Start("qbUpdateReceivePayment", "id=" + id, "appliedto_behavior#=ADD", "appliedtorefid#=T-2", "appliedtopaymentamount#=2");
+			Assert.Contains("\nappliedtorefid=T-1\nappliedtorefid=T-2\n", updated);
+		}
+
+		[Fact]
 		public void AddDepositWritesTheDepositAndItsLinesBack()
 		{
 			Records(Named("Customer", "2-C", "Ann") + Named("Account", "1-A", "Checking") + Named("Account", "4-A", "Sales"));
@@ -103,6 +112,15 @@ namespace Security.Tests
 			Assert.Contains("\nitementityid=2-C\n", row);
 			Assert.Matches("\nitemlineid=[0-9A-F]+-[0-9]+\nitemlineid=[0-9A-F]+-[0-9]+\n", row);
 			Assert.Contains("DepositToAccount", Assert.ThrowsAny<Exception>(() => Start("qbAddDeposit", "memo=nowhere")).Message);
+		}
+
+		[Fact]
+		public void UpdateDepositDeletesTheAbsentLines()
+		{
+			Records(Named("Account", "1-A", "Checking") + Named("Account", "4-A", "Sales"));
+			string added = Start("qbAddDeposit", "deposittoaccount=Checking", "itemaccount#=Sales", "itemamount#=100", "itemaccount#=Sales", "itemamount#=20");
+			string updated = Start("qbUpdateDeposit", "id=" + Value(added, "id"), "deleteabsentlines=depositlineitems", "item_behavior#=UPDATE", "itemlineid#=" + Value(added, "itemlineid", 1), "itemamount#=7");
+			Assert.Contains("\nitemcount=1\n", updated);
 		}
 
 		[Fact]

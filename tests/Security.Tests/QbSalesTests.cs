@@ -71,6 +71,13 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void UpdateInvoiceAddsAGroupLine()
+		{
+			string row = Start("qbAddInvoice", "customername=Ann", "itemname#=Consulting");
+			Assert.Contains("\nitemgroup=\nitemgroup=Kit\n", Start("qbUpdateInvoice", "id=" + Value(row, "id"), "item_behavior#=ADD", "itemgroup#=Kit"));
+		}
+
+		[Fact]
 		public void AddCreditMemoTakesTheCustomersAddresses()
 		{
 			Start("qbAddCustomer", "name=Bob", "billingline1=1 Main St", "billingcity=Boston");
@@ -95,6 +102,12 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AddCreditMemoTakesIncludeLinkedTxns()
+		{
+			Assert.Contains("\nincludelinkedtxns=True\n", Start("qbAddCreditMemo", "customername=Ann", "itemname#=Consulting", "includelinkedtxns=true"));
+		}
+
+		[Fact]
 		public void AddEstimateWritesItsMarkupBack()
 		{
 			string row = Start("qbAddEstimate", "customername=Ann", "referencenumber=E-1", "isactive=true", "ponumber=P-7", "itemname#=Consulting", "itemquantity#=2", "itemrate#=50", "itemmarkuprate#=5");
@@ -104,6 +117,12 @@ namespace Security.Tests
 			Assert.Contains("\nitemmarkuprate=5\n", row);
 			Assert.Equal("", Start("qbAddEstimate", "customername=Ann", "itemname#=Travel", "writetofile=" + request));
 			Assert.Contains("<EstimateLineAdd><ItemRef><FullName>Travel</FullName></ItemRef></EstimateLineAdd>", File.ReadAllText(request));
+		}
+
+		[Fact]
+		public void AddEstimateTakesARateWithAPercentSign()
+		{
+			Assert.Contains("\nitemrate=12.5\n", Start("qbAddEstimate", "customername=Ann", "itemname#=Consulting", "itemrate#=12.5%"));
 		}
 
 		[Fact]
@@ -137,6 +156,16 @@ namespace Security.Tests
 			Assert.Contains("\nitemquantity=2\nitemquantity=4\n", updated);
 			Assert.Contains("\nitemmanuallyclosed=True\nitemmanuallyclosed=NotSet\n", updated);
 			Assert.Contains("\neditsequence=2\n", updated);
+		}
+
+		[Fact]
+		public void UpdateSalesOrderDeletesALineThenUpdatesALaterOne()
+		{
+			string row = Start("qbAddSalesOrder", "customername=Ann", "itemname#=Consulting", "itemname#=Travel", "itemname#=Consulting", "itemquantity#=1", "itemquantity#=2", "itemquantity#=3");
+			string updated = Start("qbUpdateSalesOrder", "id=" + Value(row, "id"), "itemlineid#=" + Value(row, "itemlineid"), "item_behavior#=DELETE",
+				"itemlineid#=" + Value(row, "itemlineid", 1), "item_behavior#=UPDATE", "itemquantity#2=7");
+			Assert.Contains("\nitemlineid=" + Value(row, "itemlineid", 1) + "\nitemlineid=" + Value(row, "itemlineid", 2) + "\n", updated);
+			Assert.Contains("\nitemquantity=7\nitemquantity=3\n", updated);
 		}
 
 		[Fact]

@@ -55,6 +55,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void AStatementChargeIsSearchedAsACharge()
+		{
+			Add("Customer", "<Name>Ann</Name>");
+			string id = Add("Charge", "<CustomerRef><FullName>Ann</FullName></CustomerRef><Amount>5.00</Amount>");
+			Assert.Equal(new[] { id }, Values(Start("qbGetStatementCharge", "id=" + id), "qb:id"));
+			Assert.Equal(new[] { id }, Values(Start("Fym", "entityname=StatementCharge", "objecttype=KnownTransaction"), "qb:id"));
+		}
+
+		[Fact]
 		public void PagesFollowRowsAtNext()
 		{
 			Add("Customer", "<Name>A</Name>");
