@@ -84,8 +84,8 @@ namespace rqo150v
 				memo.GD("IsToBeEmailed=" + Hu.h(context.sw("istobeemailed"), false));
 			}
 
-			if (!Hu.Fo(context.sw(""))) {
-				memo.D(ylo.e(context.sw("")));
+			if (!Hu.Fo(context.sw("includelinkedtxns"))) {
+				memo.D(ylo.e(context.sw("includelinkedtxns")));
 			}
 
 			if (context.sw("istaxincluded") != null) {
@@ -283,15 +283,8 @@ namespace rqo150v
 					}
 					else if (!Hu.Fo(lineId)) {
 						handledLineIds += lineId + ",";
-						int j;
-						for (j = 0; j < lineIds.Length; j++) {
-							if (lineIds[j].Equals(lineId)) {
-								index = j;
-								break;
-							}
-						}
-
-						if (j == lineIds.Length) {
+						index = Find(memo.gg(), memo.ma, lineId);
+						if (index < 0) {
 							throw new Hk("The line item of lineid " + lineId + " can not be found.");
 						}
 					}

@@ -156,9 +156,9 @@ namespace rqo150v
                 arInvoice.Q(yVar.sw("accountid"));
             }
 
-            if (!Hu.Fo(yVar.sw("")))
+            if (!Hu.Fo(yVar.sw("includelinkedtxns")))
             {
-                arInvoice.n(ylo.e(yVar.sw("")));
+                arInvoice.n(ylo.e(yVar.sw("includelinkedtxns")));
             }
 
             if (!Hu.Fo(yVar.sw("istobeemailed")))
@@ -371,15 +371,8 @@ namespace rqo150v
                         if (!Hu.Fo(sItemLineId))
                         {
                             sLineItemIdToDel = sLineItemIdToDel + sItemLineId + ",";
-                            for (index = 0; index < arrLineItemIds.Length; index++)
-                            {
-                                if (arrLineItemIds[index].Equals(sItemLineId))
-                                {
-                                    nLineItemId = index;
-                                    break;
-                                }
-                            }
-                            if (index == arrLineItemIds.Length)
+                            nLineItemId = Find(arInvoice.cs(), arInvoice.B, sItemLineId);
+                            if (nLineItemId < 0)
                                 throw new Hk("The line item of lineid " + sItemLineId + " can not be found.");
                         }
                         else

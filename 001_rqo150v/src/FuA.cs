@@ -436,7 +436,7 @@ internal class FuA : Fyi{
 			if(data.sw("taxitem")!=null) order.Ue(data.sw("taxitem"));
 			if(data.sw("taxitemid")!=null) order.Um(data.sw("taxitemid"));
 			if(data.sw("other")!=null) order.PZ(data.sw("other"));
-			if(!Hu.Fo(data.sw(""))) order.n(ylo.e(data.sw("")));
+			if(!Hu.Fo(data.sw("includelinkedtxns"))) order.n(ylo.e(data.sw("includelinkedtxns")));
 			if(!Hu.Fo(data.sw("istobeprinted"))) order.h(ylo.e(data.sw("istobeprinted")));
 			if(data.sw("shipmethod")!=null) order.UV(data.sw("shipmethod"));
 			if(data.sw("shipmethodid")!=null) order.Us(data.sw("shipmethodid"));
@@ -558,16 +558,10 @@ internal class FuA : Fyi{
 				// If not adding a new line, checking if being updated at least.
 				else if(!Hu.Fo(lineId)) {
 					updatedIds += lineId + ",";
-					int j;
-					for(j = 0; j < existingLineIds.Length; j++) {
-						if(existingLineIds[j].Equals(lineId)) {
-							index = j;
-							break;
-						}
-					}
+					index = Find(order.f(), order.R, lineId);
 
 		// If the associated line item doesn't exist, error.
-					if(j == existingLineIds.Length) throw new Hk("The line item of lineid " + lineId + " can not be found.");
+					if(index < 0) throw new Hk("The line item of lineid " + lineId + " can not be found.");
 
 		}
 
