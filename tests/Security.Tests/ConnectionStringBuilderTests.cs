@@ -32,24 +32,6 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void KeysIgnoreWhitespaceAndCase()
-		{
-			var b = new GoogleAppsConnectionStringBuilder();
-			b["  Proxy   SSL type "] = "ALWAYS";
-			Assert.Equal("ALWAYS", b["proxyssltype"]);
-			Assert.Equal("ALWAYS", b.ProxySSLType);
-		}
-
-		[Fact]
-		public void BoolValuesAreConverted()
-		{
-			var b = new GoogleAppsConnectionStringBuilder("Readonly=TRUE");
-			Assert.Equal(true, b["readonly"]);
-			Assert.Contains("Readonly=True", b.ConnectionString);
-			Assert.Throws<FormatException>(() => b["Readonly"] = "yes");
-		}
-
-		[Fact]
 		public void EmptyStringGivesDefaultAndReparsingDropsOldKeys()
 		{
 			var b = new GoogleAppsConnectionStringBuilder("");

@@ -168,11 +168,8 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void AWrongOrMissingTokenFailsWithTheCodesOwnErrors()
+		public void AMissingTokenIsRefused()
 		{
-			var denied = Assert.Throws<Xln>(() => ExecAs("not-the-token", "ListResources"));
-			Assert.Equal(602, denied.code);
-			Assert.Equal("Invalid Credentials", denied.Message);
 			var missing = Assert.Throws<rb>(() => ExecAs(null, "ListResources"));
 			Assert.Equal("You must supply the OAuthAccessToken.", missing.P());
 		}

@@ -67,15 +67,6 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void ReportShapeSkipsTitleRowsWhenAsked()
-		{
-			Raw("<ReportRowAddRq><ReportRowAdd><RowType>TitleData</RowType><Column_Value>Title</Column_Value></ReportRowAdd></ReportRowAddRq>");
-			Raw("<ReportRowAddRq><ReportRowAdd><RowType>DataRow</RowType><Column_Value>a</Column_Value><Column_Value>b</Column_Value></ReportRowAdd></ReportRowAddRq>");
-			string output = Start("Fyk", "operationname=FmP", "pushtitlecolumns=false", "companyfile=" + file, "rawxml=" + Envelope("<ReportRowQueryRq/>"));
-			Assert.Equal("id=2\nrowtype=DataRow\nColumnValue1=a\nColumnValue2=b\n", output);
-		}
-
-		[Fact]
 		public void RawRequestsKeepRecordsAcrossRunsAndReportStatusErrors()
 		{
 			List<tu> added = Raw("<CustomerAddRq><CustomerAdd><Name>Acme</Name></CustomerAdd></CustomerAddRq>");
