@@ -12,7 +12,7 @@ namespace Security.Tests
 	{
 		private static string NewCalendar()
 		{
-			return Assert.Single(DriveServer.Run("INSERT INTO Calendars (Summary) VALUES ('Events')"))["Id"];
+			return Assert.Single(DriveServer.Run("INSERT INTO Calendars (Summary) VALUES (@p0)", "Events"))["Id"];
 		}
 
 		private static string Insert(string calendar, string summary, string start, string end)
@@ -24,7 +24,7 @@ namespace Security.Tests
 		public void InsertedEventsComeBackWithTheirDatesNormalised()
 		{
 			string calendar = NewCalendar();
-			string party = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDateTime, EndDateTime, AttendeesEmails, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES (@p0, 'Party', '2026-12-24', '2026-12-25', 'a@b.c; d@e.f', 'email; popup', '30; 10')", calendar))["Id"];
+			string party = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDateTime, EndDateTime, AttendeesEmails, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", calendar, "Party", "2026-12-24", "2026-12-25", "a@b.c; d@e.f", "email; popup", "30; 10"))["Id"];
 			string meeting = Insert(calendar, "Meeting", "2026-12-01 10:00", "2026-12-01T11:30:00+01:00");
 			var rows = DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0", calendar);
 			Assert.Equal(2, rows.Count);
@@ -41,7 +41,7 @@ namespace Security.Tests
 		public void AllDayEventFalseKeepsMidnightTimes()
 		{
 			string calendar = NewCalendar();
-			string id = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDateTime, EndDateTime, AllDayEvent) VALUES (@p0, 'Night', '2026-12-24', '2026-12-25', 'false')", calendar))["Id"];
+			string id = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDateTime, EndDateTime, AllDayEvent) VALUES (@p0, @p1, @p2, @p3, @p4)", calendar, "Night", "2026-12-24", "2026-12-25", "false"))["Id"];
 			var row = Assert.Single(DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0 AND Id = @p1", calendar, id));
 			Assert.False(row.ContainsKey("StartDate"));
 			Assert.Equal(new[] { "2026-12-24T00:00:00", "FALSE" }, new[] { row["StartDateTime"], row["AllDayEvent"] });
@@ -51,11 +51,11 @@ namespace Security.Tests
 		public void AttendeesAggregateGivesAllAttendeeFields()
 		{
 			string calendar = NewCalendar();
-			var row = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDate, EndDate, AttendeesAggregate) VALUES (@p0, 'Talk', '2026-11-02', '2026-11-03', @p1)", calendar,
+			var row = Assert.Single(DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, Summary, StartDate, EndDate, AttendeesAggregate) VALUES (@p0, @p1, @p2, @p3, @p4)", calendar, "Talk", "2026-11-02", "2026-11-03",
 				"<row><AttendeesEmail>x@y.z</AttendeesEmail><AttendeesOptional>true</AttendeesOptional></row><row><AttendeesEmail>q@r.s</AttendeesEmail></row>"));
 			Assert.Equal("x@y.z; q@r.s", row["AttendeesEmails"]);
 			Assert.Equal("<AttendeesAggregate><row><AttendeesEmail>x@y.z</AttendeesEmail><AttendeesOptional>true</AttendeesOptional></row><row><AttendeesEmail>q@r.s</AttendeesEmail></row></AttendeesAggregate>", row["AttendeesAggregate"]);
-			Assert.Contains("no column named Phone", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, AttendeesAggregate) VALUES (@p0, '<row><Phone>1</Phone></row>')", calendar)).Message);
+			Assert.Contains("no column named Phone", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, AttendeesAggregate) VALUES (@p0, @p1)", calendar, "<row><Phone>1</Phone></row>")).Message);
 		}
 
 		[Fact]
@@ -66,11 +66,11 @@ namespace Security.Tests
 			{
 				Insert(calendar, "Day " + day, "2026-10-0" + day + "T09:00:00Z", "2026-10-0" + day + "T10:00:00Z");
 			}
-			Assert.Equal(5, DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0 AND MaxResults = 2", calendar).Count);
-			var rows = DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND MaxResults = 2 AND MaxItems = 3 AND OrderBy = 'startTime'", calendar);
+			Assert.Equal(5, DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0 AND MaxResults = @p1", calendar, "2").Count);
+			var rows = DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND MaxResults = @p1 AND MaxItems = @p2 AND OrderBy = @p3", calendar, "2", "3", "startTime");
 			Assert.Equal(new[] { "Day 1", "Day 2", "Day 3" }, rows.Select(r => r["Summary"]));
-			Assert.Equal(new[] { "Day 4", "Day 5" }, DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND TimeMin = '2026-10-03T12:00:00Z'", calendar).Select(r => r["Summary"]));
-			Assert.Equal("Day 2", Assert.Single(DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND Query = 'day 2'", calendar))["Summary"]);
+			Assert.Equal(new[] { "Day 4", "Day 5" }, DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND TimeMin = @p1", calendar, "2026-10-03T12:00:00Z").Select(r => r["Summary"]));
+			Assert.Equal("Day 2", Assert.Single(DriveServer.Run("SELECT Summary FROM CalendarEvents WHERE CalendarId = @p0 AND Query = @p1", calendar, "day 2"))["Summary"]);
 		}
 
 		[Fact]
@@ -79,7 +79,7 @@ namespace Security.Tests
 			string calendar = NewCalendar();
 			string keep = Insert(calendar, "Keep", "2026-09-01T09:00:00Z", "2026-09-01T10:00:00Z");
 			string drop = Insert(calendar, "Drop", "2026-09-02T09:00:00Z", "2026-09-02T10:00:00Z");
-			var updated = Assert.Single(DriveServer.Run("UPDATE CalendarEvents SET Summary = 'Kept', Location = 'Room 1' WHERE CalendarId = @p0 AND Id = @p1", calendar, keep));
+			var updated = Assert.Single(DriveServer.Run("UPDATE CalendarEvents SET Summary = @p0, Location = @p1 WHERE CalendarId = @p2 AND Id = @p3", "Kept", "Room 1", calendar, keep));
 			Assert.Equal(new[] { "Kept", "Room 1", "2026-09-01T09:00:00Z" }, new[] { updated["Summary"], updated["Location"], updated["StartDateTime"] });
 			Assert.Single(DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = @p0 AND Id = @p1", calendar, drop));
 			Assert.Equal(new[] { keep }, DriveServer.Run("SELECT Id FROM CalendarEvents WHERE CalendarId = @p0", calendar).Select(r => r["Id"]));
@@ -89,9 +89,9 @@ namespace Security.Tests
 		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
-			Assert.Contains("must specify the Id (event Id) of the event you want to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE CalendarEvents SET Summary = 'x' WHERE CalendarId = 'c'")).Message);
-			Assert.Contains("must specify the Id (event Id) of the event you want to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = 'c'")).Message);
-			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES ('c', 'email; popup', '10')")).Message);
+			Assert.Contains("must specify the Id (event Id) of the event you want to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE CalendarEvents SET Summary = @p0 WHERE CalendarId = @p1", "x", "c")).Message);
+			Assert.Contains("must specify the Id (event Id) of the event you want to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = @p0", "c")).Message);
+			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES (@p0, @p1, @p2)", "c", "email; popup", "10")).Message);
 			Assert.Contains("either specify the Email in the connection string or the calendar Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM CalendarEvents")).Message);
 		}
 	}

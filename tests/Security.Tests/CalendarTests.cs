@@ -38,7 +38,7 @@ namespace Security.Tests
 		{
 			string id = Create("Draft");
 			Assert.Equal("Final", Assert.Single(DriveServer.Run("UPDATE Calendars SET Summary = @p0 WHERE Id = @p1", "Final", id))["Summary"]);
-			var entry = Assert.Single(DriveServer.Run("UPDATE Calendars SET ColorId = '7', ReminderMethods = 'email; popup', ReminderMinutes = '30; 10' WHERE Id = @p0", id));
+			var entry = Assert.Single(DriveServer.Run("UPDATE Calendars SET ColorId = @p0, ReminderMethods = @p1, ReminderMinutes = @p2 WHERE Id = @p3", "7", "email; popup", "30; 10", id));
 			Assert.Equal("7", entry["ColorId"]);
 			Assert.Equal("email; popup", entry["ReminderMethods"]);
 			Assert.Equal("30; 10", entry["ReminderMinutes"]);
@@ -52,7 +52,7 @@ namespace Security.Tests
 			Assert.Single(DriveServer.Run("DELETE FROM Calendars WHERE Id = @p0", id));
 			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM Calendars"), r => r["Id"] == id);
 			Assert.Contains("Not Found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
-			var back = Assert.Single(DriveServer.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, 'Archive')", id));
+			var back = Assert.Single(DriveServer.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, @p1)", id, "Archive"));
 			Assert.Equal(new[] { "Old", "Archive" }, new[] { back["Summary"], back["SummaryOverride"] });
 		}
 
@@ -62,19 +62,19 @@ namespace Security.Tests
 			Create("One");
 			Create("Two");
 			Create("Three");
-			Assert.Equal(3, DriveServer.Run("SELECT * FROM Calendars WHERE MaxResults = 1 AND MaxItems = 3").Count);
-			Assert.Equal(2, DriveServer.Run("SELECT * FROM Calendars WHERE MaxItems = 2").Count);
+			Assert.Equal(3, DriveServer.Run("SELECT * FROM Calendars WHERE MaxResults = @p0 AND MaxItems = @p1", "1", "3").Count);
+			Assert.Equal(2, DriveServer.Run("SELECT * FROM Calendars WHERE MaxItems = @p0", "2").Count);
 		}
 
 		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
-			Assert.Contains("must specify a calendar Id to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = 'x' WHERE Summary = 'y'")).Message);
-			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM Calendars WHERE Summary = 'y'")).Message);
-			Assert.Contains("Only filtering by Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Summary = 'y'")).Message);
-			Assert.Contains("cannot set reminders when creating", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES ('x', 'email')")).Message);
-			Assert.Contains("either one of the following combinations", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = 'x', Hidden = 'true' WHERE Id = 'c'")).Message);
-			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET ReminderMethods = 'email; popup', ReminderMinutes = '10' WHERE Id = 'c'")).Message);
+			Assert.Contains("must specify a calendar Id to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0 WHERE Summary = @p1", "x", "y")).Message);
+			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM Calendars WHERE Summary = @p0", "y")).Message);
+			Assert.Contains("Only filtering by Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Summary = @p0", "y")).Message);
+			Assert.Contains("cannot set reminders when creating", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES (@p0, @p1)", "x", "email")).Message);
+			Assert.Contains("either one of the following combinations", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0, Hidden = @p1 WHERE Id = @p2", "x", "true", "c")).Message);
+			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET ReminderMethods = @p0, ReminderMinutes = @p1 WHERE Id = @p2", "email; popup", "10", "c")).Message);
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Security.Tests
 		public void UpdateChangesTheTitleAndDeleteRemovesTheGroup()
 		{
 			string id = Create("Club");
-			var updated = Assert.Single(DriveServer.Run("UPDATE ContactGroups SET Title = 'Chess club' WHERE Id = @p0", id));
+			var updated = Assert.Single(DriveServer.Run("UPDATE ContactGroups SET Title = @p0 WHERE Id = @p1", "Chess club", id));
 			Assert.Equal(new[] { "Chess club", "about Club" }, new[] { updated["Title"], updated["Content"] });
 			Assert.Single(DriveServer.Run("DELETE FROM ContactGroups WHERE Id = @p0", id));
 			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM ContactGroups"), r => r["Id"] == id);
@@ -45,16 +45,16 @@ namespace Security.Tests
 			Create("B");
 			Create("C");
 			int all = DriveServer.Run("SELECT * FROM ContactGroups").Count;
-			Assert.Equal(all, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = 1").Count);
-			Assert.Equal(3, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = 2 AND MaxItems = 3").Count);
+			Assert.Equal(all, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = @p0", "1").Count);
+			Assert.Equal(3, DriveServer.Run("SELECT * FROM ContactGroups WHERE MaxResults = @p0 AND MaxItems = @p1", "2", "3").Count);
 		}
 
 		[Fact]
 		public void RefusalsComeBackAsTheirMessages()
 		{
-			Assert.Contains("must specify a Title", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO ContactGroups (Content) VALUES ('x')")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("UPDATE ContactGroups SET Title = 'x' WHERE Content = 'y'")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM ContactGroups WHERE Title = 'y'")).Message);
+			Assert.Contains("must specify a Title", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO ContactGroups (Content) VALUES (@p0)", "x")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("UPDATE ContactGroups SET Title = @p0 WHERE Content = @p1", "x", "y")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM ContactGroups WHERE Title = @p0", "y")).Message);
 		}
 	}
 }

@@ -45,7 +45,7 @@ namespace Security.Tests
 		public void ExecStatementsReachTheirOperations()
 		{
 			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(Command("EXEC CampaignCreate"))).Message);
-			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(Command("EXECUTE CampaignDelete @Id = 'x'"))).Message);
+			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(Command("EXECUTE CampaignDelete"))).Message);
 			var proc = Command("CampaignDelete");
 			proc.CommandType = CommandType.StoredProcedure;
 			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(proc)).Message);
@@ -64,7 +64,7 @@ namespace Security.Tests
 		public void UnknownNamesAndBadSyntaxAreRefused()
 		{
 			Assert.Contains("No operation named 'Nope'", Assert.Throws<lp>(() => Run(Command("EXEC Nope"))).Message);
-			Assert.Contains("No table named 'Nope'", Assert.Throws<lp>(() => Run(Command("SELECT * FROM Nope WHERE Id = 1"))).Message);
+			Assert.Contains("No table named 'Nope'", Assert.Throws<lp>(() => Run(Command("SELECT * FROM Nope"))).Message);
 			Assert.Contains("found 'WHERE'", Assert.Throws<rb>(() => Ak.e("SELECT * FROM WHERE Id = 1")).Message);
 			Assert.Contains("Unclosed", Assert.Throws<rb>(() => Ak.e("EXEC A @x = 'open")).Message);
 			Assert.Contains("WHERE", Assert.Throws<rb>(() => Ak.e("DELETE FROM Calendars")).Message);
