@@ -192,7 +192,6 @@ namespace rqo150v
 					{
 						cjg.bqm.ru();
 						yDP.m(((FRm)this).v);
-						Thread.Sleep(100);
 					}
 					else
 					{
@@ -208,6 +207,8 @@ namespace rqo150v
 				{
 					Monitor.Exit(((FRm)this).v);
 				}
+				// the pause is taken outside the lock, so that the server loop gets it meanwhile
+				Thread.Sleep(100);
 			}
 		} // i
 
