@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using rqo150v;
@@ -9,6 +10,17 @@ namespace Security.Tests
 	/// </summary>
 	internal static class QbCompany
 	{
+		// the rows an operation gives
+		internal sealed class Rows : Fj
+		{
+			public List<tu> All = new List<tu>();
+
+			public void s(tu a)
+			{
+				All.Add(a);
+			}
+		}
+
 		// what the start prints for the arguments, with CompanyFile=file added when a file is given
 		public static string Start(string file, params string[] args)
 		{

@@ -35,7 +35,7 @@ namespace Security.Tests
 			{
 				input.dK(s.Split('=')[0], s.Split('=')[1]);
 			}
-			QbEngineTests.Rows rows = new QbEngineTests.Rows();
+			QbCompany.Rows rows = new QbCompany.Rows();
 			new FmP().K(new ly(input, new tk(), rows));
 			return rows.All;
 		}
@@ -60,7 +60,7 @@ namespace Security.Tests
 			tu input = new tE();
 			tk items = new tk();
 			items.a("_connection").dK("companyfile", file);
-			ly context = new ly(input, items, new QbEngineTests.Rows());
+			ly context = new ly(input, items, new QbCompany.Rows());
 			FFi.n(context, input);
 			FFi.f(context, input);
 			Assert.Equal("13.0", input.dv("qbxmlversion"));

@@ -77,7 +77,7 @@ namespace Security.Tests
 			tu input = new tE();
 			input.dK("companyfile", file);
 			input.dK("pagesize", "2");
-			QbEngineTests.Rows rows = new QbEngineTests.Rows();
+			QbCompany.Rows rows = new QbCompany.Rows();
 			QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
 			Assert.Equal(new[] { i1, i2, null }, rows.All.Select(r => r.dv("qb:id")));
 			input.dK("rows@next", rows.All[2].dv("rows@next"));
@@ -183,10 +183,10 @@ namespace Security.Tests
 			input.dK("entityname", "Customer");
 			input.dK("objecttype", "LineItem");
 			input.dK("linekey", "shiptoname");
-			Hk error = Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbEngineTests.Rows())));
+			Hk error = Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbCompany.Rows())));
 			Assert.Equal("Multiple values found for the name column. Please specify only a single value.", error.Message);
 			input.dK("objecttype", "KnownList");
-			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbEngineTests.Rows()))).Message);
+			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbCompany.Rows()))).Message);
 		}
 
 		[Fact]
