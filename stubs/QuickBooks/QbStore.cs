@@ -461,7 +461,7 @@ namespace rqo150v
 			}
 			XmlElement stored = record;
 			record = (XmlElement)stored.CloneNode(true);
-			List<string> namesGiven = new List<string>();
+			Dictionary<string, XmlNode> lastGiven = new Dictionary<string, XmlNode>();
 			foreach (XmlNode c in given.ChildNodes)
 			{
 				if (!(c is XmlElement) || c.Name == "ListID" || c.Name == "TxnID" || c.Name == "EditSequence")
@@ -470,19 +470,32 @@ namespace rqo150v
 				}
 				XmlNode value = IsLine(c.Name) ? Line(co, (XmlElement)c) : co.ImportNode(c, true);
 				string set = value.Name.Replace("Group", "");
-				if (!namesGiven.Contains(set))
+				XmlNode last;
+				if (lastGiven.TryGetValue(set, out last))
 				{
-					// elements of a name that the Mod gives replace all the record's elements of that name; a transaction's lines and group lines are one set
-					namesGiven.Add(set);
+					record.InsertAfter(value, last);
+				}
+				else
+				{
+					// elements of a name that the Mod gives replace all the record's elements of that name, in the place
+					// of the first; a transaction's lines and group lines are one set
 					foreach (XmlElement old in All(record, null))
 					{
 						if (old.Name.Replace("Group", "") == set)
 						{
+							if (value.ParentNode == null)
+							{
+								record.InsertBefore(value, old);
+							}
 							record.RemoveChild(old);
 						}
 					}
+					if (value.ParentNode == null)
+					{
+						record.AppendChild(value);
+					}
 				}
-				record.AppendChild(value);
+				lastGiven[set] = value;
 			}
 			Resolve(record, co);
 			if (IsList(kind))
