@@ -74,7 +74,7 @@ namespace rqo150v
 			int[] selected = null;
 			int i;
 
-			if (context.sC("linebehavior") > 0 && (!Hu.Fo(context.sw("linestatuscredit")) || !Hu.Fo(context.sw("linestatusdebit")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
+			if (context.sC("linebehavior") > 0 && (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
 			{
 				throw new Hk("Unable to process the request. Please specify either the LineAggregate or the FirstCredit and FirstDebit inputs, but not both.");
 			}
@@ -102,13 +102,13 @@ namespace rqo150v
 							creditIndex = i;
 						}
 					}
-					if (!Hu.Fo(context.sw("creditareaamount")) && creditIndex > -1)
+					if (!Hu.Fo(context.sw("firstcreditaccount")) && creditIndex > -1)
 					{
-						entry.i(creditIndex, context.sw("creditareaamount"));
+						entry.i(creditIndex, context.sw("firstcreditaccount"));
 					}
-					if (!Hu.Fo(context.sw("debitareaamount")) && creditIndex > -1)
+					if (!Hu.Fo(context.sw("firstcreditamount")) && creditIndex > -1)
 					{
-						string amount = context.sw("debitareaamount");
+						string amount = context.sw("firstcreditamount");
 
 						if (!Hu.Fo(amount))
 						{
@@ -125,14 +125,14 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(0, amount);
+							entry.O(creditIndex, amount);
 						}
 					}
-					if (!Hu.Fo(context.sw("firstdebitaccount")) && creditIndex > -1)
+					if (!Hu.Fo(context.sw("firstdebitaccount")) && debitIndex > -1)
 					{
 						entry.i(debitIndex, context.sw("firstdebitaccount"));
 					}
-					if (!Hu.Fo(context.sw("firstdebitamount")) && creditIndex > -1)
+					if (!Hu.Fo(context.sw("firstdebitamount")) && debitIndex > -1)
 					{
 						string amount = context.sw("firstdebitamount");
 
@@ -151,7 +151,7 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(1, amount);
+							entry.O(debitIndex, amount);
 						}
 					}
 				}
@@ -205,19 +205,19 @@ namespace rqo150v
 			else if (dM() == 0)
 			{
 				lineCount = context.sC("linetype");
-				if (lineCount == 0 && (!Hu.Fo(context.sw("creditareaamount")) || !Hu.Fo(context.sw("debitareaamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
+				if (lineCount == 0 && (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
 				{
 					entry.l();
 					entry.l();
 					entry.a(0, 1);
 					entry.a(1, 0);
-					if (!Hu.Fo(context.sw("creditareaamount")))
+					if (!Hu.Fo(context.sw("firstcreditaccount")))
 					{
-						entry.i(0, context.sw("creditareaamount"));
+						entry.i(0, context.sw("firstcreditaccount"));
 					}
-					if (!Hu.Fo(context.sw("debitareaamount")))
+					if (!Hu.Fo(context.sw("firstcreditamount")))
 					{
-						string amount = context.sw("debitareaamount");
+						string amount = context.sw("firstcreditamount");
 
 						if (!Hu.Fo(amount))
 						{
@@ -266,7 +266,7 @@ namespace rqo150v
 				}
 				else
 				{
-					if (!Hu.Fo(context.sw("creditareaamount")) || !Hu.Fo(context.sw("debitareaamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount")))
+					if (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount")))
 					{
 						throw new Hk("Unable to support the insert. Please specify either the ItemAggregate column or the First* columns, but not both.");
 					}
