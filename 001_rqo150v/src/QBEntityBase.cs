@@ -511,7 +511,7 @@ namespace rqo150v
 						QBEntityBase.ChildTable child = new QBEntityBase.ChildTable();
 						child.tableName = childTableNames[i];
 						child.aggregateColumn = aggregateColumns[i];
-						child.lineKey = childLineKeys[i];
+						child.lineKey = i < childLineKeys.Length ? childLineKeys[i] : "";
 						results.Clear();
 						tu metaInput = context.dK();
 						metaInput.dK("query:table", child.tableName);
@@ -682,19 +682,17 @@ namespace rqo150v
 
 		public string XmlEncode(string text)
 		{
-			text = Replace(text, "\"", "&quot;");
 			text = Replace(text, "&", "&amp;");
+			text = Replace(text, "\"", "&quot;");
 			text = Replace(text, "'", "&apos;");
 			text = Replace(text, "<", "&lt;");
 			text = Replace(text, ">", "&gt;");
-			text = Replace(text, "&", "&amp;");
 			return text;
 		}
 
 		public string XmlDecode(string text)
 		{
 			text = Replace(text, "&quot;", "\"");
-			text = Replace(text, "&amp;", "&");
 			text = Replace(text, "&apos;", "'");
 			text = Replace(text, "&lt;", "<");
 			text = Replace(text, "&gt;", ">");

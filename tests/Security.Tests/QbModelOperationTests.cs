@@ -168,16 +168,26 @@ namespace Security.Tests
 			updated = Start("qbUpdateJournalEntry", "id=" + Value(added, "id"), "linebehavior#=UPDATE", "lineid#=" + Value(added, "lineid"), "lineamount#=12");
 			Assert.Contains("\nlinetype=Debit\nlinetype=Credit\n", updated);
 			Assert.Contains("\nlineamount=12.00\nlineamount=10.00\n", updated);
+			updated = Start("qbUpdateJournalEntry", "id=" + Value(added, "id"), "firstdebitamount=15", "firstcreditamount=15");
+			Assert.Contains("\nlineamount=15.00\nlineamount=15.00\n", updated);
+			updated = Start("qbUpdateJournalEntry", "id=" + Value(added, "id"), "linebehavior#=DELETE", "lineid#=" + Value(added, "lineid"),
+				"linebehavior#=UPDATE", "lineid#=" + Value(added, "lineid", 1), "lineamount#2=20", "linebehavior#=ADD", "linetype#3=Debit", "lineaccount#3=Checking", "lineamount#3=20");
+			Assert.Contains("\ncreditlinecount=1\ndebitlinecount=1\n", updated);
+			Assert.Contains("\nlineamount=20.00\nlineamount=20.00\n", updated);
 		}
 
 		[Fact]
 		public void SaveEntityInsertsThenUpdatesACustomer()
 		{
-			string id = Value(Start("QBSaveEntity", "entityname=Customer", "objecttype=KnownList", "name=Yoo", "phone=1"), "id");
+			string added = Start("QBSaveEntity", "entityname=Customer", "objecttype=KnownList", "name=Yoo", "phone=1", "customfields=<CustomField><Name>Dept</Name><Value>R&amp;D</Value></CustomField>");
+			Assert.Contains("<Value>R&amp;D</Value>", added);
+			string id = Value(added, "id");
 			string updated = Start("QBSaveEntity", "entityname=Customer", "objecttype=LineItem", "linekey=shiptoname", "customerid=" + id, "phone=2");
 			Assert.Contains("\nid=" + id + "\nname=Yoo\n", updated);
 			Assert.Contains("\nphone=2\n", updated);
 			Assert.Contains("\neditsequence=2\n", updated);
+			Start("QBSaveEntity", "entityname=Customer", "objecttype=KnownList", "name=Zed", "aggregatecolumns=ShipToAggregate,NotesAggregate", "childtables=CustomerShipTo,CustomerNotes");
+			Assert.Contains("<Name>Zed</Name>", File.ReadAllText(file));
 		}
 
 		[Fact]
