@@ -330,7 +330,7 @@ namespace rqo150v
 			if (node.f("AppliedToAggregate"))
 			{
 				int index = node.Q();
-				if (index < 0 || index > this.appliedToTxn.f().D())
+				if (index < 0 || index >= this.appliedToTxn.f().D())
 				{
 					return "";
 				}

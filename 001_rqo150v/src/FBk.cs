@@ -47,7 +47,7 @@ namespace rqo150v
 			base.A.R("CA2.0");
 			base.n.R("CA2.0");
 			this.N.R("CA2.0");
-			base.A.t("6.0");
+			base.A.t("CA3.0");
 			base.n.t("CA3.0");
 			this.N.t("CA3.0");
 			this.btf.R("8.0");

@@ -98,7 +98,7 @@ namespace rqo150v
 				+ " desc='The employees mobile phone number.'/>"
 
 			  + "<output name='pager'"
-				+ " desc='The employee's pager number.'/>"
+				+ " desc='The employee&apos;s pager number.'/>"
 
 			  + "<output name='pagerpin'"
 				+ " desc='A personal identification number for the employees"
@@ -171,7 +171,7 @@ namespace rqo150v
 			  + "<output name='vacationtimeaccrualperiod'"
 				+ " desc='Vacationtime hours accrual period.'/>"
 
-			  + "<output name='vacationtimeaccrualstartdate '"
+			  + "<output name='vacationtimeaccrualstartdate'"
 				+ " desc='Vacationtime accrual start date. Minimum QBXMLVersion \"5.0\". The standard"
 				+ " formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is"
 				+ " formatted as 2002-09-02.'/>"
@@ -309,7 +309,7 @@ namespace rqo150v
 					+ " desc='The employees mobile phone number.'/>"
 
 					+ "<input name='pager'"
-					+ " desc='The employee's pager number.'/>"
+					+ " desc='The employee&apos;s pager number.'/>"
 
 					+ "<input name='pagerpin'"
 					+ " desc='A personal identification number for the employees "

@@ -512,9 +512,8 @@ namespace rqo150v
 			}
 			check = !(cal == 12 || cal == 1);
 			if (!check) {
-				// This throws only when all three balance values are set; any two of them are sent
-				// together as separate filters.
-				check = !(P.m().Length > 0 && P.R().Length > 0 && P.p().Length > 0);
+				// This throws when more than one of the three balance values is set.
+				check = (P.m().Length > 0 ? 1 : 0) + (P.R().Length > 0 ? 1 : 0) + (P.p().Length > 0 ? 1 : 0) < 2;
 				if (!check) throw (new FHE(501,"Only one of TotalBalanceMinimum, TotalBalanceMaximum and TotalBalance may be specified"));
 				check = !(P.m().Length > 0);
 				if (!check) {

@@ -20,11 +20,13 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The copy is shallow, so the clone and the original share the same reference object.
+		/// The copy has its own reference object with the original's id and name.
 		/// </summary>
 		public object Clone()
 		{
-			object copy = MemberwiseClone();
+			FXu copy = (FXu) MemberwiseClone();
+			copy.salesTaxRef = new FPD(null, salesTaxRef.W(), "ItemSalesTax", "ItemSalesTaxRef", 0, 0, 2);
+			copy.salesTaxRef.l(salesTaxRef.D());
 			return copy;
 		}
 

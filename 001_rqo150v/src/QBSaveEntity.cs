@@ -87,6 +87,7 @@ namespace rqo150v
 								{
 									if (!((string) singleValues.W(columnName)).Equals(row.dv(columnName)))
 									{
+										tempTables.G(tempTable);
 										throw new Hk("Multiple values found for the " + columnName + " column. Please specify only a single value.");
 									}
 								}

@@ -190,7 +190,6 @@ namespace rqo150v
 		{
 			try
 			{
-				R(item, yn);
 				string s = item.sw("outputitem");
 
 				Q(item, yn);
