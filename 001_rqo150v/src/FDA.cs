@@ -468,7 +468,7 @@ namespace rqo150v
 					if (deleteAbsent.Contains("creditmemolineitems")) {
 						for (int k = 0; k < lineIds.Length; k++) {
 							string lineId = lineIds[k];
-							if (handledLineIds.IndexOf(lineId) == -1) {
+							if (("," + handledLineIds).IndexOf("," + lineId + ",") == -1) {
 								for (int j = 0; j < memo.gg(); j++) {
 									if (lineId.Equals(memo.ma(j))) {
 										memo.Z(j);

@@ -365,7 +365,7 @@ namespace rqo150v {
                     if (deleteAbsent.Contains("estimatelineitems")) {
                         for (int originalIndex = 0; originalIndex < existingLineIds.Length; originalIndex++) {
                             String originalId = existingLineIds[originalIndex];
-                            if (touchedLineIds.IndexOf(originalId) == -1) {
+                            if (("," + touchedLineIds).IndexOf("," + originalId + ",") == -1) {
                                 for (int current = 0; current < estimate.a(); current++) {
                                     if (originalId.Equals(estimate.a(current))) {
                                         estimate.Y(current);

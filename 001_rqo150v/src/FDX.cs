@@ -544,7 +544,7 @@ namespace rqo150v
                         for (index = 0; index < arrLineItemIds.Length; index++)
                         {
                             sItemLineIdLCase = arrLineItemIds[index];
-                            if (sLineItemIdToDel.IndexOf(sItemLineIdLCase) == -1)
+                            if (("," + sLineItemIdToDel).IndexOf("," + sItemLineIdLCase + ",") == -1)
                                 for (i = 0; i < arInvoice.cs(); i++)
                                     if (sItemLineIdLCase.Equals(arInvoice.B(i)))
                                     {

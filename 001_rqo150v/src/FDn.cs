@@ -439,11 +439,11 @@ namespace rqo150v
                         // UPDATE leaves the note untouched.
                         if (behavior == "ADD")
                         {
-                            // addCount grows before the index is computed. The NoteID written
+                            // New notes follow the existing ones without a gap. The NoteID written
                             // always equals the aggregate index, and AdditionalNotesCount is set
                             // one past the highest index written.
-                            addCount++;
                             int aggregateAddId = addNotes + addCount;
+                            addCount++;
                             aCustomer.Ul("AdditionalNotesCount=" + (aggregateAddId + 1));
                             aCustomer.Ul("AdditionalNotesAggregate[" + aggregateAddId + "]=<NoteID>" + aggregateAddId + "</NoteID><Note>" + rqo150v.Hu.Fn(aUserInputs.sq("note", i)) + "</Note>");
                         }
@@ -609,17 +609,16 @@ namespace rqo150v
                                 {
                                     rqo150v.yAo currentAggregate = (rqo150v.yAo)shipToAggs.h(i);
                                     string name = currentAggregate.c("Name");
-                                    if (updateNames.IndexOf(name) == -1)
+                                    if (("," + updateNames).IndexOf("," + name + ",") == -1)
                                     {
                                         for (int j = 0; j < int.Parse(aCustomer.Ul("ShipToAddressCount")); j++)
                                         {
                                             string aggS=aCustomer.Ul("ShipToAddressAggregate[" + j + "]");
                                             if(name.Equals(this.GetTagValue(aggS,"Name")))
                                             {
-                                                // An empty value clears the matching aggregate in
-                                                // the request. Only the first aggregate with that
-                                                // name is cleared.
-                                                aCustomer.Ul("ShipToAddressAggregate[" + j + "]=");
+                                                // A ship-to of the record that the request does not
+                                                // name is taken out of the list written back below.
+                                                shipToAggs.R(i--);
                                                 break;
                                             }
                                         }

@@ -665,7 +665,7 @@ if(!Hu.Fo(rate)){
 					for(int i=0;i<existingLineIds.Length;i++){
 						string existingId = existingLineIds[i];
 		
-		if(updatedIds.IndexOf(existingId) == -1){
+		if(("," + updatedIds).IndexOf("," + existingId + ",") == -1){
 		for(int j=0; j< order.f();j++){
 			if(existingId.Equals(order.R(j))){
 				order.J(j);

@@ -31,7 +31,7 @@ namespace rqo150v
 			{
 				parser = new yAo();
 				parser.a(address);
-				if (!parser.O().ToLower().Equals(entityName))
+				if (!parser.O().ToLower().Equals(entityName.ToLower()))
 				{
 					
 					if (parser.f().Equals(""))
@@ -694,7 +694,7 @@ namespace rqo150v
 							for (i = 0; i < existingLineIds.Length; i++)
 							{
 								existingLineId = existingLineIds[i];
-								if ((processedLineIds.IndexOf(existingLineId) == -1))
+								if ((("," + processedLineIds).IndexOf("," + existingLineId + ",") == -1))
 								{
 									for (j = 0; j < order.a(); j++)
 									{
@@ -931,19 +931,19 @@ namespace rqo150v
 
 				if (manuallyClosed == 0)
 				{
-					request.su("itemismanuallyclosed#", "NotSet");
+					request.su("itemmanuallyclosed#", "NotSet");
 				}
 				else if (manuallyClosed == 1)
 				{
-					request.su("itemismanuallyclosed#", "True");
+					request.su("itemmanuallyclosed#", "True");
 				}
 				else if (manuallyClosed == 2)
 				{
-					request.su("itemismanuallyclosed#", "False");
+					request.su("itemmanuallyclosed#", "False");
 				}
 				else
 				{
-					request.su("itemismanuallyclosed#", manuallyClosed + "");
+					request.su("itemmanuallyclosed#", manuallyClosed + "");
 				}
 
 

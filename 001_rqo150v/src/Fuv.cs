@@ -69,9 +69,8 @@ namespace rqo150v{
 						index = payment.c();
 						payment.i();
 					}else{
-						// The ids are joined with a trailing comma and later tested with IndexOf,
-						// which is a substring test. So an existing id that appears inside a
-						// longer updated id also counts as updated.
+						// The ids are joined with a trailing comma and later looked up whole, with
+						// the commas around them, so an id inside a longer one does not count.
 						updatedIds += refId + ",";
 						index = Find(payment.c(), payment.a, refId);
 						// If no entry has this ref id, a new entry is appended and the index
@@ -128,7 +127,7 @@ namespace rqo150v{
 				if(deleteAbsent.Contains("receivepaymentlineitems")){
 					for(i = 0; i < existingIds.Length; i ++){
 						string existingId = existingIds[i];
-						if(updatedIds.IndexOf(existingId) == -1){
+						if(("," + updatedIds).IndexOf("," + existingId + ",") == -1){
 							int j;
 							// Entries are searched by id rather than by the original index,
 							// because earlier removals may have shifted positions.
