@@ -117,11 +117,36 @@ namespace Security.Tests
 			string added = Start("qbAddPurchaseOrder", "vendorname=Acme", "itemname#1=Consulting", "itemquantity#1=2", "itemrate#1=50", "itemname#2=Travel", "itemamount#2=30");
 			string line = Regex.Match(added, "(?m)^itemlineid=(.*)$").Groups[1].Value;
 			string rows = Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "ismanuallyclosed=true", "itemlineid#1=" + line, "item_behavior#1=UPDATE", "itemquantity#1=3",
-				"item_behavior#2=ADD", "itemname#2=Travel", "itemamount#2=5");
+				"itemmanuallyclosed#1=true", "item_behavior#2=ADD", "itemname#2=Travel", "itemamount#2=5");
 			Assert.Contains("\nismanuallyclosed=True\n", rows);
 			Assert.Contains("\nitemname=Consulting\nitemname=Travel\nitemname=Travel\n", rows);
+			Assert.Contains("\nitemmanuallyclosed=True\nitemmanuallyclosed=NotSet\n", rows);
 			Assert.Contains("\nitemamount=150.00\nitemamount=30.00\nitemamount=5.00\n", rows.Replace("\nitemcustomfields=", "\n").Replace("\n\n", "\n"));
 			Assert.Contains("You may not delete the last Line Item", Assert.ThrowsAny<Exception>(() => Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "deleteabsentlines=PurchaseOrderLineItems", "itemlineid#=" + line, "item_behavior#=DELETE")).Message);
+			rows = Start("qbUpdatePurchaseOrder", "id=" + Value(added, "id"), "itemlineid#1=" + line, "item_behavior#1=DELETE",
+				"itemlineid#2=" + Regex.Matches(added, "(?m)^itemlineid=(.*)$")[1].Groups[1].Value, "item_behavior#2=UPDATE", "itemamount#2=8");
+			Assert.Contains("\nitemamount=8.00\nitemamount=5.00\n", rows.Replace("\nitemcustomfields=", "\n").Replace("\n\n", "\n"));
+		}
+
+		[Fact]
+		public void UpdateReceivePaymentAddsUpdatesAndDeletesAppliedToLinesInTurn()
+		{
+			string id = Value(Start("qbAddReceivePayment", "customername=Ann", "amount=6", "appliedtorefid#=T-1", "appliedtopaymentamount#=1", "appliedtorefid#=T-2", "appliedtopaymentamount#=2",
+				"appliedtorefid#=T-3", "appliedtopaymentamount#=3"), "id");
+			string rows = Start("qbUpdateReceivePayment", "id=" + id, "appliedto_behavior#1=ADD", "appliedtorefid#1=T-4", "appliedtopaymentamount#1=4", "appliedto_behavior#2=UPDATE", "appliedtorefid#2=T-5", "appliedtopaymentamount#2=5",
+				"appliedto_behavior#3=DELETE", "appliedtorefid#3=T-1", "appliedto_behavior#4=UPDATE", "appliedtorefid#4=T-3", "appliedtopaymentamount#4=9");
+			Assert.Contains("\nappliedtorefid=T-2\nappliedtorefid=T-3\nappliedtorefid=T-4\nappliedtorefid=T-5\n", rows);
+			Assert.Contains("\nappliedtopaymentamount=2.00\nappliedtopaymentamount=9.00\nappliedtopaymentamount=4.00\nappliedtopaymentamount=5.00\n", rows);
+		}
+
+		[Fact]
+		public void UpdateCustomerDeletesTheAbsentShipTosAndAddsANoteAfterTheOthers()
+		{
+			string id = Value(Start("qbAddCustomer", "QBXMLVersion=13.0", "name=Bob", "shiptoname#=Home", "shiptoaddr1#=1 Elm", "shiptoname#=Work", "shiptoaddr1#=2 Oak", "note#=first"), "id");
+			string rows = Start("qbUpdateCustomer", "QBXMLVersion=13.0", "id=" + id, "deleteabsentlines=CustomerShippingAddresses", "shiptobehavior#=UPDATE", "shiptoname#=Work", "shiptocity#=Bath",
+				"notebehavior#=ADD", "note#=second");
+			Assert.Contains("\nshiptoname=Work\nshiptoaddr1=2 Oak\n", rows);
+			Assert.Contains("\nnoteid=1\n", rows);
 		}
 
 		[Fact]

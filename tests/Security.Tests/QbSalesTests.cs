@@ -71,6 +71,15 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void UpdateInvoiceDeletesTheAbsentLinesByWholeId()
+		{
+			string row = Start("qbAddInvoice", "customername=Ann", "itemname#=Consulting", "itemname#=Travel");
+			File.WriteAllText(file, File.ReadAllText(file).Replace(Value(row, "itemlineid"), "L1").Replace(Value(row, "itemlineid", 1), "L11"));
+			string updated = Start("qbUpdateInvoice", "id=" + Value(row, "id"), "deleteabsentlines=InvoiceLineItems", "itemlineid#=L11", "item_behavior#=UPDATE", "itemquantity#=2");
+			Assert.Contains("\nitemcount=1\nitemid=4-I\n", updated);
+		}
+
+		[Fact]
 		public void UpdateInvoiceAddsAGroupLine()
 		{
 			string row = Start("qbAddInvoice", "customername=Ann", "itemname#=Consulting");
@@ -89,6 +98,7 @@ namespace Security.Tests
 			Assert.Contains("\nbillingcity=Boston\n", row);
 			Assert.Contains("\nitemname=Consulting\n", row);
 			Assert.Contains("\nitemamount=40.00\n", row);
+			Assert.Contains("\nitemgroup=Kit\n", Start("qbAddCreditMemo", "customername=Ann", "itemgroupid#=6-G"));
 		}
 
 		[Fact]
@@ -159,13 +169,16 @@ namespace Security.Tests
 		}
 
 		[Fact]
-		public void UpdateSalesOrderDeletesALineThenUpdatesALaterOne()
+		public void UpdatesDeleteALineThenUpdateALaterOne()
 		{
-			string row = Start("qbAddSalesOrder", "customername=Ann", "itemname#=Consulting", "itemname#=Travel", "itemname#=Consulting", "itemquantity#=1", "itemquantity#=2", "itemquantity#=3");
-			string updated = Start("qbUpdateSalesOrder", "id=" + Value(row, "id"), "itemlineid#=" + Value(row, "itemlineid"), "item_behavior#=DELETE",
-				"itemlineid#=" + Value(row, "itemlineid", 1), "item_behavior#=UPDATE", "itemquantity#2=7");
-			Assert.Contains("\nitemlineid=" + Value(row, "itemlineid", 1) + "\nitemlineid=" + Value(row, "itemlineid", 2) + "\n", updated);
-			Assert.Contains("\nitemquantity=7\nitemquantity=3\n", updated);
+			foreach (string kind in new[] { "SalesOrder", "Invoice", "CreditMemo", "Estimate" })
+			{
+				string row = Start("qbAdd" + kind, "customername=Ann", "itemname#=Consulting", "itemname#=Travel", "itemname#=Consulting", "itemquantity#=1", "itemquantity#=2", "itemquantity#=3");
+				string updated = Start("qbUpdate" + kind, "id=" + Value(row, "id"), "itemlineid#=" + Value(row, "itemlineid"), "item_behavior#=DELETE",
+					"itemlineid#=" + Value(row, "itemlineid", 1), "item_behavior#=UPDATE", "itemquantity#2=7");
+				Assert.Contains("\nitemlineid=" + Value(row, "itemlineid", 1) + "\nitemlineid=" + Value(row, "itemlineid", 2) + "\n", updated);
+				Assert.Contains("\nitemquantity=7\nitemquantity=3\n", updated);
+			}
 		}
 
 		[Fact]
