@@ -40,7 +40,7 @@ namespace rqo150v
 					}
 					else
 					{
-						parser.i(", " + parser.Y());
+						parser.i(parser.Y() + ", " + parser.f());
 					}
 					parser.Y(parser.Q());
 					parser.S(parser.O());

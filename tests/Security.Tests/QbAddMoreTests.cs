@@ -14,7 +14,7 @@ namespace Security.Tests
 
 		public QbAddMoreTests()
 		{
-			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"Our Co\"><Address><Addr1>10 High St</Addr1><City>York</City></Address>" + Named("Customer", "2-C", "Ann", "<BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress>")
+			File.WriteAllText(file, "<QBCompany next=\"10\" name=\"Our Co\"><Address><Addr1>10 High St</Addr1><Addr2>Unit 2</Addr2><Addr3>East Side</Addr3><Addr4>Dock 4</Addr4><City>York</City></Address>" + Named("Customer", "2-C", "Ann", "<BillAddress><Addr1>1 Main St</Addr1><City>Bath</City></BillAddress>")
 				+ Named("Vendor", "3-V", "Acme", "<VendorAddress><Addr1>9 Dock Rd</Addr1></VendorAddress>") + Named("ItemService", "4-I", "Consulting", "")
 				+ Named("ItemService", "5-I", "Travel", "") + Named("ItemGroup", "6-G", "Kit", "") + Named("Account", "7-A", "Bank", "") + Named("Account", "8-A", "Fuel", "")
 				+ Named("Employee", "9-E", "Eve", "<EmployeeAddress><Addr1>4 Elm St</Addr1></EmployeeAddress>") + "</QBCompany>");
@@ -99,7 +99,7 @@ namespace Security.Tests
 			Assert.Contains("\nreferencenumber=PO-1\nvendorname=Acme\nvendorid=3-V\n", rows);
 			Assert.Contains("\nexpecteddate=2026-05-01\n", rows);
 			Assert.Contains("\nvendorline1=9 Dock Rd\n", rows);
-			Assert.Contains("\nshippingline1=Our Co\nshippingline2=10 High St\n", rows);
+			Assert.Contains("\nshippingline1=Our Co\nshippingline2=10 High St\nshippingline3=Unit 2\nshippingline4=East Side, Dock 4\n", rows);
 			Assert.Contains("\nshippingcity=York\n", rows);
 			Assert.Contains("\nitemname=Consulting\nitemname=Travel\n", rows);
 			Assert.Contains("\nitemcustomer=\nitemcustomer=Ann\nitemcustomerid=\nitemcustomerid=2-C\n", rows);
