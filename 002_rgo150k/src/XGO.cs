@@ -1100,8 +1100,8 @@ namespace rgo150k {
         }
         /// <summary>
         /// The stream has priority, then the byte buffer, then the local file. An IOException while
-        /// reading the stream length, or a missing local file, gives 0, and callers then skip the
-        /// upload.
+        /// reading the stream length, or a missing local file, is an error, so a file is not
+        /// created or left without its content.
         /// </summary>
         private long GetUploadLength() {
             long length;
@@ -1109,8 +1109,8 @@ namespace rgo150k {
                 try {
                     length= uploadStream.Xa();
                 }
-                catch(System.IO.IOException) {
-                    length= 0L;
+                catch(System.IO.IOException ex) {
+                    throw new Xln(0, ex.Message);
                 }
             }
             else if(uploadData.W()!=0) {
@@ -1122,7 +1122,7 @@ namespace rgo150k {
                     length= file.r();
                 }
                 else {
-                    length= 0L;
+                    throw new Xln(0, "LocalFile does not exist: " + PZ());
                 }
             }
             else {
@@ -1205,17 +1205,17 @@ namespace rgo150k {
             R.Nd(Po());
             R.B(0);
             R.NC(uploadFlag);
-            // Only one source is sent, in the order local file, then byte buffer, then stream, the
+            // Only one source is sent, in the order stream, then byte buffer, then local file, the
             // same order GetUploadLength uses to pick the length.
-            if(@is()>0) {
-                ((XIu)R).u(PZ());
+            if(uploadStream!=null) {
+                R.K(uploadStream);
                 R.p(location.J(), 4, 5, "");
             }
             else if(uploadData.W()>0) {
                 R.g(location.J(), 4, 5, uploadData.V());
             }
-            else if(uploadStream!=null) {
-                R.K(uploadStream);
+            else if(@is()>0) {
+                ((XIu)R).u(PZ());
                 R.p(location.J(), 4, 5, "");
             }
             // The upload exchange is appended after the first exchange, so the raw text then holds

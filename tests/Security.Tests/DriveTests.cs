@@ -51,6 +51,8 @@ namespace Security.Tests
 			Assert.Equal("FALSE", row["Folder"]);
 			Assert.Equal("TRUE", row["ParentIsRoot"]);
 			Assert.Null(row["ChildIds"]);
+			string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "gone.csv");
+			Assert.Equal("LocalFile does not exist: " + missing, Assert.Throws<Xln>(() => Exec("UploadFile", "LocalFile", missing, "Title", "gone.csv")).Message);
 		}
 
 		[Fact]

@@ -26,6 +26,16 @@ namespace Security.Tests
 		}
 
 		[Fact]
+		public void UploadWithBothABufferAndALocalFileSendsTheBufferItMeasured()
+		{
+			var drive = DriveServer.Client();
+			drive.HJ(DriveServer.TempFile("other.txt", new byte[] { 1 }));
+			drive.B(new byte[] { 7, 8, 9 });
+			string id = drive.Hi("both.bin");
+			Assert.Equal("BwgJ", Assert.Single(DriveServer.Exec("OAuth Access Token=" + DriveServer.Token, "DownloadFile", "Id", id))["FileData"]);
+		}
+
+		[Fact]
 		public void JsonErrorBodiesBecomeErrorsWithTheServiceMessage()
 		{
 			var wrong = DriveServer.Client("wrong-token");
