@@ -1109,15 +1109,15 @@ namespace rgo150k
             bool create
             )
         {
-            // The create argument is not passed on; missing elements are always created, with
-            // values "True" or "False".
+            // Missing elements are created only when create is set; the value is written as the
+            // JSON literal true or false.
             if (value)
             {
                 m(
                     parentName,
                     name,
-                    "True",
-                    true
+                    "true",
+                    create
                     );
             }
             else
@@ -1125,9 +1125,17 @@ namespace rgo150k
                 m(
                     parentName,
                     name,
-                    "False",
-                    true
+                    "false",
+                    create
                     );
+            }
+
+            XGJ child;
+            child = t(pg(parentName), name);
+
+            if (child != null)
+            {
+                child.B(3);
             }
         }
         /// <summary>

@@ -29,8 +29,8 @@ namespace rgo150k
             elementPath.O();
             childElements.Clear();
 
-            // Type 0 is a plain value, 1 is an array and 2 is an object, as set while reading and
-            // used when writing.
+            // Type 0 is a plain value, 1 is an array, 2 is an object and 3 a value written without
+            // quotes (a number, true, false or null), as set while reading and used when writing.
             elementType = 0;
         }
         /// <summary>
@@ -102,6 +102,7 @@ namespace rgo150k
             {
                 A("false");
             }
+            B(3);
         }
         /// <summary>
         /// Set element value.
@@ -169,12 +170,15 @@ namespace rgo150k
                 L(reader.S());
                 text.Q(reader.e());
 
+                int type;
+                type = text.z("\"") ? 0 : 3;
+
                 // Surrounding quotes from the reader are removed before storing, so writing the
                 // value back does not double them.
                 W(text);
 
                 A(text.J());
-                B(0);
+                B(type);
             }
             else
             {
@@ -231,11 +235,15 @@ namespace rgo150k
                 output.x("\":");
             }
 
-            // With no children, a value is written as a JSON string; an empty value is written as
-            // "", [] or {} by type, so empty containers survive a round trip.
+            // With no children, a value is written as a JSON string, or as it is for type 3; an empty
+            // value is written as "", [] or {} by type, so empty containers survive a round trip.
             if (Q() <= 0)
             {
-                if (x(J()) > 0)
+                if (x(J()) > 0 && H() == 3)
+                {
+                    output.x(J());
+                }
+                else if (x(J()) > 0)
                 {
                     output.x(Newtonsoft.Json.JsonConvert.ToString(J()));
                 }

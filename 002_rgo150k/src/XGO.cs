@@ -1073,7 +1073,7 @@ namespace rgo150k {
                 entry.B(2);
                 entry.m("kind", "drive#parentReference");
                 entry.m("id", parent.H());
-                entry.J("isiRoot", parent.g());
+                entry.J("isRoot", parent.g());
                 list.I(entry);
             }
         }

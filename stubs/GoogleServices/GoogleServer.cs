@@ -136,7 +136,7 @@ namespace GoogleServices
         }
 
         /// <summary>
-        /// The body as a JSON object, read leniently (the provider quotes every value).
+        /// The body as a JSON object, read leniently (the provider quotes most values).
         /// </summary>
         public JObject Json()
         {
