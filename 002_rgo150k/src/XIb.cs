@@ -143,13 +143,14 @@ namespace rgo150k{
 			if(name==null){
 				name="";
 			}
-			// Matching headers get the new value, yet a new entry is still always appended, so a
-			// repeated name appears more than once.
+			// A matching header gets the new value; a new entry is appended only for a new name, so a
+			// repeated name appears once.
 			for(index=0;index<V.r();index++){
 				XGk header=(XGk)V.r(index);
 				bool check= !(B(name,header.O())==0);
 				if(!check){
 					header.H(value);
+					return;
 				}
 			}
 			XGk added=new XGk();

@@ -57,6 +57,9 @@ namespace Security.Tests
 
 			drive.d("q", "owner has 'x'");
 			Assert.Equal("Invalid Value", Assert.Throws<Xln>(() => drive.iQ()).Message);
+			drive.d("q", "title = 'none'");
+			drive.iQ();
+			Assert.Equal(0, drive.K());
 		}
 	}
 }
