@@ -354,13 +354,24 @@ namespace rgo150k
             I(element);
         }
         /// <summary>
-        /// The clone shares the name, value, path and child list, so adding a child to the clone
-        /// also adds it to the original.
+        /// The clone has its own name, value, path and copies of the children, so changing the clone
+        /// leaves the original as it is.
         /// </summary>
         public object Clone()
         {
-            object result;
-            result = MemberwiseClone();
+            XGJ result;
+            result = (XGJ)MemberwiseClone();
+            result.elementName = new vXI();
+            result.elementName.Q(r());
+            result.elementValue = new vXI();
+            result.elementValue.Q(J());
+            result.elementPath = new vXI();
+            result.elementPath.Q(elementPath.J());
+            result.childElements = new XYn();
+            for (int index = 0; index < Q(); index++)
+            {
+                result.I((XGJ)d(index).Clone());
+            }
             return result;
         }
 

@@ -96,13 +96,17 @@ namespace rgo150k
             expired = value;
         }
         /// <summary>
-        /// The clone shares the same username and password holders, so setting a value on the clone
-        /// also changes the original.
+        /// The clone has its own username and password holders, so setting a value on the clone
+        /// leaves the original as it is.
         /// </summary>
         public object Clone()
         {
-            object result;
-            result = MemberwiseClone();
+            XGX result;
+            result = (XGX)MemberwiseClone();
+            result.userName = new vXI();
+            result.userName.Q(m());
+            result.password = new vXI();
+            result.password.Q(Q());
             return result;
         }
     }

@@ -69,13 +69,15 @@ namespace rgo150k
             flag = value;
         }
         /// <summary>
-        /// The clone shares the kind holder, so setting the kind on the clone also changes the
-        /// original.
+        /// The clone has its own kind holder, so setting the kind on the clone leaves the original as
+        /// it is.
         /// </summary>
         public object Clone()
         {
-            object result;
-            result = MemberwiseClone();
+            XGq result;
+            result = (XGq)MemberwiseClone();
+            result.kind = new vXI();
+            result.kind.Q(H());
             return result;
         }
     }

@@ -70,13 +70,17 @@ namespace rgo150k
             userName.Q(value);
         }
         /// <summary>
-        /// The clone shares the token and username holders, so setting a value on the clone also
-        /// changes the original.
+        /// The clone has its own token and username holders, so setting a value on the clone leaves
+        /// the original as it is.
         /// </summary>
         public object Clone()
         {
-            object result;
-            result = MemberwiseClone();
+            XGv result;
+            result = (XGv)MemberwiseClone();
+            result.token = new vXI();
+            result.token.Q(W());
+            result.userName = new vXI();
+            result.userName.Q(K());
             return result;
         }
     }
