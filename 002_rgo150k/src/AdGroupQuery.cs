@@ -19,7 +19,7 @@ namespace rgo150k
 
 		public void N(ru execData)
 		{
-			// Set before the calls below because they read the shared static service name.
+			// Set before the calls below because they read the static service name.
 			XEY.F = "AdGroupService";
 			string ssetns = W(execData, "adwords");
 			string soapbody = t(execData, ssetns);

@@ -19,7 +19,7 @@ namespace rgo150k
 
 		public void N(ru execData)
 		{
-			// Must be set first, because the calls below read the shared static service name.
+			// Must be set first, because the calls below read the static service name.
 			XEY.F = "CampaignCriterionService";
 			string ssetns = W(execData, "adwords");
 			string soapbody = t(execData, ssetns);

@@ -10,10 +10,11 @@ namespace rgo150k {
     internal XDW bgq;
     /// <summary>
     /// The service URL is formed from L, then the API version in c, then "/" and the service name
-    /// in F; c and F are static, so concurrent requests share them.
+    /// in F; c and F are kept per thread, so concurrent requests do not share them.
     /// </summary>
     public static string L = "https://adwords.google.com/api/adwords/cm/";
     public static string LoginUrl = "https://www.google.com/accounts/ClientLogin";
+    [ThreadStatic]
     private static string serviceName = "";
     private static string apiKey = "";
     private static string loginSource = "nsoftware-melmetro";
@@ -23,7 +24,9 @@ namespace rgo150k {
     /// </summary>
     private static Yq tokenCache = new Yq();
     private static object tokenCacheLock = new object();
+    [ThreadStatic]
     public static string c = "";
+    [ThreadStatic]
     public static string F = "";
     public XEY() {
     }

@@ -119,6 +119,10 @@ namespace GoogleServices
 
         private string Query(Exchange exchange, string service)
         {
+            if (!(exchange.Header("Content-Type") ?? "").StartsWith("text/xml", StringComparison.OrdinalIgnoreCase))
+            {
+                throw new Fault("RequestError: a SOAP 1.1 request is sent as text/xml.");
+            }
             XmlDocument request = new XmlDocument();
             request.LoadXml(Encoding.UTF8.GetString(exchange.Body));
             XmlNamespaceManager names = new XmlNamespaceManager(request.NameTable);

@@ -12,8 +12,8 @@ namespace Security.Tests
 {
 	/// <summary>
 	/// The four ads query operations, run as EXEC statements through GoogleAppsDataReader against the
-	/// stand-in ads service of the shared server. They share XEY's static service name and URL, so
-	/// they stay in this one class, whose tests do not run in parallel.
+	/// stand-in ads service of the shared server. They share XEY's static URLs, so they stay in this
+	/// one class, whose tests do not run in parallel.
 	/// </summary>
 	public class AdsTests
 	{
