@@ -71,8 +71,8 @@ namespace rgo150k
 
 		/// <summary>
 		/// The names declared by M()'s &lt;input&gt; or &lt;output&gt; elements, without a trailing '#'.
-		/// Each element's text runs to the next '&lt;', so the unbalanced quotes some descriptions have
-		/// do not spill into the next element.
+		/// Each element's text runs to the next '&lt;', so an unbalanced quote in a description does
+		/// not spill into the next element.
 		/// </summary>
 		public static List<string> Declared(qA operation, string element)
 		{

@@ -2,12 +2,12 @@ namespace rgo150k {
   class XEE : XEO, qA {
     public string M() {
       Yf sb = new Yf();
-      sb.kj("<rsb:info desc='Lists resources (files and folders) available on a user's Google Drive.>");
+      sb.kj("<rsb:info desc='Lists resources (files and folders) available on a user&apos;s Google Drive.' >");
       sb.kj(r);
       sb.kj("<input name=IncludeFiles  desc='Whether or not to include files in the resource listing. When FALSE, only folders will be returned.' values='TRUE,FALSE' default='TRUE' />");
       sb.kj("<input name=NextPageToken desc='The page token for the next page of results.' />");
       sb.kj("<input name=MaxResults    desc='The maximum number of results to be returned.' />");
-      sb.kj("<input name=Query         desc='The query string to search for files formatted using Google's filter: https://developers.google.com/drive/search-parameters.' />");
+      sb.kj("<input name=Query         desc='The query string to search for files formatted using Google&apos;s filter: https://developers.google.com/drive/search-parameters.' />");
       sb.kj("<input name=Id            desc='The Id of the resource you wish to show information for. If empty, all available resources will be returned.' />");
       sb.kj("<output name=Id            desc='The Id of the resource.' />");
       sb.kj("<output name=Title         desc='The title of the file or folder.' />");

@@ -6,8 +6,8 @@ namespace rgo150k {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Updates an existing permission for a resource on the user&apos;s Google Drive.' >");
       sb.kj(r);
-      sb.kj("<input  name=PermissionId   desc='The Id of the permission to be updated. required='true' />");
-      sb.kj("<input  name=ResourceId     desc='The Id of the resource. required='true' />");
+      sb.kj("<input  name=PermissionId   desc='The Id of the permission to be updated.' required='true' />");
+      sb.kj("<input  name=ResourceId     desc='The Id of the resource.' required='true' />");
       sb.kj("<input  name=Type           desc='Defines a user, group, or domain that the permission role will apply to.' values='USER,GROUP,DOMAIN,ANYONE' default='USER' required='true' />");
       sb.kj("<input  name=AdditionalRole desc='Defines additional roles that will apply to the user, group, or domain.  Currently, only COMMENTER is available.' values='COMMENTER' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");

@@ -4,7 +4,7 @@ namespace rgo150k {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Permanently deletes a file or folder from the user&apos;s Google Drive. The resource is not moved to trash, and is perminately deleted.' >");
       sb.kj(r);
-      sb.kj("<input  name=Id            desc='The Id of the resource to be deleted. required='true' />");
+      sb.kj("<input  name=Id            desc='The Id of the resource to be deleted.' required='true' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
       string msg = sb.ToString();
       return msg;

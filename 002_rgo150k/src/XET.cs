@@ -4,7 +4,7 @@ namespace rgo150k {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Moves a file or folder on the user&apos;s Google Drive to their trash folder.' >");
       sb.kj(r);
-      sb.kj("<input  name=Id            desc='The Id of the resource to be moved to trash. required='true' />");
+      sb.kj("<input  name=Id            desc='The Id of the resource to be moved to trash.' required='true' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
       string msg = sb.ToString();
       return msg;

@@ -4,7 +4,7 @@ namespace rgo150k {
   class XEn : XEO, qA {
     public string M() {
       Yf sb = new Yf();
-      sb.kj("<rsb:info desc='Lists permissions on a resource (files and folders) on the user's Google Drive.>");
+      sb.kj("<rsb:info desc='Lists permissions on a resource (files and folders) on the user&apos;s Google Drive.' >");
       sb.kj(r);
       sb.kj("<input name=ResourceId      desc='The Id of the resource you wish to show permissions for.' required='true' />");
       sb.kj("<input name=NextPageToken   desc='The page token for the next page of results.' />");

@@ -4,8 +4,8 @@ namespace rgo150k {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Permanently deletes a permission applied to a resource on the user&apos;s Google Drive.' >");
       sb.kj(r);
-      sb.kj("<input  name=PermissionId  desc='The Id of the permission to be deleted. required='true' />");
-      sb.kj("<input  name=ResourceId    desc='The Id of the resource. required='true' />");
+      sb.kj("<input  name=PermissionId  desc='The Id of the permission to be deleted.' required='true' />");
+      sb.kj("<input  name=ResourceId    desc='The Id of the resource.' required='true' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
       string msg = sb.ToString();
       return msg;

@@ -7,7 +7,7 @@ namespace rgo150k {
       Yf sb = new Yf();
       sb.kj("<rsb:info desc='Updates an existing file or folder on the user&apos;s Google Drive.' >");
       sb.kj(r);
-      sb.kj("<input  name=Id            desc='The Id of the resource to be updated. required='true' />");
+      sb.kj("<input  name=Id            desc='The Id of the resource to be updated.' required='true' />");
       sb.kj("<input  name=Title         desc='A title for the file, included extension.' />");
       sb.kj("<input  name=Description   desc='A description for the file.' />");
       sb.kj("<input  name=Hidden        desc='Whether or not the resource is hidden.' values='TRUE,FALSE' />");
