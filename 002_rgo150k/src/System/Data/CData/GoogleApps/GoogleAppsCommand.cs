@@ -165,7 +165,7 @@ namespace System.Data.CData.GoogleApps {
 
     public override CommandType CommandType {
       get { return ToCommandType(commandObj.p()); }
-      set { commandObj.K(FromCommandType(value)); }
+      set { commandObj.K(FromCommandType(value)); statements = null; }
     }
 
 
@@ -414,8 +414,8 @@ namespace System.Data.CData.GoogleApps {
 
     private void EnsureCommand() {
       if (this.CommandType == CommandType.Text) {
-        // Parsed statements are cached until CommandText changes; the setter clears them so the
-        // next execution parses again.
+        // Parsed statements are cached until CommandText or CommandType changes; the setters clear
+        // them so the next execution parses again.
         if (statements == null)
           try {
             statements = rgo150k.Ak.e(commandText);
