@@ -12,17 +12,34 @@ namespace Security.Tests
 			var drive = DriveServer.Client();
 			drive.Nb(new XlJ("TransferredRequest=On"));
 			drive.B(new byte[] { 7, 8, 9, 10 });
+			drive.HN(true);
+			var root = new XGq();
+			root.d("root");
+			root.C(true);
+			drive.B().Add(root);
 			string id = drive.Hi("data.bin");
 			string upload = DriveServer.Server.BaseUrl + "/upload/drive/v2/files?uploadType=resumable";
 			string request = drive.Nb(new XlJ("RawRequest"));
 			Assert.Contains("POST " + upload + "&convert=false HTTP/1.1\r\n", request);
 			Assert.Contains("X-Upload-Content-Length: 4\r\n", request);
 			Assert.Contains("\"title\":\"data.bin\"", request);
+			Assert.Contains("\"starred\":true", request);
+			Assert.Contains("\"isRoot\":true", request);
 			Assert.Contains("PUT " + upload + "&upload_id=", request);
 			Assert.Contains("Content-Range: bytes 0-3/4\r\n", request);
 			Assert.Contains("Location: " + upload + "&upload_id=", drive.Nb(new XlJ("RawResponse")));
 			Assert.Equal(id, drive.Pd());
 			Assert.Equal(4, drive.PL());
+		}
+
+		[Fact]
+		public void UploadWithBothABufferAndALocalFileSendsTheBufferItMeasured()
+		{
+			var drive = DriveServer.Client();
+			drive.HJ(DriveServer.TempFile("other.txt", new byte[] { 1 }));
+			drive.B(new byte[] { 7, 8, 9 });
+			string id = drive.Hi("both.bin");
+			Assert.Equal("BwgJ", Assert.Single(DriveServer.Exec("OAuth Access Token=" + DriveServer.Token, "DownloadFile", "Id", id))["FileData"]);
 		}
 
 		[Fact]
@@ -40,6 +57,9 @@ namespace Security.Tests
 
 			drive.d("q", "owner has 'x'");
 			Assert.Equal("Invalid Value", Assert.Throws<Xln>(() => drive.iQ()).Message);
+			drive.d("q", "title = 'none'");
+			drive.iQ();
+			Assert.Equal(0, drive.K());
 		}
 	}
 }
