@@ -208,7 +208,7 @@ namespace rqo150v
 			System.String filter = e();
 			return (i != null && i.Length != 0 ?
 				"<CompanyQueryRq>" + filter + System.String.Concat("<OwnerID>", i, "</OwnerID></CompanyQueryRq>") :
-				(((FRm)this).g(filter) > 0 ? "<CompanyQueryRq>" + filter + "</CompanyQueryRq>" : "<CompanyQueryRq />"));
+				(this.g(filter) > 0 ? "<CompanyQueryRq>" + filter + "</CompanyQueryRq>" : "<CompanyQueryRq />"));
 		}
 		// ==================================
 		// BOF: KB Methods

@@ -17,7 +17,7 @@ namespace rqo150v
 				i = new yFR();
 			}
 			i.Add(new FRR(reference));
-			((FRg) ((FRR) i.Y())).f(a);
+			((FRR)i.Y()).f(a);
 			((FRg) ((FRR) i.Y())).S(p);
 			((FRR) i.Y()).Q(x);
 			((FRR) i.Y()).g(I);

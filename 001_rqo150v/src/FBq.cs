@@ -44,7 +44,7 @@ namespace rqo150v
 			s.R("6.0");
 			F.R("6.0");
 			k.R("7.0");
-			((FRl)bud).t();
+			bud.t();
 			F.t();
 			s.t();
 			k.t();

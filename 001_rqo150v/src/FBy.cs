@@ -90,7 +90,7 @@ namespace rqo150v
 		protected internal override void xv()
 		{
 			// A modify request below version 3.0 is rejected.
-			bool supported = ((FRv) this).t("3.0");
+			bool supported = this.t("3.0");
 			if (!supported)
 			{
 				throw new FHE(752, "QBXMLVersion must be 3.0 or higher to modify invoices.");

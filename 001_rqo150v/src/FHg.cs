@@ -44,7 +44,7 @@ namespace rqo150v
 			{
 				return null;
 			}
-			XmlNode node = path.StartsWith("/") ? (XmlNode) document : current;
+			XmlNode node = path.StartsWith("/") ? document : current;
 			foreach (string step in path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				string stepName = step;

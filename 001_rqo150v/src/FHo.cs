@@ -12,7 +12,7 @@ namespace rqo150v
 		public override void xs(string reference)
 		{
 			FXk line = new FXk(reference);
-			((FRg) line).f(a);
+			line.f(a);
 			((FRg) line).S(p);
 			line.Q(x);
 			line.g(I);

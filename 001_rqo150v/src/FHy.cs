@@ -1060,7 +1060,7 @@ namespace rqo150v
 						retBuffer.R(greaterThan);
 					}
 				}
-				elementStack.Add((object)localName);
+				elementStack.Add(localName);
 			}
 			//-----------------------------------------
 			public void xd(byte[] data) {
@@ -1075,10 +1075,10 @@ namespace rqo150v
 					// Only the first character-data chunk after TxnID or ListID becomes the ID,
 					// and readingId is cleared right away, so a split value keeps only its first
 					// piece.
-					s.Add((object)yDX.Ao(data));	//Only grab first character data...this is important for RefNumber and UTF8 parse issues.
+					s.Add(yDX.Ao(data));	//Only grab first character data...this is important for RefNumber and UTF8 parse issues.
 					// Every ID gets a matching empty name slot, so s and cav stay index-aligned
 					// and later name text appends to this record's slot.
-					cav.Add((object)"");
+					cav.Add("");
 					readingId=false;
 				}
 				check = !readingName;
@@ -1113,7 +1113,7 @@ namespace rqo150v
 							// finishes.
 							parseError = new FHE(901,"Internal Error: Failed to find ID.");
 						}
-						g.Add((object)retBuffer.n());
+						g.Add(retBuffer.n());
 						waitingForRet = true;
 						capturing = false;
 					} else {

@@ -39,26 +39,26 @@ namespace rqo150v
 			base.K = new FRl[41];
 			((FRq) this).s = 41;
 			I = new FPD(this, "", "Customer", "CustomerRef", 0, 1, 2);
-			cdk = new FPk((object) this, 0, "IsManuallyClosed", "IsManuallyClosed", 1, 1, 2);
+			cdk = new FPk(this, 0, "IsManuallyClosed", "IsManuallyClosed", 1, 1, 2);
 			this.q = new FPy(this, false, "IsFullyInvoiced", "IsFullyInvoiced", 2, 2, 0);
-			K = new FSH((object) this, "", "PONumber", "PONumber", 1, 1, 2);
+			K = new FSH(this, "", "PONumber", "PONumber", 1, 1, 2);
 			this.t = new FPD(this, "", "Terms", "TermsRef", 1, 1, 2);
-			this.A = new FXv((object) this, "", "Amount", "TotalAmount", 2, 2, 0);
+			this.A = new FXv(this, "", "Amount", "TotalAmount", 2, 2, 0);
 			bte = new FPm(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
 			this.P = new FHo(this, "SalesOrderLine", "SalesOrderLineGroup", "SalesOrderLineRet", "SalesOrderLineGroupRet", 0, 0, 2);
-			((FRz) this).f = new FPD(this, "", "Template", "TemplateRef", 1, 1, 2);
+			this.f = new FPD(this, "", "Template", "TemplateRef", 1, 1, 2);
 			u = new FPy(this, false, "IsToBeEmailed", "IsToBeEmailed", 1, 1, 2);
 			j = new FPy(this, false, "IsTaxIncluded", "IsTaxIncluded", 1, 1, 2);
-			bux = new FSH((object) this, "", "Other", "Other", 1, 1, 2);
-			btf = new FPF((object) this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
-			cdl = new FXv((object) this, "", "TotalAmountInHomeCurrency", "TotalAmountInHomeCurrency", 2, 2, 0);
+			bux = new FSH(this, "", "Other", "Other", 1, 1, 2);
+			btf = new FPF(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
+			cdl = new FXv(this, "", "TotalAmountInHomeCurrency", "TotalAmountInHomeCurrency", 2, 2, 0);
 			// Each R call records the lowest protocol version a field is sent for, so older
 			// requests leave these fields out.
 			u.R("6.0");
 			j.R("6.0");
 			bux.R("6.0");
 			btf.R("8.0");
-			((FRz) this).f.R("3.0");
+			this.f.R("3.0");
 			cdl.R("8.0");
 			// This marks the field for a regional protocol variant rather than a plain version
 			// number.
@@ -99,7 +99,7 @@ namespace rqo150v
 			base.K[37] = ((FRX) this).A;
 			base.K[38] = ((FRX) this).n;
 			base.K[39] = N;
-			base.K[7] = ((FRz) this).f;
+			base.K[7] = this.f;
 			base.K[30] = u;
 			base.K[31] = j;
 			base.K[33] = bux;
@@ -136,7 +136,7 @@ namespace rqo150v
 		/// </summary>
 		protected internal override void xv()
 		{
-			bool supported = ((FRv) this).t("3.0");
+			bool supported = this.t("3.0");
 			if (!supported)
 			{
 				throw new FHE(752, "QBXMLVersion must be 3.0 or higher to modify Sales Orders.");

@@ -80,7 +80,7 @@ namespace rqo150v
 		/// Is this a synchronous connection?
 		public bool l()
 		{
-			bool w = this.LP() == (int)1;
+			bool w = this.LP() == 1;
 			return w;
 		}
 
@@ -107,13 +107,13 @@ namespace rqo150v
 		{
 			if (w)
 			{
-				this.m((int)1);
+				this.m(1);
 			}
 			else
 			{
 				// Leaving synchronous mode also clears the xw flag before switching to mode 3.
 				this.xw(false);
-				this.m((int)3);
+				this.m(3);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace rqo150v
 				cjg.Js();
 			}
 			this.xw(false);
-			this.m((int)3);
+			this.m(3);
 			this.xL(2080);
 			cjg.xN();
 			cjg.n("ParseResponse=False");
@@ -491,7 +491,7 @@ namespace rqo150v
 				a(w, af, ag);
 				if (af.Equals("Content-Length"))
 				{
-					ad.cgi = ((FRm)this).k(ag.Trim());
+					ad.cgi = this.k(ag.Trim());
 				}
 				else
 				{
@@ -515,7 +515,7 @@ namespace rqo150v
 							{
 								if (af.Equals("X-AcctSyncInteractionType"))
 								{
-									ad.cgj = ((FRm)this).k(ag.Trim());
+									ad.cgj = this.k(ag.Trim());
 								}
 								else
 								{
@@ -533,7 +533,7 @@ namespace rqo150v
 										{
 											if (af.Equals("X-AcctSyncConnectionMode"))
 											{
-												ad.f = ((FRm)this).k(ag.Trim());
+												ad.f = this.k(ag.Trim());
 											}
 											else
 											{
@@ -567,7 +567,7 @@ namespace rqo150v
 																}
 																else if (af.Equals("X-DelayAfterOpen"))
 																{
-																	ad.cgm = ((FRm)this).k(ag.Trim());
+																	ad.cgm = this.k(ag.Trim());
 																}
 																else if (ac.e() == 0)
 																{
@@ -671,7 +671,7 @@ namespace rqo150v
 				if (af != -1)
 				{
 					FPl ag = (FPl)(cje.i(af));
-					if (ag.W() == (int)1)
+					if (ag.W() == 1)
 					{
 						string ah = "";
 						string ai = ac;

@@ -54,7 +54,7 @@ namespace rqo150v
 			// if it went well cast the object
 			try
 			{
-				F = (FPP) mySessionObj;
+				F = mySessionObj;
 			}
 				// if it didn't leave
 			catch (InvalidCastException)

@@ -43,13 +43,13 @@ namespace rqo150v
 
 		protected internal override void xw()
 		{
-			this.bsk = new FSH((object) null, "", "LineId", "TxnLineID", 2, 2, 0);
+			this.bsk = new FSH(null, "", "LineId", "TxnLineID", 2, 2, 0);
 			this.item = new FPD(null, "", "Item", "ItemRef", 0, 2, 2);
-			this.newQuantity = new FPF((object) null, "", "NewQuantity", "NewQuantity", 1, 2, 1);
-			this.newValue = new FXv((object) null, "", "NewValue", "NewValue", 1, 2, 1);
-			this.lotNumber = new FSH((object) null, "", "LotNumber", "LotNumber", 1, 2, 2);
-			this.quantityDifference = new FPF((object) null, "", "QuantityDifference", "QuantityDifference", 1, 2, 2);
-			this.valueDifference = new FXv((object) null, "", "ValueDifference", "ValueDifference", 2, 2, 0);
+			this.newQuantity = new FPF(null, "", "NewQuantity", "NewQuantity", 1, 2, 1);
+			this.newValue = new FXv(null, "", "NewValue", "NewValue", 1, 2, 1);
+			this.lotNumber = new FSH(null, "", "LotNumber", "LotNumber", 1, 2, 2);
+			this.quantityDifference = new FPF(null, "", "QuantityDifference", "QuantityDifference", 1, 2, 2);
+			this.valueDifference = new FXv(null, "", "ValueDifference", "ValueDifference", 2, 2, 0);
 			// The seven slots match the seven fields below, with the line ID first.
 			this.bsj = new FRl[7];
 			this.J = 0;

@@ -49,17 +49,17 @@ namespace rqo150v
 
 		protected internal override void xw()
 		{
-			this.txnId = new FSH((object) null, "", "Id", "TxnID", 0, 0, 2);
-			this.paymentAmount = new FXv((object) null, "", "PaymentAmount", "PaymentAmount", 1, 1, 2);
-			this.creditTxnId = new FSH((object) null, "", "CreditMemoId", "CreditTxnID", 1, 1, 2);
-			this.appliedAmount = new FXv((object) null, "", "CreditMemoAppliedAmount", "AppliedAmount", 1, 1, 2);
-			this.discountAmount = new FXv((object) null, "", "DiscountAmount", "DiscountAmount", 1, 1, 0);
+			this.txnId = new FSH(null, "", "Id", "TxnID", 0, 0, 2);
+			this.paymentAmount = new FXv(null, "", "PaymentAmount", "PaymentAmount", 1, 1, 2);
+			this.creditTxnId = new FSH(null, "", "CreditMemoId", "CreditTxnID", 1, 1, 2);
+			this.appliedAmount = new FXv(null, "", "CreditMemoAppliedAmount", "AppliedAmount", 1, 1, 2);
+			this.discountAmount = new FXv(null, "", "DiscountAmount", "DiscountAmount", 1, 1, 0);
 			this.discountAccount = new FPD(null, "", "DiscountAccount", "DiscountAccountRef", 1, 1, 0);
-			this.txnType = new FSH((object) null, "", "TransactionType", "TxnType", 2, 2, 0);
-			this.txnDate = new FSS((object) null, "", "TransactionDate", "TxnDate", 2, 2, 0);
-			this.refNumber = new FSH((object) null, "", "RefNumber", "RefNumber", 2, 2, 0);
-			this.balanceRemaining = new FXv((object) null, "", "BalanceRemaining", "BalanceRemaining", 2, 2, 0);
-			this.amount = new FXv((object) null, "", "Amount", "Amount", 2, 2, 0);
+			this.txnType = new FSH(null, "", "TransactionType", "TxnType", 2, 2, 0);
+			this.txnDate = new FSS(null, "", "TransactionDate", "TxnDate", 2, 2, 0);
+			this.refNumber = new FSH(null, "", "RefNumber", "RefNumber", 2, 2, 0);
+			this.balanceRemaining = new FXv(null, "", "BalanceRemaining", "BalanceRemaining", 2, 2, 0);
+			this.amount = new FXv(null, "", "Amount", "Amount", 2, 2, 0);
 			this.J = 0;
 			this.bsj = new FRl[11];
 			this.bsj[this.J++] = this.txnId;

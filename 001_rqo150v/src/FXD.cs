@@ -20,7 +20,7 @@ namespace rqo150v
 		protected internal override void xw()
 		{
 			base.xw();
-			((FRg) this).f("SalesReceiptLine");
+			this.f("SalesReceiptLine");
 			Q("SalesReceiptLineGroup");
 			((FRg) this).S("SalesReceiptLineRet");
 			this.g("SalesReceiptLineGroupRet");

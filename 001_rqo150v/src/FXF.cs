@@ -16,7 +16,7 @@ namespace rqo150v
 			{
 				this.i = new yFR();
 			}
-			this.i.Add((object) new FXD(id));
+			this.i.Add(new FXD(id));
 		}
 	}
 }

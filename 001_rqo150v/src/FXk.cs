@@ -20,31 +20,31 @@ namespace rqo150v
 		{
 			base.xw();
 			// Closing a single line is allowed on modify but is not sent on add.
-			this.manuallyClosed = new FPk((object) null, 0, "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2);
-			invoicedAmount = new FXv((object) null, "", "InvoicedAmount", "Invoiced", 2, 2, 0);
-			((FRC) this).J = 0;
+			this.manuallyClosed = new FPk(null, 0, "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2);
+			invoicedAmount = new FXv(null, "", "InvoicedAmount", "Invoiced", 2, 2, 0);
+			this.J = 0;
 			// 19 slots, filled in order; the running counter J ends equal to the number of fields
 			// and must not pass 19.
 			bsj = new FRl[19];
-			bsj[((FRC) this).J++] = bsk;
-			bsj[((FRC) this).J++] = bsm;
-			bsj[((FRC) this).J++] = b;
-			bsj[((FRC) this).J++] = M;
-			bsj[((FRC) this).J++] = d;
-			bsj[((FRC) this).J++] = ((FRg) this).m;
-			bsj[((FRC) this).J++] = bss;
-			bsj[((FRC) this).J++] = r;
-			bsj[((FRC) this).J++] = H;
-			bsj[((FRC) this).J++] = bsn;
-			bsj[((FRC) this).J++] = this.v;
-			bsj[((FRC) this).J++] = bsr;
-			bsj[((FRC) this).J++] = bso;
-			bsj[((FRC) this).J++] = F;
-			bsj[((FRC) this).J++] = O;
-			bsj[((FRC) this).J++] = invoicedAmount;
-			bsj[((FRC) this).J++] = this.manuallyClosed;
-			bsj[((FRC) this).J++] = u;
-			bsj[((FRC) this).J++] = h;
+			bsj[this.J++] = bsk;
+			bsj[this.J++] = bsm;
+			bsj[this.J++] = b;
+			bsj[this.J++] = M;
+			bsj[this.J++] = d;
+			bsj[this.J++] = this.m;
+			bsj[this.J++] = bss;
+			bsj[this.J++] = r;
+			bsj[this.J++] = H;
+			bsj[this.J++] = bsn;
+			bsj[this.J++] = this.v;
+			bsj[this.J++] = bsr;
+			bsj[this.J++] = bso;
+			bsj[this.J++] = F;
+			bsj[this.J++] = O;
+			bsj[this.J++] = invoicedAmount;
+			bsj[this.J++] = this.manuallyClosed;
+			bsj[this.J++] = u;
+			bsj[this.J++] = h;
 		}
 
 		public int Q()

@@ -37,10 +37,10 @@ namespace rqo150v
 			K = new FRl[40];
 			((FRq) this).s = 40;
 			I = new FPD(this, "", "Customer", "CustomerRef", 1, 1, 2);
-			N = new FXv((object) this, "", "TotalAmount", "TotalAmount", 2, 2, 0);
+			N = new FXv(this, "", "TotalAmount", "TotalAmount", 2, 2, 0);
 			s = new FPD(this, "", "DepositToAccount", "DepositToAccountRef", 1, 1, 2);
 			// The last argument limits the check number to 25 characters.
-			cdm = new FSH((object) this, "", "CheckNumber", "CheckNumber", 1, 1, 2, 25);
+			cdm = new FSH(this, "", "CheckNumber", "CheckNumber", 1, 1, 2, 25);
 			U = new FPD(this, "", "PaymentMethod", "PaymentMethodRef", 1, 1, 2);
 			f = new FPy(this, false, "IsPending", "IsPending", 1, 1, 2);
 			this.v = new FXF(this, "SalesReceiptLine", "SalesReceiptLineGroup", "SalesReceiptLineRet", "SalesReceiptLineGroupRet", 0, 0, 2);
@@ -280,7 +280,7 @@ namespace rqo150v
 		/// </summary>
 		protected internal override void xv()
 		{
-			bool supported = ((FRv) this).t("5.0");
+			bool supported = this.t("5.0");
 			if (!supported)
 			{
 				throw new FHE(752, "QBXMLVersion must be 5.0 or higher to modify Sales Receipts.");

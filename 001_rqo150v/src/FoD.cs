@@ -28,7 +28,7 @@ namespace rqo150v
 			try
 			{
 				Fok fok = new Fok();
-				d = (Foy)fok;
+				d = fok;
 
 				// Any failure here leaves d unusable; later calls through d then fail, and only
 				// COM exceptions are caught there.
@@ -59,7 +59,7 @@ namespace rqo150v
 				switch (c)
 				{
 					case 1:
-						result = d.t(b, (FoF)0);
+						result = d.t(b, 0);
 						break;
 					case 2:
 						result = d.t(b, (FoF)1);

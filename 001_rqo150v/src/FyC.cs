@@ -99,7 +99,7 @@ namespace rqo150v
 				if (name.StartsWith(verb, StringComparison.OrdinalIgnoreCase) && name.Length > verb.Length)
 				{
 					string entity = name.Substring(verb.Length);
-					return verb == "qbDelete" ? (Dk)new QBDeleteEntity(entity) : new QBSearchEntity(entity);
+					return verb == "qbDelete" ? new QBDeleteEntity(entity) : new QBSearchEntity(entity);
 				}
 			}
 			return null;

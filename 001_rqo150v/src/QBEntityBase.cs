@@ -303,7 +303,7 @@ namespace rqo150v
 								for (int c = 0; c < childCount; c++)
 								{
 									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.U(c);
-									if (child.listColumns.ContainsKey((object) column))
+									if (child.listColumns.ContainsKey(column))
 									{
 										column = (string) child.listColumns.W(column);
 										AppendElement(child.rowBuffer, column, value);
@@ -535,7 +535,7 @@ namespace rqo150v
 							ParseChildTable(child.tableName, child.aggregateColumn, aggregateXml, child.lineKey);
 							request.dN(child.aggregateColumn);
 						}
-						childTables.Add((object) child);
+						childTables.Add(child);
 					}
 				}
 				request.dK("deleteabsentlines", tablesWithLines);

@@ -47,7 +47,7 @@ namespace rqo150v
 
 		private FRi Lines(int kind)
 		{
-			return kind == 0 ? (FRi) ((FBk) entity).e : ((FRz) entity).s;
+			return kind == 0 ? entity.e : ((FRz) entity).s;
 		}
 
 		internal int Count(int kind)

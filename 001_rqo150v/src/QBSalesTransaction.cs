@@ -122,7 +122,7 @@ namespace rqo150v
 		{
 			public Line(string lineName, string xml)
 			{
-				((FRg) this).g(lineName, 1, 1, 2);
+				this.g(lineName, 1, 1, 2);
 				((FRg) this).S(lineName + "Ret");
 				Q(lineName + "Group");
 				g(lineName + "GroupRet");

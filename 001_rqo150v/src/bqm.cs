@@ -97,7 +97,7 @@ namespace rqo150v
 			{
 				return;
 			}
-			a = c ? (FPo)new FPz() : new FoD();
+			a = c ? new FPz() : new FoD();
 			a.Hy();
 			if (c)
 			{

@@ -81,7 +81,7 @@ namespace rgo150k {
         }
         builder.kj(key);
         builder.kj("=");
-        builder.kj(rgo150k.lM.mC((string)fields.g((object)key)));
+        builder.kj(rgo150k.lM.mC((string)fields.g(key)));
       }
       string result=builder.ToString();
       return result;

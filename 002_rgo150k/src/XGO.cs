@@ -1215,7 +1215,7 @@ namespace rgo150k {
                 R.g(location.J(), 4, 5, uploadData.V());
             }
             else if(@is()>0) {
-                ((XIu)R).u(PZ());
+                R.u(PZ());
                 R.p(location.J(), 4, 5, "");
             }
             // The upload exchange is appended after the first exchange, so the raw text then holds
@@ -1224,8 +1224,8 @@ namespace rgo150k {
             // Sending flag, stream and file name are cleared after the transfer so a later request
             // on R does not carry the upload body again.
             R.NC(false);
-            R.K((XYH)null);
-            ((XIu)R).u("");
+            R.K(null);
+            R.u("");
             R.Nd(savedContentType.J());
             e(savedHeaders.J());
         }

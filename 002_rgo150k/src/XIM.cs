@@ -322,6 +322,6 @@ namespace rgo150k{
 			rfcBegin=link;
 		}
 
-		protected internal static byte[] btu=new byte[]{(byte)0xEF,(byte)0xBB,(byte)0xBF}; 
+		protected internal static byte[] btu=new byte[]{ 0xEF, 0xBB, 0xBF }; 
 	}
 }

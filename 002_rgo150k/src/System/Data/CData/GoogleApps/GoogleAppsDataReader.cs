@@ -229,7 +229,7 @@ namespace System.Data.CData.GoogleApps
 					values.Add(current.ko(name, i));
 				}
 			}
-			return values.Count == 0 ? (object)DBNull.Value : string.Join(";", values.ToArray());
+			return values.Count == 0 ? DBNull.Value : string.Join(";", values.ToArray());
 		}
 
 		public override int GetValues(object[] values)
