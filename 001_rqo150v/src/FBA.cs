@@ -9,18 +9,15 @@ namespace rqo150v
 		}
 		internal override System.String xy()
 		{
-			System.String result = "";
-			return result;
+			return "";
 		}
 		internal override bool xT()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 		internal override System.String xH()
 		{
-			System.String result = "";
-			return result;
+			return "";
 		}
 		internal override void KG(System.String value)
 		{
@@ -64,8 +61,7 @@ namespace rqo150v
 		} //
 		public yFR Q()
 		{
-			yFR result = this.services;
-			return result;
+			return this.services;
 		}
 		private yFR services = new yFR(); // Subscribed service array.
 	}

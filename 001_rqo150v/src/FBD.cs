@@ -26,13 +26,11 @@ namespace rqo150v
 		}
 		internal override int xj()
 		{
-			int result = - 1;
-			return result;
+			return -1;
 		}
 		internal override int xL()
 		{
-			int result = - 1;
-			return result;
+			return -1;
 		}
 		private FSH txnId = null;
 		private FSH timeCreated = null;
@@ -159,83 +157,67 @@ namespace rqo150v
 		}
 		public int c()
 		{
-			int result = paymentMethod;
-			return result;
+			return paymentMethod;
 		}
 		public System.String e()
 		{
-			System.String result = txnId.Y();
-			return result;
+			return txnId.Y();
 		}
 		public System.String S()
 		{
-			System.String result = apAccount.D();
-			return result;
+			return apAccount.D();
 		}
 		public System.String l()
 		{
-			System.String result = apAccount.W();
-			return result;
+			return apAccount.W();
 		}
 		public System.String X()
 		{
-			System.String result = bankAccount.D();
-			return result;
+			return bankAccount.D();
 		}
 		public System.String n()
 		{
-			System.String result = bankAccount.W();
-			return result;
+			return bankAccount.W();
 		}
 		public System.String W()
 		{
-			System.String result = creditCardAccount.D();
-			return result;
+			return creditCardAccount.D();
 		}
 		public System.String D()
 		{
-			System.String result = creditCardAccount.W();
-			return result;
+			return creditCardAccount.W();
 		}
 		public bool Q()
 		{
-			bool result = isToBePrinted.e();
-			return result;
+			return isToBePrinted.e();
 		}
 		public System.String h()
 		{
-			System.String result = memo.Y();
-			return result;
+			return memo.Y();
 		}
 		public System.String m()
 		{
-			System.String result = payeeEntity.D();
-			return result;
+			return payeeEntity.D();
 		}
 		public System.String V()
 		{
-			System.String result = payeeEntity.W();
-			return result;
+			return payeeEntity.W();
 		}
 		public System.String t()
 		{
-			System.String result = refNumber.Y();
-			return result;
+			return refNumber.Y();
 		}
 		public System.String p()
 		{
-			System.String result = txnDate.Y();
-			return result;
+			return txnDate.Y();
 		}
 		public System.String R()
 		{
-			System.String result = amount.l();
-			return result;
+			return amount.l();
 		}
 		public System.String Y()
 		{
-			System.String result = address.SI();
-			return result;
+			return address.SI();
 		}
 
 		public void c(System.String value)
@@ -314,8 +296,7 @@ namespace rqo150v
 		}
 		public yFR B()
 		{
-			yFR result = appliedToTxn.f();
-			return result;
+			return appliedToTxn.f();
 		}
 		#region XML Document Processing Support
 		protected internal override void Ko(FHg document)

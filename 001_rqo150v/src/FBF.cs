@@ -24,26 +24,22 @@ namespace rqo150v
 
 		public string h()
 		{
-			string result = this.x.W();
-			return result;
+			return this.x.W();
 		}
 
 		public string p()
 		{
-			string result = this.x.D();
-			return result;
+			return this.x.D();
 		}
 
 		public string Y()
 		{
-			string result = this.btt.W();
-			return result;
+			return this.btt.W();
 		}
 
 		public string S()
 		{
-			string result = this.btt.D();
-			return result;
+			return this.btt.D();
 		}
 
 		public void m(string value)

@@ -120,84 +120,68 @@ namespace rqo150v
 		}
 		public System.String B()
 		{
-			System.String result = this.t.Y();
-			return result;
+			return this.t.Y();
 		}
 		public System.String k()
 		{
-			System.String result = j.Y();
-			return result;
+			return j.Y();
 		}
 		public System.String Y()
 		{
-			System.String result = U.SI();
-			return result;
+			return U.SI();
 		}
 		public System.String n()
 		{
-			System.String result = N.SI();
-			return result;
+			return N.SI();
 		}
 		public System.String h()
 		{
-			System.String result = G.SI();
-			return result;
+			return G.SI();
 		}
 
 		public System.String V()
 		{
-			System.String result = E.Y();
-			return result;
+			return E.Y();
 		}
 		public System.String c()
 		{
-			System.String result = bue.Y();
-			return result;
+			return bue.Y();
 		}
 		public System.String p()
 		{
-			System.String result = R.Y();
-			return result;
+			return R.Y();
 		}
 		public System.String O()
 		{
-			System.String result = buf.Y();
-			return result;
+			return buf.Y();
 		}
 		public System.String Q()
 		{
-			System.String result = o.Y();
-			return result;
+			return o.Y();
 		}
 		public System.String a()
 		{
-			System.String result = A.Y();
-			return result;
+			return A.Y();
 		}
 		public System.String W()
 		{
-			System.String result = bug.Y();
-			return result;
+			return bug.Y();
 		}
 		public System.String S()
 		{
-			System.String result = D.Y();
-			return result;
+			return D.Y();
 		}
 		public System.String Z()
 		{
-			System.String result = buh.Y();
-			return result;
+			return buh.Y();
 		}
 		public System.String Gl()
 		{
-			System.String result = u.Y();
-			return result;
+			return u.Y();
 		}
 		public yFR GG()
 		{
-			yFR result = bul.Q();
-			return result;
+			return bul.Q();
 		}
 		public void f(System.String ownerId)
 		{

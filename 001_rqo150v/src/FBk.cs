@@ -65,50 +65,42 @@ namespace rqo150v
 
 		public string J()
 		{
-			string result = this.h.Y();
-			return result;
+			return this.h.Y();
 		}
 
 		public string R()
 		{
-			string result = this.U.Y();
-			return result;
+			return this.U.Y();
 		}
 
 		public string Q()
 		{
-			string result = this.btq.Y();
-			return result;
+			return this.btq.Y();
 		}
 
 		public string t()
 		{
-			string result = this.q.Y();
-			return result;
+			return this.q.Y();
 		}
 
 		public string S()
 		{
-			string result = this.btr.l();
-			return result;
+			return this.btr.l();
 		}
 
 		public override yFR xG()
 		{
-			yFR result = this.e.f();
-			return result;
+			return this.e.f();
 		}
 
 		public bool m()
 		{
-			bool result = this.j.e();
-			return result;
+			return this.j.e();
 		}
 
 		public bool X()
 		{
-			bool result = this.bts.e();
-			return result;
+			return this.bts.e();
 		}
 
 		public void g(string value)

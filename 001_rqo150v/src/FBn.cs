@@ -6,23 +6,19 @@ namespace rqo150v
 	{
 		public System.Object Clone()
 		{
-			System.Object copy = this.MemberwiseClone();
-			return copy;
+			return this.MemberwiseClone();
 		}
 		public System.String O()
 		{
-			System.String result = this.domain;
-			return result;
+			return this.domain;
 		}
 		public System.String D()
 		{
-			System.String result = this.status;
-			return result;
+			return this.status;
 		}
 		public System.String h()
 		{
-			System.String result = this.name;
-			return result;
+			return this.name;
 		}
 		// ==================================
 		// BOF: Data Members

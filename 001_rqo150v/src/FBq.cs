@@ -10,14 +10,12 @@ namespace rqo150v
 		}
 		internal override int xj()
 		{
-			int result = 19;
-			return result;
+			return 19;
 		}
 
 		internal override int xL()
 		{
-			int result = 21;
-			return result;
+			return 21;
 		}
 		internal FPD T = null;
 		internal FPD Q = null;
@@ -105,33 +103,27 @@ namespace rqo150v
 		}
 		public System.String W()
 		{
-			System.String result = T.W();
-			return result;
+			return T.W();
 		}
 		public System.String n()
 		{
-			System.String result = T.D();
-			return result;
+			return T.D();
 		}
 		public System.String O()
 		{
-			System.String result = Q.W();
-			return result;
+			return Q.W();
 		}
 		public System.String a()
 		{
-			System.String result = Q.D();
-			return result;
+			return Q.D();
 		}
 		public System.String t()
 		{
-			System.String result = bud.SI();
-			return result;
+			return bud.SI();
 		}
 		public bool f()
 		{
-			bool result = r.e();
-			return result;
+			return r.e();
 		}
 		public void p(System.String value)
 		{

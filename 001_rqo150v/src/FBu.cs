@@ -9,14 +9,12 @@ namespace rqo150v
 
 		internal override int xj()
 		{
-			int result = 16;
-			return result;
+			return 16;
 		}
 
 		internal override int xL()
 		{
-			int result = 18;
-			return result;
+			return 18;
 		}
 		protected internal override void Kz()
 		{
@@ -76,24 +74,20 @@ namespace rqo150v
 		}
 		public System.String p()
 		{
-			System.String result = C.W();
-			return result;
+			return C.W();
 		}
 		public System.String B()
 		{
-			System.String result = C.D();
-			return result;
+			return C.D();
 		}
 		public System.String V()
 		{
-			System.String result = K.W();
-			return result;
+			return K.W();
 		}
 
 		public System.String U()
 		{
-			System.String result = K.D();
-			return result;
+			return K.D();
 		}
 		public void W(System.String value)
 		{

@@ -19,23 +19,19 @@ namespace rqo150v
 		}
 		public override System.String xP()
 		{
-			System.String result = "<ApplyCheckToTxnAdd>";						
-			return result;
+			return "<ApplyCheckToTxnAdd>";
 		}
 		public override System.String xr()
 		{
-			System.String result = "</ApplyCheckToTxnAdd>";						
-			return result;
+			return "</ApplyCheckToTxnAdd>";
 		}
 		public override System.String xo()
 		{
-			System.String result = "<ApplyCheckToTxnMod>";
-			return result;
+			return "<ApplyCheckToTxnMod>";
 		}
 		public override System.String xC()
 		{
-			System.String result = "</ApplyCheckToTxnMod>";
-			return result;
+			return "</ApplyCheckToTxnMod>";
 		}
 	}
 }

@@ -12,22 +12,19 @@ namespace rqo150v
 
 		internal override string KG()
 		{
-			string result = "Bill";
-			return result;
+			return "Bill";
 		}
 
 		internal override int xj()
 		{
 			// Slot 20 holds the expense line collection.
-			int num = 20;
-			return num;
+			return 20;
 		}
 
 		internal override int xL()
 		{
 			// Slot 22 holds the item line collection, which FRz uses as a line item alias.
-			int num = 22;
-			return num;
+			return 22;
 		}
 
 		protected internal override void Kz()
@@ -99,38 +96,32 @@ namespace rqo150v
 
 		public string U()
 		{
-			string result = this.btu.Y();
-			return result;
+			return this.btu.Y();
 		}
 
 		public string W()
 		{
-			string result = this.S.D();
-			return result;
+			return this.S.D();
 		}
 
 		public string X()
 		{
-			string result = this.S.W();
-			return result;
+			return this.S.W();
 		}
 
 		public bool c()
 		{
-			bool result = this.btv.e();
-			return result;
+			return this.btv.e();
 		}
 
 		public string a()
 		{
-			string result = this.d.Y();
-			return result;
+			return this.d.Y();
 		}
 
 		public yFR n()
 		{
-			yFR result = this.bte.f();
-			return result;
+			return this.bte.f();
 		}
 
 		public void V(string value)

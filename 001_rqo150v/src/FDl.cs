@@ -33,8 +33,7 @@ namespace rqo150v {
 			info.du(Fyi.K);
 			info.du(FDn.S);
 			info.du("</rsb:info>");
-			String result = info.ToString();
-			return result;
+			return info.ToString();
 		}
 
 		private void ProcessCustomer(lF request, yWj customer) {
@@ -69,8 +68,7 @@ namespace rqo150v {
 		/// Mode 0 marks this as an add operation.
 		/// </summary>
 		protected internal override int dM() {
-			int mode = 0;
-			return mode;
+			return 0;
 		}
 	}
 }

@@ -39,13 +39,11 @@ namespace rqo150v {
 			info.du(Fyi.K);
 			info.du(FDC.bhy);
 			info.du("</rsb:info>");
-			String result = info.ToString();
-			return result;
+			return info.ToString();
 		}
 
 		protected internal override int dM() {
-			int mode = 0;
-			return mode;
+			return 0;
 		}
 	}
 }

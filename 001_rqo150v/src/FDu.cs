@@ -42,13 +42,11 @@ namespace rqo150v
             info.du(FDD.J);
             info.du(FDD.c);
             info.du("</rsb:info>");
-            string result = info.ToString();
-            return result;
+            return info.ToString();
         }
         protected internal override int dM()
         {
-            int value = 0;
-            return value;
+            return 0;
         }
     }
 }

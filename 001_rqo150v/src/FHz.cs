@@ -15,20 +15,17 @@ namespace rqo150v
 		/// </summary>
 		internal override string KG()
 		{
-			string name = "SalesOrder";
-			return name;
+			return "SalesOrder";
 		}
 
 		internal override int xj()
 		{
-			int result = -1;
-			return result;
+			return -1;
 		}
 
 		internal override int xL()
 		{
-			int result = 35;
-			return result;
+			return 35;
 		}
 
 		protected internal override void Kz()
@@ -182,56 +179,47 @@ namespace rqo150v
 
 		public string R()
 		{
-			string result = K.Y();
-			return result;
+			return K.Y();
 		}
 
 		public string c()
 		{
-			string result = this.t.D();
-			return result;
+			return this.t.D();
 		}
 
 		public string V()
 		{
-			string result = this.t.W();
-			return result;
+			return this.t.W();
 		}
 
 		public string h()
 		{
-			string result = this.A.l();
-			return result;
+			return this.A.l();
 		}
 
 		public bool Q()
 		{
-			bool result = this.q.e();
-			return result;
+			return this.q.e();
 		}
 
 		public int n()
 		{
-			int result = cdk.Q();
-			return result;
+			return cdk.Q();
 		}
 
 		public override yFR xG()
 		{
-			yFR result = this.P.f();
-			return result;
+			return this.P.f();
 		}
 
 		public yFR S()
 		{
-			yFR result = bte.f();
-			return result;
+			return bte.f();
 		}
 
 		public string p()
 		{
-			string result = bux.Y();
-			return result;
+			return bux.Y();
 		}
 
 		/// <summary>

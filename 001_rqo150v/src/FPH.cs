@@ -56,8 +56,7 @@ namespace rqo150v
 		/// Returns the Companies collection.
 		public yFR Y()
 		{
-			yFR w = cje;
-			return w;
+			return cje;
 		} // Y
 
 		/// Returns whether this connector is persistently connected to
@@ -66,22 +65,19 @@ namespace rqo150v
 		{
 			// The connection counts as persistent only while the ticket returned by rY() is
 			// non-empty.
-			bool w = cjg.bqm.rY().Length > 0;
-			return w;
+			return cjg.bqm.rY().Length > 0;
 		} // p
 
 		/// Get the default action timeout.
 		public int W()
 		{
-			int w = f();
-			return w;
+			return f();
 		}
 		
 		/// Is this a synchronous connection?
 		public bool l()
 		{
-			bool w = this.LP() == 1;
-			return w;
+			return this.LP() == 1;
 		}
 
 		/// Change the timeout.
@@ -448,8 +444,7 @@ namespace rqo150v
 
 		private string i(string w)
 		{
-			string aa = this.W(w).LH();
-			return aa;
+			return this.W(w).LH();
 		} // GetLocalIP
 
 		protected internal override void sH(string w, byte[] aa, bool ab)
@@ -631,8 +626,7 @@ namespace rqo150v
 				}
 				ab++;
 			}
-			int ad = aa;
-			return ad;
+			return aa;
 		} // k
 
 		/// <summary>

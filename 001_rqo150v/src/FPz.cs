@@ -262,15 +262,13 @@ namespace rqo150v
 		///	Returns a default timeout value
 		public int HC()
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 
 		///	Query if the authenticated user has admin privileges.
 		public bool Hw()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} // QueryAuthUserAdmin
 
 		///	Query if the authenticated user wants to
@@ -286,8 +284,7 @@ namespace rqo150v
 		///	authentication. 
 		public int HI()
 		{
-			int result = 2;
-			return result;
+			return 2;
 		}
 
 		///	Set whether the server should give the user a chance to open a new company
@@ -298,8 +295,7 @@ namespace rqo150v
 		///	a chance to open a new company
 		public int Hj()
 		{
-			int result = 2;
-			return result;
+			return 2;
 		}
 
 		///	Query if the server should always make the application close the session
@@ -308,8 +304,7 @@ namespace rqo150v
 
 		public bool HE()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public void HK(bool a)
@@ -322,8 +317,7 @@ namespace rqo150v
 		
 		public string HL()
 		{
-			string result = x;
-			return result;
+			return x;
 		}
 
 		public void HN(string a)
@@ -333,14 +327,12 @@ namespace rqo150v
 
 		public string HG()
 		{
-			string result = cji;
-			return result;
+			return cji;
 		}
 
 		public bool HF()
 		{
-			bool result = this.y;
-			return result;
+			return this.y;
 		}
 
 		public void Hb(bool a)
@@ -351,15 +343,13 @@ namespace rqo150v
 		///	Returns the last COM error message
 		public string Hu()
 		{
-			string result = U;
-			return result;
+			return U;
 		}
 
 		///	Returns the last COM error code
 		public int HP()
 		{
-			int result = k;
-			return result;
+			return k;
 		}
 	}
 }

@@ -31,14 +31,12 @@ namespace rqo150v
 		/// </summary>
 		public object Clone()
 		{
-			object copy = MemberwiseClone();
-			return copy;
+			return MemberwiseClone();
 		}
 
 		public override string xI()
 		{
-			string result = "AdjustmentLineRet";
-			return result;
+			return "AdjustmentLineRet";
 		}
 
 		protected internal override void xw()
@@ -64,44 +62,37 @@ namespace rqo150v
 
 		public string k()
 		{
-			string result = this.item.D();
-			return result;
+			return this.item.D();
 		}
 
 		public string D()
 		{
-			string result = this.item.W();
-			return result;
+			return this.item.W();
 		}
 
 		public string m()
 		{
-			string result = this.quantityDifference.Y();
-			return result;
+			return this.quantityDifference.Y();
 		}
 
 		public string W()
 		{
-			string result = this.valueDifference.l();
-			return result;
+			return this.valueDifference.l();
 		}
 
 		public string n()
 		{
-			string result = this.newValue.l();
-			return result;
+			return this.newValue.l();
 		}
 
 		public string l()
 		{
-			string result = this.newQuantity.Y();
-			return result;
+			return this.newQuantity.Y();
 		}
 
 		public string t()
 		{
-			string result = this.lotNumber.Y();
-			return result;
+			return this.lotNumber.Y();
 		}
 
 		public void m(string value)
@@ -203,8 +194,7 @@ namespace rqo150v
 				builder.du("</LotNumberAdjustment>");
 			}
 			builder.du(this.xr());
-			string result = builder.ToString();
-			return result;
+			return builder.ToString();
 		}
 	}
 }

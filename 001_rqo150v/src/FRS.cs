@@ -23,8 +23,7 @@ namespace rqo150v
 
 		internal override string KG()
 		{
-			string result = "InventoryAdjustment";
-			return result;
+			return "InventoryAdjustment";
 		}
 
 		public FRS(object source, object owner) : base(owner)
@@ -91,62 +90,52 @@ namespace rqo150v
 
 		public string X()
 		{
-			string result = this.txnId.Y();
-			return result;
+			return this.txnId.Y();
 		}
 
 		public string U()
 		{
-			string result = this.account.W();
-			return result;
+			return this.account.W();
 		}
 
 		public string S()
 		{
-			string result = this.account.D();
-			return result;
+			return this.account.D();
 		}
 
 		public string D()
 		{
-			string result = this.classRef.D();
-			return result;
+			return this.classRef.D();
 		}
 
 		public string k()
 		{
-			string result = this.classRef.W();
-			return result;
+			return this.classRef.W();
 		}
 
 		public string l()
 		{
-			string result = this.customer.W();
-			return result;
+			return this.customer.W();
 		}
 
 		public string a()
 		{
-			string result = this.customer.D();
-			return result;
+			return this.customer.D();
 		}
 
 		public string i()
 		{
-			string result = this.memo.Y();
-			return result;
+			return this.memo.Y();
 		}
 
 		public string Q()
 		{
-			string result = this.refNumber.Y();
-			return result;
+			return this.refNumber.Y();
 		}
 
 		public string W()
 		{
-			string result = this.txnDate.Y();
-			return result;
+			return this.txnDate.Y();
 		}
 
 		public void c(string value)
@@ -198,20 +187,17 @@ namespace rqo150v
 		{
 			// -1 indicates that this class has no slot of the kind xj reports; FRz treats -1 from
 			// xL the same way.
-			int num = -1;
-			return num;
+			return -1;
 		}
 
 		internal override int xL()
 		{
-			int num = this.lastIndex;
-			return num;
+			return this.lastIndex;
 		}
 
 		public yFR p()
 		{
-			yFR result = this.lines.f();
-			return result;
+			return this.lines.f();
 		}
 
 		protected internal override string KH(yDH field)

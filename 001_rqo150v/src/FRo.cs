@@ -37,14 +37,12 @@ namespace rqo150v
 
 		public object Clone()
 		{
-			object copy = MemberwiseClone();
-			return copy;
+			return MemberwiseClone();
 		}
 
 		public override string xI()
 		{
-			string result = "AppliedToTxnRet";
-			return result;
+			return "AppliedToTxnRet";
 		}
 
 		protected internal override void xw()
@@ -167,74 +165,62 @@ namespace rqo150v
 
 		public string S()
 		{
-			string result = this.amount.l();
-			return result;
+			return this.amount.l();
 		}
 
 		public string a()
 		{
-			string result = this.balanceRemaining.l();
-			return result;
+			return this.balanceRemaining.l();
 		}
 
 		public string e()
 		{
-			string result = this.appliedAmount.l();
-			return result;
+			return this.appliedAmount.l();
 		}
 
 		public string D()
 		{
-			string result = this.creditTxnId.Y();
-			return result;
+			return this.creditTxnId.Y();
 		}
 
 		public string t()
 		{
-			string result = this.discountAccount.D();
-			return result;
+			return this.discountAccount.D();
 		}
 
 		public string g()
 		{
-			string result = this.discountAccount.W();
-			return result;
+			return this.discountAccount.W();
 		}
 
 		public string B()
 		{
-			string result = this.discountAmount.l();
-			return result;
+			return this.discountAmount.l();
 		}
 
 		public string i()
 		{
-			string result = this.paymentAmount.l();
-			return result;
+			return this.paymentAmount.l();
 		}
 
 		public string O()
 		{
-			string result = this.txnId.Y();
-			return result;
+			return this.txnId.Y();
 		}
 
 		public string k()
 		{
-			string result = this.refNumber.Y();
-			return result;
+			return this.refNumber.Y();
 		}
 
 		public string Q()
 		{
-			string result = this.txnType.Y();
-			return result;
+			return this.txnType.Y();
 		}
 
 		public string Z()
 		{
-			string result = this.txnDate.Y();
-			return result;
+			return this.txnDate.Y();
 		}
 
 		public void i(string value)

@@ -12,8 +12,7 @@ namespace rqo150v
 
 		public yFR p()
 		{
-			yFR result = this.s.f();
-			return result;
+			return this.s.f();
 		}
 
 		/// <summary>
@@ -22,8 +21,7 @@ namespace rqo150v
 		/// </summary>
 		public virtual yFR xG()
 		{
-			yFR result = null;
-			return result;
+			return null;
 		}
 
 		public FRz(object owner) : base(owner)

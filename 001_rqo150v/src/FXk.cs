@@ -49,14 +49,12 @@ namespace rqo150v
 
 		public int Q()
 		{
-			int result = this.manuallyClosed.Q();
-			return result;
+			return this.manuallyClosed.Q();
 		}
 
 		public string V()
 		{
-			string result = invoicedAmount.l();
-			return result;
+			return invoicedAmount.l();
 		}
 
 		/// <summary>

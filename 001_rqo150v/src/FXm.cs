@@ -45,8 +45,7 @@ namespace rqo150v
 		/// </summary>
 		public object Clone()
 		{
-			object copy = MemberwiseClone();
-			return copy;
+			return MemberwiseClone();
 		}
 
 		/// <summary>
@@ -328,198 +327,166 @@ namespace rqo150v
 
 		public string D()
 		{
-			string result = startModifiedDate;
-			return result;
+			return startModifiedDate;
 		}
 
 		public string l()
 		{
-			string result = this.endModifiedDate;
-			return result;
+			return this.endModifiedDate;
 		}
 
 		public int c()
 		{
-			int result = activeStatus;
-			return result;
+			return activeStatus;
 		}
 
 		public string f()
 		{
-			string result = nameFilter;
-			return result;
+			return nameFilter;
 		}
 
 		public string W()
 		{
-			string result = nameStartsWith;
-			return result;
+			return nameStartsWith;
 		}
 
 		public string k()
 		{
-			string result = nameContains;
-			return result;
+			return nameContains;
 		}
 
 		public string B()
 		{
-			string result = this.nameEndsWith;
-			return result;
+			return this.nameEndsWith;
 		}
 
 		public string g()
 		{
-			string result = nameRangeFrom;
-			return result;
+			return nameRangeFrom;
 		}
 
 		public string m()
 		{
-			string result = this.amount;
-			return result;
+			return this.amount;
 		}
 
 		public string R()
 		{
-			string result = minAmount;
-			return result;
+			return minAmount;
 		}
 
 		public string p()
 		{
-			string result = maxAmount;
-			return result;
+			return maxAmount;
 		}
 
 		public string Z()
 		{
-			string result = fromTxnDate;
-			return result;
+			return fromTxnDate;
 		}
 
 		public string DU()
 		{
-			string result = toTxnDate;
-			return result;
+			return toTxnDate;
 		}
 
 		public string DD()
 		{
-			string result = refNumber;
-			return result;
+			return refNumber;
 		}
 
 		public string DA()
 		{
-			string result = refNumberStartsWith;
-			return result;
+			return refNumberStartsWith;
 		}
 
 		public string Dl()
 		{
-			string result = refNumberContains;
-			return result;
+			return refNumberContains;
 		}
 
 		public string Dy()
 		{
-			string result = refNumberFrom;
-			return result;
+			return refNumberFrom;
 		}
 
 		public string Dc()
 		{
-			string result = refNumberTo;
-			return result;
+			return refNumberTo;
 		}
 
 		public string Df()
 		{
-			string result = accountListId;
-			return result;
+			return accountListId;
 		}
 
 		public string DW()
 		{
-			string result = accountFullName;
-			return result;
+			return accountFullName;
 		}
 
 		public string DT()
 		{
-			string result = this.entityListId;
-			return result;
+			return this.entityListId;
 		}
 
 		public string Dv()
 		{
-			string result = this.entityFullName;
-			return result;
+			return this.entityFullName;
 		}
 
 		public int Dk()
 		{
-			int result = paidStatus;
-			return result;
+			return paidStatus;
 		}
 
 		public string Do()
 		{
-			string result = currencyFilter;
-			return result;
+			return currencyFilter;
 		}
 
 		public int DE()
 		{
-			int result = itemType;
-			return result;
+			return itemType;
 		}
 
 		public string Dx()
 		{
-			string result = txnId;
-			return result;
+			return txnId;
 		}
 
 		public string DB()
 		{
-			string result = exactModifiedDate;
-			return result;
+			return exactModifiedDate;
 		}
 
 		public int Dg()
 		{
-			int result = accountType;
-			return result;
+			return accountType;
 		}
 
 		public string Dj()
 		{
-			string result = additionalFilter;
-			return result;
+			return additionalFilter;
 		}
 
 		public string DH()
 		{
-			string result = secondaryFilter;
-			return result;
+			return secondaryFilter;
 		}
 
 		private string FormatDate(string value)
 		{
 			FSS date = new FSS();
 			date.KG(value);
-			string formatted = date.Y();
-			return formatted;
+			return date.Y();
 		}
 
 		private string FormatAmount(string value)
 		{
 			FXv amountValue = new FXv();
 			amountValue.h(value);
-			string formatted = amountValue.l();
-			return formatted;
+			return amountValue.l();
 		}
 
 		/// <summary>

@@ -42,20 +42,17 @@ namespace rqo150v
 
 		public string D()
 		{
-			string result = salesTaxRef.W();
-			return result;
+			return salesTaxRef.W();
 		}
 
 		public string Y()
 		{
-			string result = salesTaxRef.D();
-			return result;
+			return salesTaxRef.D();
 		}
 
 		public string Q()
 		{
-			string result = salesTaxRef.xy();
-			return result;
+			return salesTaxRef.xy();
 		}
 	}
 }

@@ -14,20 +14,17 @@ namespace rqo150v
 
 		internal override string KG()
 		{
-			string name = "SalesReceipt";
-			return name;
+			return "SalesReceipt";
 		}
 
 		internal override int xL()
 		{
-			int result = 36;
-			return result;
+			return 36;
 		}
 
 		internal override int xj()
 		{
-			int result = -1;
-			return result;
+			return -1;
 		}
 
 		protected internal override void Kz()
@@ -107,56 +104,47 @@ namespace rqo150v
 
 		public string S()
 		{
-			string result = N.l();
-			return result;
+			return N.l();
 		}
 
 		public string i()
 		{
-			string result = s.W();
-			return result;
+			return s.W();
 		}
 
 		public string V()
 		{
-			string result = s.D();
-			return result;
+			return s.D();
 		}
 
 		public string h()
 		{
-			string result = cdm.Y();
-			return result;
+			return cdm.Y();
 		}
 
 		public string B()
 		{
-			string result = U.W();
-			return result;
+			return U.W();
 		}
 
 		public string g()
 		{
-			string result = U.D();
-			return result;
+			return U.D();
 		}
 
 		public bool p()
 		{
-			bool result = f.e();
-			return result;
+			return f.e();
 		}
 
 		public string Y()
 		{
-			string result = cdn.xH();
-			return result;
+			return cdn.xH();
 		}
 
 		public override yFR xG()
 		{
-			yFR result = this.v.f();
-			return result;
+			return this.v.f();
 		}
 
 		public void l(string value)

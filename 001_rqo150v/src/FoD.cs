@@ -142,7 +142,7 @@ namespace rqo150v
 			catch (System.Runtime.InteropServices.COMException error)
 			{
 				a = error.ErrorCode;
-				return - 1;
+				return -1;
 			}
 		} // GetCurrentResponseIndex
 
@@ -155,7 +155,7 @@ namespace rqo150v
 			catch (System.Runtime.InteropServices.COMException error)
 			{
 				a = error.ErrorCode;
-				return - 1;
+				return -1;
 			}
 		} // GetResponseCount
 
@@ -193,15 +193,13 @@ namespace rqo150v
 		//	Returns a default timeout value
 		public int HC()
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 
 		//	Query if the authenticated user has admin privileges.
 		public bool Hw()
 		{
-			bool result = false;
-			return result;
+			return false;
 		} // QueryAuthUserAdmin
 
 		//	Query if the authenticated user wants to log into their company file
@@ -214,8 +212,7 @@ namespace rqo150v
 		//	using SQL authentication instead of Windows authentication. 
 		public int HI()
 		{
-			int result = 2;
-			return result;
+			return 2;
 		}
 
 		//	Set whether the server should give the user a chance to open a new company
@@ -226,8 +223,7 @@ namespace rqo150v
 		//	Query whether the server should give the user a chance to open a new company
 		public int Hj()
 		{
-			int result = 2;
-			return result;
+			return 2;
 		}
 
 		//	Query if the server should always make the application close the session
@@ -241,8 +237,7 @@ namespace rqo150v
 
 		public string HL()
 		{
-			string result = "";
-			return result;
+			return "";
 		}
 
 		public void HN(string b)
@@ -251,14 +246,12 @@ namespace rqo150v
 
 		public string HG()
 		{
-			string result = "";
-			return result;
+			return "";
 		}
 
 		public bool HF()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public void Hb(bool b)
@@ -267,8 +260,7 @@ namespace rqo150v
 
 		public bool HE()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		public void HK(bool b)
@@ -278,15 +270,13 @@ namespace rqo150v
 		//	Returns the last COM error message
 		public string Hu()
 		{
-			string result = "Error messages not supported by RequestProcessor object.";
-			return result;
+			return "Error messages not supported by RequestProcessor object.";
 		}
 
 		//	Returns the last COM error code
 		public int HP()
 		{
-			int result = a;
-			return result;
+			return a;
 		}
 	}
 }

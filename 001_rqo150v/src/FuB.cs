@@ -66,16 +66,14 @@ namespace rqo150v
 
             sb.du("</rsb:info>");
 
-            String sc = sb.ToString();
-            return sc;
+            return sb.ToString();
         }
         /// <summary>
         /// A value of 0 marks this operation as an add. Q relies on it to label the logged request.
         /// </summary>
         protected internal override int dM()
         {
-            int di = 0;
-            return di;
+            return 0;
         }
 
     }

@@ -28,8 +28,7 @@ namespace rqo150v{
 			info.du(Fyi.K);
 			info.du(Fum.T);
 			info.du("</rsb:info>");
-			string result = info.ToString();
-			return result;
+			return info.ToString();
 		}
 		
 		private void BuildPurchaseOrder(lF request, ynl purchaseOrder){
@@ -74,8 +73,7 @@ namespace rqo150v{
 		/// behaviour.
 		/// </summary>
 		protected internal override int dM(){
-			int mode = 0;
-			return mode;
+			return 0;
 		}
 	}
 }

@@ -52,8 +52,7 @@ namespace rqo150v
 			rd.du(Fun.bid);
 			rd.du("</rsb:info>");
 
-			string s = rd.ToString();
-			return s;
+			return rd.ToString();
 		}
         //
         /// <summary>
@@ -113,8 +112,7 @@ namespace rqo150v
 		/// </summary>
 		protected internal override int dM()
 		{
-            int n = 0;
-			return n;
+			return 0;
 		}
 	}
 }

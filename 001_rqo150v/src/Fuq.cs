@@ -14,8 +14,7 @@ namespace rqo150v{
 			info.du(Fyi.K);
 			info.du(Fuv.bic);
 			info.du("</rsb:info>");
-			string result = info.ToString();
-			return result;
+			return info.ToString();
 		}
 		
 		/// <summary>
@@ -48,8 +47,7 @@ namespace rqo150v{
 		/// input.
 		/// </summary>
 		protected internal override int dM(){
-			int mode = 0;
-			return mode;
+			return 0;
 		}
 	}
 }

@@ -339,8 +339,7 @@ namespace rqo150v
 			rd.du(FuC.H);
 			rd.du("</rsb:info>");
 
-			string s = rd.ToString();
-			return s;
+			return rd.ToString();
 		}
 		//
 		private void U(rqo150v.lF item, rqo150v.ynS yn)
@@ -388,8 +387,7 @@ namespace rqo150v
 		//
 		protected internal override int dM()
 		{
-            int n = 0;
-			return n;
+			return 0;
 		}
     }
 }

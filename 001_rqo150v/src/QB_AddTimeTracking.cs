@@ -300,8 +300,7 @@ namespace rqo150v
 			rd.du(Fug.L);
 			rd.du("</rsb:info>");
 
-			string s = rd.ToString();
-			return s;
+			return rd.ToString();
 		}
         //
         /// <summary>
@@ -336,8 +335,7 @@ namespace rqo150v
         //
         protected internal override int dM()
 		{
-            int n = 0;
-			return n;
+			return 0;
 		}
 	}
 }

@@ -83,8 +83,7 @@ namespace rgo150k {
         builder.kj("=");
         builder.kj(rgo150k.lM.mC((string)fields.g(key)));
       }
-      string result=builder.ToString();
-      return result;
+      return builder.ToString();
     }
     
     protected internal abstract void SendRequest();
@@ -217,90 +216,78 @@ namespace rgo150k {
     public string Get() {
       method="get";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Get(string requestUrl) {
       url=requestUrl;
       method="get";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Post() {
       method="post";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Post(string requestUrl) {
       url=requestUrl;
       method="post";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Put() {
       method="put";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Put(string requestUrl) {
       url=requestUrl;
       method="put";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Delete() {
       method="delete";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Delete(string requestUrl) {
       url=requestUrl;
       method="delete";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Head() {
       method="head";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Head(string requestUrl) {
       url=requestUrl;
       method="head";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Send() {
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public string Upload(string requestUrl) {
       url=requestUrl;
       method="upload";
       SendRequest();
-      string result=GetResponseText();
-      return result;
+      return GetResponseText();
     }
     
     public void Reset() {
@@ -314,28 +301,23 @@ namespace rgo150k {
     }
     
     public Yq GetResponseHeaders() {
-      Yq result=responseHeaders;
-      return result;
+      return responseHeaders;
     }
     
     public Yq GetResponseCookies() {
-      Yq result=responseCookies;
-      return result;
+      return responseCookies;
     }
     
     public string GetResponseCode() {
-      string result=responseCode;
-      return result;
+      return responseCode;
     }
     
     public string GetResponseDescription() {
-      string result=responseDescription;
-      return result;
+      return responseDescription;
     }
     
     public string GetHttpVersion() {
-      string result=httpVersion;
-      return result;
+      return httpVersion;
     }
     
     public void SetHttpVersion(string version) {
@@ -360,8 +342,7 @@ namespace rgo150k {
     
     // The url used in the request
     public string GetUrl() {
-      string result=url;
-      return result;
+      return url;
     }
     
     public void SetUrl(string value) {
@@ -375,14 +356,12 @@ namespace rgo150k {
     }
     
     public Yq GetHeaders() {
-      Yq result=headers;
-      return result;
+      return headers;
     }
     
     // Gets the user to use when authenticating the request
     public string GetUser() {
-      string result=user;
-      return result;
+      return user;
     }
     
     public void SetUser(string value) {
@@ -392,8 +371,7 @@ namespace rgo150k {
     
     // Get the password used in the authentication
     public string GetPassword() {
-      string result=password;
-      return result;
+      return password;
     }
     
     public void SetPassword(string value) {
@@ -402,8 +380,7 @@ namespace rgo150k {
     }
     
     public string GetAuthScheme() {
-      string result=authScheme;
-      return result;
+      return authScheme;
     }
     
     public void SetAuthScheme(string value) {
@@ -413,8 +390,7 @@ namespace rgo150k {
     
     // Gets the server of the proxy
     public string GetProxyServer() {
-      string result=proxyServer;
-      return result;
+      return proxyServer;
     }
     
     public void SetProxyServer(string value) {
@@ -429,8 +405,7 @@ namespace rgo150k {
     
     // Gets the port of the proxy
     public int GetProxyPort() {
-      int result=proxyPort;
-      return result;
+      return proxyPort;
     }
     
     public void SetProxyUser(string value) {
@@ -440,8 +415,7 @@ namespace rgo150k {
     
     // Gets the user of the proxy for the authentication
     public string GetProxyUser() {
-      string result=proxyUser;
-      return result;
+      return proxyUser;
     }
     
     public void SetProxyPassword(string value) {
@@ -451,8 +425,7 @@ namespace rgo150k {
     
     // Gets the password of the proxy for the authentication
     public string GetProxyPassword() {
-      string result=proxyPassword;
-      return result;
+      return proxyPassword;
     }
     
     public void SetProxyAuthScheme(string value) {
@@ -461,8 +434,7 @@ namespace rgo150k {
     }
     
     public string GetProxyAuthScheme() {
-      string result=proxyAuthScheme;
-      return result;
+      return proxyAuthScheme;
     }
     
     public void SetProxyAuthToken(string value) {
@@ -471,8 +443,7 @@ namespace rgo150k {
     }
     
     public string GetProxyAuthToken() {
-      string result=proxyAuthToken;
-      return result;
+      return proxyAuthToken;
     }
     
     public void SetProxySslType(string value) {
@@ -481,8 +452,7 @@ namespace rgo150k {
     }
     
     public string GetProxySslType() {
-      string result=proxySslType;
-      return result;
+      return proxySslType;
     }
     
     public void SetFirewallServer(string value) {
@@ -492,8 +462,7 @@ namespace rgo150k {
     
     // Gets the server of the firewall
     public string GetFirewallServer() {
-      string result=firewallServer;
-      return result;
+      return firewallServer;
     }
     
     public void SetFirewallPort(int value) {
@@ -503,8 +472,7 @@ namespace rgo150k {
     
     // Gets the port of the firewall
     public int GetFirewallPort() {
-      int result=firewallPort;
-      return result;
+      return firewallPort;
     }
     
     public void SetFirewallUser(string value) {
@@ -514,8 +482,7 @@ namespace rgo150k {
     
     // Gets the user of the firewall for the authentication
     public string GetFirewallUser() {
-      string result=firewallUser;
-      return result;
+      return firewallUser;
     }
     
     public void SetFirewallPassword(string value) {
@@ -525,13 +492,11 @@ namespace rgo150k {
     
     // Gets the password of the firewall for the authentication
     public string GetFirewallPassword() {
-      string result=firewallPassword;
-      return result;
+      return firewallPassword;
     }
     
     public string GetFirewallType() {
-      string result=firewallType;
-      return result;
+      return firewallType;
     }
     
     public void SetFirewallType(string value) {
@@ -540,8 +505,7 @@ namespace rgo150k {
     }
     
     public Yq GetCookies() {
-      Yq result=this.cookies;
-      return result;
+      return this.cookies;
     }
     
     public void SetCookies(Yq value) {
@@ -555,8 +519,7 @@ namespace rgo150k {
     }
     
     public int GetTimeout() {
-      int result=timeout;
-      return result;
+      return timeout;
     }
     
     public void SetTimeout(int value) {
@@ -565,8 +528,7 @@ namespace rgo150k {
     }
     
     public string GetContentType() {
-      string result=contentType;
-      return result;
+      return contentType;
     }
     
     public void SetContentType(string value) {
@@ -575,8 +537,7 @@ namespace rgo150k {
     }
     
     public string GetPostData() {
-      string result=postData;
-      return result;
+      return postData;
     }
     
     public void SetData(string value) {
@@ -613,13 +574,11 @@ namespace rgo150k {
     }
     
     public string GetIfModifiedSince() {
-      string result=this.ifModifiedSince;
-      return result;
+      return this.ifModifiedSince;
     }
     
     public bool GetFollowRedirects() {
-      bool result=followRedirects;
-      return result;
+      return followRedirects;
     }
     
     public void SetFollowRedirects(bool value) {
@@ -628,8 +587,7 @@ namespace rgo150k {
     }
     
     public string GetReferer() {
-      string result=referer;
-      return result;
+      return referer;
     }
     
     public void SetReferer(string value) {

@@ -12,8 +12,7 @@ namespace rgo150k {
       sb.kj("<input  name=Encoding      desc='If the LocalFile input is left empty, the data will be output to FileData in the specified encoding.' values='NONE, BASE64' default='BASE64' />");
       sb.kj("<output name=FileData      desc='If the LocalFile input is empty, file data will be output in the format specified by the Encoding input.' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -31,8 +31,7 @@ namespace rgo150k {
     }
 
     public new static rb d(string title, string text, params object[] args) {
-      rb result = lY.L(XEC.G, title, text, args);
-      return result;
+      return lY.L(XEC.G, title, text, args);
     }
   }
 }

@@ -6,8 +6,7 @@ namespace rgo150k {
       sb.kj(r);
       sb.kj("<input  name=Id            desc='The Id of the resource to be restored from trash.' required='true' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     public void N(ru item) {

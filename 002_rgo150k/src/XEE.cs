@@ -31,8 +31,7 @@ namespace rgo150k {
       sb.kj("<output name=ChildIds#     desc='A semicolon separated list of child resource Ids.' />");
       sb.kj("<output name=ChildLinks#   desc='A semicolon separated list of child resource links.' />");
       sb.kj("<output name=NextPageToken desc='The next page token for paged results.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

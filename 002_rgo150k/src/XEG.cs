@@ -10,8 +10,7 @@ namespace rgo150k {
       sb.kj(AdwordsOpsInfo.AdGroupAdDeleteIdInput);
       sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     public void N(ru item) {

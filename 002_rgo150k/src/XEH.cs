@@ -11,8 +11,7 @@ namespace rgo150k {
       sb.kj("<input  name=Type           desc='Defines a user, group, or domain that the permission role will apply to.' values='USER,GROUP,DOMAIN,ANYONE' default='USER' required='true' />");
       sb.kj("<input  name=AdditionalRole desc='Defines additional roles that will apply to the user, group, or domain.  Currently, only COMMENTER is available.' values='COMMENTER' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ namespace rgo150k {
       sb.kj(AdwordsOpsInfo.AdGroupInputs);
       sb.kj(AdwordsOpsInfo.AdGroupOutputs);
       sb.kj("</rsb:info>");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     public void N(ru item) {

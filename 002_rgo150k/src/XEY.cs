@@ -77,8 +77,7 @@ namespace rgo150k {
       this.bgq.L("RequestHeader/userAgent", attributes.kq("useragent"));
       this.bgq.Y("query@xmlns", baseUrl + XEY.c);
       this.bgq.Y("query/query", attributes.kq("query"));
-      string request = this.bgq.d();
-      return request;
+      return this.bgq.d();
     }
 
     /// <summary>
@@ -131,14 +130,12 @@ namespace rgo150k {
           }
         }
       } while (retry);
-      string response = this.O.lw();
-      return response;
+      return this.O.lw();
     }
 
     protected internal string W(ru item, string service) {
       base.O = item;
-      string token = Q(item, service, false);
-      return token;
+      return Q(item, service, false);
     }
 
     /// <summary>
@@ -221,8 +218,7 @@ namespace rgo150k {
         }
       }
       finally { System.Threading.Monitor.Exit(lockObject); }
-      string token = cached;
-      return token;
+      return cached;
     }
 
     private void SetCachedToken(ru item, string service, string token) {
@@ -254,8 +250,7 @@ namespace rgo150k {
       Yf keyBuilder = new Yf();
       keyBuilder.kj(service);
       keyBuilder.kj(email);
-      string key = keyBuilder.ToString();
-      return key;
+      return keyBuilder.ToString();
     }
   }
 }

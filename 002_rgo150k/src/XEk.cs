@@ -19,8 +19,7 @@ namespace rgo150k {
       sb.kj("<input  name=MIMEType        desc='Explicitly sets the MIME type for the document.  If left empty, it will be determined automatically.' />");
       sb.kj("<input  name=Parents#        desc='Ids of the parent folders for the uploaded document.' />");
       sb.kj("<output name=Success         desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -15,8 +15,7 @@ namespace rgo150k {
       sb.kj("<output name=AdditionalRoles desc='Additional roles (if any) for the user, group, or domain' />");
       sb.kj("<output name=ETag            desc='The ETag of the permission.' />");
       sb.kj("<output name=NextPageToken   desc='The next page token for paged results.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -7,8 +7,7 @@ namespace rgo150k {
       sb.kj(AdwordsOpsInfo.QueryInput);
       sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

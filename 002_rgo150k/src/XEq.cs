@@ -7,8 +7,7 @@ namespace rgo150k {
       sb.kj("<input  name=PermissionId  desc='The Id of the permission to be deleted.' required='true' />");
       sb.kj("<input  name=ResourceId    desc='The Id of the resource.' required='true' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -19,8 +19,7 @@ namespace rgo150k {
       sb.kj("<input  name=FileData      desc='If the LocalFile input is empty, file data will be output in the format specified by the Encoding input.' />");
       sb.kj("<input  name=Encoding      desc='The FileData input encoding type.' values='NONE, BASE64' default='BASE64' />");
       sb.kj("<output name=Success       desc='Whether the operation was successful or not.' />");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     /// <summary>

@@ -8,8 +8,7 @@ namespace rgo150k {
       sb.kj(AdwordsOpsInfo.AdGroupAdInputs);
       sb.kj(AdwordsOpsInfo.AdGroupAdOutputs);
       sb.kj("</rsb:info>");
-      string msg = sb.ToString();
-      return msg;
+      return sb.ToString();
     }
 
     public void N(ru item) {

@@ -102,8 +102,7 @@ namespace rgo150k{
 		}
 
 		public XpY n(){
-			XpY result=Xw().eI();
-			return result;
+			return Xw().eI();
 		}
 
 		public void t(XpY value){

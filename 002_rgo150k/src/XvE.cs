@@ -32,8 +32,7 @@ namespace rgo150k {
            sb.kj("<output name='id'             desc='Id of the returned entity.' />");
            sb.kj("<output name='*'              desc='Entities may be returned with many values.' />");
            sb.kj("</rsb:info>");
-        string returnStr = sb.ToString();           
-        return returnStr;
+        return sb.ToString();
     }
 
     /// <summary>

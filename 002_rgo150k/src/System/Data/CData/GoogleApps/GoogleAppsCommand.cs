@@ -459,8 +459,7 @@ namespace System.Data.CData.GoogleApps {
 	  // Backslashes are escaped first so the escapes added for brackets are not doubled; for
 	  // example a]b becomes [a\]b].
 	  unquoted = unquoted.Replace("\\", "\\\\").Replace("[", "\\[").Replace("]", "\\]");
-	  string quoted = QuotePrefix + unquoted + QuoteSuffix;
-	  return quoted;
+	  return QuotePrefix + unquoted + QuoteSuffix;
 
 	}
 
