@@ -54,18 +54,18 @@ namespace rqo150v
 			string result;
 			try
 			{
-				// Maps open mode 1 to value 0 and 2 to value 1; any other number, including 0,
-				// becomes value 2.
+				// Open mode 1 is single-user and 2 multi-user; any other number, including 0,
+				// leaves the mode to the host.
 				switch (c)
 				{
 					case 1:
-						result = d.t(b, 0);
+						result = d.t(b, FoF.SingleUser);
 						break;
 					case 2:
-						result = d.t(b, (FoF)1);
+						result = d.t(b, FoF.MultiUser);
 						break;
 					default:
-						result = d.t(b, (FoF)2);
+						result = d.t(b, FoF.DoNotCare);
 						break;
 				}
 			}
