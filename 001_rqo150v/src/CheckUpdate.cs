@@ -7,61 +7,61 @@ namespace rqo150v
 	/// expense lines by their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it
 	/// to writetofile.
 	/// </summary>
-	internal class CheckUpdate : FDD, Dk
+	internal class CheckUpdate : QBCheckBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWW entity = new yWW();
+			QBCheckComponent entity = new QBCheckComponent();
 			entity.modify = true;
 			try
 			{
-				EP(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectCheck(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Check to update is missing.");
+					throw new QBOperationException("The id of the Check to update is missing.");
 				}
-				entity.Read(request.sw("id"));
-				m(request, entity);
-				D(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetFields(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					g(request, entity);
-					B(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.CA("FullRequest=True");
-					Oj(request, entity.jO());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Check in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Check to update.' required=true/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
-			info.du(R()+Fyi.K+h()+i());
-			info.du(FDD.bhu+FDD.J+FDD.c);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Check in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Check to update.' required=true/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
+			info.Append(InputInfo()+QBBuilderBase.CustomFieldInputInfo+ItemLineInputInfo()+ExpenseLineInputInfo());
+			info.Append(QBCheckBuilder.OutputInfo+QBCheckBuilder.ItemLineOutputInfo+QBCheckBuilder.ExpenseLineOutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -7,61 +7,61 @@ namespace rqo150v
 	/// expense lines by their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it
 	/// to writetofile.
 	/// </summary>
-	internal class CreditCardChargeUpdate : FDm, Dk
+	internal class CreditCardChargeUpdate : QBCreditCardChargeBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWE entity = new yWE();
+			QBCreditCardChargeComponent entity = new QBCreditCardChargeComponent();
 			entity.modify = true;
 			try
 			{
-				EH(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectCreditCardCharge(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Credit Card Charge to update is missing.");
+					throw new QBOperationException("The id of the Credit Card Charge to update is missing.");
 				}
-				entity.Read(request.sw("id"));
-				k(request, entity);
-				n(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetFields(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					l(request, entity);
-					m(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.LL("FullRequest=True");
-					Oj(request, entity.TJ());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Credit Card Charge in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Credit Card Charge to update.' required=true/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
-			info.du(O());
-			info.du(FDm.bhv);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Credit Card Charge in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Credit Card Charge to update.' required=true/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
+			info.Append(InputInfo());
+			info.Append(QBCreditCardChargeBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -7,61 +7,61 @@ namespace rqo150v
 	/// expense lines by their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it
 	/// to writetofile.
 	/// </summary>
-	internal class CreditCardCreditUpdate : FDv, Dk
+	internal class CreditCardCreditUpdate : QBCreditCardCreditBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWq entity = new yWq();
+			QBCreditCardCreditComponent entity = new QBCreditCardCreditComponent();
 			entity.modify = true;
 			try
 			{
-				Et(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectCreditCardCredit(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Credit Card Credit to update is missing.");
+					throw new QBOperationException("The id of the Credit Card Credit to update is missing.");
 				}
-				entity.Read(request.sw("id"));
-				k(request, entity);
-				t(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetFields(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					W(request, entity);
-					n(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.BN("FullRequest=True");
-					Oj(request, entity.O());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Credit Card Credit in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Credit Card Credit to update.' required=true/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
-			info.du(U());
-			info.du(FDv.e);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Credit Card Credit in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Credit Card Credit to update.' required=true/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
+			info.Append(InputInfo());
+			info.Append(QBCreditCardCreditBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

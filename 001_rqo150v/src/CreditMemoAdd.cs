@@ -6,56 +6,56 @@ namespace rqo150v
 	/// Adds a credit memo: the customer (and its addresses), the header and item lines from the inputs,
 	/// then sends it and writes it back as rows, or writes the request to writetofile.
 	/// </summary>
-	internal class CreditMemoAdd : FDA, Dk
+	internal class CreditMemoAdd : QBCreditMemoBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWt memo = new yWt();
+			QBCreditMemoComponent memo = new QBCreditMemoComponent();
 			try
 			{
-				Ew(request, memo);
-				O(request, memo);
-				i(request, memo);
-				h(request, memo);
-				if (Hu.Fo(request.sw("writetofile")))
+				ConnectComponent(request, memo);
+				SetHeader(request, memo);
+				SetLines(request, memo);
+				LogRequest(request, memo);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					memo.Add();
-					J(request, memo);
-					m(request, memo);
+					SetCustomFields(request, memo);
+					ReturnResult(request, memo);
 				}
 				else
 				{
-					memo.GD("FullRequest=True");
-					Oj(request, memo.gd());
+					memo.Option("FullRequest=True");
+					WriteToFile(request, memo.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds a Credit Memo in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=customername    desc='The name of the customer the credit memo is for.'/>");
-			info.du("<input name=customerid      desc='The id of the customer the credit memo is for.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
-			info.du(D());
-			info.du(Fyi.K);
-			info.du(FDA.bhx);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds a Credit Memo in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=customername    desc='The name of the customer the credit memo is for.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer the credit memo is for.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBCreditMemoBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.ail;
+			return BuilderMode.Add;
 		}
 	}
 }

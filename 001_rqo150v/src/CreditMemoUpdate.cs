@@ -6,62 +6,62 @@ namespace rqo150v
 	/// Updates a credit memo: reads it by id with its lines, applies the inputs in update mode (lines by
 	/// their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class CreditMemoUpdate : FDA, Dk
+	internal class CreditMemoUpdate : QBCreditMemoBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWt memo = new yWt();
+			QBCreditMemoComponent memo = new QBCreditMemoComponent();
 			memo.modify = true;
 			try
 			{
-				Ew(request, memo);
-				if (Hu.Fo(request.sw("id")))
+				ConnectComponent(request, memo);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the CreditMemo to update is missing.");
+					throw new QBOperationException("The id of the CreditMemo to update is missing.");
 				}
-				memo.Go(request.sw("id"));
-				O(request, memo);
-				i(request, memo);
-				h(request, memo);
-				if (Hu.Fo(request.sw("writetofile")))
+				memo.Read(request.GetInput("id"));
+				SetHeader(request, memo);
+				SetLines(request, memo);
+				LogRequest(request, memo);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					memo.Update();
-					J(request, memo);
-					m(request, memo);
+					SetCustomFields(request, memo);
+					ReturnResult(request, memo);
 				}
 				else
 				{
-					memo.GD("FullRequest=True");
-					Oj(request, memo.gd());
+					memo.Option("FullRequest=True");
+					WriteToFile(request, memo.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Credit Memo in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the CreditMemo to update.' required=true/>");
-			info.du("<input name=customername    desc='The name of the customer the credit memo is for.'/>");
-			info.du("<input name=customerid      desc='The id of the customer the credit memo is for.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du(D());
-			info.du(Fyi.K);
-			info.du(FDA.bhx);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Credit Memo in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the CreditMemo to update.' required=true/>");
+			info.Append("<input name=customername    desc='The name of the customer the credit memo is for.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer the credit memo is for.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBCreditMemoBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -6,65 +6,65 @@ namespace rqo150v
 	/// Updates a Customer: reads it by id, applies the inputs in update mode (lines by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class CustomerUpdate : FDn, Dk
+	internal class CustomerUpdate : QBCustomerBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWj entity = new yWj();
+			QBCustomerComponent entity = new QBCustomerComponent();
 			entity.modify = true;
 			try
 			{
-				EY(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectCustomer(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Customer to update is missing.");
+					throw new QBOperationException("The id of the Customer to update is missing.");
 				}
-				entity.US(request.sw("id"));
-				this.Y(request, entity);
-				this.g(request, entity);
-				this.n(request, entity);
-				entity.c(R(request, "billing", entity.X()));
-				entity.Uf(R(request, "shipping", entity.VP()));
-				this.rr(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				this.SetFields(request, entity);
+				this.SetShipTos(request, entity);
+				this.SetNotes(request, entity);
+				entity.SetBillingAddress(MergeAddress(request, "billing", entity.GetBillingAddress()));
+				entity.SetShippingAddress(MergeAddress(request, "shipping", entity.GetShippingAddress()));
+				this.LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					base.O(request, entity);
-					this.J(request, entity);
+					base.SetCustomFields(request, entity);
+					this.ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.Ul("FullRequest=True");
-					Oj(request, entity.VQ());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Customer in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Customer to update.' required=true/>");
-			info.du(this.n());
-			info.du(Fyi.K);
-			info.du(FDn.S);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Customer in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Customer to update.' required=true/>");
+			info.Append(this.InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBCustomerBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -6,61 +6,61 @@ namespace rqo150v
 	/// Updates a Deposit: reads it by id, applies the inputs in update mode (lines by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class DepositUpdate : FDC, Dk
+	internal class DepositUpdate : QBDepositBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWB entity = new yWB();
+			QBDepositComponent entity = new QBDepositComponent();
 			entity.modify = true;
 			try
 			{
-				EU(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectDeposit(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Deposit to update is missing.");
+					throw new QBOperationException("The id of the Deposit to update is missing.");
 				}
-				entity.lJ(request.sw("id"));
-				this.Q(request, entity);
-				this.i(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				this.SetHeader(request, entity);
+				this.LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					this.X(request, entity);
-					this.J(request, entity);
+					this.SetCustomFields(request, entity);
+					this.ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.lW("FullRequest=True");
-					Oj(request, entity.rr());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Deposit in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Deposit to update.' required=true/>");
-			info.du(this.V() + this.t() + FDC.s);
-			info.du(Fyi.K);
-			info.du(FDC.bhy);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Deposit in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Deposit to update.' required=true/>");
+			info.Append(this.InputInfo() + this.LineInputInfo() + QBDepositBuilder.OutputInfo);
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBDepositBuilder.LineOutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

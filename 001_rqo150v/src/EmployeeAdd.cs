@@ -6,53 +6,53 @@ namespace rqo150v
 	/// Adds an employee: its fields, address and earnings entries from the inputs, then sends it and
 	/// writes it back as a row, or writes the request to writetofile.
 	/// </summary>
-	internal class EmployeeAdd : FDg, Dk
+	internal class EmployeeAdd : QBEmployeeBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWH employee = new yWH();
+			QBEmployeeComponent employee = new QBEmployeeComponent();
 			try
 			{
-				Ew(request, employee);
-				m(request, employee);
-				t(request, employee);
-				if (Hu.Fo(request.sw("writetofile")))
+				ConnectComponent(request, employee);
+				SetFields(request, employee);
+				LogRequest(request, employee);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
-					employee.entity.xs();
-					D(request, employee);
-					a(request, employee);
+					employee.entity.Add();
+					SetCustomFields(request, employee);
+					ReturnResult(request, employee);
 				}
 				else
 				{
-					employee.oh("FullRequest=True");
-					Oj(request, employee.hw());
+					employee.Option("FullRequest=True");
+					WriteToFile(request, employee.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds an Employee in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=name            desc='The name of the employee.'/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be an employee.' default='employee' values='employee,earnings'/>");
-			info.du(l());
-			info.du(Fyi.K);
-			info.du(FDg.U);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds an Employee in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=name            desc='The name of the employee.'/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be an employee.' default='employee' values='employee,earnings'/>");
+			info.Append(EntityInputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBEmployeeBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.ail;
+			return BuilderMode.Add;
 		}
 	}
 }

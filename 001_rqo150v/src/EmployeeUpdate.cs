@@ -6,58 +6,58 @@ namespace rqo150v
 	/// Updates an employee: reads it by id, applies the inputs in update mode (earnings entries by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class EmployeeUpdate : FDg, Dk
+	internal class EmployeeUpdate : QBEmployeeBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWH employee = new yWH();
+			QBEmployeeComponent employee = new QBEmployeeComponent();
 			employee.modify = true;
 			try
 			{
-				Ew(request, employee);
-				if (Hu.Fo(request.sw("id")))
+				ConnectComponent(request, employee);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Employee to update is missing.");
+					throw new QBOperationException("The id of the Employee to update is missing.");
 				}
-				employee.oZ(request.sw("id"));
-				m(request, employee);
-				t(request, employee);
-				if (Hu.Fo(request.sw("writetofile")))
+				employee.Read(request.GetInput("id"));
+				SetFields(request, employee);
+				LogRequest(request, employee);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					employee.Update();
-					D(request, employee);
-					a(request, employee);
+					SetCustomFields(request, employee);
+					ReturnResult(request, employee);
 				}
 				else
 				{
-					employee.oh("FullRequest=True");
-					Oj(request, employee.hw());
+					employee.Option("FullRequest=True");
+					WriteToFile(request, employee.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates an Employee in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Employee to update.' required=true/>");
-			info.du(l());
-			info.du(Fyi.K);
-			info.du(FDg.U);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates an Employee in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Employee to update.' required=true/>");
+			info.Append(EntityInputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBEmployeeBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

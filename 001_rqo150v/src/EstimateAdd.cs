@@ -6,66 +6,66 @@ namespace rqo150v
 	/// Adds an Estimate: the customer and addresses, the header and item lines from the inputs, then
 	/// sends it and writes it back as rows, or writes the request to writetofile.
 	/// </summary>
-	internal class EstimateAdd : FDR, Dk
+	internal class EstimateAdd : QBEstimateBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWS estimate = new yWS();
+			QBEstimateComponent estimate = new QBEstimateComponent();
 			try
 			{
-				Ew(request, estimate);
-				if (request.sw("customername") != null)
+				ConnectComponent(request, estimate);
+				if (request.GetInput("customername") != null)
 				{
-					estimate.Vr("CustomerName=" + request.sw("customername"));
+					estimate.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					estimate.Vr("CustomerId=" + request.sw("customerid"));
+					estimate.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				estimate.Vr("BillingAddress=" + R(request, "billing", ""));
-				estimate.Vr("ShippingAddress=" + R(request, "shipping", ""));
-				l(request, estimate);
-				Y(request, estimate);
-				S(request, estimate);
-				if (Hu.Fo(request.sw("writetofile")))
+				estimate.Option("BillingAddress=" + MergeAddress(request, "billing", ""));
+				estimate.Option("ShippingAddress=" + MergeAddress(request, "shipping", ""));
+				SetHeader(request, estimate);
+				SetLines(request, estimate);
+				LogRequest(request, estimate);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					estimate.Add();
-					W(request, estimate);
-					J(request, estimate);
+					SetCustomFields(request, estimate);
+					ReturnResult(request, estimate);
 				}
 				else
 				{
-					estimate.Vr("FullRequest=True");
-					Oj(request, estimate.Th());
+					estimate.Option("FullRequest=True");
+					WriteToFile(request, estimate.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds an Estimate in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=customername    desc='The name of the customer of the Estimate.'/>");
-			info.du("<input name=customerid      desc='The id of the customer of the Estimate.'/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du(U());
-			info.du(Fyi.K);
-			info.du(FDR.N);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds an Estimate in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=customername    desc='The name of the customer of the Estimate.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer of the Estimate.'/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBEstimateBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.ail;
+			return BuilderMode.Add;
 		}
 	}
 }

@@ -6,72 +6,72 @@ namespace rqo150v
 	/// Updates an Estimate: reads it by id with its lines, applies the inputs in update mode (lines by
 	/// their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class EstimateUpdate : FDR, Dk
+	internal class EstimateUpdate : QBEstimateBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWS estimate = new yWS();
+			QBEstimateComponent estimate = new QBEstimateComponent();
 			estimate.modify = true;
 			try
 			{
-				Ew(request, estimate);
-				if (Hu.Fo(request.sw("id")))
+				ConnectComponent(request, estimate);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Estimate to update is missing.");
+					throw new QBOperationException("The id of the Estimate to update is missing.");
 				}
-				estimate.Vn(request.sw("id"));
-				if (request.sw("customername") != null)
+				estimate.Read(request.GetInput("id"));
+				if (request.GetInput("customername") != null)
 				{
-					estimate.Vr("CustomerName=" + request.sw("customername"));
+					estimate.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					estimate.Vr("CustomerId=" + request.sw("customerid"));
+					estimate.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				estimate.Vr("BillingAddress=" + R(request, "billing", estimate.V()));
-				estimate.Vr("ShippingAddress=" + R(request, "shipping", estimate.Vr("ShippingAddress")));
-				l(request, estimate);
-				Y(request, estimate);
-				S(request, estimate);
-				if (Hu.Fo(request.sw("writetofile")))
+				estimate.Option("BillingAddress=" + MergeAddress(request, "billing", estimate.GetBillingAddress()));
+				estimate.Option("ShippingAddress=" + MergeAddress(request, "shipping", estimate.Option("ShippingAddress")));
+				SetHeader(request, estimate);
+				SetLines(request, estimate);
+				LogRequest(request, estimate);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					estimate.Update();
-					W(request, estimate);
-					J(request, estimate);
+					SetCustomFields(request, estimate);
+					ReturnResult(request, estimate);
 				}
 				else
 				{
-					estimate.Vr("FullRequest=True");
-					Oj(request, estimate.Th());
+					estimate.Option("FullRequest=True");
+					WriteToFile(request, estimate.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates an Estimate in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Estimate to update.' required=true/>");
-			info.du("<input name=customername    desc='The name of the customer of the Estimate.'/>");
-			info.du("<input name=customerid      desc='The id of the customer of the Estimate.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du(U());
-			info.du(Fyi.K);
-			info.du(FDR.N);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates an Estimate in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Estimate to update.' required=true/>");
+			info.Append("<input name=customername    desc='The name of the customer of the Estimate.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer of the Estimate.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBEstimateBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -1,43 +1,43 @@
 namespace rqo150v
 {
-  class FDE:FDm, Dk
+  class FDE:QBCreditCardChargeBuilder, IQBOperation
   {
-    public void K(lF input)
+    public void Run(IScriptContext input)
     {
-      yWE request = new yWE();
-      EH(input, request);
-      k(input, request);
-      n(input, request);
+      QBCreditCardChargeComponent request = new QBCreditCardChargeComponent();
+      ConnectCreditCardCharge(input, request);
+      SetFields(input, request);
+      LogRequest(input, request);
       // When the writetofile input is set, the request is prepared and written out instead of
       // being submitted; otherwise the whole request is sent at once.
-      if (Hu.Fo(input.sw("writetofile"))) {
-        request.Te();
-        l(input, request);
-        m(input, request);
+      if (InputHelper.IsEmpty(input.GetInput("writetofile"))) {
+        request.Add();
+        SetCustomFields(input, request);
+        ReturnResult(input, request);
       }
       else {
         // Marks the request as complete so it is submitted in full.
-        request.LL("FullRequest=True");
-        Oj(input, request.TJ());
+        request.Option("FullRequest=True");
+        WriteToFile(input, request.GetRequestText());
       }
     }
 
     /// <summary>
     /// Builds the operation's metadata, listing its description, inputs and outputs.
     /// </summary>
-    public string o() {
-	RD info = new RD();
-	info.du("<rsb:info             desc='Adds a Credit card charge in QuickBooks.'>");
-	info.du("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
-	info.du(Fyi.i);
-	info.du(Fyi.bho);
-	info.du(Fyi.h);
-	info.du(O());
-	info.du(FDm.bhv);
-	info.du("</rsb:info>");
+    public string GetDescription() {
+	StringBuffer info = new StringBuffer();
+	info.Append("<rsb:info             desc='Adds a Credit card charge in QuickBooks.'>");
+	info.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
+	info.Append(QBBuilderBase.WriteToFileInputInfo);
+	info.Append(QBBuilderBase.LogFileInputInfo);
+	info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+	info.Append(InputInfo());
+	info.Append(QBCreditCardChargeBuilder.OutputInfo);
+	info.Append("</rsb:info>");
 	return info.ToString();
 	}
-    protected internal override int dM() {
+    protected internal override int Mode() {
 	return 0;
     }
   }

@@ -7,67 +7,67 @@ namespace rqo150v {
 	/// Handles the add-customer operation: validates the name, fills the customer from the request,
 	/// then either sends it or saves the raw request.
 	/// </summary>
-	internal class FDl : FDn, Dk {
+	internal class FDl : QBCustomerBuilder, IQBOperation {
 
 		private static string f = "addcustomer";
 
-		public void K(lF request) {
-			yWj customer = new yWj();
+		public void Run(IScriptContext request) {
+			QBCustomerComponent customer = new QBCustomerComponent();
 			try {
-				EY(request, customer);
+				ConnectCustomer(request, customer);
 				ProcessCustomer(request, customer);
 			} catch (Exception ex) {
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o() {
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds a Customer in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=name            desc='The name of the customer.' required=true/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be an entity.' default='entity' values='entity,shipto,note'/>");
-			info.du(this.n());
-			info.du(Fyi.K);
-			info.du(FDn.S);
-			info.du("</rsb:info>");
+		public string GetDescription() {
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds a Customer in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=name            desc='The name of the customer.' required=true/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be an entity.' default='entity' values='entity,shipto,note'/>");
+			info.Append(this.InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBCustomerBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		private void ProcessCustomer(lF request, yWj customer) {
+		private void ProcessCustomer(IScriptContext request, QBCustomerComponent customer) {
 			try {
 				// The name is the only required input; an empty or missing one stops the add
 				// before anything else is set.
-				if (Hu.Fo(request.sw("name"))) {
-					throw new Hk("Customer name is missing.");
+				if (InputHelper.IsEmpty(request.GetInput("name"))) {
+					throw new QBOperationException("Customer name is missing.");
 				}
-				customer.Ud(request.sw("name"));
-				this.Y(request, customer);
-				this.g(request, customer);
-				this.n(request, customer);
-				customer.c(R(request, "billing", ""));
-				customer.Uf(R(request, "shipping", ""));
-				this.rr(request, customer);
+				customer.SetName(request.GetInput("name"));
+				this.SetFields(request, customer);
+				this.SetShipTos(request, customer);
+				this.SetNotes(request, customer);
+				customer.SetBillingAddress(MergeAddress(request, "billing", ""));
+				customer.SetShippingAddress(MergeAddress(request, "shipping", ""));
+				this.LogRequest(request, customer);
 				// Without a writetofile input the customer is sent and the response written as
 				// rows; with it, only the full request text is handed to Oj and nothing is sent.
-				if (Hu.Fo(request.sw("writetofile"))) {
-					customer.VA();
-					base.O(request, customer);
-					this.J(request, customer);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile"))) {
+					customer.Add();
+					base.SetCustomFields(request, customer);
+					this.ReturnResult(request, customer);
 				} else {
-					customer.Ul("FullRequest=True");
-					this.Oj(request, customer.VQ());
+					customer.Option("FullRequest=True");
+					this.WriteToFile(request, customer.GetRequestText());
 				}
 			} catch (Exception ex) {
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 		/// <summary>
 		/// Mode 0 marks this as an add operation.
 		/// </summary>
-		protected internal override int dM() {
+		protected internal override int Mode() {
 			return 0;
 		}
 	}

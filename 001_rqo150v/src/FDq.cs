@@ -10,37 +10,37 @@ namespace rqo150v{
 	/// Adds a Credit card credit in QuickBooks.
 	/// 
   /// </summary>	
-	internal class FDq:FDv, Dk {
+	internal class FDq:QBCreditCardCreditBuilder, IQBOperation {
 		public FDq() {
 		}
 		
-		protected internal override int dM() {
+		protected internal override int Mode() {
 		  int P = 0;
 			
 		return P;
 		}
 		
-		public void K(lF c) {		
+		public void Run(IScriptContext c) {		
 		  
-			yWq d = new yWq();
-			Et(c, d);
+			QBCreditCardCreditComponent d = new QBCreditCardCreditComponent();
+			ConnectCreditCardCredit(c, d);
 			
-			k(c, d);
-			t(c, d);
+			SetFields(c, d);
+			LogRequest(c, d);
 			
 			// When writetofile is set, the request is built and sent, and results are written;
 			// otherwise only the full request text is returned.
-			if(Hu.Fo(c.sw("writetofile"))){
-			  d.uf();
+			if(InputHelper.IsEmpty(c.GetInput("writetofile"))){
+			  d.Add();
 			  
-			  W(c, d);
+			  SetCustomFields(c, d);
 			  
-			  n(c, d);
+			  ReturnResult(c, d);
 			}else{
 			  // FullRequest=True is set before d.O() so the returned text covers the whole
 			  // request.
-			  d.BN("FullRequest=True");
-			  Oj(c, d.O());
+			  d.Option("FullRequest=True");
+			  WriteToFile(c, d.GetRequestText());
 			}
 		}
 		
@@ -50,25 +50,25 @@ namespace rqo150v{
 		/// Describes the inputs; outputitem picks whether each row is a transaction, line item or
 		/// expense item.
 		/// </summary>
-		public String o() {
-		  RD bs = new RD();
-			bs.du("<rsb:info "
+		public String GetDescription() {
+		  StringBuffer bs = new StringBuffer();
+			bs.Append("<rsb:info "
 			        + "             desc='Adds a Credit card credit in QuickBooks.'>");
 			
-			bs.du(Fyi.i);
-			bs.du(Fyi.bho);
+			bs.Append(QBBuilderBase.WriteToFileInputInfo);
+			bs.Append(QBBuilderBase.LogFileInputInfo);
 			
 			// opción: "outputitem" (default="transaction")
-			bs.du("<input name='outputitem'"
+			bs.Append("<input name='outputitem'"
 			        + "         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.'"
 			        + " default='transaction'"
 			        + " values='transaction,lineitem,expenseitem'/>");
 			
-			bs.du(Fyi.h);
-			bs.du(U());
+			bs.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			bs.Append(InputInfo());
 			
-			bs.du(FDv.e);
-			bs.du("</rsb:info>");
+			bs.Append(QBCreditCardCreditBuilder.OutputInfo);
+			bs.Append("</rsb:info>");
 			
 			String X = bs.ToString();
 			

@@ -5,56 +5,56 @@ using System.Runtime.CompilerServices;
 
 namespace rqo150v
 {
-    class FFz : QBEntityBase, Dk, Fj
+    class FFz : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
-            if (Hu.Fo(a.sw("id")))
+            if (InputHelper.IsEmpty(a.GetInput("id")))
             {
-                throw new Hk("The Id must be specified to perform a delete.");
+                throw new QBOperationException("The Id must be specified to perform a delete.");
             }
 
             Initialize(a);
-            FFi.f(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
             string name = "";
             if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
                 name = "qbDelete" + entityName;
-                request.dK("id", a.sw("id"));
+                request.SetValue("id", a.GetInput("id"));
             }
             else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
                 name = "qbDelete";
                 if (objectType.Equals("List"))
                 {
-                    request.dK("objecttype", "List");
+                    request.SetValue("objecttype", "List");
                 }
                 else
                 {
-                    request.dK("objecttype", "Txn");
+                    request.SetValue("objecttype", "Txn");
                 }
-                request.dK("objectname", entityName);
+                request.SetValue("objectname", entityName);
             }
             else if (objectType.Equals("LineItem"))
             {
                 name = "qbUpdate" + entityName;
-                ParseCompositeId(a.sw("id"));
+                ParseCompositeId(a.GetInput("id"));
                 SetLineBehaviors(a, "DELETE");
             }
 
-            if (Hu.Fo(name))
+            if (InputHelper.IsEmpty(name))
             {
-                throw new Hk("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
+                throw new QBOperationException("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
             results.Clear();
-            (a as ly).r(QBEntityBase.operations.k(name), request, this);
+            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
-            a.su("id", a.sw("id"));
-            a.dx();
+            a.SetOutput("id", a.GetInput("id"));
+            a.EmitRow();
         }
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                     desc='Deletes a single entity, transaction, or line item from QuickBooks.'>");
@@ -69,9 +69,9 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            ll temp = ((tE)a).l();
+            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
 
             results.Add(temp);
         }

@@ -6,19 +6,19 @@ namespace rqo150v
 	/// <summary>
 	/// Tests the connection: opens a session on the company file and ends it.
 	/// </summary>
-	internal class FWE : Dk
+	internal class FWE : IQBOperation
 	{
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			FRv connection = new FRv(null);
-			connection.Ks(a.dd());
-			connection.Jq();
-			connection.Js();
-			a.su("success", "True");
-			a.dx();
+			QBConnection connection = new QBConnection(null);
+			connection.ApplyConnectionSettings(a.GetInputs());
+			connection.OpenConnection();
+			connection.CloseConnection();
+			a.SetOutput("success", "True");
+			a.EmitRow();
 		}
 
-		public string o()
+		public string GetDescription()
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("<rsb:info desc='Opens and closes a session with the accounting package.'>");

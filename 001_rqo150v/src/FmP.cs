@@ -7,22 +7,22 @@ namespace rqo150v
 	/// <summary>
 	/// Sends a raw qbXML request (rawxml) and emits one row per returned record, each element of
 	/// the record under its name with the prefix "qb:" (aggregates as their XML). A response with
-	/// an error status becomes an FHE.
+	/// an error status becomes a RequestException.
 	/// </summary>
-	internal class FmP : Dk
+	internal class FmP : IQBOperation
 	{
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			string raw = a.sw("rawxml");
-			if (Hu.Fo(raw))
+			string raw = a.GetInput("rawxml");
+			if (InputHelper.IsEmpty(raw))
 			{
-				throw new Hk("The rawxml input must be specified.");
+				throw new QBOperationException("The rawxml input must be specified.");
 			}
-			FRv connection = new FRv(null);
-			connection.Ks(a.dd());
+			QBConnection connection = new QBConnection(null);
+			connection.ApplyConnectionSettings(a.GetInputs());
 			XmlDocument response = new XmlDocument();
-			response.LoadXml(connection.m(raw));
-			int max = Hu.n(a.sw("maxresults"), 0);
+			response.LoadXml(connection.SendRequest(raw));
+			int max = InputHelper.ParseInt(a.GetInput("maxresults"), 0);
 			int count = 0;
 			foreach (XmlNode msgs in response.DocumentElement.ChildNodes)
 			{
@@ -33,10 +33,10 @@ namespace rqo150v
 					{
 						continue;
 					}
-					int status = Hu.n(e.GetAttribute("statusCode"), 0);
+					int status = InputHelper.ParseInt(e.GetAttribute("statusCode"), 0);
 					if (status > 1)
 					{
-						throw new FHE(status, e.GetAttribute("statusMessage"));
+						throw new RequestException(status, e.GetAttribute("statusMessage"));
 					}
 					bool records = false;
 					foreach (XmlNode r in e.ChildNodes)
@@ -60,7 +60,7 @@ namespace rqo150v
 			}
 		}
 
-		private void b(lF a, XmlElement record)
+		private void b(IScriptContext a, XmlElement record)
 		{
 			foreach (XmlNode c in record.ChildNodes)
 			{
@@ -71,13 +71,13 @@ namespace rqo150v
 					{
 						leaf &= !(g is XmlElement);
 					}
-					a.su("qb:" + c.Name.ToLower() + "#", leaf ? c.InnerText : c.InnerXml);
+					a.SetOutput("qb:" + c.Name.ToLower() + "#", leaf ? c.InnerText : c.InnerXml);
 				}
 			}
-			a.dx();
+			a.EmitRow();
 		}
 
-		public string o()
+		public string GetDescription()
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("<rsb:info desc='Sends a raw qbXML request and returns the records of its response.'>");

@@ -3,75 +3,75 @@ using System.Data.Common;
 
 namespace rqo150v
 {
-    internal class FuB : FuR, Dk
+    internal class FuB : QBVendorBuilder, IQBOperation
     {
         /// <summary>
         /// Builds the vendor request from the caller's inputs, then either submits it or writes it
-        /// to a file. Any exception, including the missing-name check, is rethrown wrapped in Hk.
+        /// to a file. Any exception, including the missing-name check, is rethrown wrapped in QBOperationException.
         /// </summary>
-        public void K(lF dy)
+        public void Run(IScriptContext dy)
         {
-            ylk rt = new ylk();
+            QBVendorComponent rt = new QBVendorComponent();
             try
             {
-                Eb(dy, rt);
+                ConnectVendor(dy, rt);
 
                 // The name is the only required input. It is checked after Eb so the check sees
                 // the inputs as Eb leaves them.
-                if (Hu.Fo(dy.sw("name")))
+                if (InputHelper.IsEmpty(dy.GetInput("name")))
                 {
-                    throw new Hk("Vendor name is missing.");
+                    throw new QBOperationException("Vendor name is missing.");
                 }
                 // Q logs the request after Y has filled it, so the log shows the full request.
-                Y(dy, rt);
-                Q(dy, rt);
+                SetFields(dy, rt);
+                LogRequest(dy, rt);
 
-                if (Hu.Fo(dy.sw("writetofile")))
+                if (InputHelper.IsEmpty(dy.GetInput("writetofile")))
                 {
-                    rt.Do();
-                    D(dy, rt);
-                    S(dy, rt);
+                    rt.Add();
+                    SetCustomFields(dy, rt);
+                    ReturnResult(dy, rt);
                 }
                 else
                 {
                     // In file mode nothing is sent and no custom fields or outputs are produced.
                     // The flag marks the request so the whole request is written.
-                    rt.GY("FullRequest=True");
-                    Oj(dy, rt.DA());
+                    rt.Option("FullRequest=True");
+                    WriteToFile(dy, rt.GetRequestText());
                 }
             }
             catch (System.Exception eh)
             {
-                throw new Hk(eh);
+                throw new QBOperationException(eh);
             }
         }
-        public string o()
+        public string GetDescription()
         {
 
-            RD sb = new RD();
+            StringBuffer sb = new StringBuffer();
 
-            sb.du("<rsb:info                   desc='Adds a Vendor in QuickBooks.'>");
-            sb.du(Fyi.i);
-            sb.du(Fyi.bho);
-            sb.du(Fyi.h);
+            sb.Append("<rsb:info                   desc='Adds a Vendor in QuickBooks.'>");
+            sb.Append(QBBuilderBase.WriteToFileInputInfo);
+            sb.Append(QBBuilderBase.LogFileInputInfo);
+            sb.Append(QBBuilderBase.QbxmlVersionInputInfo);
 
-            sb.du(@"<input name=name            desc='The name of the vendor.' required=true default=''/>");
-            sb.du("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem,linkedtxn'/>");
+            sb.Append(@"<input name=name            desc='The name of the vendor.' required=true default=''/>");
+            sb.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem,linkedtxn'/>");
 
-            sb.du(FuR.l);
+            sb.Append(QBVendorBuilder.InputInfo);
 
-            sb.du(Fyi.K);
+            sb.Append(QBBuilderBase.CustomFieldInputInfo);
 
-            sb.du(FuR.bie);
+            sb.Append(QBVendorBuilder.OutputInfo);
 
-            sb.du("</rsb:info>");
+            sb.Append("</rsb:info>");
 
             return sb.ToString();
         }
         /// <summary>
         /// A value of 0 marks this operation as an add. Q relies on it to label the logged request.
         /// </summary>
-        protected internal override int dM()
+        protected internal override int Mode()
         {
             return 0;
         }

@@ -1,70 +1,70 @@
 using System;
 namespace rqo150v{
-	internal class FuE: Fum, Dk{
+	internal class FuE: QBPurchaseOrderBuilder, IQBOperation{
 		
 		/// <summary>
 		/// Builds a purchase-order add. Any failure, including the missing-vendor check, is
-		/// rethrown wrapped in Hk.
+		/// rethrown wrapped in QBOperationException.
 		/// </summary>
-		public void K(lF request){
-			ynl purchaseOrder = new ynl();
+		public void Run(IScriptContext request){
+			QBPurchaseOrderComponent purchaseOrder = new QBPurchaseOrderComponent();
 			try{
-				Ec(request, purchaseOrder);
+				ConnectPurchaseOrder(request, purchaseOrder);
 				BuildPurchaseOrder(request, purchaseOrder);
 			}catch(System.Exception ex){
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 		
-		public string o(){
-			RD info = new RD();
-			info.du("<rsb:info                 desc='Adds a Purchase Order in QuickBooks. Not supported when using QuickBooks Online Edition.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=referencenumber     desc='Purchase Order reference number.'/>");
-			info.du("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
-			info.du(c());
-			info.du(Fyi.K);
-			info.du(Fum.T);
-			info.du("</rsb:info>");
+		public string GetDescription(){
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                 desc='Adds a Purchase Order in QuickBooks. Not supported when using QuickBooks Online Edition.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=referencenumber     desc='Purchase Order reference number.'/>");
+			info.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBPurchaseOrderBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 		
-		private void BuildPurchaseOrder(lF request, ynl purchaseOrder){
-			ylk vendor = new ylk();
+		private void BuildPurchaseOrder(IScriptContext request, QBPurchaseOrderComponent purchaseOrder){
+			QBVendorComponent vendor = new QBVendorComponent();
 			try{
-				Eb(request, vendor);
+				ConnectVendor(request, vendor);
 				// A vendor name or a vendor id is required. When both are given, the name wins and
 				// the id is ignored.
-				if(Hu.Fo(request.sw("vendorname")) && Hu.Fo(request.sw("vendorid"))){
-					throw new Hk("Vendor name or id is missing.");
+				if(InputHelper.IsEmpty(request.GetInput("vendorname")) && InputHelper.IsEmpty(request.GetInput("vendorid"))){
+					throw new QBOperationException("Vendor name or id is missing.");
 				}
-				if(!Hu.Fo(request.sw("vendorname"))){
-					vendor.GW(request.sw("vendorname"));
-					purchaseOrder.rd(request.sw("vendorname"));
+				if(!InputHelper.IsEmpty(request.GetInput("vendorname"))){
+					vendor.ReadByName(request.GetInput("vendorname"));
+					purchaseOrder.SetVendorName(request.GetInput("vendorname"));
 				}else{
-					vendor.GO(request.sw("vendorid"));
-					purchaseOrder.rF(request.sw("vendorid"));
+					vendor.Read(request.GetInput("vendorid"));
+					purchaseOrder.SetVendorId(request.GetInput("vendorid"));
 				}
-				purchaseOrder.rT(R(request, "vendor", vendor.D()));
+				purchaseOrder.SetVendorAddress(MergeAddress(request, "vendor", vendor.GetAddress()));
 				h(request, purchaseOrder, "add");
-				V(request, purchaseOrder);
-				g(request, purchaseOrder);
-				J(request, purchaseOrder);
+				SetHeader(request, purchaseOrder);
+				SetLines(request, purchaseOrder);
+				LogRequest(request, purchaseOrder);
 				// writetofile switches the operation from sending the request to serializing it
 				// with FullRequest=True and writing that text through Oj, so no response handling
 				// happens.
-				if(Hu.Fo(request.sw("writetofile"))){
-					purchaseOrder.So();
-					U(request, purchaseOrder);
-					c(request, purchaseOrder);
+				if(InputHelper.IsEmpty(request.GetInput("writetofile"))){
+					purchaseOrder.Add();
+					SetCustomFields(request, purchaseOrder);
+					ReturnResult(request, purchaseOrder);
 				}else{
-					purchaseOrder.rH("FullRequest=True");
-					Oj(request, purchaseOrder.SB());
+					purchaseOrder.Option("FullRequest=True");
+					WriteToFile(request, purchaseOrder.GetRequestText());
 				}
 			}catch(System.Exception ex){
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 		
@@ -72,7 +72,7 @@ namespace rqo150v{
 		/// Mode 0 marks this as an add. Base-class code uses that mode to choose add-only
 		/// behaviour.
 		/// </summary>
-		protected internal override int dM(){
+		protected internal override int Mode(){
 			return 0;
 		}
 	}

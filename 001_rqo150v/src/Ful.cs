@@ -10,47 +10,47 @@ using System.Web.Mail;
 
 namespace rqo150v
 {
-   	internal class Ful : rqo150v.Fun, rqo150v.Dk
+   	internal class Ful : rqo150v.QBSalesReceiptBuilder, rqo150v.IQBOperation
 	{
         // Operations
-        public void K(rqo150v.lF item)
+        public void Run(rqo150v.IScriptContext item)
 		{
-			rqo150v.ynH yn = new rqo150v.ynH();
+			rqo150v.QBSalesReceiptComponent yn = new rqo150v.QBSalesReceiptComponent();
 
 
 			try
 			{
-				El(item, yn);
+				ConnectSalesReceipt(item, yn);
 				l(item, yn);
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
 		//
-		public string o()
+		public string GetDescription()
 		{
             // Information used to describe the inputs and outputs
             // of this operation.
 
-			rqo150v.RD rd = new rqo150v.RD();
+			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
 	
 			// The descriptor is assembled in order: info header, shared common inputs, operation
 			// inputs, then outputs, closing tag last so the element stays well formed.
-			rd.du("<rsb:info                   desc='Adds a Sales Receipt in QuickBooks.'>");
-			rd.du(Fyi.i);
-			rd.du(Fyi.bho);
-			rd.du(Fyi.h);
+			rd.Append("<rsb:info                   desc='Adds a Sales Receipt in QuickBooks.'>");
+			rd.Append(QBBuilderBase.WriteToFileInputInfo);
+			rd.Append(QBBuilderBase.LogFileInputInfo);
+			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
 
-            rd.du("<input name=customername    desc='Customer name the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
-            rd.du("<input name=customerid      desc='Customer id the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
-            rd.du("<input name=referencenumber       desc='Reference number.'/>");
-            rd.du("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
-			rd.du(J());
-			rd.du(Fyi.K);
-			rd.du(Fun.bid);
-			rd.du("</rsb:info>");
+            rd.Append("<input name=customername    desc='Customer name the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
+            rd.Append("<input name=customerid      desc='Customer id the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
+            rd.Append("<input name=referencenumber       desc='Reference number.'/>");
+            rd.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
+			rd.Append(InputInfo());
+			rd.Append(QBBuilderBase.CustomFieldInputInfo);
+			rd.Append(QBSalesReceiptBuilder.OutputInfo);
+			rd.Append("</rsb:info>");
 
 			return rd.ToString();
 		}
@@ -58,59 +58,59 @@ namespace rqo150v
         /// <summary>
         /// Use this function to add Sales Receipts to QuickBooks.
         /// </summary>
-		private void l(rqo150v.lF item, rqo150v.ynH yn)
+		private void l(rqo150v.IScriptContext item, rqo150v.QBSalesReceiptComponent yn)
 		{
-			rqo150v.yWj yw = new rqo150v.yWj();
+			rqo150v.QBCustomerComponent yw = new rqo150v.QBCustomerComponent();
 			
 			try
 			{
-				EY(item, yw);
-                string customername = item.sw("customername");
-                string customerid = item.sw("customerid");
+				ConnectCustomer(item, yw);
+                string customername = item.GetInput("customername");
+                string customerid = item.GetInput("customerid");
 
                 // A customer name wins over an id; when both are given the id is ignored, and when
                 // neither is given no customer is set at all.
-                if (Hu.Fo(customername) == false)
+                if (InputHelper.IsEmpty(customername) == false)
                 {
-                    yw.Uz(customername);
-                    yn.e(customername);
+                    yw.ReadByName(customername);
+                    yn.SetCustomerName(customername);
                 }
-                else if (Hu.Fo(customerid) == false)
+                else if (InputHelper.IsEmpty(customerid) == false)
                 {
-                    yw.US(customerid);
-                    yn.J(customerid);
+                    yw.Read(customerid);
+                    yn.SetCustomerId(customerid);
                 }
 
-                yn.p(R(item, "billing", yw.X()));
-                yn.Jk(R(item, "shipping", yw.VP()));
+                yn.SetBillingAddress(MergeAddress(item, "billing", yw.GetBillingAddress()));
+                yn.SetShippingAddress(MergeAddress(item, "shipping", yw.GetShippingAddress()));
 
-				U(item, yn);
-                h(item, yn);
-                c(item, yn);
+				SetHeader(item, yn);
+                SetLines(item, yn);
+                LogRequest(item, yn);
 
 				// An empty or absent writetofile submits the request and reads back the stored
 				// record; any other value writes the request to a file instead.
-				if (Hu.Fo(item.sw("writetofile")))
+				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
 				{
-					yn.nq();
-					D(item, yn);
-					Y(item, yn);				
+					yn.Add();
+					SetCustomFields(item, yn);
+					ReturnResult(item, yn);				
 				}
 				else
                 {					
-                    yn.Jq("FullRequest=True");
-                    Oj(item, yn.nX());
+                    yn.Option("FullRequest=True");
+                    WriteToFile(item, yn.GetRequestText());
 				}
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
 		/// <summary>
 		/// Zero selects the "Add request" heading when the request is logged.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
 			return 0;
 		}

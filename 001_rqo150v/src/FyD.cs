@@ -4,25 +4,25 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyD : QBEntityBase, Dk, Fj
+    class FyD : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
             Initialize(a);
-            FFi.f(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
             string name = "";
             string type = "";
 
-            tk c = (a as ly).Q();
-            ll q = c.Y("_query");
-            if (!Hu.Fo(q.g("QBStartModifiedDate")))
+            SharedItems c = (a as ScriptRunner).GetSharedItems();
+            AttributeList q = c.GetAttributes("_query");
+            if (!InputHelper.IsEmpty(q.GetValue("QBStartModifiedDate")))
             {
-                request.dK("startmodifieddate", q.g("QBStartModifiedDate"));
+                request.SetValue("startmodifieddate", q.GetValue("QBStartModifiedDate"));
             }
-            if (!Hu.Fo(q.g("QBEndModifiedDate")))
+            if (!InputHelper.IsEmpty(q.GetValue("QBEndModifiedDate")))
             {
-                request.dK("endmodifieddate", q.g("QBEndModifiedDate"));
+                request.SetValue("endmodifieddate", q.GetValue("QBEndModifiedDate"));
             }
             if (objectType.Equals("KnownList") || objectType.Equals("List"))
             {
@@ -34,7 +34,7 @@ namespace rqo150v
             }
             else if (objectType.Equals("LineItem") || objectType.Equals("OtherCollection"))
             {
-                string listtype = a.sw("listtype");
+                string listtype = a.GetInput("listtype");
                 if (listtype != null && listtype.Equals("List"))
                 {
                     type = "KnownList";
@@ -47,70 +47,70 @@ namespace rqo150v
                 }
             }
 
-            if (Hu.Fo(name))
+            if (InputHelper.IsEmpty(name))
             {
-                throw new Hk("The object type must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
+                throw new QBOperationException("The object type must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
 
-            request.dK("querytype", entityName);
-            request.dK("txntype", entityName);
+            request.SetValue("querytype", entityName);
+            request.SetValue("txntype", entityName);
             results.Clear();
-            (a as ly).r(QBEntityBase.operations.k(name), request, this);
+            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
-            for (int i = 0; i < results.S(); ++i)
+            for (int i = 0; i < results.Size(); ++i)
             {
-                tu t = (tu)results.U(i);
+                AttributeItem t = (AttributeItem)results.Get(i);
                 string id = "";
 
                 if (name.Equals("qbSearchDeletedEntities"))
                 {
-                    if (!Hu.Fo(t.dv("qb:listid")))
+                    if (!InputHelper.IsEmpty(t.GetValue("qb:listid")))
                     {
-                        id = t.dv("qb:listid");
+                        id = t.GetValue("qb:listid");
                     }
                 }
                 else if (name.Equals("qbSearchDeletedTransactions"))
                 {
-                    if (!Hu.Fo(t.dv("qb:txnid")))
+                    if (!InputHelper.IsEmpty(t.GetValue("qb:txnid")))
                     {
-                        id = t.dv("qb:txnid");
+                        id = t.GetValue("qb:txnid");
                     }
                 }
 
                 if (objectType.Equals("LineItem"))
                 {
                     string linekey = GetIdPrefix();
-                    a.su("deleteby", linekey + "id");
-                    a.su(linekey + "id", id);
+                    a.SetOutput("deleteby", linekey + "id");
+                    a.SetOutput(linekey + "id", id);
                 }
                 else
                 {
-                    a.su("id", id);
+                    a.SetOutput("id", id);
                 }
                 
-                a.dx();
+                a.EmitRow();
             }
 
 
             if (objectType.Equals("LineItem"))
             {
-                tu l = a.dK();
-                l.db(a.dd());
-                l.dK("objecttype", type);
+                AttributeItem l = a.NewItem();
+                l.CopyFrom(a.GetInputs());
+                l.SetValue("objecttype", type);
                 results.Clear();
-                (a as ly).r(new Fym(), l, this);
-                for (int i = 0; i < results.S(); ++i)
+                (a as ScriptRunner).RunOperation(new Fym(), l, this);
+                for (int i = 0; i < results.Size(); ++i)
                 {
-                    tu t = (tu)results.U(i);
+                    AttributeItem t = (AttributeItem)results.Get(i);
                     string linekey = GetIdPrefix();
-                    a.su("deleteby", linekey + "id");
-                    a.su(linekey + "id", t.dv("qb:id"));
-                    a.dx();
+                    a.SetOutput("deleteby", linekey + "id");
+                    a.SetOutput(linekey + "id", t.GetValue("qb:id"));
+                    a.EmitRow();
                 }
             }
         }
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                            desc='Gets the deleted rows from the specified table in QuickBooks.'>");
@@ -124,10 +124,10 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            tu temp = context.dK();
-            Hu.W(a, temp, false);
+            AttributeItem temp = context.NewItem();
+            InputHelper.CopyAttributes(a, temp, false);
             results.Add(temp);
         }
     }

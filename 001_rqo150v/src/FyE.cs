@@ -2,19 +2,19 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyE : QBEntityBase, Dk
+    class FyE : QBEntityBase, IQBOperation
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
-            request = a.dK();
+            request = a.NewItem();
 
-            FFi.n(a, request);
-            FFi.f(a, request);
+            RequestDefaults.AddConnectionSettings(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
-            (a as ly).sr(new FWE(), request);
+            (a as ScriptRunner).RunOperationInline(new FWE(), request);
         }
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                     desc='Test the connection to see if we can communicate with QuickBooks.'>");

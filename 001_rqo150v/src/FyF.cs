@@ -2,35 +2,35 @@ using System.Text;
 
 namespace rqo150v
 {
-    class FyF : QBEntityBase, Dk, Fj
+    class FyF : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
             context = a;
-            request = a.dK();
-            Hu.W(a.dd(), request, false);
-            FFi.n(a, request);
-            FFi.f(a, request);
+            request = a.NewItem();
+            InputHelper.CopyAttributes(a.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
-            string operationname = a.sw("operationname");
+            string operationname = a.GetInput("operationname");
             base.results.Clear();
-            (a as ly).r(QBEntityBase.operations.k(operationname), request, this);
+            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
 
             S();
         }
         public void S()
         {
-            for (int i = 0; i < base.results.S(); ++i)
+            for (int i = 0; i < base.results.Size(); ++i)
             {
-                ll l = (ll)base.results.U(i);
-                ll s = ((tE)context.dN()).l();
-                s.m(l.k());
-                context.dx();
+                AttributeList l = (AttributeList)base.results.Get(i);
+                AttributeList s = ((OpenAttributeItem)context.GetCurrentRow()).GetAttributes();
+                s.AddEntries(l.GetEntries());
+                context.EmitRow();
             }
         }
 
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                     desc='Executes a stored procedure.'>");
@@ -42,9 +42,9 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            ll temp = ((tE)a).l();
+            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
             base.results.Add(temp);
         }
     }

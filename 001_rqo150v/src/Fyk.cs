@@ -3,57 +3,57 @@ using System.Text;
 
 namespace rqo150v
 {
-    class Fyk : QBEntityBase, Dk, Fj
+    class Fyk : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
             context = a;
-            request = a.dK();
-            Hu.W(a.dd(), request, false);
-            FFi.n(a, request);
-            FFi.f(a, request);
+            request = a.NewItem();
+            InputHelper.CopyAttributes(a.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
-            string operationname = a.sw("operationname");
+            string operationname = a.GetInput("operationname");
             results.Clear();
-            (a as ly).r(QBEntityBase.operations.k(operationname), request, this);
+            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
 
             // Whether to push in the TitleData rows or not.
             // Default is True. If it is false, the TitleData rows will be ignored and not pushed.
             // If this option is true or not specified, the default behavior is to push in the TitleData rows
             
             bool bPushInTitleColumnsFlag = true;
-            if ( !Hu.Fo(request.dv("pushtitlecolumns")) )
+            if ( !InputHelper.IsEmpty(request.GetValue("pushtitlecolumns")) )
             {
-                bPushInTitleColumnsFlag = Hu.h(request.dv("pushtitlecolumns"), true);
+                bPushInTitleColumnsFlag = InputHelper.ParseBool(request.GetValue("pushtitlecolumns"), true);
             }
 
             O(bPushInTitleColumnsFlag);
         }
         public void O(bool bPushInTitleColumnsFlag)
         {
-            for (int i = 0; i < results.S(); ++i)
+            for (int i = 0; i < results.Size(); ++i)
             {
-                ll l = (ll)results.U(i);
-                string type = l.g("qb:rowtype");
+                AttributeList l = (AttributeList)results.Get(i);
+                string type = l.GetValue("qb:rowtype");
 
                 if ( type.Equals("TitleData") && bPushInTitleColumnsFlag == false)
                 {
                     // skip TitleData rows
                     continue;
                 }
-                context.su("id", (i + 1) + "");
-                context.su("rowtype", type);
+                context.SetOutput("id", (i + 1) + "");
+                context.SetOutput("rowtype", type);
 
-                for (int j = 0; j < l.Y("column_value"); ++j)
+                for (int j = 0; j < l.CountValues("column_value"); ++j)
                 {
-                    context.su("ColumnValue" + (j + 1), l.S("qb:column_value", j + 1));
+                    context.SetOutput("ColumnValue" + (j + 1), l.GetValueAt("qb:column_value", j + 1));
                 }
-                context.dx();
+                context.EmitRow();
             }
         }
 
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                     desc='Executes a stored procedure.'>");
@@ -65,9 +65,9 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            ll temp = ((tE)a).l();
+            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
             results.Add(temp);
         }
     }

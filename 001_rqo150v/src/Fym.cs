@@ -6,17 +6,17 @@ using System.Security;
 
 namespace rqo150v
 {
-    class Fym : QBEntityBase, Dk, Fj
+    class Fym : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
             Initialize(a);
-            FFi.f(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
             string name = "";
             if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                if (Hu.Fo(a.sw("id")))
+                if (InputHelper.IsEmpty(a.GetInput("id")))
                 {
                     name = "qbSearch" + entityName;
                 }
@@ -27,7 +27,7 @@ namespace rqo150v
             }
             else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
-                if (Hu.Fo(a.sw("id")))
+                if (InputHelper.IsEmpty(a.GetInput("id")))
                 {
                     name = "qbSearchEntities";
                 }
@@ -37,19 +37,19 @@ namespace rqo150v
                 }
                 if (objectType.Equals("Transaction"))
                 {
-                    request.dK("objecttype", "Txn");
+                    request.SetValue("objecttype", "Txn");
                 }
                 else
                 {
-                    request.dK("objecttype", "List");
+                    request.SetValue("objecttype", "List");
                 }
-                request.dK("specialquerytype", entityName);
-                request.dK("objectname", entityName);
-                if (Hu.Fo(context.sw("querytype")))
+                request.SetValue("specialquerytype", entityName);
+                request.SetValue("objectname", entityName);
+                if (InputHelper.IsEmpty(context.GetInput("querytype")))
                 {
-                    throw new Hk("A query type must be specified if the object type is " + objectType + ".");
+                    throw new QBOperationException("A query type must be specified if the object type is " + objectType + ".");
                 }
-                request.dK("querytype", context.sw("querytype"));
+                request.SetValue("querytype", context.GetInput("querytype"));
 
 
             }
@@ -58,252 +58,252 @@ namespace rqo150v
                 name = "qbSearch" + entityName;
 
                 string linekey = GetIdPrefix();
-                if (!Hu.Fo(a.sw("id")))
+                if (!InputHelper.IsEmpty(a.GetInput("id")))
                 {
                     name = "qbGet" + entityName;
-                    string[] id = Hu.gT(a.sw("id"), "|");
-                    request.dK("id", id[0]);
+                    string[] id = InputHelper.Split(a.GetInput("id"), "|");
+                    request.SetValue("id", id[0]);
                     if (id.Length > 1)
                     {
                         lineKeyValue = id[1];
                     }
                 }
-                else if (!Hu.Fo(a.sw(linekey + "id")))
+                else if (!InputHelper.IsEmpty(a.GetInput(linekey + "id")))
                 {
                     name = "qbGet" + entityName;
-                    request.dK("id", a.sw(linekey + "id"));
+                    request.SetValue("id", a.GetInput(linekey + "id"));
                 }
                 
             }
             else if (objectType.Equals("OtherCollection"))
             {
                 name = "qbSearchEntities";
-                request.dK("specialquerytype", entityName);
-                request.dK("objectname", entityName);
-                if (Hu.Fo(context.sw("querytype")))
+                request.SetValue("specialquerytype", entityName);
+                request.SetValue("objectname", entityName);
+                if (InputHelper.IsEmpty(context.GetInput("querytype")))
                 {
-                    throw new Hk("A query type must be specified if the object type is " + objectType + ".");
+                    throw new QBOperationException("A query type must be specified if the object type is " + objectType + ".");
                 }
-                request.dK("querytype", context.sw("querytype"));
-                request.dK("objecttype", context.sw("listtype"));
+                request.SetValue("querytype", context.GetInput("querytype"));
+                request.SetValue("objecttype", context.GetInput("listtype"));
                 string linekey = GetIdPrefix();
 
-                if (!Hu.Fo(a.sw("id")))
+                if (!InputHelper.IsEmpty(a.GetInput("id")))
                 {
                     name = "qbGet";
-                    string[] id = Hu.gT(a.sw("id"), "|");
-                    request.dK("id", id[0]);
+                    string[] id = InputHelper.Split(a.GetInput("id"), "|");
+                    request.SetValue("id", id[0]);
                     if (id.Length > 1)
                     {
                         lineKeyValue = id[1];
                     }
-                    string qbxmlversion = request.dv("qbxmlversion");
+                    string qbxmlversion = request.GetValue("qbxmlversion");
                     string template = "<?xml version=\"1.0\" ?>"
                         + "<?qbxml version=\"" + qbxmlversion + "\"?>"
                         + "<QBXML>"
                         + "<QBXMLMsgsRq onError=\"stopOnError\">"
                         + "<" + entityName + "QueryRq>"
-                        + "<" + request.dv("listtype") + "ID>" + SecurityElement.Escape(id[0]) + "</" + request.dv("listtype") + "ID>"
+                        + "<" + request.GetValue("listtype") + "ID>" + SecurityElement.Escape(id[0]) + "</" + request.GetValue("listtype") + "ID>"
                         + "</" + entityName + "QueryRq>"
                         + "</QBXMLMsgsRq>" + "</QBXML>";
-                    request.dK("rawxml", template);
+                    request.SetValue("rawxml", template);
                 }
-                else if (!Hu.Fo(a.sw(linekey + "id")))
+                else if (!InputHelper.IsEmpty(a.GetInput(linekey + "id")))
                 {
                     name = "qbGet";
-                    request.dK("id", a.sw(linekey + "id"));
+                    request.SetValue("id", a.GetInput(linekey + "id"));
                 }
             }
 
-            request.dK("PaidStatus", "ALL");
-            if (!Hu.Fo(a.sw("ispaid")))
+            request.SetValue("PaidStatus", "ALL");
+            if (!InputHelper.IsEmpty(a.GetInput("ispaid")))
             {
-                string paid = a.sw("ispaid").ToLower();
+                string paid = a.GetInput("ispaid").ToLower();
                 if (paid.Equals("1") || paid.Equals("t") || paid.Equals("true"))
                 {
-                    request.dK("PaidStatus", "PAID");
+                    request.SetValue("PaidStatus", "PAID");
                 }
                 else if (paid.Equals("0") || paid.Equals("f") || paid.Equals("false"))
                 {
-                    request.dK("PaidStatus", "UNPAID");
+                    request.SetValue("PaidStatus", "UNPAID");
                 }
                 
             }
 
-            request.dK("ActiveStatus", "ALL");
-            if (!Hu.Fo(a.sw("isactive")))
+            request.SetValue("ActiveStatus", "ALL");
+            if (!InputHelper.IsEmpty(a.GetInput("isactive")))
             {
-                string active = a.sw("isactive").ToLower();
+                string active = a.GetInput("isactive").ToLower();
                 if (active.Equals("1") || active.Equals("t") || active.Equals("true"))
                 {
-                    request.dK("ActiveStatus", "ACTIVE");
+                    request.SetValue("ActiveStatus", "ACTIVE");
                 }
                 else if (active.Equals("0") || active.Equals("f") || active.Equals("false"))
                 {
-                    request.dK("ActiveStatus", "INACTIVE");
+                    request.SetValue("ActiveStatus", "INACTIVE");
                 }
 
             }
 
 
 
-            WX wx = (WX)a.sL("language.service");
-            tu conn = wx.sd("_connection");
-            tu query = wx.sd("_query");
+            SearchLanguageService wx = (SearchLanguageService)a.GetService("language.service");
+            AttributeItem conn = wx.GetItem("_connection");
+            AttributeItem query = wx.GetItem("_query");
             
-            string columns = query.dv("QBSelectedColumns");
-            request.dK("includeretelements", columns);
+            string columns = query.GetValue("QBSelectedColumns");
+            request.SetValue("includeretelements", columns);
             
-            if (!(!Hu.Fo(conn.dv("SupportEnhancedSQL")) && Hu.h(conn.dv("SupportEnhancedSQL"), false)))
+            if (!(!InputHelper.IsEmpty(conn.GetValue("SupportEnhancedSQL")) && InputHelper.ParseBool(conn.GetValue("SupportEnhancedSQL"), false)))
             {
-                query.dv("QBValidateQuery");
+                query.GetValue("QBValidateQuery");
             }
 
-            string startModifiedDate = query.dv("QBStartModifiedDate");
-            string endModifiedDate = query.dv("QBEndModifiedDate");
-            string startTxnDate = query.dv("QBStartTxnDate");
-            string endTxnDate = query.dv("QBEndTxnDate");
+            string startModifiedDate = query.GetValue("QBStartModifiedDate");
+            string endModifiedDate = query.GetValue("QBEndModifiedDate");
+            string startTxnDate = query.GetValue("QBStartTxnDate");
+            string endTxnDate = query.GetValue("QBEndTxnDate");
 
-            if ((!Hu.Fo(startModifiedDate) || !Hu.Fo(endModifiedDate)) && (!Hu.Fo(startTxnDate) || !Hu.Fo(endTxnDate)))
+            if ((!InputHelper.IsEmpty(startModifiedDate) || !InputHelper.IsEmpty(endModifiedDate)) && (!InputHelper.IsEmpty(startTxnDate) || !InputHelper.IsEmpty(endTxnDate)))
             {
-                throw new Hk("QuickBooks only allows either TimeModified or Date to be specified in this query.");
+                throw new QBOperationException("QuickBooks only allows either TimeModified or Date to be specified in this query.");
             }
-            if (!Hu.Fo(startModifiedDate))
+            if (!InputHelper.IsEmpty(startModifiedDate))
             {
-                request.dK("startmodifieddate", startModifiedDate);
+                request.SetValue("startmodifieddate", startModifiedDate);
             }
-            if (!Hu.Fo(endModifiedDate))
+            if (!InputHelper.IsEmpty(endModifiedDate))
             {
-                request.dK("endmodifieddate", endModifiedDate);
+                request.SetValue("endmodifieddate", endModifiedDate);
             }
-            if (!Hu.Fo(startTxnDate))
+            if (!InputHelper.IsEmpty(startTxnDate))
             {
-                request.dK("starttxndate", startTxnDate);
+                request.SetValue("starttxndate", startTxnDate);
             }
-            if (!Hu.Fo(endTxnDate))
+            if (!InputHelper.IsEmpty(endTxnDate))
             {
-                request.dK("endtxndate", endTxnDate);
-            }
-
-
-            string QBNameMatchType = query.dv("QBNameMatchType");
-            if (!Hu.Fo(QBNameMatchType))
-            {
-                request.dK("namematchtype", query.dv("QBNameMatchType"));
+                request.SetValue("endtxndate", endTxnDate);
             }
 
-            string QBReferenceNumberMatchType = query.dv("QBReferenceNumberMatchType");
-            if (!Hu.Fo(QBReferenceNumberMatchType))
+
+            string QBNameMatchType = query.GetValue("QBNameMatchType");
+            if (!InputHelper.IsEmpty(QBNameMatchType))
             {
-                request.dK("referencenumbermatchtype", query.dv("QBReferenceNumberMatchType"));
+                request.SetValue("namematchtype", query.GetValue("QBNameMatchType"));
             }
 
-            string QBReferenceNumber = query.dv("QBReferenceNumber");
-            if (!Hu.Fo(QBReferenceNumber))
+            string QBReferenceNumberMatchType = query.GetValue("QBReferenceNumberMatchType");
+            if (!InputHelper.IsEmpty(QBReferenceNumberMatchType))
             {
-                request.dK("referencenumber", query.dv("QBReferenceNumber"));
+                request.SetValue("referencenumbermatchtype", query.GetValue("QBReferenceNumberMatchType"));
             }
 
-            string QBTotalBalance = query.dv("QBTotalBalance");
-            if (!Hu.Fo(QBTotalBalance))
+            string QBReferenceNumber = query.GetValue("QBReferenceNumber");
+            if (!InputHelper.IsEmpty(QBReferenceNumber))
             {
-                request.dK("totalbalance", query.dv("QBTotalBalance"));
+                request.SetValue("referencenumber", query.GetValue("QBReferenceNumber"));
+            }
+
+            string QBTotalBalance = query.GetValue("QBTotalBalance");
+            if (!InputHelper.IsEmpty(QBTotalBalance))
+            {
+                request.SetValue("totalbalance", query.GetValue("QBTotalBalance"));
             }
             else
             {
-                string QBMaxBalance = query.dv("QBMaxBalance");
-                if (!Hu.Fo(QBMaxBalance))
+                string QBMaxBalance = query.GetValue("QBMaxBalance");
+                if (!InputHelper.IsEmpty(QBMaxBalance))
                 {
-                    request.dK("maxbalance", query.dv("QBMaxBalance"));
+                    request.SetValue("maxbalance", query.GetValue("QBMaxBalance"));
                 }
                 else
                 {
-                    string QBMinBalance = query.dv("QBMinBalance");
-                    if (!Hu.Fo(QBMinBalance))
+                    string QBMinBalance = query.GetValue("QBMinBalance");
+                    if (!InputHelper.IsEmpty(QBMinBalance))
                     {
-                        request.dK("minbalance", query.dv("QBMinBalance"));
+                        request.SetValue("minbalance", query.GetValue("QBMinBalance"));
                     }
 
                 }
             }
 
             // Primary Filter Options
-            string QBName = query.dv("QBName");
-            if (!Hu.Fo(QBName))
+            string QBName = query.GetValue("QBName");
+            if (!InputHelper.IsEmpty(QBName))
             {
-                request.dK("name", query.dv("QBName"));
+                request.SetValue("name", query.GetValue("QBName"));
             }
-            string QBEntity = query.dv("QBEntity");
-            if (!Hu.Fo(QBEntity))
+            string QBEntity = query.GetValue("QBEntity");
+            if (!InputHelper.IsEmpty(QBEntity))
             {
-                request.dK("entity", query.dv("QBEntity"));
+                request.SetValue("entity", query.GetValue("QBEntity"));
             }
-            string QBItem = query.dv("QBItem");
-            if (!Hu.Fo(QBItem))
+            string QBItem = query.GetValue("QBItem");
+            if (!InputHelper.IsEmpty(QBItem))
             {
-                request.dK("item", query.dv("QBItem"));
+                request.SetValue("item", query.GetValue("QBItem"));
             }
-            string QBAccount = query.dv("QBAccount");
-            if (!Hu.Fo(QBAccount))
+            string QBAccount = query.GetValue("QBAccount");
+            if (!InputHelper.IsEmpty(QBAccount))
             {
-                request.dK("account", query.dv("QBAccount"));
+                request.SetValue("account", query.GetValue("QBAccount"));
             }
-            string QBClass = query.dv("QBClass");
-            if (!Hu.Fo(QBClass))
+            string QBClass = query.GetValue("QBClass");
+            if (!InputHelper.IsEmpty(QBClass))
             {
-                request.dK("class", query.dv("QBClass"));
+                request.SetValue("class", query.GetValue("QBClass"));
             }
-            string QBEntityMatchType = query.dv("QBEntityMatchType");
-            if (!Hu.Fo(QBEntityMatchType))
+            string QBEntityMatchType = query.GetValue("QBEntityMatchType");
+            if (!InputHelper.IsEmpty(QBEntityMatchType))
             {
-                request.dK("entitytype", query.dv("QBEntityMatchType"));
+                request.SetValue("entitytype", query.GetValue("QBEntityMatchType"));
             }
-            string QBAccountMatchType = query.dv("QBAccountMatchType");
-            if (!Hu.Fo(QBAccountMatchType))
+            string QBAccountMatchType = query.GetValue("QBAccountMatchType");
+            if (!InputHelper.IsEmpty(QBAccountMatchType))
             {
-                request.dK("accounttype", query.dv("QBAccountMatchType"));
+                request.SetValue("accounttype", query.GetValue("QBAccountMatchType"));
             }
-            string QBClassMatchType = query.dv("QBClassMatchType");
-            if (!Hu.Fo(QBClassMatchType))
+            string QBClassMatchType = query.GetValue("QBClassMatchType");
+            if (!InputHelper.IsEmpty(QBClassMatchType))
             {
-                request.dK("classtype", query.dv("QBClassMatchType"));
+                request.SetValue("classtype", query.GetValue("QBClassMatchType"));
             }
-            string QBItemMatchType = query.dv("QBItemMatchType");
-            if (!Hu.Fo(QBItemMatchType))
+            string QBItemMatchType = query.GetValue("QBItemMatchType");
+            if (!InputHelper.IsEmpty(QBItemMatchType))
             {
-                request.dK("itemtype", query.dv("QBItemMatchType"));
+                request.SetValue("itemtype", query.GetValue("QBItemMatchType"));
             }
-            if (Hu.Fo(name))
+            if (InputHelper.IsEmpty(name))
             {
-                throw new Hk("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
+                throw new QBOperationException("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
 
             AddDateRange(request);
-            pseudoColumnOutputs = context.dK();
-            if (!Hu.Fo(a.sw("pseudocolumns")) &&
-                a.sw("pseudocolumns").IndexOf('*') != -1)
+            pseudoColumnOutputs = context.NewItem();
+            if (!InputHelper.IsEmpty(a.GetInput("pseudocolumns")) &&
+                a.GetInput("pseudocolumns").IndexOf('*') != -1)
             {
-                FFi.e(pseudoColumnOutputs, context);
+                RequestDefaults.AddPseudoColumns(pseudoColumnOutputs, context);
             }
             this.PrepareChildTables(this);
 
-            if (!QBEntityBase.entityCache.ContainsKey(query.dv("_hashcode")))
+            if (!QBEntityBase.entityCache.ContainsKey(query.GetValue("_hashcode")))
             {
-                QBEntityBase.entityCache.g(query.dv("_hashcode"), conn.dv("_hashcode"));
+                QBEntityBase.entityCache.Put(query.GetValue("_hashcode"), conn.GetValue("_hashcode"));
             }
-            request.dK("connectionguid", query.dv("_hashcode"));
+            request.SetValue("connectionguid", query.GetValue("_hashcode"));
 
             results.Clear();
-            (a as ly).r(QBEntityBase.operations.k(name), request, this);
+            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
-            if (!Hu.Fo(lineKey))
+            if (!InputHelper.IsEmpty(lineKey))
             {
                 lineKey = "qb:" + lineKey.ToLower();
             }
 
             if (objectType.Equals("List") || objectType.Equals("Transaction") || objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                if (childTables.S() < 1)
+                if (childTables.Size() < 1)
                 {
                     OutputEntities();
                 }
@@ -315,11 +315,11 @@ namespace rqo150v
             else if (objectType.Equals("LineItem"))
             {
                 string iterator = OutputLineItems(lineKey, false);
-                while (!Hu.Fo(iterator))
+                while (!InputHelper.IsEmpty(iterator))
                 {
-                    request.dK("rows@next", iterator);
+                    request.SetValue("rows@next", iterator);
                     results.Clear();
-                    (a as ly).r(QBEntityBase.operations.k(name), request, this);
+                    (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
                     iterator = OutputLineItems(lineKey, false);
                 }
             }
@@ -329,7 +329,7 @@ namespace rqo150v
             }
         }
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info                     desc='Searches for an entity in QuickBooks given an objecttype, entityname, and .'>");
@@ -346,9 +346,9 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            ll temp = ((tE)a).l();
+            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
             results.Add(temp);
         }
     }

@@ -4,111 +4,111 @@ using System.Security;
 
 namespace rqo150v
 {
-    class Fyu : QBEntityBase, Dk, Fj
+    class Fyu : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void K(lF a)
+        public void Run(IScriptContext a)
         {
             context = a;
-            request = a.dK();
-            Hu.W(a.dd(), request, false);
-            FFi.n(a, request);
-            FFi.f(a, request);
+            request = a.NewItem();
+            InputHelper.CopyAttributes(a.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(a, request);
+            RequestDefaults.AddQBXmlVersion(a, request);
 
-            string user = request.dv("user");
+            string user = request.GetValue("user");
 
-            string mergetype = a.sw("Type");
-            string fromid = a.sw("MergeFromId");
-            string fromname = a.sw("MergeFromName");
-            string toid = a.sw("MergeToId");
-            string toname = a.sw("MergeToName");
-            string version = request.dv("qbxmlversion");
+            string mergetype = a.GetInput("Type");
+            string fromid = a.GetInput("MergeFromId");
+            string fromname = a.GetInput("MergeFromName");
+            string toid = a.GetInput("MergeToId");
+            string toname = a.GetInput("MergeToName");
+            string version = request.GetValue("qbxmlversion");
 
-            bool bShipToHandling = Hu.h(a.sw("OverwriteDuplicateShipToAddr"), false); 
+            bool bShipToHandling = InputHelper.ParseBool(a.GetInput("OverwriteDuplicateShipToAddr"), false); 
 
-            if (Hu.Fo(fromid) && Hu.Fo(fromname))
+            if (InputHelper.IsEmpty(fromid) && InputHelper.IsEmpty(fromname))
             {
-                throw new Hk("Either the MergeFromId or MergeFromName must be specified.");
+                throw new QBOperationException("Either the MergeFromId or MergeFromName must be specified.");
             }
-            if (Hu.Fo(toid) && Hu.Fo(toname))
+            if (InputHelper.IsEmpty(toid) && InputHelper.IsEmpty(toname))
             {
-                throw new Hk("Either the MergeToId or MergeToName must be specified.");
+                throw new QBOperationException("Either the MergeToId or MergeToName must be specified.");
             }
 
-            jn fromtype = setListType(mergetype, fromid, fromname);
-            jn totype = setListType(mergetype, toid, toname);
+            UntypedMap fromtype = setListType(mergetype, fromid, fromname);
+            UntypedMap totype = setListType(mergetype, toid, toname);
 
-            RD rd = new RD();
-            rd.du("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
-            rd.du("<?qbxml version=\"" + version + "\"?>");
-            rd.du("<QBXML><QBXMLMsgsRq onError=\"stopOnError\"><ListMergeRq>");
-            rd.du("<ListMergeType>" + SecurityElement.Escape(mergetype) + "</ListMergeType>");
-            rd.du("<MergeFrom><ListID>" + fromtype.W("id") + "</ListID><EditSequence>" + fromtype.W("editsequence") + "</EditSequence></MergeFrom>");
-            rd.du("<MergeTo><ListID>" + totype.W("id") + "</ListID><EditSequence>" + totype.W("editsequence") + "</EditSequence></MergeTo>");
-            if (Hu.n(jz.e(version, ".")[0], 0) > 8)
+            StringBuffer rd = new StringBuffer();
+            rd.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
+            rd.Append("<?qbxml version=\"" + version + "\"?>");
+            rd.Append("<QBXML><QBXMLMsgsRq onError=\"stopOnError\"><ListMergeRq>");
+            rd.Append("<ListMergeType>" + SecurityElement.Escape(mergetype) + "</ListMergeType>");
+            rd.Append("<MergeFrom><ListID>" + fromtype.Get("id") + "</ListID><EditSequence>" + fromtype.Get("editsequence") + "</EditSequence></MergeFrom>");
+            rd.Append("<MergeTo><ListID>" + totype.Get("id") + "</ListID><EditSequence>" + totype.Get("editsequence") + "</EditSequence></MergeTo>");
+            if (InputHelper.ParseInt(SubstringHelper.Split(version, ".")[0], 0) > 8)
             {
-                rd.du("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
+                rd.Append("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
             }
-            rd.du("</ListMergeRq></QBXMLMsgsRq></QBXML>");
-            request.dK("rawxml", rd.ToString());
+            rd.Append("</ListMergeRq></QBXMLMsgsRq></QBXML>");
+            request.SetValue("rawxml", rd.ToString());
 
             results.Clear();
             try
             {
-                (a as ly).r(new FmP(), request, this);
-                a.su("success", "True");
+                (a as ScriptRunner).RunOperation(new FmP(), request, this);
+                a.SetOutput("success", "True");
             }
             catch (Exception e3)
             {
-                a.su("success", "False");
-                a.su("errormessage", e3.GetBaseException().Message);
+                a.SetOutput("success", "False");
+                a.SetOutput("errormessage", e3.GetBaseException().Message);
             }
 
-            a.dx();
+            a.EmitRow();
         }
-        private jn setListType(string tabletype, string id, string name)
+        private UntypedMap setListType(string tabletype, string id, string name)
         {
-            jn type = new jn();
-            tu t = context.dK();
-            Hu.W(request, t, false);
-            if (!Hu.Fo(id))
+            UntypedMap type = new UntypedMap();
+            AttributeItem t = context.NewItem();
+            InputHelper.CopyAttributes(request, t, false);
+            if (!InputHelper.IsEmpty(id))
             {
-                t.dK("id", id);
+                t.SetValue("id", id);
             }
-            if (!Hu.Fo(name))
+            if (!InputHelper.IsEmpty(name))
             {
-                t.dK("name", name);
+                t.SetValue("name", name);
             }
             string listid = "";
             string editsequence = "";
-            tu[] accts = null;
+            AttributeItem[] accts = null;
             if (tabletype.ToLower().Equals("account"))
             {
-                accts = (context as ly).so(new Fmo(), t);
+                accts = (context as ScriptRunner).RunOperationForRows(new Fmo(), t);
             }
             else if (tabletype.ToLower().Equals("customer"))
             {
-                accts = (context as ly).so(new FEv(), t);
+                accts = (context as ScriptRunner).RunOperationForRows(new FEv(), t);
             }
             else if (tabletype.ToLower().Equals("vendor"))
             {
-                accts = (context as ly).so(new Fvk(), t);
+                accts = (context as ScriptRunner).RunOperationForRows(new Fvk(), t);
             }
             if (accts == null || accts.Length == 0)
             {
-                throw new Hk("Could not find " + tabletype + " with " + (Hu.Fo(id) ? "Name \'" + name + "\'." : "Id \'" + id + "\'."));
+                throw new QBOperationException("Could not find " + tabletype + " with " + (InputHelper.IsEmpty(id) ? "Name \'" + name + "\'." : "Id \'" + id + "\'."));
             }
-            foreach (tu u in accts)
+            foreach (AttributeItem u in accts)
             {
-                listid = u.dv("qb:id");
-                editsequence = u.dv("qb:editsequence");
+                listid = u.GetValue("qb:id");
+                editsequence = u.GetValue("qb:editsequence");
             }
-            type.g("id", listid);
-            type.g("editsequence", editsequence);
+            type.Put("id", listid);
+            type.Put("editsequence", editsequence);
 
             return type;
         }
 
-        public string o()
+        public string GetDescription()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<rsb:info title='ListMerge' description='Merge two Accounts, Customers, or Vendors. Requires QBXML Version 7.0 or higher.' >");
@@ -124,9 +124,9 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void s(tu a)
+        public void ReceiveRow(AttributeItem a)
         {
-            ll temp = ((tE)a).l();
+            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
 
             results.Add(temp);
         }

@@ -6,66 +6,66 @@ namespace rqo150v
 	/// Adds an invoice: the customer and addresses, the header and item lines from the inputs, then
 	/// sends it and writes it back as rows, or writes the request to writetofile.
 	/// </summary>
-	internal class InvoiceAdd : FDX, Dk
+	internal class InvoiceAdd : QBInvoiceBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWo invoice = new yWo();
+			QBInvoiceComponent invoice = new QBInvoiceComponent();
 			try
 			{
-				Ew(request, invoice);
-				if (request.sw("customername") != null)
+				ConnectComponent(request, invoice);
+				if (request.GetInput("customername") != null)
 				{
-					invoice.Ql("CustomerName=" + request.sw("customername"));
+					invoice.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					invoice.Ql("CustomerId=" + request.sw("customerid"));
+					invoice.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				invoice.Ql("BillingAddress=" + R(request, "billing", ""));
-				invoice.Ql("ShippingAddress=" + R(request, "shipping", ""));
-				k(request, invoice);
-				U(request, invoice);
-				e(request, invoice);
-				if (Hu.Fo(request.sw("writetofile")))
+				invoice.Option("BillingAddress=" + MergeAddress(request, "billing", ""));
+				invoice.Option("ShippingAddress=" + MergeAddress(request, "shipping", ""));
+				SetHeader(request, invoice);
+				SetLines(request, invoice);
+				LogRequest(request, invoice);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					invoice.Add();
-					V(request, invoice);
-					l(request, invoice);
+					SetCustomFields(request, invoice);
+					ReturnResult(request, invoice);
 				}
 				else
 				{
-					invoice.Ql("FullRequest=True");
-					Oj(request, invoice.cg());
+					invoice.Option("FullRequest=True");
+					WriteToFile(request, invoice.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds an Invoice in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=customername    desc='The name of the customer the invoice is for.'/>");
-			info.du("<input name=customerid      desc='The id of the customer the invoice is for.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
-			info.du(k());
-			info.du(Fyi.K);
-			info.du(FDX.bhz);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds an Invoice in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=customername    desc='The name of the customer the invoice is for.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer the invoice is for.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBInvoiceBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.ail;
+			return BuilderMode.Add;
 		}
 	}
 }

@@ -6,73 +6,73 @@ namespace rqo150v
 	/// Updates an invoice: reads it by id with its lines, applies the inputs in update mode (lines by
 	/// their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class InvoiceUpdate : FDX, Dk
+	internal class InvoiceUpdate : QBInvoiceBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yWo invoice = new yWo();
+			QBInvoiceComponent invoice = new QBInvoiceComponent();
 			invoice.modify = true;
 			try
 			{
-				Ew(request, invoice);
-				if (Hu.Fo(request.sw("id")))
+				ConnectComponent(request, invoice);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Invoice to update is missing.");
+					throw new QBOperationException("The id of the Invoice to update is missing.");
 				}
-				invoice.QH(request.sw("id"));
-				if (request.sw("customername") != null)
+				invoice.Read(request.GetInput("id"));
+				if (request.GetInput("customername") != null)
 				{
-					invoice.Ql("CustomerName=" + request.sw("customername"));
+					invoice.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					invoice.Ql("CustomerId=" + request.sw("customerid"));
+					invoice.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				invoice.Ql("BillingAddress=" + R(request, "billing", invoice.g()));
-				invoice.Ql("ShippingAddress=" + R(request, "shipping", invoice.cj()));
-				k(request, invoice);
-				U(request, invoice);
-				e(request, invoice);
-				if (Hu.Fo(request.sw("writetofile")))
+				invoice.Option("BillingAddress=" + MergeAddress(request, "billing", invoice.GetBillingAddress()));
+				invoice.Option("ShippingAddress=" + MergeAddress(request, "shipping", invoice.GetShippingAddress()));
+				SetHeader(request, invoice);
+				SetLines(request, invoice);
+				LogRequest(request, invoice);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					invoice.Update();
-					V(request, invoice);
-					l(request, invoice);
+					SetCustomFields(request, invoice);
+					ReturnResult(request, invoice);
 				}
 				else
 				{
-					invoice.Ql("FullRequest=True");
-					Oj(request, invoice.cg());
+					invoice.Option("FullRequest=True");
+					WriteToFile(request, invoice.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates an Invoice in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Invoice to update.' required=true/>");
-			info.du("<input name=customername    desc='The name of the customer the invoice is for.'/>");
-			info.du("<input name=customerid      desc='The id of the customer the invoice is for.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du("<input name=deleteabsentlines desc='Deletes the lines not given when it names invoicelineitems.'/>");
-			info.du(k());
-			info.du(Fyi.K);
-			info.du(FDX.bhz);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates an Invoice in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Invoice to update.' required=true/>");
+			info.Append("<input name=customername    desc='The name of the customer the invoice is for.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer the invoice is for.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append("<input name=deleteabsentlines desc='Deletes the lines not given when it names invoicelineitems.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBInvoiceBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

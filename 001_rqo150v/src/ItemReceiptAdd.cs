@@ -1,51 +1,51 @@
 namespace rqo150v
 {
-	internal class ItemReceiptAdd : FDz, Dk
+	internal class ItemReceiptAdd : QBItemReceiptBuilder, IQBOperation
 	{
-		public void K(lF context)
+		public void Run(IScriptContext context)
 		{
-			yny receipt = new yny();
+			QBItemReceiptComponent receipt = new QBItemReceiptComponent();
 
-			YE(context, receipt);
-			c(context, receipt);
-			W(context, receipt);
-			if (Hu.Fo(context.sw("writetofile")))
+			ConnectItemReceipt(context, receipt);
+			SetFields(context, receipt);
+			LogRequest(context, receipt);
+			if (InputHelper.IsEmpty(context.GetInput("writetofile")))
 			{
-				receipt.eu();
-				l(context, receipt);
-				X(context, receipt);
+				receipt.Add();
+				SetCustomFields(context, receipt);
+				ReturnResult(context, receipt);
 			}
 			else
 			{
-				receipt.YW("FullRequest=True");
-				Oj(context, receipt.t());
+				receipt.Option("FullRequest=True");
+				WriteToFile(context, receipt.GetRequestText());
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
+			StringBuffer info = new StringBuffer();
 
-			info.du("<rsb:info                   desc='Adds a ItemReceipt in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du(a());
-			info.du(Fyi.K);
-			info.du(U());
-			info.du(f());
-			info.du(FDz.Q);
-			info.du(FDz.x);
-			info.du(FDz.bia);
-			info.du(FDz.p);
-			info.du("</rsb:info>");
+			info.Append("<rsb:info                   desc='Adds a ItemReceipt in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(ItemLineInputInfo());
+			info.Append(ExpenseLineInputInfo());
+			info.Append(QBItemReceiptBuilder.OutputInfo);
+			info.Append(QBItemReceiptBuilder.ItemLineOutputInfo);
+			info.Append(QBItemReceiptBuilder.ExpenseLineOutputInfo);
+			info.Append(QBItemReceiptBuilder.ReceiptCustomFieldOutputInfo);
+			info.Append("</rsb:info>");
 
 			string result = info.ToString();
 
 			return result;
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
 			int mode = 0;
 

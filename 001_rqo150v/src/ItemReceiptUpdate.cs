@@ -7,61 +7,61 @@ namespace rqo150v
 	/// expense lines by their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it
 	/// to writetofile.
 	/// </summary>
-	internal class ItemReceiptUpdate : FDz, Dk
+	internal class ItemReceiptUpdate : QBItemReceiptBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yny entity = new yny();
+			QBItemReceiptComponent entity = new QBItemReceiptComponent();
 			entity.modify = true;
 			try
 			{
-				YE(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectItemReceipt(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Item Receipt to update is missing.");
+					throw new QBOperationException("The id of the Item Receipt to update is missing.");
 				}
-				entity.Read(request.sw("id"));
-				c(request, entity);
-				W(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetFields(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					l(request, entity);
-					X(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.YW("FullRequest=True");
-					Oj(request, entity.t());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Item Receipt in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Item Receipt to update.' required=true/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
-			info.du(a()+Fyi.K+U()+f());
-			info.du(FDz.Q+FDz.x+FDz.bia+FDz.p);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Item Receipt in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Item Receipt to update.' required=true/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,expenseitem'/>");
+			info.Append(InputInfo()+QBBuilderBase.CustomFieldInputInfo+ItemLineInputInfo()+ExpenseLineInputInfo());
+			info.Append(QBItemReceiptBuilder.OutputInfo+QBItemReceiptBuilder.ItemLineOutputInfo+QBItemReceiptBuilder.ExpenseLineOutputInfo+QBItemReceiptBuilder.ReceiptCustomFieldOutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -2,57 +2,57 @@ using System;
 
 namespace rqo150v
 {
-	internal class JournalEntryAdd : JournalEntryBase, Dk
+	internal class JournalEntryAdd : JournalEntryBase, IQBOperation
 	{
-		public void K(lF context)
+		public void Run(IScriptContext context)
 		{
-			ynu entry = new ynu();
+			QBJournalEntryComponent entry = new QBJournalEntryComponent();
 
 			try
 			{
-				Ea(context, entry);
+				ConnectJournalEntry(context, entry);
 				SetHeader(context, entry);
 				SetLines(context, entry);
 				LogRequest(context, entry);
-				if (Hu.Fo(context.sw("writetofile")))
+				if (InputHelper.IsEmpty(context.GetInput("writetofile")))
 				{
-					entry.t();
+					entry.Add();
 					SetCustomFields(context, entry);
 					ReturnResult(context, entry);
 				}
 				else
 				{
-					entry.Vw("FullRequest=True");
-					Oj(context, entry.n());
+					entry.Option("FullRequest=True");
+					WriteToFile(context, entry.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
+			StringBuffer info = new StringBuffer();
 
-			info.du("<rsb:info             desc='Adds a Journal Entry in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
-			info.du(InputInfo());
-			info.du(Fyi.K);
-			info.du(JournalEntryBase.OutputInfo);
+			info.Append("<rsb:info             desc='Adds a Journal Entry in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(JournalEntryBase.OutputInfo);
 
-			info.du("</rsb:info>");
+			info.Append("</rsb:info>");
 
 			string result = info.ToString();
 
 			return result;
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
 			int mode = 0;
 

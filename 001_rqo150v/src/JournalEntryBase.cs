@@ -2,71 +2,71 @@ using System;
 
 namespace rqo150v
 {
-	internal class JournalEntryBase : Fyi
+	internal class JournalEntryBase : QBBuilderBase
 	{
-		public static string OutputInfo = "<output name=id                         desc='The journal entry ID.'/><output name=referencenumber          desc='The reference number of the journal entry.'/><output name=date                     desc='The transaction date.'/><output name=adjustment               desc='Indicates whether this Journal Entry is an adjustment or not.'/><output name=debitlinecount           desc='Number of debit lines.'/><output name=creditlinecount          desc='Number of credit lines.'/><output name=lineid#                  desc='Line Id of a credit line or debit line.'/><output name=linetype#                desc='Type of line. Credit or Debit.'/><output name=lineaccount#             desc='Account name of a credit line or debit line.'/><output name=lineaccountid#           desc='Account id of a credit line or debit line.'/><output name=lineamount#              desc='Amount of a credit line or debit line.'/><output name=lineentityname#          desc='Entity name of a credit line or debit line.'/><output name=lineentityid#            desc='Entity id of a credit line or debit line.'/><output name=linememo#                desc='Memo for a credit line or debit line.'/><output name=lineclass#               desc='Class name of a credit line or debit line.'/><output name=lineclassid#             desc='Class id of a credit line or debit line.'/><output name=linetaxitem#             desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><output name=linetaxitemid#           desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><output name=linestatus#              desc='Billing status of a credit line or debit line.'/><output name=firstcreditaccount       desc='The first credit account in the JournalEntry lines.'/><output name=firstcreditamount        desc='The first credit amount in the JournalEntry lines.'/><output name=firstdebitaccount        desc='The first debit account in the JournalEntry lines.'/><output name=firstdebitamount         desc='The first debit account in the JournalEntry lines.'/><output name=timecreated              desc='The time the JournalEntry was created.'/><output name=timemodified             desc='The time the JournalEntry was modified.'/><output name=currencyname             desc='The name of the type of currency being used.'/><output name=currencyid               desc='The unique id of the type of currency being used.'/><output name=exchangerate             desc='Indicates the exchange rate for the transaction.' /><output name=ishomecurrencyadjustment desc='Whether this Journal Entry is a home currency adjustment.' /><output name=txnnumber                desc='The transaction number.'/><output name=editsequence             desc='An identifier for this copy of the object, used for versioning.'/>" + Fyi.bhr;
+		public static string OutputInfo = "<output name=id                         desc='The journal entry ID.'/><output name=referencenumber          desc='The reference number of the journal entry.'/><output name=date                     desc='The transaction date.'/><output name=adjustment               desc='Indicates whether this Journal Entry is an adjustment or not.'/><output name=debitlinecount           desc='Number of debit lines.'/><output name=creditlinecount          desc='Number of credit lines.'/><output name=lineid#                  desc='Line Id of a credit line or debit line.'/><output name=linetype#                desc='Type of line. Credit or Debit.'/><output name=lineaccount#             desc='Account name of a credit line or debit line.'/><output name=lineaccountid#           desc='Account id of a credit line or debit line.'/><output name=lineamount#              desc='Amount of a credit line or debit line.'/><output name=lineentityname#          desc='Entity name of a credit line or debit line.'/><output name=lineentityid#            desc='Entity id of a credit line or debit line.'/><output name=linememo#                desc='Memo for a credit line or debit line.'/><output name=lineclass#               desc='Class name of a credit line or debit line.'/><output name=lineclassid#             desc='Class id of a credit line or debit line.'/><output name=linetaxitem#             desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><output name=linetaxitemid#           desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><output name=linestatus#              desc='Billing status of a credit line or debit line.'/><output name=firstcreditaccount       desc='The first credit account in the JournalEntry lines.'/><output name=firstcreditamount        desc='The first credit amount in the JournalEntry lines.'/><output name=firstdebitaccount        desc='The first debit account in the JournalEntry lines.'/><output name=firstdebitamount         desc='The first debit account in the JournalEntry lines.'/><output name=timecreated              desc='The time the JournalEntry was created.'/><output name=timemodified             desc='The time the JournalEntry was modified.'/><output name=currencyname             desc='The name of the type of currency being used.'/><output name=currencyid               desc='The unique id of the type of currency being used.'/><output name=exchangerate             desc='Indicates the exchange rate for the transaction.' /><output name=ishomecurrencyadjustment desc='Whether this Journal Entry is a home currency adjustment.' /><output name=txnnumber                desc='The transaction number.'/><output name=editsequence             desc='An identifier for this copy of the object, used for versioning.'/>" + QBBuilderBase.CustomFieldOutputInfo;
 
 		protected internal virtual string InputInfo()
 		{
-			string result = "<input name=date                desc='The transaction date.'/><input name=adjustment               desc='Indicates whether this Journal Entry is an adjustment or not.' values='NotSet,IsAdjustment,IsNotAdjustment'/><input name=referencenumber          desc='Reference number.'/><input name=currencyname             desc='The name of the type of currency being used.'/><input name=currencyid               desc='The unique id of the type of currency being used.'/><input name=exchangerate             desc='Indicates the exchange rate for the transaction.' /><input name=ishomecurrencyadjustment desc='Whether this Journal Entry is a home currency adjustment.' />" + (dM() == 1 ? "<input name=lineid#            desc='Line Id of a credit line. This lineId can be used to update this item.'/>" : "") + "<input name=linetype#                desc='Type of line. Credit or Debit.' values='Credit,Debit' /><input name=lineaccount#             desc='Account name of a credit line or debit line. This must exist in QuickBooks (in Chart of Accounts).'/><input name=lineaccountid#           desc='Account id of a credit line or debit line. This must exist in QuickBooks (in Chart of Accounts).'/><input name=lineamount#              desc='Amount of a credit line or debit line. Total amount of the Debit lines should be equal to the total amount of the Credit lines. Enter in the form of dollars and cents (i.e. 1.00).' /><input name=lineentityname#          desc='Entity name of a credit line or debit line. This must exist in QuickBooks.'/><input name=lineentityid#            desc='Entity id of a credit line or debit line. This must exist in QuickBooks.'/><input name=linememo#                desc='Memo for a credit line or debit line.'/><input name=lineclass#               desc='Class name of a credit line or debit line.'/><input name=lineclassid#             desc='Class id of a credit line or debit line.'/><input name=linetaxitem#             desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><input name=linetaxitemid#           desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/>" + (dM() == 1 ? "<input name=linebehavior#          desc='The behavior for the item. This is required for updating items. There are three behaviors: Add, Delete and Update.' values='ADD,DELETE,UPDATE'/>" : "") + "<input name=linestatus#              desc='Billing status of a credit line or debit line.' values='EMPTY,BILLABLE,NOTBILLABLE,HASBEENBILLED' /><input name=firstcreditaccount       desc='The first credit account in the JournalEntry lines.'/><input name=firstcreditamount        desc='The first credit amount in the JournalEntry lines.'/><input name=firstdebitaccount        desc='The first debit account in the JournalEntry lines.'/><input name=firstdebitamount         desc='The first debit account in the JournalEntry lines.'/>";
+			string result = "<input name=date                desc='The transaction date.'/><input name=adjustment               desc='Indicates whether this Journal Entry is an adjustment or not.' values='NotSet,IsAdjustment,IsNotAdjustment'/><input name=referencenumber          desc='Reference number.'/><input name=currencyname             desc='The name of the type of currency being used.'/><input name=currencyid               desc='The unique id of the type of currency being used.'/><input name=exchangerate             desc='Indicates the exchange rate for the transaction.' /><input name=ishomecurrencyadjustment desc='Whether this Journal Entry is a home currency adjustment.' />" + (Mode() == BuilderMode.Update ? "<input name=lineid#            desc='Line Id of a credit line. This lineId can be used to update this item.'/>" : "") + "<input name=linetype#                desc='Type of line. Credit or Debit.' values='Credit,Debit' /><input name=lineaccount#             desc='Account name of a credit line or debit line. This must exist in QuickBooks (in Chart of Accounts).'/><input name=lineaccountid#           desc='Account id of a credit line or debit line. This must exist in QuickBooks (in Chart of Accounts).'/><input name=lineamount#              desc='Amount of a credit line or debit line. Total amount of the Debit lines should be equal to the total amount of the Credit lines. Enter in the form of dollars and cents (i.e. 1.00).' /><input name=lineentityname#          desc='Entity name of a credit line or debit line. This must exist in QuickBooks.'/><input name=lineentityid#            desc='Entity id of a credit line or debit line. This must exist in QuickBooks.'/><input name=linememo#                desc='Memo for a credit line or debit line.'/><input name=lineclass#               desc='Class name of a credit line or debit line.'/><input name=lineclassid#             desc='Class id of a credit line or debit line.'/><input name=linetaxitem#             desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/><input name=linetaxitemid#           desc='A sales-tax item is used to calculate a single sales tax that is collected at a specified rate and paid to a single agency.'/>" + (Mode() == BuilderMode.Update ? "<input name=linebehavior#          desc='The behavior for the item. This is required for updating items. There are three behaviors: Add, Delete and Update.' values='ADD,DELETE,UPDATE'/>" : "") + "<input name=linestatus#              desc='Billing status of a credit line or debit line.' values='EMPTY,BILLABLE,NOTBILLABLE,HASBEENBILLED' /><input name=firstcreditaccount       desc='The first credit account in the JournalEntry lines.'/><input name=firstcreditamount        desc='The first credit amount in the JournalEntry lines.'/><input name=firstdebitaccount        desc='The first debit account in the JournalEntry lines.'/><input name=firstdebitamount         desc='The first debit account in the JournalEntry lines.'/>";
 
 			return result;
 		}
 
-		protected internal void SetHeader(lF context, ynu entry)
+		protected internal void SetHeader(IScriptContext context, QBJournalEntryComponent entry)
 		{
 			try
 			{
-				if (context.sw("referencenumber") != null)
+				if (context.GetInput("referencenumber") != null)
 				{
-					entry.VA(context.sw("referencenumber"));
+					entry.SetRefNumber(context.GetInput("referencenumber"));
 				}
-				if (context.sw("date") != null)
+				if (context.GetInput("date") != null)
 				{
-					entry.VJ(n(context.sw("date")));
+					entry.SetTransactionDate(FormatDate(context.GetInput("date")));
 				}
-				if (context.sw("adjustment") != null)
+				if (context.GetInput("adjustment") != null)
 				{
-					if (context.sw("adjustment").Equals("NotSet"))
+					if (context.GetInput("adjustment").Equals("NotSet"))
 					{
-						entry.V(0);
+						entry.SetIsAdjustment(0);
 					}
-					else if (context.sw("adjustment").Equals("IsAdjustment"))
+					else if (context.GetInput("adjustment").Equals("IsAdjustment"))
 					{
-						entry.V(1);
+						entry.SetIsAdjustment(1);
 					}
-					else if (context.sw("adjustment").Equals("IsNotAdjustment"))
+					else if (context.GetInput("adjustment").Equals("IsNotAdjustment"))
 					{
-						entry.V(2);
+						entry.SetIsAdjustment(2);
 					}
 				}
-				if (context.sw("ishomecurrencyadjustment") != null)
+				if (context.GetInput("ishomecurrencyadjustment") != null)
 				{
-					entry.Vw("IsHomeCurrencyAdjustment=" + context.sw("ishomecurrencyadjustment"));
+					entry.Option("IsHomeCurrencyAdjustment=" + context.GetInput("ishomecurrencyadjustment"));
 				}
 				else
 				{
-					if (context.sw("currencyid") != null)
+					if (context.GetInput("currencyid") != null)
 					{
-						entry.Vw("CurrencyId=" + context.sw("currencyid"));
+						entry.Option("CurrencyId=" + context.GetInput("currencyid"));
 					}
-					if (context.sw("currencyname") != null)
+					if (context.GetInput("currencyname") != null)
 					{
-						entry.Vw("CurrencyName=" + context.sw("currencyname"));
+						entry.Option("CurrencyName=" + context.GetInput("currencyname"));
 					}
-					if (context.sw("exchangerate") != null)
+					if (context.GetInput("exchangerate") != null)
 					{
-						entry.Vw("ExchangeRate=" + context.sw("exchangerate"));
+						entry.Option("ExchangeRate=" + context.GetInput("exchangerate"));
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		protected internal void SetLines(lF context, ynu entry)
+		protected internal void SetLines(IScriptContext context, QBJournalEntryComponent entry)
 		{
 			string[] existingIds = null;
 			int selectedCount = 0;
@@ -74,43 +74,43 @@ namespace rqo150v
 			int[] selected = null;
 			int i;
 
-			if (context.sC("linebehavior") > 0 && (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
+			if (context.GetInputCount("linebehavior") > 0 && (!InputHelper.IsEmpty(context.GetInput("firstcreditaccount")) || !InputHelper.IsEmpty(context.GetInput("firstcreditamount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitaccount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitamount"))))
 			{
-				throw new Hk("Unable to process the request. Please specify either the LineAggregate or the FirstCredit and FirstDebit inputs, but not both.");
+				throw new QBOperationException("Unable to process the request. Please specify either the LineAggregate or the FirstCredit and FirstDebit inputs, but not both.");
 			}
 
-			if (dM() == 1)
+			if (Mode() == BuilderMode.Update)
 			{
-				lineCount = context.sC("linebehavior");
+				lineCount = context.GetInputCount("linebehavior");
 				if (lineCount == 0)
 				{
 					int creditIndex = -1;
 					int debitIndex = -1;
 
-					for (i = 0; i < entry.J(); i++)
+					for (i = 0; i < entry.GetLineCount(); i++)
 					{
 						if (debitIndex > -1 && creditIndex > -1)
 						{
 							break;
 						}
-						if (entry.Vr(i) == 0 && debitIndex == -1)
+						if (entry.GetLineType(i) == 0 && debitIndex == -1)
 						{
 							debitIndex = i;
 						}
-						else if (entry.Vr(i) == 1 && creditIndex == -1)
+						else if (entry.GetLineType(i) == 1 && creditIndex == -1)
 						{
 							creditIndex = i;
 						}
 					}
-					if (!Hu.Fo(context.sw("firstcreditaccount")) && creditIndex > -1)
+					if (!InputHelper.IsEmpty(context.GetInput("firstcreditaccount")) && creditIndex > -1)
 					{
-						entry.i(creditIndex, context.sw("firstcreditaccount"));
+						entry.SetLineAccountName(creditIndex, context.GetInput("firstcreditaccount"));
 					}
-					if (!Hu.Fo(context.sw("firstcreditamount")) && creditIndex > -1)
+					if (!InputHelper.IsEmpty(context.GetInput("firstcreditamount")) && creditIndex > -1)
 					{
-						string amount = context.sw("firstcreditamount");
+						string amount = context.GetInput("firstcreditamount");
 
-						if (!Hu.Fo(amount))
+						if (!InputHelper.IsEmpty(amount))
 						{
 							int dot = amount.IndexOf(".");
 
@@ -125,18 +125,18 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(creditIndex, amount);
+							entry.SetLineAmount(creditIndex, amount);
 						}
 					}
-					if (!Hu.Fo(context.sw("firstdebitaccount")) && debitIndex > -1)
+					if (!InputHelper.IsEmpty(context.GetInput("firstdebitaccount")) && debitIndex > -1)
 					{
-						entry.i(debitIndex, context.sw("firstdebitaccount"));
+						entry.SetLineAccountName(debitIndex, context.GetInput("firstdebitaccount"));
 					}
-					if (!Hu.Fo(context.sw("firstdebitamount")) && debitIndex > -1)
+					if (!InputHelper.IsEmpty(context.GetInput("firstdebitamount")) && debitIndex > -1)
 					{
-						string amount = context.sw("firstdebitamount");
+						string amount = context.GetInput("firstdebitamount");
 
-						if (!Hu.Fo(amount))
+						if (!InputHelper.IsEmpty(amount))
 						{
 							int dot = amount.IndexOf(".");
 
@@ -151,39 +151,39 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(debitIndex, amount);
+							entry.SetLineAmount(debitIndex, amount);
 						}
 					}
 				}
 				else
 				{
 					selected = new int[lineCount];
-					existingIds = new string[entry.J()];
-					for (i = 0; i < entry.J(); i++)
+					existingIds = new string[entry.GetLineCount()];
+					for (i = 0; i < entry.GetLineCount(); i++)
 					{
-						existingIds[i] = entry.m(i);
+						existingIds[i] = entry.GetLineLineId(i);
 					}
 					for (i = 0; i < lineCount; i++)
 					{
-						string behavior = context.sq("linebehavior", i);
+						string behavior = context.GetInputAt("linebehavior", i);
 
 						if (behavior.ToUpper().Equals("ADD"))
 						{
-							string lineType = context.sq("linetype", i);
+							string lineType = context.GetInputAt("linetype", i);
 
-							if (Hu.Fo(lineType))
+							if (InputHelper.IsEmpty(lineType))
 							{
-								throw new Hk("The linetype must be specified to Add line items.");
+								throw new QBOperationException("The linetype must be specified to Add line items.");
 							}
 							selected[selectedCount++] = i;
 						}
 						else
 						{
-							string lineId = context.sq("lineid", i);
+							string lineId = context.GetInputAt("lineid", i);
 
-							if (Hu.Fo(lineId))
+							if (InputHelper.IsEmpty(lineId))
 							{
-								throw new Hk("The lineid must be specified to Update/Delete line items.");
+								throw new QBOperationException("The lineid must be specified to Update/Delete line items.");
 							}
 							for (int existing = 0; existing < existingIds.Length; existing++)
 							{
@@ -196,30 +196,30 @@ namespace rqo150v
 							}
 							if (!lineId.Equals(""))
 							{
-								throw new Hk("The lineid of line item " + lineId + " can not be found.");
+								throw new QBOperationException("The lineid of line item " + lineId + " can not be found.");
 							}
 						}
 					}
 				}
 			}
-			else if (dM() == 0)
+			else if (Mode() == BuilderMode.Add)
 			{
-				lineCount = context.sC("linetype");
-				if (lineCount == 0 && (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount"))))
+				lineCount = context.GetInputCount("linetype");
+				if (lineCount == 0 && (!InputHelper.IsEmpty(context.GetInput("firstcreditaccount")) || !InputHelper.IsEmpty(context.GetInput("firstcreditamount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitaccount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitamount"))))
 				{
-					entry.l();
-					entry.l();
-					entry.a(0, 1);
-					entry.a(1, 0);
-					if (!Hu.Fo(context.sw("firstcreditaccount")))
+					entry.AppendLine();
+					entry.AppendLine();
+					entry.SetLineType(0, 1);
+					entry.SetLineType(1, 0);
+					if (!InputHelper.IsEmpty(context.GetInput("firstcreditaccount")))
 					{
-						entry.i(0, context.sw("firstcreditaccount"));
+						entry.SetLineAccountName(0, context.GetInput("firstcreditaccount"));
 					}
-					if (!Hu.Fo(context.sw("firstcreditamount")))
+					if (!InputHelper.IsEmpty(context.GetInput("firstcreditamount")))
 					{
-						string amount = context.sw("firstcreditamount");
+						string amount = context.GetInput("firstcreditamount");
 
-						if (!Hu.Fo(amount))
+						if (!InputHelper.IsEmpty(amount))
 						{
 							int dot = amount.IndexOf(".");
 
@@ -234,18 +234,18 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(0, amount);
+							entry.SetLineAmount(0, amount);
 						}
 					}
-					if (!Hu.Fo(context.sw("firstdebitaccount")))
+					if (!InputHelper.IsEmpty(context.GetInput("firstdebitaccount")))
 					{
-						entry.i(1, context.sw("firstdebitaccount"));
+						entry.SetLineAccountName(1, context.GetInput("firstdebitaccount"));
 					}
-					if (!Hu.Fo(context.sw("firstdebitamount")))
+					if (!InputHelper.IsEmpty(context.GetInput("firstdebitamount")))
 					{
-						string amount = context.sw("firstdebitamount");
+						string amount = context.GetInput("firstdebitamount");
 
-						if (!Hu.Fo(amount))
+						if (!InputHelper.IsEmpty(amount))
 						{
 							int dot = amount.IndexOf(".");
 
@@ -260,49 +260,49 @@ namespace rqo150v
 									amount = amount + "0";
 								}
 							}
-							entry.O(1, amount);
+							entry.SetLineAmount(1, amount);
 						}
 					}
 				}
 				else
 				{
-					if (!Hu.Fo(context.sw("firstcreditaccount")) || !Hu.Fo(context.sw("firstcreditamount")) || !Hu.Fo(context.sw("firstdebitaccount")) || !Hu.Fo(context.sw("firstdebitamount")))
+					if (!InputHelper.IsEmpty(context.GetInput("firstcreditaccount")) || !InputHelper.IsEmpty(context.GetInput("firstcreditamount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitaccount")) || !InputHelper.IsEmpty(context.GetInput("firstdebitamount")))
 					{
-						throw new Hk("Unable to support the insert. Please specify either the ItemAggregate column or the First* columns, but not both.");
+						throw new QBOperationException("Unable to support the insert. Please specify either the ItemAggregate column or the First* columns, but not both.");
 					}
 
 					if (lineCount == 0)
 					{
-						throw new Hk("The line items must be specified.");
+						throw new QBOperationException("The line items must be specified.");
 					}
 
 					selected = new int[lineCount];
 					for (i = 0; i < lineCount; i++)
 					{
-						string lineType = context.sq("linetype", i);
+						string lineType = context.GetInputAt("linetype", i);
 
-						if (Hu.Fo(lineType))
+						if (InputHelper.IsEmpty(lineType))
 						{
-							throw new Hk("The linetype must be specified to Add line items.");
+							throw new QBOperationException("The linetype must be specified to Add line items.");
 						}
 
 						selected[selectedCount++] = i;
-						if (Hu.Fo(context.sq("lineaccount", i)) && Hu.Fo(context.sq("lineaccountid", i)))
+						if (InputHelper.IsEmpty(context.GetInputAt("lineaccount", i)) && InputHelper.IsEmpty(context.GetInputAt("lineaccountid", i)))
 						{
-							throw new Hk("Either the lineaccount or the lineaccountid must be provided.");
+							throw new QBOperationException("Either the lineaccount or the lineaccountid must be provided.");
 						}
 					}
-					entry.D();
+					entry.ClearLines();
 				}
 			}
 			for (i = 0; i < selectedCount; i++)
 			{
-				string account = context.sq("lineaccount", selected[i]);
+				string account = context.GetInputAt("lineaccount", selected[i]);
 				int lineType = 0;
 
-				if (!Hu.Fo(context.sq("linetype", selected[i])))
+				if (!InputHelper.IsEmpty(context.GetInputAt("linetype", selected[i])))
 				{
-					string typeName = context.sq("linetype", selected[i]);
+					string typeName = context.GetInputAt("linetype", selected[i]);
 
 					if (typeName.ToLower().Equals("debit"))
 					{
@@ -313,62 +313,62 @@ namespace rqo150v
 						lineType = 1;
 					}
 				}
-				else if (dM() == 1)
+				else if (Mode() == BuilderMode.Update)
 				{
 					lineType = -1;
 				}
-				string accountId = context.sq("lineaccountid", selected[i]);
-				string amount = context.sq("lineamount", selected[i]);
-				string memo = context.sq("linememo", selected[i]);
-				string className = context.sq("lineclass", selected[i]);
-				string classId = context.sq("lineclassid", selected[i]);
-				string entityName = context.sq("lineentityname", selected[i]);
-				string entityId = context.sq("lineentityid", selected[i]);
-				string taxItem = context.sq("linetaxitem", selected[i]);
-				string taxItemId = context.sq("linetaxitemid", selected[i]);
-				string lineId = context.sq("lineid", selected[i]);
-				string status = context.sq("linestatus", selected[i]);
-				string behavior = context.sq("linebehavior", selected[i]);
+				string accountId = context.GetInputAt("lineaccountid", selected[i]);
+				string amount = context.GetInputAt("lineamount", selected[i]);
+				string memo = context.GetInputAt("linememo", selected[i]);
+				string className = context.GetInputAt("lineclass", selected[i]);
+				string classId = context.GetInputAt("lineclassid", selected[i]);
+				string entityName = context.GetInputAt("lineentityname", selected[i]);
+				string entityId = context.GetInputAt("lineentityid", selected[i]);
+				string taxItem = context.GetInputAt("linetaxitem", selected[i]);
+				string taxItemId = context.GetInputAt("linetaxitemid", selected[i]);
+				string lineId = context.GetInputAt("lineid", selected[i]);
+				string status = context.GetInputAt("linestatus", selected[i]);
+				string behavior = context.GetInputAt("linebehavior", selected[i]);
 				int lineIndex = i;
 
-				if (dM() == 1)
+				if (Mode() == BuilderMode.Update)
 				{
 					if (behavior.ToUpper().Equals("ADD"))
 					{
 						lineId = "-1";
-						lineIndex = entry.J();
-						entry.l();
+						lineIndex = entry.GetLineCount();
+						entry.AppendLine();
 					}
-					else if (!Hu.Fo(lineId))
+					else if (!InputHelper.IsEmpty(lineId))
 					{
-						lineIndex = Find(entry.J(), entry.m, lineId);
+						lineIndex = Find(entry.GetLineCount(), entry.GetLineLineId, lineId);
 					}
 
 					if (behavior.ToUpper().Equals("DELETE"))
 					{
-						entry.t(lineIndex);
+						entry.RemoveLine(lineIndex);
 						continue;
 					}
-					entry.e(lineIndex, lineId);
+					entry.SetLineLineId(lineIndex, lineId);
 				}
-				else if (dM() == 0)
+				else if (Mode() == BuilderMode.Add)
 				{
-					entry.l();
+					entry.AppendLine();
 				}
 
-				if (!Hu.Fo(account))
+				if (!InputHelper.IsEmpty(account))
 				{
-					entry.i(lineIndex, account);
+					entry.SetLineAccountName(lineIndex, account);
 				}
-				if (!Hu.Fo(accountId))
+				if (!InputHelper.IsEmpty(accountId))
 				{
-					entry.l(lineIndex, accountId);
+					entry.SetLineAccountId(lineIndex, accountId);
 				}
-				if (p(memo))
+				if (IsGiven(memo))
 				{
-					entry.W(lineIndex, memo);
+					entry.SetLineMemo(lineIndex, memo);
 				}
-				if (!Hu.Fo(amount))
+				if (!InputHelper.IsEmpty(amount))
 				{
 					int dot = amount.IndexOf(".");
 
@@ -383,87 +383,87 @@ namespace rqo150v
 							amount = amount + "0";
 						}
 					}
-					entry.O(lineIndex, amount);
+					entry.SetLineAmount(lineIndex, amount);
 				}
-				if (!Hu.Fo(status))
+				if (!InputHelper.IsEmpty(status))
 				{
-					entry.R(lineIndex, Fvy.U(status));
+					entry.SetLineBillableStatus(lineIndex, BillableStatuses.Parse(status));
 				}
-				if (p(entityName))
+				if (IsGiven(entityName))
 				{
-					entry.g(lineIndex, entityName);
+					entry.SetLineEntityName(lineIndex, entityName);
 				}
-				if (p(entityId))
+				if (IsGiven(entityId))
 				{
-					entry.t(lineIndex, entityId);
+					entry.SetLineEntityId(lineIndex, entityId);
 				}
-				if (p(className))
+				if (IsGiven(className))
 				{
-					entry.S(lineIndex, className);
+					entry.SetLineClassName(lineIndex, className);
 				}
-				if (p(classId))
+				if (IsGiven(classId))
 				{
-					entry.D(lineIndex, classId);
+					entry.SetLineClassId(lineIndex, classId);
 				}
-				if (p(taxItem))
+				if (IsGiven(taxItem))
 				{
-					entry.il(lineIndex, taxItem);
+					entry.SetLineTaxItemName(lineIndex, taxItem);
 				}
-				if (p(taxItemId))
+				if (IsGiven(taxItemId))
 				{
-					entry.Z(lineIndex, taxItemId);
+					entry.SetLineTaxItemId(lineIndex, taxItemId);
 				}
 				if (lineType != -1)
 				{
-					entry.a(lineIndex, lineType);
+					entry.SetLineType(lineIndex, lineType);
 				}
 			}
-			if (dM() == 1 && entry.J() == 0)
+			if (Mode() == BuilderMode.Update && entry.GetLineCount() == 0)
 			{
-				throw new Hk("You may not delete the last Line Item in a Transaction. If you need to delete the transaction, perform a delete using the Transaction Id.");
+				throw new QBOperationException("You may not delete the last Line Item in a Transaction. If you need to delete the transaction, perform a delete using the Transaction Id.");
 			}
 		}
 
-		protected internal void SetCustomFields(lF context, ynu entry)
+		protected internal void SetCustomFields(IScriptContext context, QBJournalEntryComponent entry)
 		{
-			int count = context.sC("customfield_name");
+			int count = context.GetInputCount("customfield_name");
 			bool changed = false;
 
 			if (count > 0)
 			{
-				entry.VG(entry.S());
+				entry.Read(entry.GetId());
 			}
 			for (int i = 0; i < count; i++)
 			{
-				string name = context.sq("customfield_name", i);
+				string name = context.GetInputAt("customfield_name", i);
 
-				if (!Hu.Fo(name))
+				if (!InputHelper.IsEmpty(name))
 				{
-					string value = context.sq("customfield_value", i);
+					string value = context.GetInputAt("customfield_value", i);
 
 					value = value != null ? value : "";
-					entry.ii(name, value);
+					entry.SetCustomField(name, value);
 					changed = true;
 				}
 			}
 			if (changed)
 			{
-				entry.VG(entry.S());
+				entry.Read(entry.GetId());
 			}
 		}
 
-		protected internal void ReturnResult(lF context, ynu entry)
+		protected internal void ReturnResult(IScriptContext context, QBJournalEntryComponent entry)
 		{
 			ReturnResult(context, entry, "");
 		}
 
-		protected internal void ReturnResult(lF context, ynu entry, string next)
+		protected internal void ReturnResult(IScriptContext context, QBJournalEntryComponent entry, string next)
 		{
 			try
 			{
-				string outputItem = context.sw("outputitem");
+				string outputItem = context.GetInput("outputitem");
 
-				if (!Hu.Fo(outputItem) && outputItem.Equals("lineitem"))
+				if (!InputHelper.IsEmpty(outputItem) && outputItem.Equals("lineitem"))
 				{
 					WriteLines(context, entry, true, next);
 				}
@@ -472,47 +472,47 @@ namespace rqo150v
 					WriteHeader(context, entry);
 					WriteLines(context, entry, false, next);
 					LogResponse(context, entry);
-					context.su("rows@next", next);
-					context.dx();
+					context.SetOutput("rows@next", next);
+					context.EmitRow();
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		private void WriteHeader(lF context, ynu entry)
+		private void WriteHeader(IScriptContext context, QBJournalEntryComponent entry)
 		{
-			context.su("id", entry.S());
-			if (!Hu.Fo(entry.k()))
+			context.SetOutput("id", entry.GetId());
+			if (!InputHelper.IsEmpty(entry.GetTransactionDate()))
 			{
-				context.su("date", entry.k());
+				context.SetOutput("date", entry.GetTransactionDate());
 			}
-			context.su("referencenumber", entry.p());
-			context.su("currencyname", entry.Vw("CurrencyName"));
-			context.su("currencyid", entry.Vw("CurrencyId"));
-			context.su("exchangerate", entry.Vw("ExchangeRate"));
-			context.su("ishomecurrencyadjustment", entry.Vw("IsHomeCurrencyAdjustment"));
-			if (entry.V() == 0)
+			context.SetOutput("referencenumber", entry.GetRefNumber());
+			context.SetOutput("currencyname", entry.Option("CurrencyName"));
+			context.SetOutput("currencyid", entry.Option("CurrencyId"));
+			context.SetOutput("exchangerate", entry.Option("ExchangeRate"));
+			context.SetOutput("ishomecurrencyadjustment", entry.Option("IsHomeCurrencyAdjustment"));
+			if (entry.GetIsAdjustment() == 0)
 			{
-				context.su("adjustment", "NotSet");
+				context.SetOutput("adjustment", "NotSet");
 			}
-			else if (entry.V() == 1)
+			else if (entry.GetIsAdjustment() == 1)
 			{
-				context.su("adjustment", "IsAdjustment");
+				context.SetOutput("adjustment", "IsAdjustment");
 			}
-			else if (entry.V() == 2)
+			else if (entry.GetIsAdjustment() == 2)
 			{
-				context.su("adjustment", "IsNotAdjustment");
+				context.SetOutput("adjustment", "IsNotAdjustment");
 			}
 
 			int creditCount = 0;
 			int debitCount = 0;
 
-			for (int i = 0; i < entry.J(); i++)
+			for (int i = 0; i < entry.GetLineCount(); i++)
 			{
-				if (entry.Vr(i) == 0)
+				if (entry.GetLineType(i) == 0)
 				{
 					debitCount++;
 				}
@@ -521,58 +521,58 @@ namespace rqo150v
 					creditCount++;
 				}
 			}
-			context.su("creditlinecount", creditCount.ToString());
-			context.su("debitlinecount", debitCount.ToString());
-			context.su("editsequence", entry.Vw("EditSequence"));
-			if (!Hu.Fo(entry.Vw("TimeCreated")))
+			context.SetOutput("creditlinecount", creditCount.ToString());
+			context.SetOutput("debitlinecount", debitCount.ToString());
+			context.SetOutput("editsequence", entry.Option("EditSequence"));
+			if (!InputHelper.IsEmpty(entry.Option("TimeCreated")))
 			{
-				context.su("timecreated", entry.Vw("TimeCreated"));
+				context.SetOutput("timecreated", entry.Option("TimeCreated"));
 			}
-			if (!Hu.Fo(entry.Vw("TimeModified")))
+			if (!InputHelper.IsEmpty(entry.Option("TimeModified")))
 			{
-				context.su("timemodified", entry.Vw("TimeModified"));
+				context.SetOutput("timemodified", entry.Option("TimeModified"));
 			}
-			context.su("txnnumber", entry.Vw("TransactionNumber"));
-			f(context, entry.a());
+			context.SetOutput("txnnumber", entry.Option("TransactionNumber"));
+			WriteCustomFields(context, entry.GetResponse());
 		}
 
-		private void WriteLines(lF context, ynu entry, bool rowPerLine, string next)
+		private void WriteLines(IScriptContext context, QBJournalEntryComponent entry, bool rowPerLine, string next)
 		{
 			bool firstDebit = true;
 			bool firstCredit = true;
 
-			for (int i = 0; i < entry.J(); i++)
+			for (int i = 0; i < entry.GetLineCount(); i++)
 			{
-				if (entry.Vr(i) == 0 && firstDebit)
+				if (entry.GetLineType(i) == 0 && firstDebit)
 				{
-					context.su("firstdebitaccount", entry.U(i));
-					context.su("firstdebitamount", entry.l(i));
+					context.SetOutput("firstdebitaccount", entry.GetLineAccountName(i));
+					context.SetOutput("firstdebitamount", entry.GetLineAmount(i));
 					firstDebit = false;
 				}
-				else if (entry.Vr(i) == 1 && firstCredit)
+				else if (entry.GetLineType(i) == 1 && firstCredit)
 				{
-					context.su("firstcreditaccount", entry.U(i));
-					context.su("firstcreditamount", entry.l(i));
+					context.SetOutput("firstcreditaccount", entry.GetLineAccountName(i));
+					context.SetOutput("firstcreditamount", entry.GetLineAmount(i));
 					firstCredit = false;
 				}
-				context.su("linetype#", LineTypeName(entry.Vr(i)));
-				context.su("lineid#", entry.m(i));
-				context.su("lineentityname#", entry.p(i));
-				context.su("lineentityid#", entry.e(i));
-				context.su("linememo#", entry.VV(i));
-				context.su("lineamount#", entry.l(i));
-				context.su("lineaccount#", entry.U(i));
-				context.su("lineaccountid#", entry.n(i));
-				context.su("lineclass#", entry.h(i));
-				context.su("lineclassid#", entry.Y(i));
-				context.su("linetaxitem#", entry.Vn(i));
-				context.su("linetaxitemid#", entry.Vt(i));
-				context.su("linestatus#", Fvy.X(entry.J(i)));
+				context.SetOutput("linetype#", LineTypeName(entry.GetLineType(i)));
+				context.SetOutput("lineid#", entry.GetLineLineId(i));
+				context.SetOutput("lineentityname#", entry.GetLineEntityName(i));
+				context.SetOutput("lineentityid#", entry.GetLineEntityId(i));
+				context.SetOutput("linememo#", entry.GetLineMemo(i));
+				context.SetOutput("lineamount#", entry.GetLineAmount(i));
+				context.SetOutput("lineaccount#", entry.GetLineAccountName(i));
+				context.SetOutput("lineaccountid#", entry.GetLineAccountId(i));
+				context.SetOutput("lineclass#", entry.GetLineClassName(i));
+				context.SetOutput("lineclassid#", entry.GetLineClassId(i));
+				context.SetOutput("linetaxitem#", entry.GetLineTaxItemName(i));
+				context.SetOutput("linetaxitemid#", entry.GetLineTaxItemId(i));
+				context.SetOutput("linestatus#", BillableStatuses.GetName(entry.GetLineBillableStatus(i)));
 				if (rowPerLine)
 				{
 					WriteHeader(context, entry);
-					context.su("rows@next", next);
-					context.dx();
+					context.SetOutput("rows@next", next);
+					context.EmitRow();
 				}
 			}
 		}
@@ -593,38 +593,38 @@ namespace rqo150v
 			return name;
 		}
 
-		protected internal void LogRequest(lF context, ynu entry)
+		protected internal void LogRequest(IScriptContext context, QBJournalEntryComponent entry)
 		{
-			string logFile = context.sw("logfile");
+			string logFile = context.GetInput("logfile");
 
-			if (!Hu.Fo(logFile))
+			if (!InputHelper.IsEmpty(logFile))
 			{
 				string message;
 
 				message = "";
-				if (dM() == 1)
+				if (Mode() == BuilderMode.Update)
 				{
-					message = message + "Update request:\r\n" + entry.n() + "\r\n";
+					message = message + "Update request:\r\n" + entry.GetRequestText() + "\r\n";
 				}
-				else if (dM() == 0)
+				else if (Mode() == BuilderMode.Add)
 				{
-					message = message + "Add request\r\n" + entry.n() + "\r\n";
+					message = message + "Add request\r\n" + entry.GetRequestText() + "\r\n";
 				}
 				else
 				{
-					message = message + Hu.Qn(this) + " request sent\r\n";
+					message = message + InputHelper.TypeName(this) + " request sent\r\n";
 				}
-				iA.p(logFile).c(2, "\r\n" + message);
+				FileLog.Open(logFile).Write(2, "\r\n" + message);
 			}
 		}
 
-		protected internal void LogResponse(lF context, ynu entry)
+		protected internal void LogResponse(IScriptContext context, QBJournalEntryComponent entry)
 		{
-			string logFile = context.sw("logfile");
+			string logFile = context.GetInput("logfile");
 
-			if (!Hu.Fo(logFile))
+			if (!InputHelper.IsEmpty(logFile))
 			{
-				iA.p(logFile).c(2, "\r\nResponse:\r\n" + entry.a());
+				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + entry.GetResponse());
 			}
 		}
 	}

@@ -6,24 +6,24 @@ namespace rqo150v
 	/// Updates a Journal Entry: reads it by id, applies the inputs in update mode (lines by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class JournalEntryUpdate : JournalEntryBase, Dk
+	internal class JournalEntryUpdate : JournalEntryBase, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynu entity = new ynu();
+			QBJournalEntryComponent entity = new QBJournalEntryComponent();
 			entity.modify = true;
 			try
 			{
-				Ea(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectJournalEntry(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Journal Entry to update is missing.");
+					throw new QBOperationException("The id of the Journal Entry to update is missing.");
 				}
-				entity.VG(request.sw("id"));
+				entity.Read(request.GetInput("id"));
 				SetHeader(request, entity);
 				SetLines(request, entity);
 				LogRequest(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
 					SetCustomFields(request, entity);
@@ -31,37 +31,37 @@ namespace rqo150v
 				}
 				else
 				{
-					entity.Vw("FullRequest=True");
-					Oj(request, entity.n());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Journal Entry in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Journal Entry to update.' required=true/>");
-			info.du(InputInfo());
-			info.du(Fyi.K);
-			info.du(JournalEntryBase.OutputInfo);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Journal Entry in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Journal Entry to update.' required=true/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(JournalEntryBase.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

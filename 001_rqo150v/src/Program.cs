@@ -7,17 +7,17 @@ namespace rqo150v
 	/// The start: "rqo150v.exe OPERATION [name=value ...]" runs one operation of the registry and
 	/// prints each row as name=value lines, rows separated by a blank line. Connection settings
 	/// (CompanyFile, QBPOS, ...) are given the same way; they are inputs too and go to the _connection item.
-	/// "rqo150v.exe connector [port] APPNAME PASSWORD [name=value ...]" serves the remote connector FPH
+	/// "rqo150v.exe connector [port] APPNAME PASSWORD [name=value ...]" serves the remote connector RemoteConnectorServer
 	/// for that application, the settings making its connection string, until stopped.
 	/// </summary>
-	internal class Program : Fj
+	internal class Program : IRowReceiver
 	{
-		private System.IO.TextWriter a;
-		private bool b;
+		private System.IO.TextWriter output;
+		private bool wroteRow;
 
 		public Program(System.IO.TextWriter output)
 		{
-			a = output;
+			this.output = output;
 		}
 
 		public static int Main(string[] args)
@@ -37,13 +37,13 @@ namespace rqo150v
 						Console.Error.WriteLine("usage: rqo150v.exe connector [port] APPNAME PASSWORD [name=value ...]");
 						return 2;
 					}
-					FyR owner = new FyR();
-					FPH server = new FPH(owner, null);
+					ConnectorOwner owner = new ConnectorOwner();
+					RemoteConnectorServer server = new RemoteConnectorServer(owner, null);
 					owner.Status += (id, message) => Console.WriteLine(message);
-					server.p(args[at], args[at + 1], string.Join(" ", args, at + 2, args.Length - at - 2), 0);
-					server.xL(at == 2 ? port : 2080);
-					server.l(true);
-					server.xw(true);
+					server.AddApplication(args[at], args[at + 1], string.Join(" ", args, at + 2, args.Length - at - 2), 0);
+					server.SetLocalPort(at == 2 ? port : 2080);
+					server.SetSynchronous(true);
+					server.SetListening(true);
 					return 0;
 				}
 				new Program(Console.Out).Run(args);
@@ -51,65 +51,65 @@ namespace rqo150v
 			}
 			catch (Exception e)
 			{
-				FHm code = e as FHm;
-				Console.Error.WriteLine("error" + (code != null ? " " + code.S() : "") + ": " + e.Message);
+				ComponentException code = e as ComponentException;
+				Console.Error.WriteLine("error" + (code != null ? " " + code.Code() : "") + ": " + e.Message);
 				return 1;
 			}
 		}
 
 		public void Run(string[] args)
 		{
-			Dk op = QBEntityBase.operations.k(args[0]);
-			tu input = new tE();
-			tk items = new tk();
-			tu connection = items.a("_connection");
-			tu query = items.a("_query");
+			IQBOperation op = QBEntityBase.operations.CreateOperation(args[0]);
+			AttributeItem input = new OpenAttributeItem();
+			SharedItems items = new SharedItems();
+			AttributeItem connection = items.GetItem("_connection");
+			AttributeItem query = items.GetItem("_query");
 			for (int i = 1; i < args.Length; i++)
 			{
 				int eq = args[i].IndexOf('=');
 				if (eq <= 0)
 				{
-					throw new Hk("The argument " + args[i] + " is not of the form name=value.");
+					throw new QBOperationException("The argument " + args[i] + " is not of the form name=value.");
 				}
 				string name = args[i].Substring(0, eq);
 				string value = args[i].Substring(eq + 1);
-				if (Array.Exists(FRv.settings, s => s.Equals(name, StringComparison.OrdinalIgnoreCase)))
+				if (Array.Exists(QBConnection.settings, s => s.Equals(name, StringComparison.OrdinalIgnoreCase)))
 				{
-					connection.dK(name, value);
+					connection.SetValue(name, value);
 				}
-				else if (!Regex.IsMatch(op.o(), "name\\s*=\\s*['\"]" + Regex.Escape(name.Split('#')[0]) + "#?['\"]", RegexOptions.IgnoreCase))
+				else if (!Regex.IsMatch(op.GetDescription(), "name\\s*=\\s*['\"]" + Regex.Escape(name.Split('#')[0]) + "#?['\"]", RegexOptions.IgnoreCase))
 				{
 					// an input the operation does not take itself: a column of the table it runs on
-					query.dK("column#", name.Split('#')[0]);
+					query.SetValue("column#", name.Split('#')[0]);
 				}
-				input.dK(name, value);
+				input.SetValue(name, value);
 			}
 			// the settings as the connection string the operations read as conn
-			string settings = string.Join(";", Array.ConvertAll(connection.dq(), n => n + "=" + connection.dv(n)));
-			if (input.ds("conn") == 0 && settings.Length > 0)
+			string settings = string.Join(";", Array.ConvertAll(connection.GetNames(), n => n + "=" + connection.GetValue(n)));
+			if (input.CountValues("conn") == 0 && settings.Length > 0)
 			{
-				input.dK("conn", settings);
+				input.SetValue("conn", settings);
 			}
 			// what the statement layer gives each run: the hash codes that key its caches
-			connection.dK("_hashcode", settings.GetHashCode().ToString());
-			query.dK("_hashcode", string.Join(" ", args).GetHashCode().ToString());
+			connection.SetValue("_hashcode", settings.GetHashCode().ToString());
+			query.SetValue("_hashcode", string.Join(" ", args).GetHashCode().ToString());
 			// and the table the run is on
-			query.dK("table", input.dv("tablename") ?? input.dv("entityname"));
-			op.K(new ly(input, items, this));
+			query.SetValue("table", input.GetValue("tablename") ?? input.GetValue("entityname"));
+			op.Run(new ScriptRunner(input, items, this));
 		}
 
-		public void s(tu row)
+		public void ReceiveRow(AttributeItem row)
 		{
-			if (b)
+			if (wroteRow)
 			{
-				a.WriteLine();
+				output.WriteLine();
 			}
-			b = true;
-			foreach (string name in row.dq())
+			wroteRow = true;
+			foreach (string name in row.GetNames())
 			{
-				for (int i = 0; i < row.ds(name); i++)
+				for (int i = 0; i < row.CountValues(name); i++)
 				{
-					a.WriteLine(name + "=" + row.db(name, i));
+					output.WriteLine(name + "=" + row.GetValueAt(name, i));
 				}
 			}
 		}

@@ -7,66 +7,66 @@ namespace rqo150v
 	/// by their behaviors ADD, UPDATE, DELETE, group member lines within their groups) and sends the
 	/// modify request, or writes it to writetofile.
 	/// </summary>
-	internal class PurchaseOrderUpdate : Fum, Dk
+	internal class PurchaseOrderUpdate : QBPurchaseOrderBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynl entity = new ynl();
+			QBPurchaseOrderComponent entity = new QBPurchaseOrderComponent();
 			entity.modify = true;
 			try
 			{
-				Ec(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectPurchaseOrder(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Purchase Order to update is missing.");
+					throw new QBOperationException("The id of the Purchase Order to update is missing.");
 				}
-				entity.ro(request.sw("id"));
-				entity.rT(R(request, "vendor", entity.SE()));
+				entity.Read(request.GetInput("id"));
+				entity.SetVendorAddress(MergeAddress(request, "vendor", entity.GetVendorAddress()));
 				h(request, entity, "update");
-				V(request, entity);
-				g(request, entity);
-				J(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				SetHeader(request, entity);
+				SetLines(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					U(request, entity);
-					c(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.rH("FullRequest=True");
-					Oj(request, entity.SB());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Purchase Order in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Purchase Order to update.' required=true/>");
-			info.du("<input name=referencenumber desc='Purchase Order reference number.'/>");
-			info.du("<input name=deleteabsentlines desc='Lists the line collections (purchaseorderlineitems) whose lines not given are deleted.'/>");
-			info.du(c());
-			info.du(Fyi.K);
-			info.du(Fum.T);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Purchase Order in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Purchase Order to update.' required=true/>");
+			info.Append("<input name=referencenumber desc='Purchase Order reference number.'/>");
+			info.Append("<input name=deleteabsentlines desc='Lists the line collections (purchaseorderlineitems) whose lines not given are deleted.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBPurchaseOrderBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -10,17 +10,17 @@ namespace rqo150v
 	/// property places it inside an aggregate, "#N" names the N-th of its kind (ExpenseLineAdd#2/Amount).
 	/// It is qbAdd, the Add of the kinds without an operation of their own.
 	/// </summary>
-	internal class QBAddEntity : Dk
+	internal class QBAddEntity : IQBOperation
 	{
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			string kind = a.sw("objectname");
+			string kind = a.GetInput("objectname");
 			XmlDocument d = new XmlDocument();
 			XmlElement add = d.CreateElement(kind + "Add");
 			Dictionary<string, XmlElement> aggregates = new Dictionary<string, XmlElement>();
-			for (int i = 0; i < a.sC("property"); i++)
+			for (int i = 0; i < a.GetInputCount("property"); i++)
 			{
-				string[] path = a.sq("property", i).Split('/');
+				string[] path = a.GetInputAt("property", i).Split('/');
 				XmlElement e = add;
 				string key = "";
 				for (int p = 0; p < path.Length; p++)
@@ -35,33 +35,33 @@ namespace rqo150v
 					}
 					e = c;
 				}
-				if ("aggregate".Equals(a.sq("propertytype", i)))
+				if ("aggregate".Equals(a.GetInputAt("propertytype", i)))
 				{
-					e.InnerXml = a.sq("propertyvalue", i);
+					e.InnerXml = a.GetInputAt("propertyvalue", i);
 				}
 				else
 				{
-					e.InnerText = a.sq("propertyvalue", i);
+					e.InnerText = a.GetInputAt("propertyvalue", i);
 				}
 			}
-			FRv connection = new FRv(null);
-			connection.Ks(a.dd());
-			tu input = a.dK();
-			Hu.W(a.dd(), input, false);
-			input.dK("rawxml", connection.k(3) + "<" + kind + "AddRq>" + add.OuterXml + "</" + kind + "AddRq>" + connection.i());
-			(a as ly).sr(new FmP(), input);
+			QBConnection connection = new QBConnection(null);
+			connection.ApplyConnectionSettings(a.GetInputs());
+			AttributeItem input = a.NewItem();
+			InputHelper.CopyAttributes(a.GetInputs(), input, false);
+			input.SetValue("rawxml", connection.EnvelopeStart(3) + "<" + kind + "AddRq>" + add.OuterXml + "</" + kind + "AddRq>" + connection.EnvelopeEnd());
+			(a as ScriptRunner).RunOperationInline(new FmP(), input);
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info desc='Adds a record of a kind given by its properties.'>");
-			info.du("<input name='objectname' desc='The kind of record.' required='true' />");
-			info.du("<input name='property#' desc='The property, its place inside an aggregate after a /.' />");
-			info.du("<input name='propertytype#' desc='The type of the property; an aggregate value is XML.' />");
-			info.du("<input name='propertyvalue#' desc='The value of the property.' />");
-			info.du("<output name='qb:*' desc='The elements of the added record.' />");
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info desc='Adds a record of a kind given by its properties.'>");
+			info.Append("<input name='objectname' desc='The kind of record.' required='true' />");
+			info.Append("<input name='property#' desc='The property, its place inside an aggregate after a /.' />");
+			info.Append("<input name='propertytype#' desc='The type of the property; an aggregate value is XML.' />");
+			info.Append("<input name='propertyvalue#' desc='The value of the property.' />");
+			info.Append("<output name='qb:*' desc='The elements of the added record.' />");
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 	}

@@ -4,7 +4,7 @@ namespace rqo150v
 	/// A repeated aggregate of an entity (ship-to addresses, additional notes), each entry held as the
 	/// inner XML of one element. Empty entries are left out of requests, which drops them.
 	/// </summary>
-	internal sealed class QBAggregateList : FRi
+	internal sealed class QBAggregateList : QBLineList
 	{
 		private string modElement;
 
@@ -13,14 +13,14 @@ namespace rqo150v
 			this.modElement = modElement;
 		}
 
-		public override void xs(string reference)
+		public override void AddLine(string reference)
 		{
-			f().Add(reference ?? "");
+			Entries().Add(reference ?? "");
 		}
 
-		internal override bool xT()
+		internal override bool HasValue()
 		{
-			foreach (string entry in f())
+			foreach (string entry in Entries())
 			{
 				if (entry.Length > 0)
 				{
@@ -30,15 +30,15 @@ namespace rqo150v
 			return false;
 		}
 
-		internal override string Z(int L)
+		internal override string RequestXml(int L)
 		{
 			if (Mode(L) == 2)
 			{
 				return "";
 			}
-			string wrapper = L == 1 ? modElement : a;
+			string wrapper = L == 1 ? modElement : lineElement;
 			string xml = "";
-			foreach (string entry in f())
+			foreach (string entry in Entries())
 			{
 				if (entry.Length > 0)
 				{
@@ -51,35 +51,35 @@ namespace rqo150v
 		/// <summary>
 		/// Reads or writes "XxxCount" and "XxxAggregate[i]".
 		/// </summary>
-		internal string Setting(yDH option)
+		internal string Setting(ConfigSetting option)
 		{
-			if (option.O().EndsWith("Count"))
+			if (option.Name().EndsWith("Count"))
 			{
-				if (option.W())
+				if (option.IsRead())
 				{
-					return f().Count.ToString();
+					return Entries().Count.ToString();
 				}
-				int count = option.R();
-				while (f().Count < count)
+				int count = option.IntValue();
+				while (Entries().Count < count)
 				{
-					f().Add("");
+					Entries().Add("");
 				}
-				if (f().Count > count)
+				if (Entries().Count > count)
 				{
-					f().RemoveRange(count, f().Count - count);
+					Entries().RemoveRange(count, Entries().Count - count);
 				}
 				return "";
 			}
-			int index = option.Q();
-			if (option.W())
+			int index = option.Index();
+			if (option.IsRead())
 			{
-				return index >= 0 && index < f().Count ? (string) f()[index] : "";
+				return index >= 0 && index < Entries().Count ? (string) Entries()[index] : "";
 			}
-			while (f().Count <= index)
+			while (Entries().Count <= index)
 			{
-				f().Add("");
+				Entries().Add("");
 			}
-			f()[index] = option.l();
+			Entries()[index] = option.Value();
 			return "";
 		}
 	}

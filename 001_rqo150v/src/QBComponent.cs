@@ -1,23 +1,23 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// What the components the builders fill (yWj, yno, ...) share: the entity behind them, settings by
+	/// What the components the builders fill (QBCustomerComponent, QBTimeTrackingComponent, ...) share: the entity behind them, settings by
 	/// name with FullRequest, add, read by id, custom fields, and the request and response texts.
 	/// </summary>
 	internal abstract class QBComponent
 	{
-		internal FRq entity;
+		internal QBEntityModel entity;
 		internal bool modify;
 		private bool fullRequest;
 
-		protected QBComponent(FRq entity)
+		protected QBComponent(QBEntityModel entity)
 		{
 			this.entity = entity;
 		}
 
 		protected string C(string setting)
 		{
-			return entity.KH(new yDH(setting));
+			return entity.HandleSetting(new ConfigSetting(setting));
 		}
 
 		/// <summary>
@@ -25,17 +25,17 @@ namespace rqo150v
 		/// </summary>
 		protected string Setting(string setting)
 		{
-			yDH option = new yDH(setting);
-			if (option.f("FullRequest"))
+			ConfigSetting option = new ConfigSetting(setting);
+			if (option.IsNamed("FullRequest"))
 			{
-				if (option.W())
+				if (option.IsRead())
 				{
 					return fullRequest ? "True" : "False";
 				}
-				fullRequest = option.D();
+				fullRequest = option.BoolValue();
 				return "";
 			}
-			return entity.KH(option);
+			return entity.HandleSetting(option);
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace rqo150v
 		/// </summary>
 		internal void Update()
 		{
-			entity.xZ();
+			entity.Modify();
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace rqo150v
 		/// </summary>
 		protected string RequestText()
 		{
-			string element = modify ? entity.KE() : entity.KF();
+			string element = modify ? entity.ModElement() : entity.AddElement();
 			if (entity.lastRequest.IndexOf("<" + element + "Rq>") >= 0)
 			{
 				return entity.lastRequest;
@@ -72,11 +72,11 @@ namespace rqo150v
 		/// </summary>
 		protected void CustomField(string name, string value)
 		{
-			bool list = entity.K[0].element == "ListID";
+			bool list = entity.slots[0].element == "ListID";
 			string target = list
-				? "<ListDataExtType>" + entity.KG() + "</ListDataExtType><ListObjRef><ListID>" + FHg.k(C("Id")) + "</ListID></ListObjRef>"
-				: "<TxnDataExtType>" + entity.KG() + "</TxnDataExtType><TxnID>" + FHg.k(C("Id")) + "</TxnID>";
-			entity.c(entity.k(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + FHg.k(name) + "</DataExtName>" + target + "<DataExtValue>" + FHg.k(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.i(), 3);
+				? "<ListDataExtType>" + entity.EntityName() + "</ListDataExtType><ListObjRef><ListID>" + XmlPathDocument.Escape(C("Id")) + "</ListID></ListObjRef>"
+				: "<TxnDataExtType>" + entity.EntityName() + "</TxnDataExtType><TxnID>" + XmlPathDocument.Escape(C("Id")) + "</TxnID>";
+			entity.Send(entity.EnvelopeStart(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + XmlPathDocument.Escape(name) + "</DataExtName>" + target + "<DataExtValue>" + XmlPathDocument.Escape(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.EnvelopeEnd(), 3);
 		}
 	}
 }

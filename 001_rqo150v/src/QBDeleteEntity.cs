@@ -8,7 +8,7 @@ namespace rqo150v
 	/// own (qbDelete) the kind is the objectname input. The objecttype (KnownList, List,
 	/// KnownTransaction, Transaction or Txn) says whether the record is of a list or a transaction.
 	/// </summary>
-	internal class QBDeleteEntity : Dk
+	internal class QBDeleteEntity : IQBOperation
 	{
 		private string entity;
 
@@ -17,14 +17,14 @@ namespace rqo150v
 			this.entity = entity;
 		}
 
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			string kind = entity ?? a.sw("objectname");
-			string type = a.sw("objecttype") ?? "";
-			string id = a.sw("id");
-			if (Hu.Fo(kind) || Hu.Fo(id))
+			string kind = entity ?? a.GetInput("objectname");
+			string type = a.GetInput("objecttype") ?? "";
+			string id = a.GetInput("id");
+			if (InputHelper.IsEmpty(kind) || InputHelper.IsEmpty(id))
 			{
-				throw new Hk("The entity and the Id must be specified to perform a delete.");
+				throw new QBOperationException("The entity and the Id must be specified to perform a delete.");
 			}
 			if (type.EndsWith("List"))
 			{
@@ -36,25 +36,25 @@ namespace rqo150v
 			}
 			else
 			{
-				throw new Hk("The object type " + type + " is neither a list nor a transaction.");
+				throw new QBOperationException("The object type " + type + " is neither a list nor a transaction.");
 			}
-			FRv connection = new FRv(null);
-			connection.Ks(a.dd());
-			tu input = a.dK();
-			Hu.W(a.dd(), input, false);
-			input.dK("rawxml", connection.k(3) + "<" + type + "DelRq><" + type + "DelType>" + FHg.k(kind) + "</" + type + "DelType><" + type + "ID>" + FHg.k(id) + "</" + type + "ID></" + type + "DelRq>" + connection.i());
-			(a as ly).sr(new FmP(), input);
+			QBConnection connection = new QBConnection(null);
+			connection.ApplyConnectionSettings(a.GetInputs());
+			AttributeItem input = a.NewItem();
+			InputHelper.CopyAttributes(a.GetInputs(), input, false);
+			input.SetValue("rawxml", connection.EnvelopeStart(3) + "<" + type + "DelRq><" + type + "DelType>" + XmlPathDocument.Escape(kind) + "</" + type + "DelType><" + type + "ID>" + XmlPathDocument.Escape(id) + "</" + type + "ID></" + type + "DelRq>" + connection.EnvelopeEnd());
+			(a as ScriptRunner).RunOperationInline(new FmP(), input);
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info desc='Deletes a record by its id.'>");
-			info.du("<input name='id' desc='The ListID or TxnID of the record.' required='true' />");
-			info.du("<input name='objecttype' desc='Whether the record is of a list or a transaction.' values='KnownList,List,KnownTransaction,Transaction,Txn' required='true' />");
-			info.du("<input name='objectname' desc='The kind of record, when the operation names none.' />");
-			info.du("<output name='qb:*' desc='The deletion: its type, the id and the time of deletion.' />");
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info desc='Deletes a record by its id.'>");
+			info.Append("<input name='id' desc='The ListID or TxnID of the record.' required='true' />");
+			info.Append("<input name='objecttype' desc='Whether the record is of a list or a transaction.' values='KnownList,List,KnownTransaction,Transaction,Txn' required='true' />");
+			info.Append("<input name='objectname' desc='The kind of record, when the operation names none.' />");
+			info.Append("<output name='qb:*' desc='The deletion: its type, the id and the time of deletion.' />");
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 	}

@@ -4,119 +4,119 @@ namespace rqo150v
 	/// A deposit, its fields in the order of DepositAdd (with the returned ones in the order of
 	/// DepositRet): the cash taken back (CashBackInfo) and the deposit lines.
 	/// </summary>
-	internal sealed class QBDeposit : FRX
+	internal sealed class QBDeposit : QBTransactionModel
 	{
-		internal FRC cashBack;
+		internal QBAggregateField cashBack;
 		internal Lines lines;
 
 		public QBDeposit(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "Deposit";
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
-			cashBack = new FRC(this, "CashBack", "CashBackInfo", 1, 1, 2);
-			cashBack.bsj = new FRl[]
+			cashBack = new QBAggregateField(this, "CashBack", "CashBackInfo", 1, 1, 2);
+			cashBack.subFields = new QBField[]
 			{
-				new FSH(cashBack, "", "LineId", "TxnLineID", 2, 2, 0),
-				new FPD(cashBack, "", "Account", "AccountRef", 0, 1, 2),
-				new FSH(cashBack, "", "Memo", "Memo", 1, 1, 2, 4095),
-				new FXv(cashBack, "", "Amount", "Amount", 1, 1, 2)
+				new QBTextField(cashBack, "", "LineId", "TxnLineID", 2, 2, 0),
+				new QBRefField(cashBack, "", "Account", "AccountRef", 0, 1, 2),
+				new QBTextField(cashBack, "", "Memo", "Memo", 1, 1, 2, 4095),
+				new QBMoneyField(cashBack, "", "Amount", "Amount", 1, 1, 2)
 			};
-			cashBack.J = cashBack.bsj.Length;
+			cashBack.subFieldCount = cashBack.subFields.Length;
 			lines = new Lines(this);
-			FPD currency = new FPD(this, "", "Currency", "CurrencyRef", 1, 1, 2);
-			currency.R("8.0");
-			currency.t();
-			FPF exchangeRate = new FPF(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
-			exchangeRate.R("8.0");
-			exchangeRate.t();
-			K = new FRl[]
+			QBRefField currency = new QBRefField(this, "", "Currency", "CurrencyRef", 1, 1, 2);
+			currency.SetMinimumVersion("8.0");
+			currency.MarkConditional();
+			QBDecimalField exchangeRate = new QBDecimalField(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
+			exchangeRate.SetMinimumVersion("8.0");
+			exchangeRate.MarkConditional();
+			slots = new QBField[]
 			{
-				new FSH(this, "", "Id", "TxnID", 2, 0, 2),
-				new FSH(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
-				new FSH(this, "", "TimeModified", "TimeModified", 2, 2, 0),
-				new FSH(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
-				new FSP(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
-				new FSS(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
-				new FPD(this, "", "DepositToAccount", "DepositToAccountRef", 0, 1, 2),
-				new FSH(this, "", "Memo", "Memo", 1, 1, 2, 4095),
-				new FXv(this, "", "Total", "DepositTotal", 2, 2, 0),
+				new QBTextField(this, "", "Id", "TxnID", 2, 0, 2),
+				new QBTextField(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
+				new QBTextField(this, "", "TimeModified", "TimeModified", 2, 2, 0),
+				new QBTextField(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
+				new QBIntegerField(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
+				new QBDateField(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
+				new QBRefField(this, "", "DepositToAccount", "DepositToAccountRef", 0, 1, 2),
+				new QBTextField(this, "", "Memo", "Memo", 1, 1, 2, 4095),
+				new QBMoneyField(this, "", "Total", "DepositTotal", 2, 2, 0),
 				cashBack,
 				currency,
 				exchangeRate,
 				lines
 			};
-			s = K.Length;
+			slotCount = slots.Length;
 		}
 
 		/// <summary>
 		/// Reads the transaction type of a line as "TxnType[i]".
 		/// </summary>
-		protected internal override string KH(yDH option)
+		protected internal override string HandleSetting(ConfigSetting option)
 		{
-			if (option.f("TxnType") && option.Q() >= 0)
+			if (option.IsNamed("TxnType") && option.Index() >= 0)
 			{
-				return option.Q() < lines.f().Count ? ((Line) lines.f()[option.Q()]).Q("TxnType") : "";
+				return option.Index() < lines.Entries().Count ? ((Line) lines.Entries()[option.Index()]).SubFieldValue("TxnType") : "";
 			}
-			return base.KH(option);
+			return base.HandleSetting(option);
 		}
 
 		/// <summary>
 		/// A deposit line: a received payment (PaymentTxnID) or money from an entity and account.
 		/// </summary>
-		internal sealed class Line : FRg
+		internal sealed class Line : QBLine
 		{
 			public Line(string xml)
 			{
-				g("DepositLine", 1, 1, 2);
-				KG(xml);
+				NameLine("DepositLine", 1, 1, 2);
+				LoadXml(xml);
 			}
 
-			protected internal override void xw()
+			protected internal override void CreateFields()
 			{
-				bsk = new FSH(this, "", "LineId", "TxnLineID", 2, 0, 2);
-				bsj = new FRl[]
+				lineId = new QBTextField(this, "", "LineId", "TxnLineID", 2, 0, 2);
+				subFields = new QBField[]
 				{
-					new FSH(this, "", "TxnType", "TxnType", 2, 2, 0),
-					new FSH(this, "", "RefId", "TxnID", 2, 2, 0),
-					bsk,
-					new FSH(this, "", "PaymentId", "PaymentTxnID", 1, 1, 2),
-					new FSH(this, "", "PaymentLineId", "PaymentTxnLineID", 1, 1, 2),
-					new FPD(this, "", "Entity", "EntityRef", 1, 1, 2),
-					new FPD(this, "", "Account", "AccountRef", 1, 1, 2),
-					new FSH(this, "", "Memo", "Memo", 1, 1, 2, 4095),
-					new FSH(this, "", "CheckNumber", "CheckNumber", 1, 1, 2, 11),
-					new FPD(this, "", "PaymentMethod", "PaymentMethodRef", 1, 1, 2),
-					new FPD(this, "", "Class", "ClassRef", 1, 1, 2),
-					new FXv(this, "", "Amount", "Amount", 1, 1, 2)
+					new QBTextField(this, "", "TxnType", "TxnType", 2, 2, 0),
+					new QBTextField(this, "", "RefId", "TxnID", 2, 2, 0),
+					lineId,
+					new QBTextField(this, "", "PaymentId", "PaymentTxnID", 1, 1, 2),
+					new QBTextField(this, "", "PaymentLineId", "PaymentTxnLineID", 1, 1, 2),
+					new QBRefField(this, "", "Entity", "EntityRef", 1, 1, 2),
+					new QBRefField(this, "", "Account", "AccountRef", 1, 1, 2),
+					new QBTextField(this, "", "Memo", "Memo", 1, 1, 2, 4095),
+					new QBTextField(this, "", "CheckNumber", "CheckNumber", 1, 1, 2, 11),
+					new QBRefField(this, "", "PaymentMethod", "PaymentMethodRef", 1, 1, 2),
+					new QBRefField(this, "", "Class", "ClassRef", 1, 1, 2),
+					new QBMoneyField(this, "", "Amount", "Amount", 1, 1, 2)
 				};
-				J = bsj.Length;
+				subFieldCount = subFields.Length;
 			}
 
-			internal FPD Reference(string name)
+			internal QBRefField Reference(string name)
 			{
-				return (FPD) Field(name);
+				return (QBRefField) Field(name);
 			}
 		}
 
-		internal sealed class Lines : FRi
+		internal sealed class Lines : QBLineList
 		{
 			public Lines(object owner) : base(owner, "DepositLine", "", "DepositLineRet", "", 1, 1, 2)
 			{
 			}
 
-			public override void xs(string reference)
+			public override void AddLine(string reference)
 			{
 				Line line = new Line(reference);
-				line.S(p);
-				f().Add(line);
+				line.SetRetElement(lineRetElement);
+				Entries().Add(line);
 			}
 		}
 	}

@@ -5,214 +5,214 @@ namespace rqo150v
 	/// the order of EmployeeRet, and the payroll information with its earnings lines and sick and
 	/// vacation hours.
 	/// </summary>
-	internal sealed class QBEmployee : FRq
+	internal sealed class QBEmployee : QBEntityModel
 	{
-		internal FRC payroll;
+		internal QBAggregateField payroll;
 		internal EarningsLines earnings;
-		internal FRC sick;
-		internal FRC vacation;
+		internal QBAggregateField sick;
+		internal QBAggregateField vacation;
 
 		public QBEmployee(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "Employee";
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
 			sick = Hours("SickHours");
 			vacation = Hours("VacationHours");
 			earnings = new EarningsLines(this);
 			payroll = new Aggregate(this, "EmployeePayrollInfo");
-			payroll.bsj = new FRl[]
+			payroll.subFields = new QBField[]
 			{
-				new FSH(payroll, "", "PayPeriod", "PayPeriod", 1, 1, 2),
-				new FPD(payroll, "", "PayrollClass", "ClassRef", 1, 1, 2),
-				new FPy(payroll, false, "ClearEarningsFlag", "ClearEarnings", 2, 1, 2),
+				new QBTextField(payroll, "", "PayPeriod", "PayPeriod", 1, 1, 2),
+				new QBRefField(payroll, "", "PayrollClass", "ClassRef", 1, 1, 2),
+				new QBBoolField(payroll, false, "ClearEarningsFlag", "ClearEarnings", 2, 1, 2),
 				earnings,
-				new FSH(payroll, "", "TimeDataForPaychecks", "UseTimeDataToCreatePaychecks", 1, 1, 2),
+				new QBTextField(payroll, "", "TimeDataForPaychecks", "UseTimeDataToCreatePaychecks", 1, 1, 2),
 				sick,
 				vacation
 			};
-			payroll.J = payroll.bsj.Length;
-			K = new FRl[]
+			payroll.subFieldCount = payroll.subFields.Length;
+			slots = new QBField[]
 			{
-				new FSH(this, "", "Id", "ListID", 2, 0, 2),
-				new FSH(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
-				new FSH(this, "", "TimeModified", "TimeModified", 2, 2, 0),
-				new FSH(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
-				new FSH(this, "", "Name", "Name", 1, 1, 2, 41),
-				new FPy(this, true, "IsActive", "IsActive", 1, 1, 2),
-				new FSH(this, "", "Salutation", "Salutation", 1, 1, 2, 15),
-				new FSH(this, "", "FirstName", "FirstName", 1, 1, 2, 25),
-				new FSH(this, "", "MiddleInitial", "MiddleName", 1, 1, 2, 5),
-				new FSH(this, "", "LastName", "LastName", 1, 1, 2, 25),
-				new FSH(this, "", "JobTitle", "JobTitle", 1, 1, 2, 41),
-				new FRB(this, "", "Address", "EmployeeAddress", 1, 1, 2),
-				new FSH(this, "", "PrintAs", "PrintAs", 1, 1, 2, 41),
-				new FSH(this, "", "Phone", "Phone", 1, 1, 2, 21),
-				new FSH(this, "", "Mobile", "Mobile", 1, 1, 2, 21),
-				new FSH(this, "", "Pager", "Pager", 1, 1, 2, 21),
-				new FSH(this, "", "PagerPIN", "PagerPIN", 1, 1, 2, 10),
-				new FSH(this, "", "AlternatePhone", "AltPhone", 1, 1, 2, 21),
-				new FSH(this, "", "Fax", "Fax", 1, 1, 2, 21),
-				new FSH(this, "", "SSN", "SSN", 1, 1, 2, 11),
-				new FSH(this, "", "Email", "Email", 1, 1, 2, 1023),
-				new FSH(this, "", "EmployeeType", "EmployeeType", 1, 1, 2),
-				new FSH(this, "", "Gender", "Gender", 1, 1, 2),
-				new FSS(this, "", "HiredDate", "HiredDate", 1, 1, 2),
-				new FSS(this, "", "ReleasedDate", "ReleasedDate", 1, 1, 2),
-				new FSS(this, "", "BirthDate", "BirthDate", 1, 1, 2),
-				new FSH(this, "", "AccountNumber", "AccountNumber", 1, 1, 2, 99),
-				new FSH(this, "", "Notes", "Notes", 1, 1, 2, 4095),
+				new QBTextField(this, "", "Id", "ListID", 2, 0, 2),
+				new QBTextField(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
+				new QBTextField(this, "", "TimeModified", "TimeModified", 2, 2, 0),
+				new QBTextField(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
+				new QBTextField(this, "", "Name", "Name", 1, 1, 2, 41),
+				new QBBoolField(this, true, "IsActive", "IsActive", 1, 1, 2),
+				new QBTextField(this, "", "Salutation", "Salutation", 1, 1, 2, 15),
+				new QBTextField(this, "", "FirstName", "FirstName", 1, 1, 2, 25),
+				new QBTextField(this, "", "MiddleInitial", "MiddleName", 1, 1, 2, 5),
+				new QBTextField(this, "", "LastName", "LastName", 1, 1, 2, 25),
+				new QBTextField(this, "", "JobTitle", "JobTitle", 1, 1, 2, 41),
+				new QBAddressField(this, "", "Address", "EmployeeAddress", 1, 1, 2),
+				new QBTextField(this, "", "PrintAs", "PrintAs", 1, 1, 2, 41),
+				new QBTextField(this, "", "Phone", "Phone", 1, 1, 2, 21),
+				new QBTextField(this, "", "Mobile", "Mobile", 1, 1, 2, 21),
+				new QBTextField(this, "", "Pager", "Pager", 1, 1, 2, 21),
+				new QBTextField(this, "", "PagerPIN", "PagerPIN", 1, 1, 2, 10),
+				new QBTextField(this, "", "AlternatePhone", "AltPhone", 1, 1, 2, 21),
+				new QBTextField(this, "", "Fax", "Fax", 1, 1, 2, 21),
+				new QBTextField(this, "", "SSN", "SSN", 1, 1, 2, 11),
+				new QBTextField(this, "", "Email", "Email", 1, 1, 2, 1023),
+				new QBTextField(this, "", "EmployeeType", "EmployeeType", 1, 1, 2),
+				new QBTextField(this, "", "Gender", "Gender", 1, 1, 2),
+				new QBDateField(this, "", "HiredDate", "HiredDate", 1, 1, 2),
+				new QBDateField(this, "", "ReleasedDate", "ReleasedDate", 1, 1, 2),
+				new QBDateField(this, "", "BirthDate", "BirthDate", 1, 1, 2),
+				new QBTextField(this, "", "AccountNumber", "AccountNumber", 1, 1, 2, 99),
+				new QBTextField(this, "", "Notes", "Notes", 1, 1, 2, 4095),
 				payroll
 			};
-			s = K.Length;
+			slotCount = slots.Length;
 		}
 
-		private FRC Hours(string element)
+		private QBAggregateField Hours(string element)
 		{
-			FRC hours = new Aggregate(null, element);
-			hours.bsj = new FRl[]
+			QBAggregateField hours = new Aggregate(null, element);
+			hours.subFields = new QBField[]
 			{
-				new FSH(hours, "", "HoursAvailable", "HoursAvailable", 1, 1, 2),
-				new FSH(hours, "", "AccrualPeriod", "AccrualPeriod", 1, 1, 2),
-				new FSH(hours, "", "HoursAccrued", "HoursAccrued", 1, 1, 2),
-				new FSH(hours, "", "MaximumHours", "MaximumHours", 1, 1, 2),
-				new FPy(hours, false, "IsResettingHoursEachNewYear", "IsResettingHoursEachNewYear", 1, 1, 2),
-				new FSH(hours, "", "HoursUsed", "HoursUsed", 1, 1, 2),
-				new FSS(hours, "", "AccrualStartDate", "AccrualStartDate", 1, 1, 2)
+				new QBTextField(hours, "", "HoursAvailable", "HoursAvailable", 1, 1, 2),
+				new QBTextField(hours, "", "AccrualPeriod", "AccrualPeriod", 1, 1, 2),
+				new QBTextField(hours, "", "HoursAccrued", "HoursAccrued", 1, 1, 2),
+				new QBTextField(hours, "", "MaximumHours", "MaximumHours", 1, 1, 2),
+				new QBBoolField(hours, false, "IsResettingHoursEachNewYear", "IsResettingHoursEachNewYear", 1, 1, 2),
+				new QBTextField(hours, "", "HoursUsed", "HoursUsed", 1, 1, 2),
+				new QBDateField(hours, "", "AccrualStartDate", "AccrualStartDate", 1, 1, 2)
 			};
-			hours.J = hours.bsj.Length;
+			hours.subFieldCount = hours.subFields.Length;
 			return hours;
 		}
 
 		/// <summary>
 		/// The payroll fields are reached by their own names too ("PayPeriod", "ClearEarningsFlag", ...).
 		/// </summary>
-		protected internal override string KH(yDH option)
+		protected internal override string HandleSetting(ConfigSetting option)
 		{
-			for (int index = 0; index < payroll.J; index++)
+			for (int index = 0; index < payroll.subFieldCount; index++)
 			{
-				if (!(payroll.bsj[index] is FRC) && option.f(payroll.bsj[index].name))
+				if (!(payroll.subFields[index] is QBAggregateField) && option.IsNamed(payroll.subFields[index].name))
 				{
-					if (option.W())
+					if (option.IsRead())
 					{
-						return payroll.bsj[index].Text();
+						return payroll.subFields[index].Text();
 					}
-					payroll.bsj[index].Text(option.l());
+					payroll.subFields[index].Text(option.Value());
 					return "";
 				}
 			}
-			return base.KH(option);
+			return base.HandleSetting(option);
 		}
 
 		/// <summary>
 		/// An aggregate written under the same element on add and modify.
 		/// </summary>
-		internal class Aggregate : FRC
+		internal class Aggregate : QBAggregateField
 		{
 			public Aggregate(object owner, string element) : base(owner, element, element, 1, 1, 2)
 			{
 			}
 
-			public override string xP()
+			public override string AddStartTag()
 			{
 				return "<" + element + ">";
 			}
 
-			public override string xr()
+			public override string AddEndTag()
 			{
 				return "</" + element + ">";
 			}
 
-			public override string xo()
+			public override string ModStartTag()
 			{
-				return xP();
+				return AddStartTag();
 			}
 
-			public override string xC()
+			public override string ModEndTag()
 			{
-				return xr();
+				return AddEndTag();
 			}
 
 			/// <summary>
 			/// Loading replaces the lines of the aggregate.
 			/// </summary>
-			internal override void KG(string xml)
+			internal override void LoadXml(string xml)
 			{
-				for (int index = 0; index < J; index++)
+				for (int index = 0; index < subFieldCount; index++)
 				{
-					if (bsj[index] is FRi)
+					if (subFields[index] is QBLineList)
 					{
-						((FRi) bsj[index]).f().Clear();
+						((QBLineList) subFields[index]).Entries().Clear();
 					}
 				}
-				base.KG(xml);
+				base.LoadXml(xml);
 			}
 		}
 
 		/// <summary>
 		/// One earnings entry: the wage payroll item and its rate or rate percent.
 		/// </summary>
-		internal sealed class Earning : FRg
+		internal sealed class Earning : QBLine
 		{
 			public Earning(string xml)
 			{
-				g("Earnings", 1, 1, 2);
-				KG(xml);
+				NameLine("Earnings", 1, 1, 2);
+				LoadXml(xml);
 			}
 
-			protected internal override void xw()
+			protected internal override void CreateFields()
 			{
-				bsj = new FRl[]
+				subFields = new QBField[]
 				{
-					new FPD(this, "", "Wage", "PayrollItemWageRef", 1, 1, 2),
-					new FPF(this, "", "Rate", "Rate", 1, 1, 2),
-					new FPF(this, "", "RatePercent", "RatePercent", 1, 1, 2)
+					new QBRefField(this, "", "Wage", "PayrollItemWageRef", 1, 1, 2),
+					new QBDecimalField(this, "", "Rate", "Rate", 1, 1, 2),
+					new QBDecimalField(this, "", "RatePercent", "RatePercent", 1, 1, 2)
 				};
-				J = bsj.Length;
+				subFieldCount = subFields.Length;
 			}
 
-			public override string xP()
+			public override string AddStartTag()
 			{
 				return "<Earnings>";
 			}
 
-			public override string xr()
+			public override string AddEndTag()
 			{
 				return "</Earnings>";
 			}
 
-			public override string xo()
+			public override string ModStartTag()
 			{
-				return xP();
+				return AddStartTag();
 			}
 
-			public override string xC()
+			public override string ModEndTag()
 			{
-				return xr();
+				return AddEndTag();
 			}
 
-			internal FPD Wage()
+			internal QBRefField Wage()
 			{
-				return (FPD) bsj[0];
+				return (QBRefField) subFields[0];
 			}
 		}
 
-		internal sealed class EarningsLines : FRi
+		internal sealed class EarningsLines : QBLineList
 		{
 			public EarningsLines(object owner) : base(owner, "Earnings", "", "Earnings", "", 1, 1, 2)
 			{
 			}
 
-			public override void xs(string reference)
+			public override void AddLine(string reference)
 			{
-				f().Add(new Earning(reference));
+				Entries().Add(new Earning(reference));
 			}
 		}
 	}

@@ -6,37 +6,37 @@ namespace rqo150v
 {
 	internal class QBEntityBase
 	{
-		protected internal tu pseudoColumnOutputs;
+		protected internal AttributeItem pseudoColumnOutputs;
 
-		protected internal void Initialize(lF scriptContext)
+		protected internal void Initialize(IScriptContext scriptContext)
 		{
 			context = scriptContext;
-			request = scriptContext.dK();
-			Hu.W(scriptContext.dd(), request, false);
-			FFi.n(scriptContext, request);
-			entityName = scriptContext.sw("entityname");
-			if (Hu.Fo(entityName))
+			request = scriptContext.NewItem();
+			InputHelper.CopyAttributes(scriptContext.GetInputs(), request, false);
+			RequestDefaults.AddConnectionSettings(scriptContext, request);
+			entityName = scriptContext.GetInput("entityname");
+			if (InputHelper.IsEmpty(entityName))
 			{
-				throw new Hk("The name of the entity must be specified to perform a delete.");
+				throw new QBOperationException("The name of the entity must be specified to perform a delete.");
 			}
-			objectType = scriptContext.sw("objecttype");
-			lineKey = scriptContext.sw("linekey");
-			if (Hu.Fo(lineKey) && objectType.Equals("LineItem"))
+			objectType = scriptContext.GetInput("objecttype");
+			lineKey = scriptContext.GetInput("linekey");
+			if (InputHelper.IsEmpty(lineKey) && objectType.Equals("LineItem"))
 			{
-				throw new Hk("The line key must be specified if the object type is LineItem.");
+				throw new QBOperationException("The line key must be specified if the object type is LineItem.");
 			}
 		}
 
-		protected internal void SetLineBehaviors(lF scriptContext, string action)
+		protected internal void SetLineBehaviors(IScriptContext scriptContext, string action)
 		{
-			tu inputs = scriptContext.dd();
-			string[] keys = inputs.dq();
+			AttributeItem inputs = scriptContext.GetInputs();
+			string[] keys = inputs.GetNames();
 			int maxCount = 0;
 			for (int i = 0; i < keys.Length; i++)
 			{
-				if (inputs.ds(keys[i]) > maxCount)
+				if (inputs.CountValues(keys[i]) > maxCount)
 				{
-					maxCount = inputs.ds(keys[i]);
+					maxCount = inputs.CountValues(keys[i]);
 				}
 			}
 			string behavior = "item_behavior";
@@ -70,7 +70,7 @@ namespace rqo150v
 			}
 			for (int i = 0; i < maxCount; i++)
 			{
-				request.dK(behavior + "#" + (i + 1), action);
+				request.SetValue(behavior + "#" + (i + 1), action);
 			}
 		}
 
@@ -110,59 +110,59 @@ namespace rqo150v
 
 		protected internal void ParseCompositeId(string id)
 		{
-			string[] parts = Hu.gT(id, "|");
-			request.dK("id", parts[0]);
+			string[] parts = InputHelper.Split(id, "|");
+			request.SetValue("id", parts[0]);
 			if (parts.Length > 1)
 			{
 				lineKeyValue = parts[1];
-				request.dK(lineKey, lineKeyValue);
+				request.SetValue(lineKey, lineKeyValue);
 			}
 		}
 
-		protected internal void AddProperties(lF scriptContext, Fj callback)
+		protected internal void AddProperties(IScriptContext scriptContext, IRowReceiver callback)
 		{
-			if (!Hu.Fo(context.sw("listtype")))
+			if (!InputHelper.IsEmpty(context.GetInput("listtype")))
 			{
-				request.dK("objecttype", context.sw("listtype"));
+				request.SetValue("objecttype", context.GetInput("listtype"));
 			}
 			else if (objectType.Equals("List"))
 			{
-				request.dK("objecttype", "List");
+				request.SetValue("objecttype", "List");
 			}
 			else
 			{
-				request.dK("objecttype", "Txn");
+				request.SetValue("objecttype", "Txn");
 			}
-			request.dK("objectname", entityName);
-			WS languageService = (WS) scriptContext.sL("language.service");
-			tu query = languageService.sd("_query");
-			string table = query.dv("table");
+			request.SetValue("objectname", entityName);
+			ScriptLanguageService languageService = (ScriptLanguageService) scriptContext.GetService("language.service");
+			AttributeItem query = languageService.GetItem("_query");
+			string table = query.GetValue("table");
 			results.Clear();
-			tu metaInput = scriptContext.dK();
-			metaInput.dK("query:table", table);
-			metaInput.dK("connectionobject", FFi.c(context));
-			((ly) ((object) context)).r(new yll(), metaInput, callback);
-			tu inputs = scriptContext.dd();
-			ju collections = new ju();
-			for (int i = 0; i < inputs.ds("qbcollections"); i++)
+			AttributeItem metaInput = scriptContext.NewItem();
+			metaInput.SetValue("query:table", table);
+			metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
+			((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, callback);
+			AttributeItem inputs = scriptContext.GetInputs();
+			UntypedList collections = new UntypedList();
+			for (int i = 0; i < inputs.CountValues("qbcollections"); i++)
 			{
-				collections.Add(inputs.db("qbcollections", i));
+				collections.Add(inputs.GetValueAt("qbcollections", i));
 			}
 			string[] aggregateColumns = new string[]{""};
-			if (!Hu.Fo(scriptContext.sw("aggregatecolumns")))
+			if (!InputHelper.IsEmpty(scriptContext.GetInput("aggregatecolumns")))
 			{
-				aggregateColumns = Hu.gT(scriptContext.sw("aggregatecolumns"), ",");
+				aggregateColumns = InputHelper.Split(scriptContext.GetInput("aggregatecolumns"), ",");
 			}
-			for (int columnIndex = 0; columnIndex < results.S(); columnIndex++)
+			for (int columnIndex = 0; columnIndex < results.Size(); columnIndex++)
 			{
-				ll column = (ll) results.U(columnIndex);
-				string columnName = column.g("columnname");
-				string isReadOnly = column.g("isreadonly");
-				string dataType = column.g("datatype");
+				AttributeList column = (AttributeList) results.Get(columnIndex);
+				string columnName = column.GetValue("columnname");
+				string isReadOnly = column.GetValue("isreadonly");
+				string dataType = column.GetValue("datatype");
 				columnName = Replace(columnName, "#", "");
-				if (!Hu.Fo(isReadOnly) && isReadOnly.ToLower().Equals("false") && inputs.ds(columnName) > 0)
+				if (!InputHelper.IsEmpty(isReadOnly) && isReadOnly.ToLower().Equals("false") && inputs.CountValues(columnName) > 0)
 				{
-					for (int valueIndex = 0; valueIndex < inputs.ds(columnName); valueIndex++)
+					for (int valueIndex = 0; valueIndex < inputs.CountValues(columnName); valueIndex++)
 					{
 						string property = columnName;
 						for (int aggregateIndex = 0; aggregateIndex < aggregateColumns.Length; aggregateIndex++)
@@ -176,29 +176,29 @@ namespace rqo150v
 								}
 							}
 						}
-						for (int collectionIndex = 0; collectionIndex < collections.S(); collectionIndex++)
+						for (int collectionIndex = 0; collectionIndex < collections.Size(); collectionIndex++)
 						{
-							string collection = (string) collections.U(collectionIndex);
+							string collection = (string) collections.Get(collectionIndex);
 							if (columnName.StartsWith(collection))
 							{
 								property = Replace(columnName, collection, collection + "#" + (valueIndex + 1));
 								break;
 							}
 						}
-						string value = inputs.db(columnName, valueIndex);
-						request.dK("property#", property);
-						request.dK("propertytype#", dataType);
+						string value = inputs.GetValueAt(columnName, valueIndex);
+						request.SetValue("property#", property);
+						request.SetValue("propertytype#", dataType);
 						if (dataType.Equals("date"))
 						{
-							request.dK("propertyvalue#", FormatDate(value));
+							request.SetValue("propertyvalue#", FormatDate(value));
 						}
 						else if (dataType.Equals("datetime"))
 						{
-							request.dK("propertyvalue#", FormatDateTime(value));
+							request.SetValue("propertyvalue#", FormatDateTime(value));
 						}
 						else
 						{
-							request.dK("propertyvalue#", value);
+							request.SetValue("propertyvalue#", value);
 						}
 					}
 				}
@@ -207,105 +207,105 @@ namespace rqo150v
 
 		public void OutputEntities()
 		{
-			string[] pseudoKeys = pseudoColumnOutputs.dq();
+			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
 			string[] renames = new string[0];
-			if (!Hu.Fo(context.sw("renameoutputs")))
+			if (!InputHelper.IsEmpty(context.GetInput("renameoutputs")))
 			{
-				renames = Hu.gM(context.sw("renameoutputs"), ',');
+				renames = InputHelper.SplitAtChar(context.GetInput("renameoutputs"), ',');
 			}
-			for (int i = 0; i < results.S(); i++)
+			for (int i = 0; i < results.Size(); i++)
 			{
-				ll result = (ll) results.U(i);
-				ll row = ((tE) ((object) context.dN())).l();
-				row.m(result.k());
+				AttributeList result = (AttributeList) results.Get(i);
+				AttributeList row = ((OpenAttributeItem) ((object) context.GetCurrentRow())).GetAttributes();
+				row.AddEntries(result.GetEntries());
 				for (int k = 0; k < pseudoKeys.Length; k++)
 				{
-					context.su(pseudoKeys[k], pseudoColumnOutputs.dv(pseudoKeys[k]));
+					context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 				}
-				if (!Hu.Fo(row.S("customfield_name", 1)))
+				if (!InputHelper.IsEmpty(row.GetValueAt("customfield_name", 1)))
 				{
 					OutputCustomFields(row, "customfield_name");
 				}
 				if (objectType.Equals("List"))
 				{
-					string listId = row.g("listid");
-					if (!Hu.Fo(listId))
+					string listId = row.GetValue("listid");
+					if (!InputHelper.IsEmpty(listId))
 					{
-						context.su("qb:id", listId);
+						context.SetOutput("qb:id", listId);
 					}
 				}
 				else if (objectType.Equals("Transaction"))
 				{
-					string txnId = row.g("txnid");
-					if (!Hu.Fo(txnId))
+					string txnId = row.GetValue("txnid");
+					if (!InputHelper.IsEmpty(txnId))
 					{
-						context.su("qb:id", txnId);
+						context.SetOutput("qb:id", txnId);
 					}
 				}
 				int r;
 				for (r = 0; r < renames.Length; r += 2)
 				{
-					context.su(renames[r + 1], context.dN().dv(renames[r]));
+					context.SetOutput(renames[r + 1], context.GetCurrentRow().GetValue(renames[r]));
 				}
-				context.dx();
+				context.EmitRow();
 			}
 		}
 
 		public void OutputEntitiesWithChildTables()
 		{
-			string[] pseudoKeys = pseudoColumnOutputs.dq();
-			for (int i = 0; i < results.S(); i++)
+			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
+			for (int i = 0; i < results.Size(); i++)
 			{
-				ll result = (ll) results.U(i);
-				ju outputNames = result.R("qb:*");
+				AttributeList result = (AttributeList) results.Get(i);
+				UntypedList outputNames = result.FindNames("qb:*");
 				int maxCount = 0;
-				for (int n = 0; n < outputNames.S(); n++)
+				for (int n = 0; n < outputNames.Size(); n++)
 				{
-					if (result.Y((string) outputNames.h(n)) > maxCount)
+					if (result.CountValues((string) outputNames.ItemAt(n)) > maxCount)
 					{
-						maxCount = result.Y((string) outputNames.h(n));
+						maxCount = result.CountValues((string) outputNames.ItemAt(n));
 					}
 				}
 				for (int index = 1; index <= maxCount; index++)
 				{
 					for (int k = 0; k < pseudoKeys.Length; k++)
 					{
-						context.su(pseudoKeys[k], pseudoColumnOutputs.dv(pseudoKeys[k]));
+						context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 					}
-					int count = outputNames.S();
+					int count = outputNames.Size();
 					for (int n = 0; n < count; n++)
 					{
-						string name = (string) outputNames.h(n);
+						string name = (string) outputNames.ItemAt(n);
 						if (objectType.Equals("List"))
 						{
 							if (name.Equals("qb:listid"))
 							{
-								context.su("id", result.g(name));
+								context.SetOutput("id", result.GetValue(name));
 							}
 						}
 						else if (objectType.Equals("Transaction") && name.Equals("qb:txnid"))
 						{
-							context.su("id", result.g(name));
+							context.SetOutput("id", result.GetValue(name));
 						}
 						int prefixLength = name.IndexOf(':') + 1;
 						if (name.Equals("qb:customfield_name"))
 						{
 							OutputCustomFields(result, name);
 						}
-						else if (result.Y(name) >= index)
+						else if (result.CountValues(name) >= index)
 						{
-							string value = result.S(name, index);
-							if (!Hu.Fo(value))
+							string value = result.GetValueAt(name, index);
+							if (!InputHelper.IsEmpty(value))
 							{
-								string column = jz.S(name, prefixLength);
+								string column = SubstringHelper.From(name, prefixLength);
 								bool handled = false;
-								int childCount = childTables.S();
+								int childCount = childTables.Size();
 								for (int c = 0; c < childCount; c++)
 								{
-									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.U(c);
+									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
 									if (child.listColumns.ContainsKey(column))
 									{
-										column = (string) child.listColumns.W(column);
+										column = (string) child.listColumns.Get(column);
 										AppendElement(child.rowBuffer, column, value);
 										handled = true;
 										break;
@@ -313,38 +313,38 @@ namespace rqo150v
 								}
 								if (!handled)
 								{
-									context.su(jz.S(name, prefixLength), result.S(name, index));
+									context.SetOutput(SubstringHelper.From(name, prefixLength), result.GetValueAt(name, index));
 								}
 							}
 						}
 						else
 						{
-							context.su(jz.S(name, prefixLength), result.S(name, 1));
+							context.SetOutput(SubstringHelper.From(name, prefixLength), result.GetValueAt(name, 1));
 						}
 					}
-					for (int c = 0; c < childTables.S(); c++)
+					for (int c = 0; c < childTables.Size(); c++)
 					{
-						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.U(c);
+						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
 						WrapRow(child.rowBuffer);
-						if (child.rowBuffer.O() > 0)
+						if (child.rowBuffer.GetLength() > 0)
 						{
-							child.tableBuffer.du(child.rowBuffer);
-							child.rowBuffer.V(0);
+							child.tableBuffer.Append(child.rowBuffer);
+							child.rowBuffer.SetLength(0);
 						}
 					}
 				}
-				for (int c = 0; c < childTables.S(); c++)
+				for (int c = 0; c < childTables.Size(); c++)
 				{
-					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.U(c);
-					if (child.tableBuffer.O() > 0)
+					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
+					if (child.tableBuffer.GetLength() > 0)
 					{
-						child.tableBuffer.U(0, "<" + child.tableName + ">\r\n");
-						child.tableBuffer.du("</" + child.tableName + ">");
+						child.tableBuffer.Insert(0, "<" + child.tableName + ">\r\n");
+						child.tableBuffer.Append("</" + child.tableName + ">");
 					}
-					context.su(child.aggregateColumn, child.tableBuffer.ToString());
-					child.tableBuffer.V(0);
+					context.SetOutput(child.aggregateColumn, child.tableBuffer.ToString());
+					child.tableBuffer.SetLength(0);
 				}
-				context.dx();
+				context.EmitRow();
 			}
 		}
 
@@ -352,71 +352,71 @@ namespace rqo150v
 		{
 			string nextPage = "";
 			bool found = false;
-			string[] pseudoKeys = pseudoColumnOutputs.dq();
+			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
 			int i;
-			if (lastOnly && results.S() > 0)
+			if (lastOnly && results.Size() > 0)
 			{
-				i = results.S() - 1;
+				i = results.Size() - 1;
 			}
 			else
 			{
 				i = 0;
 			}
-			for (; i < results.S(); i++)
+			for (; i < results.Size(); i++)
 			{
-				ll result = (ll) results.U(i);
-				if (lineKeyValue.Equals("") || result.g(key).Equals(lineKeyValue))
+				AttributeList result = (AttributeList) results.Get(i);
+				if (lineKeyValue.Equals("") || result.GetValue(key).Equals(lineKeyValue))
 				{
-					ll row = ((tE) ((object) context.dN())).l();
-					row.m(result.k());
+					AttributeList row = ((OpenAttributeItem) ((object) context.GetCurrentRow())).GetAttributes();
+					row.AddEntries(result.GetEntries());
 					for (int k = 0; k < pseudoKeys.Length; k++)
 					{
-						context.su(pseudoKeys[k], pseudoColumnOutputs.dv(pseudoKeys[k]));
+						context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 					}
 					string idColumn = "";
-					if (!Hu.Fo(row.g("id")))
+					if (!InputHelper.IsEmpty(row.GetValue("id")))
 					{
 						idColumn = "id";
 					}
-					else if (!Hu.Fo(row.g("txnid")))
+					else if (!InputHelper.IsEmpty(row.GetValue("txnid")))
 					{
 						idColumn = "txnid";
 					}
-					else if (!Hu.Fo(row.g("listid")))
+					else if (!InputHelper.IsEmpty(row.GetValue("listid")))
 					{
 						idColumn = "listid";
 					}
-					if (!Hu.Fo(idColumn) && !Hu.Fo(key) && !Hu.Fo(row.g(key)))
+					if (!InputHelper.IsEmpty(idColumn) && !InputHelper.IsEmpty(key) && !InputHelper.IsEmpty(row.GetValue(key)))
 					{
 						string prefix = GetIdPrefix();
-						context.su(prefix + "id", row.g(idColumn));
-						context.su("qb:id", row.g(idColumn) + "|" + row.g(key));
+						context.SetOutput(prefix + "id", row.GetValue(idColumn));
+						context.SetOutput("qb:id", row.GetValue(idColumn) + "|" + row.GetValue(key));
 					}
-					if (!Hu.Fo(row.S("customfield_name", 1)))
+					if (!InputHelper.IsEmpty(row.GetValueAt("customfield_name", 1)))
 					{
 						OutputCustomFields(result, "customfield_name");
 					}
-					for (int n = 1; n < row.Y("itemcustomfields") + 1; n++)
+					for (int n = 1; n < row.CountValues("itemcustomfields") + 1; n++)
 					{
-						if (!Hu.Fo(row.S("itemcustomfields", n)))
+						if (!InputHelper.IsEmpty(row.GetValueAt("itemcustomfields", n)))
 						{
-							string customFields = ConvertDataExt(row.S("itemcustomfields", n));
+							string customFields = ConvertDataExt(row.GetValueAt("itemcustomfields", n));
 							if (!customFields.Equals(""))
 							{
-								context.su("itemcustomfields", customFields);
+								context.SetOutput("itemcustomfields", customFields);
 							}
 						}
 					}
-					if (!Hu.Fo(row.g(idColumn)))
+					if (!InputHelper.IsEmpty(row.GetValue(idColumn)))
 					{
-						context.dx();
+						context.EmitRow();
 						nextPage = "";
 						found = !lineKeyValue.Equals("");
 					}
 					else if (!found)
 					{
-						nextPage = row.g("rows@next");
-						row.b("rows@next");
+						nextPage = row.GetValue("rows@next");
+						row.Remove("rows@next");
 					}
 				}
 			}
@@ -425,85 +425,85 @@ namespace rqo150v
 
 		public void OutputCollection(string key)
 		{
-			string[] pseudoKeys = pseudoColumnOutputs.dq();
-			for (int i = 0; i < results.S(); i++)
+			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
+			for (int i = 0; i < results.Size(); i++)
 			{
-				ll result = (ll) results.U(i);
-				ju outputNames = result.R("qb:*");
-				for (int index = 1; index <= result.Y(key); index++)
+				AttributeList result = (AttributeList) results.Get(i);
+				UntypedList outputNames = result.FindNames("qb:*");
+				for (int index = 1; index <= result.CountValues(key); index++)
 				{
-					if (lineKeyValue.Equals("") || result.S(key, index).Equals(lineKeyValue))
+					if (lineKeyValue.Equals("") || result.GetValueAt(key, index).Equals(lineKeyValue))
 					{
 						for (int k = 0; k < pseudoKeys.Length; k++)
 						{
-							context.su(pseudoKeys[k], pseudoColumnOutputs.dv(pseudoKeys[k]));
+							context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 						}
-						for (int n = 0; n < outputNames.S(); n++)
+						for (int n = 0; n < outputNames.Size(); n++)
 						{
-							string name = (string) outputNames.h(n);
+							string name = (string) outputNames.ItemAt(n);
 							if (name.Equals("qb:id") || name.Equals("qb:txnid") || name.Equals("qb:listid"))
 							{
 								string prefix = GetIdPrefix();
-								context.su(prefix + "id", result.g(name));
-								context.su("id", result.g(name) + "|" + result.S(key, index));
+								context.SetOutput(prefix + "id", result.GetValue(name));
+								context.SetOutput("id", result.GetValue(name) + "|" + result.GetValueAt(key, index));
 							}
 							else if (name.Equals("itemcustomfields"))
 							{
-								string customFields = ConvertDataExt(result.S(name, index));
+								string customFields = ConvertDataExt(result.GetValueAt(name, index));
 								if (!customFields.Equals(""))
 								{
-									context.su("itemcustomfields", customFields);
+									context.SetOutput("itemcustomfields", customFields);
 								}
 							}
-							else if (result.Y(name) == 1)
+							else if (result.CountValues(name) == 1)
 							{
-								context.su(jz.S(name, 3), result.g(name));
+								context.SetOutput(SubstringHelper.From(name, 3), result.GetValue(name));
 							}
 							else
 							{
-								context.su(jz.S(name, 3), result.S(name, index));
+								context.SetOutput(SubstringHelper.From(name, 3), result.GetValueAt(name, index));
 							}
 						}
-						context.dx();
+						context.EmitRow();
 					}
 				}
 			}
 		}
 
-		private void WrapRow(RD buffer)
+		private void WrapRow(StringBuffer buffer)
 		{
-			if (buffer.O() > 0)
+			if (buffer.GetLength() > 0)
 			{
-				buffer.U(0, "  <Row>\r\n");
-				buffer.du("  </Row>\r\n");
+				buffer.Insert(0, "  <Row>\r\n");
+				buffer.Append("  </Row>\r\n");
 			}
 		}
 
-		private void AppendElement(RD buffer, string name, string value)
+		private void AppendElement(StringBuffer buffer, string name, string value)
 		{
-			buffer.du("    <" + name + ">" + XmlEncode(value) + "</" + name + ">\r\n");
+			buffer.Append("    <" + name + ">" + XmlEncode(value) + "</" + name + ">\r\n");
 		}
 
-		public void AddDateRange(tu input)
+		public void AddDateRange(AttributeItem input)
 		{
-			if (!Hu.Fo(context.sw("startdate")))
+			if (!InputHelper.IsEmpty(context.GetInput("startdate")))
 			{
-				input.dK("starttxndate", io.Y(context.sw("startdate")).bY("yyyy-MM-dd"));
+				input.SetValue("starttxndate", InputDate.FromText(context.GetInput("startdate")).Format("yyyy-MM-dd"));
 			}
-			if (!Hu.Fo(context.sw("enddate")))
+			if (!InputHelper.IsEmpty(context.GetInput("enddate")))
 			{
-				input.dK("endtxndate", io.Y(context.sw("enddate")).bY("yyyy-MM-dd"));
+				input.SetValue("endtxndate", InputDate.FromText(context.GetInput("enddate")).Format("yyyy-MM-dd"));
 			}
 		}
 
-		public void PrepareChildTables(Fj callback)
+		public void PrepareChildTables(IRowReceiver callback)
 		{
-			if (!Hu.Fo(context.sw("aggregatecolumns")) && !Hu.Fo(context.sw("childtables")))
+			if (!InputHelper.IsEmpty(context.GetInput("aggregatecolumns")) && !InputHelper.IsEmpty(context.GetInput("childtables")))
 			{
 				string tablesWithLines = "";
-				string[] aggregateColumns = Hu.gT(context.sw("aggregatecolumns"), ",");
-				string[] childTableNames = Hu.gT(context.sw("childtables"), ",");
-				string[] childLineKeys = Hu.gT(context.sw("childlinekeys"), ",");
+				string[] aggregateColumns = InputHelper.Split(context.GetInput("aggregatecolumns"), ",");
+				string[] childTableNames = InputHelper.Split(context.GetInput("childtables"), ",");
+				string[] childLineKeys = InputHelper.Split(context.GetInput("childlinekeys"), ",");
 				if (aggregateColumns.Length >= 1 && aggregateColumns.Length == childTableNames.Length)
 				{
 					for (int i = 0; i < childTableNames.Length; i++)
@@ -513,85 +513,85 @@ namespace rqo150v
 						child.aggregateColumn = aggregateColumns[i];
 						child.lineKey = i < childLineKeys.Length ? childLineKeys[i] : "";
 						results.Clear();
-						tu metaInput = context.dK();
-						metaInput.dK("query:table", child.tableName);
-						metaInput.dK("connectionobject", FFi.c(context));
-						((ly) ((object) context)).r(new yll(), metaInput, callback);
-						ju columns = results;
-						for (int c = 0; c < columns.S(); c++)
+						AttributeItem metaInput = context.NewItem();
+						metaInput.SetValue("query:table", child.tableName);
+						metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
+						((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, callback);
+						UntypedList columns = results;
+						for (int c = 0; c < columns.Size(); c++)
 						{
-							ll column = (ll) columns.U(c);
-							string columnName = column.g("columnname");
-							string isList = column.g("islist");
-							if (!Hu.Fo(isList) && isList.Equals("true"))
+							AttributeList column = (AttributeList) columns.Get(c);
+							string columnName = column.GetValue("columnname");
+							string isList = column.GetValue("islist");
+							if (!InputHelper.IsEmpty(isList) && isList.Equals("true"))
 							{
-								child.listColumns.g(columnName.ToLower(), columnName);
+								child.listColumns.Put(columnName.ToLower(), columnName);
 							}
 						}
-						string aggregateXml = context.sw(child.aggregateColumn);
-						if (!Hu.Fo(aggregateXml))
+						string aggregateXml = context.GetInput(child.aggregateColumn);
+						if (!InputHelper.IsEmpty(aggregateXml))
 						{
 							tablesWithLines = tablesWithLines + child.tableName + ",";
 							ParseChildTable(child.tableName, child.aggregateColumn, aggregateXml, child.lineKey);
-							request.dN(child.aggregateColumn);
+							request.Remove(child.aggregateColumn);
 						}
 						childTables.Add(child);
 					}
 				}
-				request.dK("deleteabsentlines", tablesWithLines);
+				request.SetValue("deleteabsentlines", tablesWithLines);
 			}
 		}
 
-		private void OutputCustomFields(ll row, string nameColumn)
+		private void OutputCustomFields(AttributeList row, string nameColumn)
 		{
 			string customFields = "";
-			for (int i = 1; i <= row.Y(nameColumn); i++)
+			for (int i = 1; i <= row.CountValues(nameColumn); i++)
 			{
-				string name = XmlEncode(row.S(nameColumn, i));
-				string value = XmlEncode(row.S("customfield_value", i));
+				string name = XmlEncode(row.GetValueAt(nameColumn, i));
+				string value = XmlEncode(row.GetValueAt("customfield_value", i));
 				customFields = customFields + "<CustomField><Name>" + name + "</Name><Value>" + value + "</Value></CustomField>";
 			}
-			context.su("customfields", customFields);
+			context.SetOutput("customfields", customFields);
 		}
 
-		protected internal void AddCustomFields(tu input, lF scriptContext)
+		protected internal void AddCustomFields(AttributeItem input, IScriptContext scriptContext)
 		{
-			if (!Hu.Fo(scriptContext.sw("customfields")))
+			if (!InputHelper.IsEmpty(scriptContext.GetInput("customfields")))
 			{
-				string customFields = scriptContext.sw("customfields");
-				ylW reader = new ylW();
-				reader.gt("<Item>" + customFields + "</Item>");
-				reader.Z("/");
-				int count = reader.D();
+				string customFields = scriptContext.GetInput("customfields");
+				XmlPathReader reader = new XmlPathReader();
+				reader.Load("<Item>" + customFields + "</Item>");
+				reader.Select("/");
+				int count = reader.CountChildren();
 				try
 				{
 					for (int i = 1; i < count + 1; i++)
 					{
-						reader.Z("/Item/CustomField[" + i + "]/Name");
-						string name = reader.k();
-						if (!Hu.Fo(name))
+						reader.Select("/Item/CustomField[" + i + "]/Name");
+						string name = reader.GetText();
+						if (!InputHelper.IsEmpty(name))
 						{
-							input.dK("customfield_name#", XmlDecode(name));
+							input.SetValue("customfield_name#", XmlDecode(name));
 						}
 						else
 						{
 							continue;
 						}
-						reader.Z("/Item/CustomField[" + i + "]/Value");
-						string value = reader.k();
-						if (Hu.Fo(value))
+						reader.Select("/Item/CustomField[" + i + "]/Value");
+						string value = reader.GetText();
+						if (InputHelper.IsEmpty(value))
 						{
-							input.dK("customfield_value#", "");
+							input.SetValue("customfield_value#", "");
 						}
 						else
 						{
-							input.dK("customfield_value#", XmlDecode(value));
+							input.SetValue("customfield_value#", XmlDecode(value));
 						}
 					}
 				}
 				catch (System.Exception)
 				{
-					throw new Hk("the custom fields have an invalid format.");
+					throw new QBOperationException("the custom fields have an invalid format.");
 				}
 			}
 		}
@@ -600,18 +600,18 @@ namespace rqo150v
 		{
 			string customFields = "";
 			xml = "<Item>" + xml + "</Item>";
-			ylW reader = new ylW();
-			reader.gt(xml);
-			reader.Z("/Item");
-			if (reader.D() > 0)
+			XmlPathReader reader = new XmlPathReader();
+			reader.Load(xml);
+			reader.Select("/Item");
+			if (reader.CountChildren() > 0)
 			{
-				int count = reader.D();
+				int count = reader.CountChildren();
 				for (int i = 1; i <= count; i++)
 				{
-					reader.Z("/Item/DataExtRet[" + i + "]/DataExtName");
-					string name = reader.k();
-					reader.Z("/Item/DataExtRet[" + i + "]/DataExtValue");
-					string value = reader.k();
+					reader.Select("/Item/DataExtRet[" + i + "]/DataExtName");
+					string name = reader.GetText();
+					reader.Select("/Item/DataExtRet[" + i + "]/DataExtValue");
+					string value = reader.GetText();
 					customFields = customFields + "<CustomField><Name>" + name + "</Name><Value>" + value + "</Value></CustomField>";
 				}
 			}
@@ -620,25 +620,25 @@ namespace rqo150v
 
 		protected internal void ParseChildTable(string tableName, string columnName, string xml, string lineKeyName)
 		{
-			ylW reader = new ylW();
-			reader.gt(xml);
+			XmlPathReader reader = new XmlPathReader();
+			reader.Load(xml);
 			lineKeyName = lineKeyName.ToLower();
 			string behavior = this.GetBehaviorName(lineKeyName);
 			try
 			{
 				string tablePath = "/" + tableName;
-				reader.Z(tablePath);
-				int rowLimit = reader.D() + 1;
+				reader.Select(tablePath);
+				int rowLimit = reader.CountChildren() + 1;
 				for (int row = 1; row < rowLimit; row++)
 				{
-					reader.Z(tablePath + "/Row[" + row + "]");
-					int fieldLimit = reader.D() + 1;
+					reader.Select(tablePath + "/Row[" + row + "]");
+					int fieldLimit = reader.CountChildren() + 1;
 					bool hasLineKey = false;
 					for (int field = 1; field < fieldLimit; field++)
 					{
-						reader.Z(tablePath + "/Row[" + row + "]/[" + field + "]");
-						request.C(reader.t(), XmlDecode(reader.k()), row - 1);
-						if (reader.t().ToLower().Equals(lineKeyName))
+						reader.Select(tablePath + "/Row[" + row + "]/[" + field + "]");
+						request.SetValueAt(reader.GetName(), XmlDecode(reader.GetText()), row - 1);
+						if (reader.GetName().ToLower().Equals(lineKeyName))
 						{
 							hasLineKey = true;
 						}
@@ -647,18 +647,18 @@ namespace rqo150v
 					{
 						if (hasLineKey)
 						{
-							request.C(behavior, "UPDATE", row - 1);
+							request.SetValueAt(behavior, "UPDATE", row - 1);
 						}
 						else
 						{
-							request.C(behavior, "ADD", row - 1);
+							request.SetValueAt(behavior, "ADD", row - 1);
 						}
 					}
 				}
 			}
 			catch (System.Exception)
 			{
-				throw new Hk("The input for " + columnName + " could not be parsed.");
+				throw new QBOperationException("The input for " + columnName + " could not be parsed.");
 			}
 		}
 
@@ -703,13 +703,13 @@ namespace rqo150v
 		public string Replace(string text, string oldValue, string newValue)
 		{
 			string result;
-			if (Hu.Fo(oldValue))
+			if (InputHelper.IsEmpty(oldValue))
 			{
 				result = text;
 			}
 			else
 			{
-				text = Hu.a(text, oldValue, newValue);
+				text = InputHelper.Replace(text, oldValue, newValue);
 				result = text;
 			}
 			return result;
@@ -717,39 +717,39 @@ namespace rqo150v
 
 		protected internal string FormatDate(string value)
 		{
-			return dateParser.J(value).bY("yyyy-MM-dd");
+			return dateParser.Parse(value).Format("yyyy-MM-dd");
 		}
 
 		protected internal string FormatDateTime(string value)
 		{
-			return dateParser.J(value).bY("");
+			return dateParser.Parse(value).Format("");
 		}
 
-		protected internal ju results = new ju();
-		protected internal ju childTables = new ju();
-		protected internal lF context = null;
-		protected internal tu request = null;
+		protected internal UntypedList results = new UntypedList();
+		protected internal UntypedList childTables = new UntypedList();
+		protected internal IScriptContext context = null;
+		protected internal AttributeItem request = null;
 		protected internal string entityName = "";
 		protected internal string objectType = "";
 		protected internal string lineKeyValue = "";
 		protected internal string lineKey = "";
-		private io dateParser = new io();
+		private InputDate dateParser = new InputDate();
 
 		public QBEntityBase()
 		{
 		}
 
-		protected internal static jn entityCache = new jn();
+		protected internal static UntypedMap entityCache = new UntypedMap();
 		protected internal static string[] filterColumns = new string[] { "OpeningBalance", "OpeningDate", "ActiveStatus", "StartModifiedDate", "EndModifiedDate", "StartTxnDate", "EndTxnDate" };
-		protected internal static FyC operations = new FyC();
+		protected internal static QBOperationRegistry operations = new QBOperationRegistry();
 
 		protected internal sealed class ChildTable
 		{
 			public string tableName = "";
 			public string aggregateColumn = "";
-			public jn listColumns = new jn();
-			public RD rowBuffer = new RD(512);
-			public RD tableBuffer = new RD(512);
+			public UntypedMap listColumns = new UntypedMap();
+			public StringBuffer rowBuffer = new StringBuffer(512);
+			public StringBuffer tableBuffer = new StringBuffer(512);
 			public string lineKey = "";
 
 			public ChildTable()

@@ -5,60 +5,60 @@ namespace rqo150v
 	/// to it, and its expense, item and item-group lines, in the order of ItemReceiptAdd (with the
 	/// returned fields in the order of ItemReceiptRet).
 	/// </summary>
-	internal sealed class QBItemReceipt : FBF
+	internal sealed class QBItemReceipt : QBVendorTransaction
 	{
 		public QBItemReceipt(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "ItemReceipt";
 		}
 
-		internal override int xj()
+		internal override int ExpenseLineSlot()
 		{
 			return 17;
 		}
 
-		internal override int xL()
+		internal override int ItemLineSlot()
 		{
 			return 19;
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
-			base.Kz();
-			btr = new FXv(this, "", "Amount", "TotalAmount", 2, 2);
-			bte = new FPm(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
-			K = new FRl[]
+			base.CreateFields();
+			amount = new QBMoneyField(this, "", "Amount", "TotalAmount", 2, 2);
+			linkedTxns = new QBLinkedTxnList(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
+			slots = new QBField[]
 			{
-				((FBk) this).h,
-				u,
-				((FBk) this).Y,
-				n,
-				y,
-				btt,
-				x,
-				U,
-				btr,
-				s,
-				btf,
-				q,
-				btq,
-				A,
-				v,
-				bte,
-				bts,
-				((FRz) this).s,
-				j,
-				((FBk) this).e,
-				((FRX) this).A,
-				((FRX) this).n,
-				N
+				((QBPurchaseTransaction) this).txnId,
+				timeCreated,
+				((QBPurchaseTransaction) this).timeModified,
+				editSequence,
+				txnNumber,
+				vendor,
+				apAccount,
+				txnDate,
+				amount,
+				currency,
+				exchangeRate,
+				refNumber,
+				memo,
+				isTaxIncluded,
+				salesTaxCode,
+				linkedTxns,
+				clearExpenseLines,
+				((QBTransactionWithLines) this).expenseLines,
+				clearItemLines,
+				((QBPurchaseTransaction) this).itemLines,
+				((QBTransactionModel) this).tax1Total,
+				((QBTransactionModel) this).tax2Total,
+				regionalExchangeRate
 			};
-			((FRq) this).s = K.Length;
+			((QBEntityModel) this).slotCount = slots.Length;
 		}
 	}
 }

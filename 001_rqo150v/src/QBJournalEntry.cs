@@ -4,80 +4,80 @@ namespace rqo150v
 	/// A journal entry, its fields in the order of JournalEntryAdd (with the returned ones in the order
 	/// of JournalEntryRet), and its debit and credit lines.
 	/// </summary>
-	internal sealed class QBJournalEntry : FRX
+	internal sealed class QBJournalEntry : QBTransactionModel
 	{
-		internal FPk adjustment;
+		internal QBOptionalBoolField adjustment;
 		internal Lines lines;
 
 		public QBJournalEntry(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "JournalEntry";
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
-			adjustment = new FPk(this, 0, "IsAdjustment", "IsAdjustment", 1, 1, 2);
+			adjustment = new QBOptionalBoolField(this, 0, "IsAdjustment", "IsAdjustment", 1, 1, 2);
 			lines = new Lines(this);
-			FPy homeCurrency = new FPy(this, false, "IsHomeCurrencyAdjustment", "IsHomeCurrencyAdjustment", 1, 2, 2);
-			FPD currency = new FPD(this, "", "Currency", "CurrencyRef", 1, 2, 2);
-			FPF exchangeRate = new FPF(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
-			foreach (FRl field in new FRl[] { homeCurrency, currency, exchangeRate })
+			QBBoolField homeCurrency = new QBBoolField(this, false, "IsHomeCurrencyAdjustment", "IsHomeCurrencyAdjustment", 1, 2, 2);
+			QBRefField currency = new QBRefField(this, "", "Currency", "CurrencyRef", 1, 2, 2);
+			QBDecimalField exchangeRate = new QBDecimalField(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
+			foreach (QBField field in new QBField[] { homeCurrency, currency, exchangeRate })
 			{
-				field.R("8.0");
-				field.t();
+				field.SetMinimumVersion("8.0");
+				field.MarkConditional();
 			}
-			K = new FRl[]
+			slots = new QBField[]
 			{
-				new FSH(this, "", "Id", "TxnID", 2, 0, 2),
-				new FSH(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
-				new FSH(this, "", "TimeModified", "TimeModified", 2, 2, 0),
-				new FSH(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
-				new FSP(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
-				new FSS(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
-				new FSH(this, "", "RefNumber", "RefNumber", 1, 1, 2, 11),
+				new QBTextField(this, "", "Id", "TxnID", 2, 0, 2),
+				new QBTextField(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
+				new QBTextField(this, "", "TimeModified", "TimeModified", 2, 2, 0),
+				new QBTextField(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
+				new QBIntegerField(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
+				new QBDateField(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
+				new QBTextField(this, "", "RefNumber", "RefNumber", 1, 1, 2, 11),
 				adjustment,
 				homeCurrency,
 				currency,
 				exchangeRate,
 				lines
 			};
-			s = K.Length;
+			slotCount = slots.Length;
 		}
 
 		/// <summary>
 		/// A debit (type 0) or credit (type 1) line: JournalDebitLine or JournalCreditLine on add,
 		/// JournalLineMod with its JournalLineType on modify.
 		/// </summary>
-		internal sealed class Line : FRg
+		internal sealed class Line : QBLine
 		{
 			internal int type;
 
 			public Line(string xml)
 			{
-				g("JournalLine", 1, 1, 2);
-				KG(xml);
+				NameLine("JournalLine", 1, 1, 2);
+				LoadXml(xml);
 			}
 
-			protected internal override void xw()
+			protected internal override void CreateFields()
 			{
-				bsk = new FSH(this, "", "LineId", "TxnLineID", 2, 0, 2);
-				bsj = new FRl[]
+				lineId = new QBTextField(this, "", "LineId", "TxnLineID", 2, 0, 2);
+				subFields = new QBField[]
 				{
-					bsk,
-					new FPD(this, "", "Account", "AccountRef", 0, 1, 2),
-					new FXv(this, "", "Amount", "Amount", 1, 1, 2),
-					new FSH(this, "", "Memo", "Memo", 1, 1, 2, 4095),
-					new FPD(this, "", "Entity", "EntityRef", 1, 1, 2),
-					new FPD(this, "", "Class", "ClassRef", 1, 1, 2),
-					new FPD(this, "", "TaxItem", "ItemSalesTaxRef", 1, 1, 2),
-					new FSH(this, "", "BillableStatus", "BillableStatus", 1, 1, 2)
+					lineId,
+					new QBRefField(this, "", "Account", "AccountRef", 0, 1, 2),
+					new QBMoneyField(this, "", "Amount", "Amount", 1, 1, 2),
+					new QBTextField(this, "", "Memo", "Memo", 1, 1, 2, 4095),
+					new QBRefField(this, "", "Entity", "EntityRef", 1, 1, 2),
+					new QBRefField(this, "", "Class", "ClassRef", 1, 1, 2),
+					new QBRefField(this, "", "TaxItem", "ItemSalesTaxRef", 1, 1, 2),
+					new QBTextField(this, "", "BillableStatus", "BillableStatus", 1, 1, 2)
 				};
-				J = bsj.Length;
+				subFieldCount = subFields.Length;
 			}
 
 			private string Kind()
@@ -85,30 +85,30 @@ namespace rqo150v
 				return type == 0 ? "Debit" : "Credit";
 			}
 
-			public override string xP()
+			public override string AddStartTag()
 			{
 				return "<Journal" + Kind() + "Line>";
 			}
 
-			public override string xr()
+			public override string AddEndTag()
 			{
 				return "</Journal" + Kind() + "Line>";
 			}
 
-			public override string xo()
+			public override string ModStartTag()
 			{
 				return "<JournalLineMod>";
 			}
 
-			public override string xC()
+			public override string ModEndTag()
 			{
 				return "</JournalLineMod>";
 			}
 
-			internal override string xy()
+			internal override string ElementXml()
 			{
-				string xml = base.xy();
-				if (L != 1 || xml.Length == 0)
+				string xml = base.ElementXml();
+				if (requestKind != 1 || xml.Length == 0)
 				{
 					return xml;
 				}
@@ -116,35 +116,35 @@ namespace rqo150v
 				return xml.Substring(0, afterId) + "<JournalLineType>" + Kind() + "</JournalLineType>" + xml.Substring(afterId);
 			}
 
-			internal FPD Reference(string name)
+			internal QBRefField Reference(string name)
 			{
-				return (FPD) Field(name);
+				return (QBRefField) Field(name);
 			}
 		}
 
-		internal sealed class Lines : FRi
+		internal sealed class Lines : QBLineList
 		{
 			public Lines(object owner) : base(owner, "JournalLine", "", "JournalDebitLineRet", "JournalCreditLineRet", 0, 1, 2)
 			{
 			}
 
-			public override void xs(string reference)
+			public override void AddLine(string reference)
 			{
-				f().Add(new Line(reference));
+				Entries().Add(new Line(reference));
 			}
 
 			/// <summary>
 			/// Debit lines come back as JournalDebitLineRet, credit lines as JournalCreditLineRet.
 			/// </summary>
-			internal override void Load(FHg document)
+			internal override void Load(XmlPathDocument document)
 			{
-				f().Clear();
-				foreach (yut child in document.m())
+				Entries().Clear();
+				foreach (ParsedElement child in document.ChildElements())
 				{
-					if (child.Q() == p || child.Q() == I)
+					if (child.Name() == lineRetElement || child.Name() == groupRetElement)
 					{
-						xs(child.S());
-						((Line) f()[f().Count - 1]).type = child.Q() == p ? 0 : 1;
+						AddLine(child.InnerXml());
+						((Line) Entries()[Entries().Count - 1]).type = child.Name() == lineRetElement ? 0 : 1;
 					}
 				}
 			}

@@ -5,37 +5,37 @@ namespace rqo150v
 	/// returned also its description, total and member lines. On add it is written as XxxGroupAdd; on
 	/// modify as XxxGroupMod with its member lines as XxxMod lines. s keeps the XML it was loaded from.
 	/// </summary>
-	internal sealed class QBLineGroup : FRC
+	internal sealed class QBLineGroup : QBAggregateField
 	{
-		internal FPD group;
-		internal FBl members;
-		internal string s = "";
+		internal QBRefField group;
+		internal QBItemLineList members;
+		internal string sourceXml = "";
 
-		public QBLineGroup(FRi lines, string xml) : base(lines, lines.x, lines.x, 1, 1, 2)
+		public QBLineGroup(QBLineList lines, string xml) : base(lines, lines.groupElement, lines.groupElement, 1, 1, 2)
 		{
-			group = new FPD(this, "", "ItemGroup", "ItemGroupRef", 0, 1, 2);
-			members = new FBl(this, lines.a, "", lines.p, "", 2, 1, 2);
-			bsj = new FRl[]
+			group = new QBRefField(this, "", "ItemGroup", "ItemGroupRef", 0, 1, 2);
+			members = new QBItemLineList(this, lines.lineElement, "", lines.lineRetElement, "", 2, 1, 2);
+			subFields = new QBField[]
 			{
-				new FSH(this, "", "LineId", "TxnLineID", 2, 0, 2),
+				new QBTextField(this, "", "LineId", "TxnLineID", 2, 0, 2),
 				group,
-				new FSH(this, "", "Description", "Desc", 2, 2, 2),
-				new FPF(this, "", "Quantity", "Quantity", 1, 1, 2),
-				new FSH(this, "", "UnitOfMeasure", "UnitOfMeasure", 1, 1, 2, 31),
-				new FXv(this, "", "TotalAmount", "TotalAmount", 2, 2, 2),
+				new QBTextField(this, "", "Description", "Desc", 2, 2, 2),
+				new QBDecimalField(this, "", "Quantity", "Quantity", 1, 1, 2),
+				new QBTextField(this, "", "UnitOfMeasure", "UnitOfMeasure", 1, 1, 2, 31),
+				new QBMoneyField(this, "", "TotalAmount", "TotalAmount", 2, 2, 2),
 				members
 			};
-			J = bsj.Length;
-			KG(xml);
+			subFieldCount = subFields.Length;
+			LoadXml(xml);
 		}
 
-		internal override void KG(string xml)
+		internal override void LoadXml(string xml)
 		{
-			s = xml ?? "";
-			base.KG(xml);
-			FHg document = new FHg();
-			document.Ni("<r>" + s + "</r>");
-			document.Nk("/[1]");
+			sourceXml = xml ?? "";
+			base.LoadXml(xml);
+			XmlPathDocument document = new XmlPathDocument();
+			document.Load("<r>" + sourceXml + "</r>");
+			document.MoveTo("/[1]");
 			members.Load(document);
 		}
 	}

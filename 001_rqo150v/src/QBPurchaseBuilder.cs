@@ -10,7 +10,7 @@ namespace rqo150v
 	/// expense lines (expense*# inputs) are added, or in update mode changed by their
 	/// item_behavior# and expensebehavior# (ADD, UPDATE, DELETE) and line ids.
 	/// </summary>
-	internal abstract class QBPurchaseBuilder : Fyi
+	internal abstract class QBPurchaseBuilder : QBBuilderBase
 	{
 		protected static readonly string[] items = { "itemlineid=LineId", "itemname=Item", "itemid=ItemId", "itemgroup=ItemGroup", "itemgroupid=ItemGroupId", "itemdescription=Description", "itemquantity=Quantity", "itemunitofmeasure=UnitOfMeasure", "itemcost=Cost", "itemamount=Amount", "itemcustomer=Customer", "itemcustomerid=CustomerId", "itemclass=Class", "itemclassid=ClassId", "itembillablestatus=BillableStatus", "itemoverrideaccount=OverrideItemAccount", "itemoverrideaccountid=OverrideItemAccountId" };
 		protected static readonly string[] expenses = { "expenselineid=LineId", "expenseaccount=Account", "expenseaccountid=AccountId", "expenseamount=Amount", "expensememo=Memo", "expensecustomer=Customer", "expensecustomerid=CustomerId", "expenseclass=Class", "expenseclassid=ClassId", "expensebillablestatus=BillableStatus" };
@@ -53,7 +53,7 @@ namespace rqo150v
 		/// </summary>
 		protected string Lines(string prefix, string[] pairs, string entity)
 		{
-			return Describe("input", pairs, entity, "#") + (dM() == 1 ? "<input name=" + Behavior(prefix) + "# desc='The behavior for the line: ADD, UPDATE or DELETE.' values='ADD,UPDATE,DELETE'/>" : "");
+			return Describe("input", pairs, entity, "#") + (Mode() == BuilderMode.Update ? "<input name=" + Behavior(prefix) + "# desc='The behavior for the line: ADD, UPDATE or DELETE.' values='ADD,UPDATE,DELETE'/>" : "");
 		}
 
 		/// <summary>
@@ -73,18 +73,18 @@ namespace rqo150v
 		/// <summary>
 		/// Sets the header fields and the lines the inputs give.
 		/// </summary>
-		protected void Fill(lF request, QBPurchaseComponent transaction)
+		protected void Fill(IScriptContext request, QBPurchaseComponent transaction)
 		{
 			foreach (string pair in Header())
 			{
-				string value = request.sw(Input(pair));
+				string value = request.GetInput(Input(pair));
 				if (Field(pair) == "Address")
 				{
-					transaction.Field("Address", R(request, "address", transaction.Field("Address")));
+					transaction.Field("Address", MergeAddress(request, "address", transaction.Field("Address")));
 				}
 				else if (value != null)
 				{
-					transaction.Field(Field(pair), Input(pair).EndsWith("date") ? n(value) : value);
+					transaction.Field(Field(pair), Input(pair).EndsWith("date") ? FormatDate(value) : value);
 				}
 			}
 			Lines(request, transaction, 0, "item", items);
@@ -99,41 +99,41 @@ namespace rqo150v
 			return prefix == "item" ? "item_behavior" : prefix + "behavior";
 		}
 
-		private void Lines(lF request, QBPurchaseComponent transaction, int kind, string prefix, string[] inputs)
+		private void Lines(IScriptContext request, QBPurchaseComponent transaction, int kind, string prefix, string[] inputs)
 		{
 			int count = 0;
-			if (dM() == 1)
+			if (Mode() == BuilderMode.Update)
 			{
-				count = request.sC(Behavior(prefix));
+				count = request.GetInputCount(Behavior(prefix));
 			}
 			else
 			{
 				foreach (string pair in inputs)
 				{
-					count = Math.Max(count, request.sC(Input(pair)));
+					count = Math.Max(count, request.GetInputCount(Input(pair)));
 				}
 			}
 			for (int i = 0; i < count; i++)
 			{
 				int index = transaction.Count(kind);
-				if (dM() == 1)
+				if (Mode() == BuilderMode.Update)
 				{
-					string behavior = (request.sq(Behavior(prefix), i) ?? "").ToUpper();
-					string lineId = request.sq(prefix + "lineid", i);
+					string behavior = (request.GetInputAt(Behavior(prefix), i) ?? "").ToUpper();
+					string lineId = request.GetInputAt(prefix + "lineid", i);
 					if (behavior.Length == 0)
 					{
-						throw new Hk("The " + Behavior(prefix) + " must be specified for Update " + prefix + "s.");
+						throw new QBOperationException("The " + Behavior(prefix) + " must be specified for Update " + prefix + "s.");
 					}
 					if (behavior != "ADD")
 					{
-						if (Hu.Fo(lineId))
+						if (InputHelper.IsEmpty(lineId))
 						{
-							throw new Hk("The " + prefix + "lineid must be specified for update or delete " + prefix + " lines.");
+							throw new QBOperationException("The " + prefix + "lineid must be specified for update or delete " + prefix + " lines.");
 						}
 						index = Find(transaction.Count(kind), n => transaction.Line(kind, n, "LineId"), lineId);
 						if (index < 0)
 						{
-							throw new Hk("The line item of lineid " + lineId + " can not be found.");
+							throw new QBOperationException("The line item of lineid " + lineId + " can not be found.");
 						}
 						if (behavior == "DELETE")
 						{
@@ -153,35 +153,35 @@ namespace rqo150v
 				}
 				foreach (string pair in inputs)
 				{
-					string value = request.sq(Input(pair), i);
-					if (!Hu.Fo(value) && Field(pair) != "LineId" && (!transaction.Group(kind == 0 ? index : -1) || Array.IndexOf(groupFields, Field(pair)) >= 0))
+					string value = request.GetInputAt(Input(pair), i);
+					if (!InputHelper.IsEmpty(value) && Field(pair) != "LineId" && (!transaction.Group(kind == 0 ? index : -1) || Array.IndexOf(groupFields, Field(pair)) >= 0))
 					{
 						transaction.Line(kind, index, Field(pair), value);
 					}
 				}
-				if (kind == 0 && !transaction.Group(index) && Hu.Fo(transaction.Line(0, index, "Item")) && Hu.Fo(transaction.Line(0, index, "ItemId")))
+				if (kind == 0 && !transaction.Group(index) && InputHelper.IsEmpty(transaction.Line(0, index, "Item")) && InputHelper.IsEmpty(transaction.Line(0, index, "ItemId")))
 				{
-					throw new Hk("The item name, item id or item group of item line " + (i + 1) + " is missing.");
+					throw new QBOperationException("The item name, item id or item group of item line " + (i + 1) + " is missing.");
 				}
-				if (kind == 1 && Hu.Fo(transaction.Line(1, index, "Account")) && Hu.Fo(transaction.Line(1, index, "AccountId")))
+				if (kind == 1 && InputHelper.IsEmpty(transaction.Line(1, index, "Account")) && InputHelper.IsEmpty(transaction.Line(1, index, "AccountId")))
 				{
-					throw new Hk("The account of expense line " + (i + 1) + " is missing.");
+					throw new QBOperationException("The account of expense line " + (i + 1) + " is missing.");
 				}
 			}
-			if (dM() == 1 && transaction.Count(0) + transaction.Count(1) == 0)
+			if (Mode() == BuilderMode.Update && transaction.Count(0) + transaction.Count(1) == 0)
 			{
-				throw new Hk("You may not delete the last Line Item in a Transaction. If you need to delete the transaction, perform a delete using the Transaction Id.");
+				throw new QBOperationException("You may not delete the last Line Item in a Transaction. If you need to delete the transaction, perform a delete using the Transaction Id.");
 			}
 		}
 
 		/// <summary>
 		/// Logs the request, when a logfile is given.
 		/// </summary>
-		protected void Log(lF request, string text)
+		protected void Log(IScriptContext request, string text)
 		{
-			if (!Hu.Fo(request.sw("logfile")))
+			if (!InputHelper.IsEmpty(request.GetInput("logfile")))
 			{
-				iA.p(request.sw("logfile")).c(2, "\r\n" + (dM() == 1 ? "Update" : "Add") + " request:\r\n" + text + "\r\n");
+				FileLog.Open(request.GetInput("logfile")).Write(2, "\r\n" + (Mode() == BuilderMode.Update ? "Update" : "Add") + " request:\r\n" + text + "\r\n");
 			}
 		}
 
@@ -189,15 +189,15 @@ namespace rqo150v
 		/// Sets the custom fields given (customfield_name#, customfield_value#) on the transaction
 		/// added, then reads it again.
 		/// </summary>
-		protected void Custom(lF request, QBPurchaseComponent transaction)
+		protected void Custom(IScriptContext request, QBPurchaseComponent transaction)
 		{
 			bool set = false;
-			for (int i = 0; i < request.sC("customfield_name"); i++)
+			for (int i = 0; i < request.GetInputCount("customfield_name"); i++)
 			{
-				string name = request.sq("customfield_name", i);
-				if (!Hu.Fo(name))
+				string name = request.GetInputAt("customfield_name", i);
+				if (!InputHelper.IsEmpty(name))
 				{
-					transaction.Custom(name, request.sq("customfield_value", i) ?? "");
+					transaction.Custom(name, request.GetInputAt("customfield_value", i) ?? "");
 					set = true;
 				}
 			}
@@ -211,13 +211,13 @@ namespace rqo150v
 		/// Writes the result: one row of the transaction with all its lines, or (outputitem lineitem or
 		/// expenseitem) one row per item or expense line with the transaction's fields.
 		/// </summary>
-		protected void Output(lF row, QBPurchaseComponent transaction)
+		protected void Output(IScriptContext row, QBPurchaseComponent transaction)
 		{
-			if (!Hu.Fo(row.sw("logfile")))
+			if (!InputHelper.IsEmpty(row.GetInput("logfile")))
 			{
-				iA.p(row.sw("logfile")).c(2, "\r\nResponse:\r\n" + transaction.Response());
+				FileLog.Open(row.GetInput("logfile")).Write(2, "\r\nResponse:\r\n" + transaction.Response());
 			}
-			string item = row.sw("outputitem") ?? "";
+			string item = row.GetInput("outputitem") ?? "";
 			if (item == "lineitem" || item == "expenseitem")
 			{
 				int kind = item == "lineitem" ? 0 : 1;
@@ -225,7 +225,7 @@ namespace rqo150v
 				{
 					Transaction(row, transaction);
 					Line(row, transaction, kind, index);
-					row.dx();
+					row.EmitRow();
 				}
 				return;
 			}
@@ -237,42 +237,42 @@ namespace rqo150v
 					Line(row, transaction, kind, index);
 				}
 			}
-			row.dx();
+			row.EmitRow();
 		}
 
-		private void Transaction(lF row, QBPurchaseComponent transaction)
+		private void Transaction(IScriptContext row, QBPurchaseComponent transaction)
 		{
 			foreach (string pair in returned)
 			{
-				row.su(Input(pair), transaction.Field(Field(pair)));
+				row.SetOutput(Input(pair), transaction.Field(Field(pair)));
 			}
 			foreach (string pair in Header())
 			{
 				if (Field(pair) == "Address")
 				{
-					p(row, "address", transaction.Field("Address"));
+					WriteAddress(row, "address", transaction.Field("Address"));
 				}
 				else
 				{
-					row.su(Input(pair), transaction.Field(Field(pair)));
+					row.SetOutput(Input(pair), transaction.Field(Field(pair)));
 				}
 			}
-			row.su("itemcount", transaction.Count(0).ToString());
-			row.su("expensecount", transaction.Count(1).ToString());
-			f(row, transaction.Response());
+			row.SetOutput("itemcount", transaction.Count(0).ToString());
+			row.SetOutput("expensecount", transaction.Count(1).ToString());
+			WriteCustomFields(row, transaction.Response());
 		}
 
-		private void Line(lF row, QBPurchaseComponent transaction, int kind, string[] pairs, int index)
+		private void Line(IScriptContext row, QBPurchaseComponent transaction, int kind, string[] pairs, int index)
 		{
 			foreach (string pair in pairs)
 			{
 				string field = Field(pair) == "Amount" && transaction.Group(kind == 0 ? index : -1) ? "TotalAmount" : Field(pair);
-				row.su(Input(pair) + "#", transaction.Line(kind, index, field));
+				row.SetOutput(Input(pair) + "#", transaction.Line(kind, index, field));
 			}
-			row.su((kind == 0 ? "item" : "expense") + "customfields#", Q(row, transaction.Xml(kind, index), kind == 0 && transaction.Group(index)));
+			row.SetOutput((kind == 0 ? "item" : "expense") + "customfields#", CustomFieldsXml(row, transaction.Xml(kind, index), kind == 0 && transaction.Group(index)));
 		}
 
-		private void Line(lF row, QBPurchaseComponent transaction, int kind, int index)
+		private void Line(IScriptContext row, QBPurchaseComponent transaction, int kind, int index)
 		{
 			Line(row, transaction, kind, kind == 0 ? items : expenses, index);
 		}

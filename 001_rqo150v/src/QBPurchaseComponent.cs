@@ -8,9 +8,9 @@ namespace rqo150v
 	/// </summary>
 	internal abstract class QBPurchaseComponent : QBComponent
 	{
-		internal new FBk entity;
+		internal new QBPurchaseTransaction entity;
 
-		protected QBPurchaseComponent(FBk transaction) : base(transaction)
+		protected QBPurchaseComponent(QBPurchaseTransaction transaction) : base(transaction)
 		{
 			entity = transaction;
 		}
@@ -45,29 +45,29 @@ namespace rqo150v
 			return entity.lastResponse;
 		}
 
-		private FRi Lines(int kind)
+		private QBLineList Lines(int kind)
 		{
-			return kind == 0 ? entity.e : ((FRz) entity).s;
+			return kind == 0 ? entity.itemLines : ((QBTransactionWithLines) entity).expenseLines;
 		}
 
 		internal int Count(int kind)
 		{
-			return Lines(kind).f().Count;
+			return Lines(kind).Entries().Count;
 		}
 
 		internal void Append(int kind)
 		{
-			Lines(kind).xs("");
+			Lines(kind).AddLine("");
 		}
 
 		internal void Remove(int kind, int index)
 		{
-			Lines(kind).f().RemoveAt(index);
+			Lines(kind).Entries().RemoveAt(index);
 		}
 
 		internal void Clear(int kind)
 		{
-			Lines(kind).f().Clear();
+			Lines(kind).Entries().Clear();
 		}
 
 		/// <summary>
@@ -75,13 +75,13 @@ namespace rqo150v
 		/// </summary>
 		internal string Xml(int kind, int index)
 		{
-			object line = Lines(kind).f()[index];
-			return line is QBLineGroup ? ((QBLineGroup) line).s : (line is FRR ? ((FRR) line).s : "");
+			object line = Lines(kind).Entries()[index];
+			return line is QBLineGroup ? ((QBLineGroup) line).sourceXml : (line is QBGroupedItemLine ? ((QBGroupedItemLine) line).sourceXml : "");
 		}
 
 		internal bool Group(int index)
 		{
-			return index >= 0 && Lines(0).f()[index] is QBLineGroup;
+			return index >= 0 && Lines(0).Entries()[index] is QBLineGroup;
 		}
 
 		/// <summary>
@@ -89,14 +89,14 @@ namespace rqo150v
 		/// </summary>
 		internal string Line(int kind, int index, string field)
 		{
-			FRC line = (FRC) Lines(kind).f()[index];
+			QBAggregateField line = (QBAggregateField) Lines(kind).Entries()[index];
 			bool id = field.EndsWith("Id") && field != "LineId";
 			string name = id ? field.Substring(0, field.Length - 2) : field;
 			if (line is QBLineGroup)
 			{
 				if (name == "ItemGroup")
 				{
-					return id ? ((QBLineGroup) line).group.D() : ((QBLineGroup) line).group.W();
+					return id ? ((QBLineGroup) line).group.ListId() : ((QBLineGroup) line).group.FullName();
 				}
 				if (name != "LineId" && name != "Quantity" && name != "UnitOfMeasure" && name != "TotalAmount")
 				{
@@ -107,8 +107,8 @@ namespace rqo150v
 			{
 				return "";
 			}
-			FPD reference = line.Field(name) as FPD;
-			return reference == null ? line.Q(name) : (id ? reference.D() : reference.W());
+			QBRefField reference = line.Field(name) as QBRefField;
+			return reference == null ? line.SubFieldValue(name) : (id ? reference.ListId() : reference.FullName());
 		}
 
 		/// <summary>
@@ -119,28 +119,28 @@ namespace rqo150v
 		{
 			bool id = field.EndsWith("Id") && field != "LineId";
 			string name = id ? field.Substring(0, field.Length - 2) : field;
-			FRC line = (FRC) Lines(kind).f()[index];
+			QBAggregateField line = (QBAggregateField) Lines(kind).Entries()[index];
 			if (name == "ItemGroup" && !(line is QBLineGroup))
 			{
 				QBLineGroup group = new QBLineGroup(Lines(0), "");
-				group.U("LineId", line.Q("LineId"));
-				group.U("Quantity", line.Q("Quantity"));
-				group.U("UnitOfMeasure", line.Q("UnitOfMeasure"));
-				Lines(0).f()[index] = group;
+				group.SetSubFieldValue("LineId", line.SubFieldValue("LineId"));
+				group.SetSubFieldValue("Quantity", line.SubFieldValue("Quantity"));
+				group.SetSubFieldValue("UnitOfMeasure", line.SubFieldValue("UnitOfMeasure"));
+				Lines(0).Entries()[index] = group;
 				line = group;
 			}
-			FPD reference = name == "ItemGroup" ? ((QBLineGroup) line).group : line.Field(name) as FPD;
+			QBRefField reference = name == "ItemGroup" ? ((QBLineGroup) line).group : line.Field(name) as QBRefField;
 			if (reference == null)
 			{
-				line.U(name, value);
+				line.SetSubFieldValue(name, value);
 			}
 			else if (id)
 			{
-				ynH.Id(reference, value);
+				QBSalesReceiptComponent.Id(reference, value);
 			}
 			else
 			{
-				ynH.Name(reference, value);
+				QBSalesReceiptComponent.Name(reference, value);
 			}
 		}
 	}

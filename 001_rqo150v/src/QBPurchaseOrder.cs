@@ -5,84 +5,84 @@ namespace rqo150v
 	/// order of PurchaseOrderRet): vendor and ship-to, addresses, terms and dates, the linked
 	/// transactions and the item and item-group lines.
 	/// </summary>
-	internal sealed class QBPurchaseOrder : FRX
+	internal sealed class QBPurchaseOrder : QBTransactionModel
 	{
-		internal FPD vendor;
-		internal FPD shipTo;
-		internal FPD terms;
-		internal FPD shipMethod;
-		internal FBl lines;
+		internal QBRefField vendor;
+		internal QBRefField shipTo;
+		internal QBRefField terms;
+		internal QBRefField shipMethod;
+		internal QBItemLineList lines;
 
 		public QBPurchaseOrder(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "PurchaseOrder";
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
-			vendor = new FPD(this, "", "Vendor", "VendorRef", 1, 1, 2);
-			shipTo = new FPD(this, "", "ShipToEntity", "ShipToEntityRef", 1, 1, 2);
-			terms = new FPD(this, "", "Terms", "TermsRef", 1, 1, 2);
-			shipMethod = new FPD(this, "", "ShipMethod", "ShipMethodRef", 1, 1, 2);
-			lines = new FBl(this, "PurchaseOrderLine", "PurchaseOrderLineGroup", "PurchaseOrderLineRet", "PurchaseOrderLineGroupRet", 1, 1, 2);
-			bte = new FPm(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
-			FPD currency = new FPD(this, "", "Currency", "CurrencyRef", 1, 1, 2);
-			currency.R("8.0");
-			currency.t();
-			btf = new FPF(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
-			btf.R("8.0");
-			btf.t();
-			K = new FRl[]
+			vendor = new QBRefField(this, "", "Vendor", "VendorRef", 1, 1, 2);
+			shipTo = new QBRefField(this, "", "ShipToEntity", "ShipToEntityRef", 1, 1, 2);
+			terms = new QBRefField(this, "", "Terms", "TermsRef", 1, 1, 2);
+			shipMethod = new QBRefField(this, "", "ShipMethod", "ShipMethodRef", 1, 1, 2);
+			lines = new QBItemLineList(this, "PurchaseOrderLine", "PurchaseOrderLineGroup", "PurchaseOrderLineRet", "PurchaseOrderLineGroupRet", 1, 1, 2);
+			linkedTxns = new QBLinkedTxnList(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
+			QBRefField currency = new QBRefField(this, "", "Currency", "CurrencyRef", 1, 1, 2);
+			currency.SetMinimumVersion("8.0");
+			currency.MarkConditional();
+			exchangeRate = new QBDecimalField(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
+			exchangeRate.SetMinimumVersion("8.0");
+			exchangeRate.MarkConditional();
+			slots = new QBField[]
 			{
-				new FSH(this, "", "Id", "TxnID", 2, 0, 2),
-				new FSH(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
-				new FSH(this, "", "TimeModified", "TimeModified", 2, 2, 0),
-				new FSH(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
-				new FSP(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
+				new QBTextField(this, "", "Id", "TxnID", 2, 0, 2),
+				new QBTextField(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
+				new QBTextField(this, "", "TimeModified", "TimeModified", 2, 2, 0),
+				new QBTextField(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
+				new QBIntegerField(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
 				vendor,
-				new FPD(this, "", "Class", "ClassRef", 1, 1, 2),
+				new QBRefField(this, "", "Class", "ClassRef", 1, 1, 2),
 				shipTo,
-				new FPD(this, "", "Template", "TemplateRef", 1, 1, 2),
-				new FSS(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
-				new FSH(this, "", "RefNumber", "RefNumber", 1, 1, 2, 11),
-				new FRB(this, "", "VendorAddress", "VendorAddress", 1, 1, 2),
-				new FRB(this, "", "ShippingAddress", "ShipAddress", 1, 1, 2),
+				new QBRefField(this, "", "Template", "TemplateRef", 1, 1, 2),
+				new QBDateField(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
+				new QBTextField(this, "", "RefNumber", "RefNumber", 1, 1, 2, 11),
+				new QBAddressField(this, "", "VendorAddress", "VendorAddress", 1, 1, 2),
+				new QBAddressField(this, "", "ShippingAddress", "ShipAddress", 1, 1, 2),
 				terms,
-				new FSS(this, "", "DueDate", "DueDate", 1, 1, 2),
-				new FSS(this, "", "ExpectedDate", "ExpectedDate", 1, 1, 2),
+				new QBDateField(this, "", "DueDate", "DueDate", 1, 1, 2),
+				new QBDateField(this, "", "ExpectedDate", "ExpectedDate", 1, 1, 2),
 				shipMethod,
-				new FSH(this, "", "FOB", "FOB", 1, 1, 2, 13),
-				new FXv(this, "", "TotalAmount", "TotalAmount", 2, 2, 0),
+				new QBTextField(this, "", "FOB", "FOB", 1, 1, 2, 13),
+				new QBMoneyField(this, "", "TotalAmount", "TotalAmount", 2, 2, 0),
 				currency,
-				btf,
-				new FSH(this, "", "Memo", "Memo", 1, 1, 2, 4095),
-				new FSH(this, "", "VendorMessage", "VendorMsg", 1, 1, 2, 99),
-				new FPy(this, false, "IsToBePrinted", "IsToBePrinted", 1, 1, 2),
-				Since(new FPy(this, false, "IsToBeEmailed", "IsToBeEmailed", 1, 1, 2)),
-				Since(new FPy(this, false, "IsTaxIncluded", "IsTaxIncluded", 1, 1, 2)),
-				Since(new FPD(this, "", "SalesTaxCode", "SalesTaxCodeRef", 1, 1, 2)),
-				Since(new FSH(this, "", "Other1", "Other1", 1, 1, 2, 25)),
-				Since(new FSH(this, "", "Other2", "Other2", 1, 1, 2, 29)),
-				new FSH(this, "", "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2),
-				new FPy(this, false, "IsFullyReceived", "IsFullyReceived", 2, 2, 0),
-				bte,
+				exchangeRate,
+				new QBTextField(this, "", "Memo", "Memo", 1, 1, 2, 4095),
+				new QBTextField(this, "", "VendorMessage", "VendorMsg", 1, 1, 2, 99),
+				new QBBoolField(this, false, "IsToBePrinted", "IsToBePrinted", 1, 1, 2),
+				Since(new QBBoolField(this, false, "IsToBeEmailed", "IsToBeEmailed", 1, 1, 2)),
+				Since(new QBBoolField(this, false, "IsTaxIncluded", "IsTaxIncluded", 1, 1, 2)),
+				Since(new QBRefField(this, "", "SalesTaxCode", "SalesTaxCodeRef", 1, 1, 2)),
+				Since(new QBTextField(this, "", "Other1", "Other1", 1, 1, 2, 25)),
+				Since(new QBTextField(this, "", "Other2", "Other2", 1, 1, 2, 29)),
+				new QBTextField(this, "", "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2),
+				new QBBoolField(this, false, "IsFullyReceived", "IsFullyReceived", 2, 2, 0),
+				linkedTxns,
 				lines
 			};
-			s = K.Length;
+			slotCount = slots.Length;
 		}
 
 		/// <summary>
 		/// A field known from version 6.0, refused below it when set.
 		/// </summary>
-		private static FRl Since(FRl field)
+		private static QBField Since(QBField field)
 		{
-			field.R("6.0");
-			field.t();
+			field.SetMinimumVersion("6.0");
+			field.MarkConditional();
 			return field;
 		}
 	}

@@ -5,46 +5,46 @@ namespace rqo150v
 	/// returned ones in the order of ReceivePaymentRet). It is applied automatically (IsAutoApply) or
 	/// to the transactions of its AppliedToTxn lines.
 	/// </summary>
-	internal sealed class QBReceivePayment : FRX
+	internal sealed class QBReceivePayment : QBTransactionModel
 	{
-		internal FPy autoApply;
-		internal FPq lines;
+		internal QBBoolField autoApply;
+		internal QBAppliedToTxnList lines;
 		internal int applyMode;
 
 		public QBReceivePayment(object owner) : base(owner)
 		{
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return "ReceivePayment";
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
-			autoApply = new FPy(this, false, "IsAutoApply", "IsAutoApply", 1, 2, 2);
-			lines = new FPq(this, "AppliedToTxn", "", "AppliedToTxnRet", "", 1, 1, 2);
-			K = new FRl[]
+			autoApply = new QBBoolField(this, false, "IsAutoApply", "IsAutoApply", 1, 2, 2);
+			lines = new QBAppliedToTxnList(this, "AppliedToTxn", "", "AppliedToTxnRet", "", 1, 1, 2);
+			slots = new QBField[]
 			{
-				new FSH(this, "", "Id", "TxnID", 2, 0, 2),
-				new FSH(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
-				new FSH(this, "", "TimeModified", "TimeModified", 2, 2, 0),
-				new FSH(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
-				new FSP(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
-				new FPD(this, "", "Customer", "CustomerRef", 0, 1, 2),
-				new FPD(this, "", "ARAccount", "ARAccountRef", 1, 1, 2),
-				new FSS(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
-				new FSH(this, "", "RefNumber", "RefNumber", 1, 1, 2, 20),
-				new FXv(this, "", "Amount", "TotalAmount", 1, 1, 2),
-				new FPD(this, "", "PaymentMethod", "PaymentMethodRef", 1, 1, 2),
-				new FSH(this, "", "Memo", "Memo", 1, 1, 2, 4095),
-				new FPD(this, "", "DepositToAccount", "DepositToAccountRef", 1, 1, 2),
-				new FXv(this, "", "UnusedPayment", "UnusedPayment", 2, 2, 0),
+				new QBTextField(this, "", "Id", "TxnID", 2, 0, 2),
+				new QBTextField(this, "", "TimeCreated", "TimeCreated", 2, 2, 0),
+				new QBTextField(this, "", "TimeModified", "TimeModified", 2, 2, 0),
+				new QBTextField(this, "", "EditSequence", "EditSequence", 2, 0, 2, 16),
+				new QBIntegerField(this, 0, "TransactionNumber", "TxnNumber", 2, 2, 0),
+				new QBRefField(this, "", "Customer", "CustomerRef", 0, 1, 2),
+				new QBRefField(this, "", "ARAccount", "ARAccountRef", 1, 1, 2),
+				new QBDateField(this, "", "TransactionDate", "TxnDate", 1, 1, 2),
+				new QBTextField(this, "", "RefNumber", "RefNumber", 1, 1, 2, 20),
+				new QBMoneyField(this, "", "Amount", "TotalAmount", 1, 1, 2),
+				new QBRefField(this, "", "PaymentMethod", "PaymentMethodRef", 1, 1, 2),
+				new QBTextField(this, "", "Memo", "Memo", 1, 1, 2, 4095),
+				new QBRefField(this, "", "DepositToAccount", "DepositToAccountRef", 1, 1, 2),
+				new QBMoneyField(this, "", "UnusedPayment", "UnusedPayment", 2, 2, 0),
 				autoApply,
 				lines
 			};
-			s = K.Length;
+			slotCount = slots.Length;
 		}
 
 		/// <summary>
@@ -56,11 +56,11 @@ namespace rqo150v
 			applyMode = mode;
 			if (mode == 3)
 			{
-				autoApply.B();
+				autoApply.Clear();
 			}
 			else
 			{
-				autoApply.O(mode == 2);
+				autoApply.SetValue(mode == 2);
 			}
 		}
 	}

@@ -3,51 +3,51 @@ using System.Xml;
 namespace rqo150v
 {
 	/// <summary>
-	/// What the components of the sales transactions (yWo, yWt, yWS, ynB) share: their item lines by
+	/// What the components of the sales transactions (QBInvoiceComponent, QBCreditMemoComponent, QBEstimateComponent, QBSalesOrderComponent) share: their item lines by
 	/// index (a reference sub-field also by name+"Name" and name+"Id"), the transactions linked to them,
 	/// the transactions they link to whole ("LinkToTxnIdCount", "LinkToTxnIdIndex"), and the settings.
 	/// </summary>
 	internal abstract class QBSalesComponent : QBComponent
 	{
-		private readonly FRi lines;
-		private readonly FPm linked;
+		private readonly QBLineList lines;
+		private readonly QBLinkedTxnList linked;
 		private readonly QBAggregateList linkTo;
 		private int linkToIndex;
 
-		protected QBSalesComponent(FRX entity, FRi lines, QBAggregateList linkTo) : base(entity)
+		protected QBSalesComponent(QBTransactionModel entity, QBLineList lines, QBAggregateList linkTo) : base(entity)
 		{
 			this.lines = lines;
-			this.linked = entity.bte;
+			this.linked = entity.linkedTxns;
 			this.linkTo = linkTo;
 		}
 
 		protected string Config(string setting)
 		{
-			yDH option = new yDH(setting);
-			if (linkTo != null && option.f("LinkToTxnIdCount"))
+			ConfigSetting option = new ConfigSetting(setting);
+			if (linkTo != null && option.IsNamed("LinkToTxnIdCount"))
 			{
 				return linkTo.Setting(option);
 			}
-			if (option.f("LinkToTxnIdIndex"))
+			if (option.IsNamed("LinkToTxnIdIndex"))
 			{
-				if (option.W())
+				if (option.IsRead())
 				{
 					return linkToIndex.ToString();
 				}
-				linkToIndex = option.R();
+				linkToIndex = option.IntValue();
 				return "";
 			}
 			// a sub-field of a group line ("LineItems[i].InventorySiteId"), which the entity takes for
 			// an item line
-			int dot = option.O().IndexOf('.');
-			if (dot > 0 && option.Q() >= 0 && option.Q() < lines.f().Count && lines.f()[option.Q()] is QBLineGroup)
+			int dot = option.Name().IndexOf('.');
+			if (dot > 0 && option.Index() >= 0 && option.Index() < lines.Entries().Count && lines.Entries()[option.Index()] is QBLineGroup)
 			{
-				FRC line = (FRC) lines.f()[option.Q()];
-				if (option.W())
+				QBAggregateField line = (QBAggregateField) lines.Entries()[option.Index()];
+				if (option.IsRead())
 				{
-					return Line(line, option.O().Substring(dot + 1));
+					return Line(line, option.Name().Substring(dot + 1));
 				}
-				Line(line, option.O().Substring(dot + 1), option.l());
+				Line(line, option.Name().Substring(dot + 1), option.Value());
 				return "";
 			}
 			return Setting(setting);
@@ -55,12 +55,12 @@ namespace rqo150v
 
 		protected void LinkTo(string id)
 		{
-			linkTo.Setting(new yDH("LinkToTxnIdAggregate[" + linkToIndex + "]=" + FHg.k(id ?? "")));
+			linkTo.Setting(new ConfigSetting("LinkToTxnIdAggregate[" + linkToIndex + "]=" + XmlPathDocument.Escape(id ?? "")));
 		}
 
 		protected string LinkTo()
 		{
-			return string.Join(",", (string[]) linkTo.f().ToArray(typeof(string)));
+			return string.Join(",", (string[]) linkTo.Entries().ToArray(typeof(string)));
 		}
 
 		/// <summary>
@@ -68,7 +68,7 @@ namespace rqo150v
 		/// </summary>
 		internal void Add()
 		{
-			entity.xs();
+			entity.Add();
 		}
 
 		protected void Get(string id)
@@ -83,22 +83,22 @@ namespace rqo150v
 
 		protected int Count()
 		{
-			return lines.f().Count;
+			return lines.Entries().Count;
 		}
 
 		protected void Clear()
 		{
-			lines.f().Clear();
+			lines.Entries().Clear();
 		}
 
 		protected void Append()
 		{
-			lines.xs("");
+			lines.AddLine("");
 		}
 
 		protected void Remove(int index)
 		{
-			lines.f().RemoveAt(index);
+			lines.Entries().RemoveAt(index);
 		}
 
 		/// <summary>
@@ -106,13 +106,13 @@ namespace rqo150v
 		/// </summary>
 		protected string LineXml(int index)
 		{
-			object line = lines.f()[index];
-			return line is QBLineGroup ? ((QBLineGroup) line).s : ((FRR) line).s;
+			object line = lines.Entries()[index];
+			return line is QBLineGroup ? ((QBLineGroup) line).sourceXml : ((QBGroupedItemLine) line).sourceXml;
 		}
 
 		protected string Version()
 		{
-			return entity.Kr();
+			return entity.QBXMLVersion();
 		}
 
 		/// <summary>
@@ -123,21 +123,21 @@ namespace rqo150v
 		{
 			if ((xml ?? "").Contains("<ItemGroupRef>"))
 			{
-				lines.f().Add(new QBLineGroup(lines, xml));
+				lines.Entries().Add(new QBLineGroup(lines, xml));
 			}
 			else
 			{
-				lines.xs(xml ?? "");
+				lines.AddLine(xml ?? "");
 			}
-			object line = lines.f()[lines.f().Count - 1];
-			if (index < lines.f().Count - 1)
+			object line = lines.Entries()[lines.Entries().Count - 1];
+			if (index < lines.Entries().Count - 1)
 			{
-				lines.f().RemoveAt(lines.f().Count - 1);
-				lines.f()[index] = line;
+				lines.Entries().RemoveAt(lines.Entries().Count - 1);
+				lines.Entries()[index] = line;
 			}
 		}
 
-		private static FRl Field(FRC line, string subField, out int part)
+		private static QBField Field(QBAggregateField line, string subField, out int part)
 		{
 			part = 0;
 			foreach (string suffix in new string[] { "Name", "Id" })
@@ -145,11 +145,11 @@ namespace rqo150v
 				part++;
 				if (subField.EndsWith(suffix))
 				{
-					for (int index = 0; index < line.J; index++)
+					for (int index = 0; index < line.subFieldCount; index++)
 					{
-						if (line.bsj[index] is FPD && line.bsj[index].name == subField.Substring(0, subField.Length - suffix.Length))
+						if (line.subFields[index] is QBRefField && line.subFields[index].name == subField.Substring(0, subField.Length - suffix.Length))
 						{
-							return line.bsj[index];
+							return line.subFields[index];
 						}
 					}
 				}
@@ -160,7 +160,7 @@ namespace rqo150v
 
 		protected string Line(int index, string subField)
 		{
-			return Line((FRC) lines.f()[index], subField);
+			return Line((QBAggregateField) lines.Entries()[index], subField);
 		}
 
 		/// <summary>
@@ -169,35 +169,35 @@ namespace rqo150v
 		/// </summary>
 		protected void Line(int index, string subField, string value)
 		{
-			FRC line = (FRC) lines.f()[index];
-			if (subField.StartsWith("ItemGroup") && line is FRj)
+			QBAggregateField line = (QBAggregateField) lines.Entries()[index];
+			if (subField.StartsWith("ItemGroup") && line is QBItemLine)
 			{
 				QBLineGroup group = new QBLineGroup(lines, "");
-				group.U("LineId", line.Q("LineId"));
-				group.U("Quantity", line.Q("Quantity"));
-				group.U("UnitOfMeasure", line.Q("UnitOfMeasure"));
-				lines.f()[index] = line = group;
+				group.SetSubFieldValue("LineId", line.SubFieldValue("LineId"));
+				group.SetSubFieldValue("Quantity", line.SubFieldValue("Quantity"));
+				group.SetSubFieldValue("UnitOfMeasure", line.SubFieldValue("UnitOfMeasure"));
+				lines.Entries()[index] = line = group;
 			}
 			Line(line, subField, value);
 		}
 
-		internal static string Line(FRC line, string subField)
+		internal static string Line(QBAggregateField line, string subField)
 		{
 			if (subField.StartsWith("ItemGroup") && !(line is QBLineGroup))
 			{
 				return "";
 			}
-			if (line is FRj && subField.StartsWith("LinkToTxn"))
+			if (line is QBItemLine && subField.StartsWith("LinkToTxn"))
 			{
-				return subField == "LinkToTxnId" ? ((FRj) line).Vt() : ((FRj) line).Vy();
+				return subField == "LinkToTxnId" ? ((QBItemLine) line).LinkToTxnId() : ((QBItemLine) line).LinkToTxnLineId();
 			}
 			int part;
-			FRl field;
+			QBField field;
 			try
 			{
 				field = Field(line, subField, out part);
 			}
-			catch (FHE)
+			catch (RequestException)
 			{
 				// a group line has none of the fields of an item line
 				if (line is QBLineGroup)
@@ -206,32 +206,32 @@ namespace rqo150v
 				}
 				throw;
 			}
-			return part == 1 ? ((FPD) field).W() : part == 2 ? ((FPD) field).D() : field.Text();
+			return part == 1 ? ((QBRefField) field).FullName() : part == 2 ? ((QBRefField) field).ListId() : field.Text();
 		}
 
-		internal static void Line(FRC line, string subField, string value)
+		internal static void Line(QBAggregateField line, string subField, string value)
 		{
-			if (line is FRj && subField.StartsWith("LinkToTxn"))
+			if (line is QBItemLine && subField.StartsWith("LinkToTxn"))
 			{
 				if (subField == "LinkToTxnId")
 				{
-					((FRj) line).Tu(value);
+					((QBItemLine) line).SetLinkToTxnId(value);
 				}
 				else
 				{
-					((FRj) line).TF(value);
+					((QBItemLine) line).SetLinkToTxnLineId(value);
 				}
 				return;
 			}
 			int part;
-			FRl field = Field(line, subField, out part);
+			QBField field = Field(line, subField, out part);
 			if (part == 1)
 			{
-				((FPD) field).i(value);
+				((QBRefField) field).SetFullName(value);
 			}
 			else if (part == 2)
 			{
-				((FPD) field).l(value);
+				((QBRefField) field).SetListId(value);
 			}
 			else
 			{
@@ -241,7 +241,7 @@ namespace rqo150v
 
 		protected int LinkedCount()
 		{
-			return linked.f().Count;
+			return linked.Entries().Count;
 		}
 
 		/// <summary>
@@ -250,7 +250,7 @@ namespace rqo150v
 		protected string Linked(int index, string element)
 		{
 			XmlDocument document = new XmlDocument();
-			document.LoadXml("<r>" + linked.f()[index] + "</r>");
+			document.LoadXml("<r>" + linked.Entries()[index] + "</r>");
 			XmlNode node = document.DocumentElement.SelectSingleNode(element);
 			return node == null ? null : node.InnerText;
 		}

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 namespace rqo150v
 {
 	/// <summary>
-	/// An invoice, a credit memo or an estimate: the fields FBt gives sales transactions, with those of
+	/// An invoice, a credit memo or an estimate: the fields QBSalesTransactionBase gives sales transactions, with those of
 	/// the kind, in the order of XxxAdd (the returned ones in the order of XxxRet), and the item lines.
 	/// </summary>
-	internal sealed class QBSalesTransaction : FBt
+	internal sealed class QBSalesTransaction : QBSalesTransactionBase
 	{
 		private readonly string kind;
 		internal Lines lines;
@@ -15,150 +15,150 @@ namespace rqo150v
 		public QBSalesTransaction(string kind) : base(null)
 		{
 			this.kind = kind;
-			Kz();
+			CreateFields();
 		}
 
-		internal override string KG()
+		internal override string EntityName()
 		{
 			return kind;
 		}
 
-		public override yFR xG()
+		public override ObjectList ItemLines()
 		{
-			return lines.f();
+			return lines.Entries();
 		}
 
-		protected internal override void Kz()
+		protected internal override void CreateFields()
 		{
 			if (kind == null)
 			{
 				return;
 			}
-			base.Kz();
+			base.CreateFields();
 			bool invoice = kind == "Invoice";
 			bool estimate = kind == "Estimate";
-			I = new FPD(this, "", "Customer", "CustomerRef", 0, 1, 2);
-			f = new FPD(this, "", "Template", "TemplateRef", 1, 1, 2);
-			bte = new FPm(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
+			customer = new QBRefField(this, "", "Customer", "CustomerRef", 0, 1, 2);
+			template = new QBRefField(this, "", "Template", "TemplateRef", 1, 1, 2);
+			linkedTxns = new QBLinkedTxnList(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
 			lines = new Lines(this, kind + "Line");
 			linkTo = new QBAggregateList(this, "LinkToTxnID", "LinkToTxnID", "LinkToTxnID", "", 1, 2, 2);
-			List<FRl> fields = new List<FRl> { w, r, b, v, D, I, d };
+			List<QBField> fields = new List<QBField> { txnId, timeCreated, timeModified, editSequence, txnNumber, customer, classRef };
 			if (!estimate)
 			{
-				fields.Add(new FPD(this, "", "ARAccount", "ARAccountRef", 1, 1, 2));
+				fields.Add(new QBRefField(this, "", "ARAccount", "ARAccountRef", 1, 1, 2));
 			}
-			fields.AddRange(new FRl[] { f, bun, bum, s, bup });
-			fields.Add(estimate ? new FPy(this, true, "IsActive", "IsActive", 1, 1, 2) : new FPy(this, false, "IsPending", "IsPending", 1, 1, 2));
+			fields.AddRange(new QBField[] { template, txnDate, refNumber, billingAddress, shippingAddress });
+			fields.Add(estimate ? new QBBoolField(this, true, "IsActive", "IsActive", 1, 1, 2) : new QBBoolField(this, false, "IsPending", "IsPending", 1, 1, 2));
 			if (invoice)
 			{
-				fields.Add(new FPk(this, 0, "IsFinanceCharge", "IsFinanceCharge", 2, 2, 0));
+				fields.Add(new QBOptionalBoolField(this, 0, "IsFinanceCharge", "IsFinanceCharge", 2, 2, 0));
 			}
-			fields.Add(new FSH(this, "", "PONumber", "PONumber", 1, 1, 2, 25));
-			fields.AddRange(new FRl[] { new FPD(this, "", "Terms", "TermsRef", 1, 1, 2), buo, W, n });
+			fields.Add(new QBTextField(this, "", "PONumber", "PONumber", 1, 1, 2, 25));
+			fields.AddRange(new QBField[] { new QBRefField(this, "", "Terms", "TermsRef", 1, 1, 2), dueDate, salesRep, fob });
 			if (!estimate)
 			{
-				fields.AddRange(new FRl[] { c, buq });
+				fields.AddRange(new QBField[] { shipDate, shipMethod });
 			}
-			fields.AddRange(new FRl[] { bus, bur, T, buu });
+			fields.AddRange(new QBField[] { subtotal, itemSalesTax, salesTaxPercentage, salesTaxTotal });
 			if (invoice)
 			{
-				fields.AddRange(new FRl[]
+				fields.AddRange(new QBField[]
 				{
-					new FXv(this, "", "AppliedAmount", "AppliedAmount", 2, 2, 0),
-					new FXv(this, "", "BalanceRemaining", "BalanceRemaining", 2, 2, 0)
+					new QBMoneyField(this, "", "AppliedAmount", "AppliedAmount", 2, 2, 0),
+					new QBMoneyField(this, "", "BalanceRemaining", "BalanceRemaining", 2, 2, 0)
 				});
 			}
 			else
 			{
-				fields.Add(new FXv(this, "", "TotalAmount", "TotalAmount", 2, 2, 0));
+				fields.Add(new QBMoneyField(this, "", "TotalAmount", "TotalAmount", 2, 2, 0));
 			}
 			if (kind == "CreditMemo")
 			{
-				fields.Add(new FXv(this, "", "CreditRemaining", "CreditRemaining", 2, 2, 0));
+				fields.Add(new QBMoneyField(this, "", "CreditRemaining", "CreditRemaining", 2, 2, 0));
 			}
-			fields.AddRange(new FRl[] { M, btf, new FXv(this, "", "BalanceInHomeCurrency", "BalanceRemainingInHomeCurrency", 2, 2, 0), H, V });
+			fields.AddRange(new QBField[] { currency, exchangeRate, new QBMoneyField(this, "", "BalanceInHomeCurrency", "BalanceRemainingInHomeCurrency", 2, 2, 0), memo, customerMessage });
 			if (invoice)
 			{
-				fields.Add(new FPy(this, false, "IsPaid", "IsPaid", 2, 2, 0));
+				fields.Add(new QBBoolField(this, false, "IsPaid", "IsPaid", 2, 2, 0));
 			}
 			if (!estimate)
 			{
-				fields.Add(but);
+				fields.Add(isToBePrinted);
 			}
-			fields.AddRange(new FRl[] { u, j, A });
+			fields.AddRange(new QBField[] { isToBeEmailed, isTaxIncluded, customerSalesTaxCode });
 			if (invoice)
 			{
-				fields.AddRange(new FRl[]
+				fields.AddRange(new QBField[]
 				{
-					new FXv(this, "", "SuggestedDiscountAmount", "SuggestedDiscountAmount", 1, 1, 2),
-					new FSS(this, "", "SuggestedDiscountDate", "SuggestedDiscountDate", 1, 1, 2)
+					new QBMoneyField(this, "", "SuggestedDiscountAmount", "SuggestedDiscountAmount", 1, 1, 2),
+					new QBDateField(this, "", "SuggestedDiscountDate", "SuggestedDiscountDate", 1, 1, 2)
 				});
 			}
-			fields.Add(bux);
+			fields.Add(other);
 			if (invoice)
 			{
 				fields.Add(linkTo);
 			}
-			fields.Add(bte);
+			fields.Add(linkedTxns);
 			fields.Add(lines);
-			K = fields.ToArray();
-			((FRq) this).s = K.Length;
+			slots = fields.ToArray();
+			((QBEntityModel) this).slotCount = slots.Length;
 		}
 
-		internal override string sK(string name, string subField, int index)
+		internal override string LineField(string name, string subField, int index)
 		{
-			return QBSalesComponent.Line((FRC) lines.f()[index], subField);
+			return QBSalesComponent.Line((QBAggregateField) lines.Entries()[index], subField);
 		}
 
-		internal override void y(string name, string subField, string value, int index)
+		internal override void SetLineField(string name, string subField, string value, int index)
 		{
-			QBSalesComponent.Line((FRC) lines.f()[index], subField, value);
+			QBSalesComponent.Line((QBAggregateField) lines.Entries()[index], subField, value);
 		}
 
 		/// <summary>
 		/// An item line of the kind's line element, with the markup of an estimate's line.
 		/// </summary>
-		internal sealed class Line : FRR
+		internal sealed class Line : QBGroupedItemLine
 		{
 			public Line(string lineName, string xml)
 			{
-				this.g(lineName, 1, 1, 2);
-				((FRg) this).S(lineName + "Ret");
-				Q(lineName + "Group");
-				g(lineName + "GroupRet");
-				KG(xml);
-				s = xml;
+				this.NameLine(lineName, 1, 1, 2);
+				((QBLine) this).SetRetElement(lineName + "Ret");
+				SetGroupElement(lineName + "Group");
+				SetGroupRetElement(lineName + "GroupRet");
+				LoadXml(xml);
+				sourceXml = xml;
 			}
 
 			/// <summary>
 			/// The markup of an estimate's line follows its tax code.
 			/// </summary>
-			protected internal override void xw()
+			protected internal override void CreateFields()
 			{
-				base.xw();
-				List<FRl> fields = new List<FRl>(bsj);
-				fields.InsertRange(fields.IndexOf(O) + 1, new FRl[]
+				base.CreateFields();
+				List<QBField> fields = new List<QBField>(subFields);
+				fields.InsertRange(fields.IndexOf(salesTaxCode) + 1, new QBField[]
 				{
-					new FPF(null, "", "MarkupRate", "MarkupRate", 1, 1, 2),
-					new FPF(null, "", "MarkupRatePercent", "MarkupRatePercent", 1, 1, 2)
+					new QBDecimalField(null, "", "MarkupRate", "MarkupRate", 1, 1, 2),
+					new QBDecimalField(null, "", "MarkupRatePercent", "MarkupRatePercent", 1, 1, 2)
 				});
-				bsj = fields.ToArray();
-				J = bsj.Length;
+				subFields = fields.ToArray();
+				subFieldCount = subFields.Length;
 			}
 		}
 
 		/// <summary>
-		/// The lines; a returned group line becomes a QBLineGroup (FBl).
+		/// The lines; a returned group line becomes a QBLineGroup (QBItemLineList).
 		/// </summary>
-		internal sealed class Lines : FBl
+		internal sealed class Lines : QBItemLineList
 		{
 			public Lines(object owner, string lineName) : base(owner, lineName, lineName + "Group", lineName + "Ret", lineName + "GroupRet", 1, 1, 2)
 			{
 			}
 
-			public override void xs(string reference)
+			public override void AddLine(string reference)
 			{
-				f().Add(new Line(a, reference));
+				Entries().Add(new Line(lineElement, reference));
 			}
 		}
 	}

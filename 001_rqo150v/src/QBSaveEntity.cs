@@ -4,12 +4,12 @@ using System.Windows.Forms;
 
 namespace rqo150v
 {
-	internal class QBSaveEntity : QBEntityBase, Dk, Fj
+	internal class QBSaveEntity : QBEntityBase, IQBOperation, IRowReceiver
 	{
-		public void K(lF scriptContext)
+		public void Run(IScriptContext scriptContext)
 		{
 			Initialize(scriptContext);
-			FFi.f(scriptContext, request);
+			RequestDefaults.AddQBXmlVersion(scriptContext, request);
 			string operation = "";
 			if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
 			{
@@ -24,60 +24,60 @@ namespace rqo150v
 			{
 				operation = "qbAdd" + entityName;
 				string prefix = GetIdPrefix();
-				if (!Hu.Fo(scriptContext.sw(prefix + "id")))
+				if (!InputHelper.IsEmpty(scriptContext.GetInput(prefix + "id")))
 				{
 					operation = "qbUpdate" + entityName;
-					request.dK("id", scriptContext.sw(prefix + "id"));
+					request.SetValue("id", scriptContext.GetInput(prefix + "id"));
 				}
 				SetLineBehaviors(scriptContext, "ADD");
 			}
-			if (Hu.Fo(operation))
+			if (InputHelper.IsEmpty(operation))
 			{
-				throw new Hk("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
+				throw new QBOperationException("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
 			}
-			pseudoColumnOutputs = context.dK();
-			if (!(Hu.Fo(scriptContext.sw("pseudocolumns")) || scriptContext.sw("pseudocolumns").IndexOf('*') == -1))
+			pseudoColumnOutputs = context.NewItem();
+			if (!(InputHelper.IsEmpty(scriptContext.GetInput("pseudocolumns")) || scriptContext.GetInput("pseudocolumns").IndexOf('*') == -1))
 			{
-				FFi.e(pseudoColumnOutputs, context);
+				RequestDefaults.AddPseudoColumns(pseudoColumnOutputs, context);
 			}
 			PrepareChildTables(this);
 			AddCustomFields(request, scriptContext);
-			WS languageService = (WS) scriptContext.sL("language.service");
-			tu query = languageService.sd("_query");
-			uy.aa queryType = uy.F(query);
-			if (queryType == uy.aa.Bulk)
+			ScriptLanguageService languageService = (ScriptLanguageService) scriptContext.GetService("language.service");
+			AttributeItem query = languageService.GetItem("_query");
+			TempTables.StatementKind queryType = TempTables.GetStatementKind(query);
+			if (queryType == TempTables.StatementKind.Bulk)
 			{
 				if (!objectType.Equals("LineItem"))
 				{
-					throw new Hk("Bulk inserts to the " + query.dv("table") + " are not allowed at this time. Only bulk inserts to line-item tables are currently available.");
+					throw new QBOperationException("Bulk inserts to the " + query.GetValue("table") + " are not allowed at this time. Only bulk inserts to line-item tables are currently available.");
 				}
-				tu metaInput = scriptContext.dK();
-				metaInput.dK("query:table", query.dv("table"));
-				metaInput.dK("sysresults", "TRUE");
-				metaInput.dK("connectionobject", FFi.c(context));
+				AttributeItem metaInput = scriptContext.NewItem();
+				metaInput.SetValue("query:table", query.GetValue("table"));
+				metaInput.SetValue("sysresults", "TRUE");
+				metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
 				results.Clear();
-				((ly) ((object) context)).r(new yll(), metaInput, this);
-				ju listColumns = new ju();
-				for (int i = 0; i < results.S(); i++)
+				((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, this);
+				UntypedList listColumns = new UntypedList();
+				for (int i = 0; i < results.Size(); i++)
 				{
-					ll column = (ll) results.h(i);
-					if (Hu.h(column.g("islist"), false))
+					AttributeList column = (AttributeList) results.ItemAt(i);
+					if (InputHelper.ParseBool(column.GetValue("islist"), false))
 					{
-						listColumns.Add(column.g("columnname").ToLower());
+						listColumns.Add(column.GetValue("columnname").ToLower());
 					}
 				}
 				results.Clear();
-				uy tempTables = new uy(scriptContext);
-				string tempTable = query.dv("TempSelectTable");
-				tu[] rows = tempTables.t(tempTable);
-				jn singleValues = new jn();
+				TempTables tempTables = new TempTables(scriptContext);
+				string tempTable = query.GetValue("TempSelectTable");
+				AttributeItem[] rows = tempTables.GetRows(tempTable);
+				UntypedMap singleValues = new UntypedMap();
 				string behavior = GetBehaviorName(lineKey);
 				if (rows.Length > 0)
 				{
-					string[] columnNames = rows[0].dd("*");
+					string[] columnNames = rows[0].FindNames("*");
 					for (int i = 0; i < rows.Length; i++)
 					{
-						tu row = rows[i];
+						AttributeItem row = rows[i];
 						for (int c = 0; c < columnNames.Length; c++)
 						{
 							string columnName = columnNames[c];
@@ -85,42 +85,42 @@ namespace rqo150v
 							{
 								if (singleValues.ContainsKey(columnName))
 								{
-									if (!((string) singleValues.W(columnName)).Equals(row.dv(columnName)))
+									if (!((string) singleValues.Get(columnName)).Equals(row.GetValue(columnName)))
 									{
-										tempTables.G(tempTable);
-										throw new Hk("Multiple values found for the " + columnName + " column. Please specify only a single value.");
+										tempTables.Clear(tempTable);
+										throw new QBOperationException("Multiple values found for the " + columnName + " column. Please specify only a single value.");
 									}
 								}
 								else
 								{
-									request.dK(columnName, row.dv(columnName));
-									singleValues.g(columnName, row.dv(columnName));
+									request.SetValue(columnName, row.GetValue(columnName));
+									singleValues.Put(columnName, row.GetValue(columnName));
 								}
 							}
 							else
 							{
-								request.dK(columnName + "#", row.dv(columnName));
+								request.SetValue(columnName + "#", row.GetValue(columnName));
 							}
 						}
-						request.dK(behavior + "#" + (i + 1), "ADD");
+						request.SetValue(behavior + "#" + (i + 1), "ADD");
 					}
 					if (singleValues.Contains(entityName.ToLower() + "id"))
 					{
 						operation = "qbUpdate" + entityName;
-						request.dK("id", (string) singleValues.W(entityName.ToLower() + "id"));
+						request.SetValue("id", (string) singleValues.Get(entityName.ToLower() + "id"));
 					}
 				}
-				tempTables.G(tempTable);
+				tempTables.Clear(tempTable);
 			}
 			results.Clear();
-			((ly) ((object) scriptContext)).r(QBEntityBase.operations.k(operation), request, this);
-			if (!Hu.Fo(lineKey))
+			((ScriptRunner) ((object) scriptContext)).RunOperation(QBEntityBase.operations.CreateOperation(operation), request, this);
+			if (!InputHelper.IsEmpty(lineKey))
 			{
 				lineKey = "qb:" + lineKey.ToLower();
 			}
 			if (objectType.Equals("List") || objectType.Equals("Transaction") || objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
 			{
-				if (childTables.S() < 1)
+				if (childTables.Size() < 1)
 				{
 					OutputEntities();
 				}
@@ -139,33 +139,33 @@ namespace rqo150v
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                     desc='Searches for an entity in QuickBooks given an object type and entity name.'>");
-			info.du("<input name='entityname'      desc='The name of the entity being searched for.' required='true' />");
-			info.du("<input name='objecttype'      desc='The type of object. For instance, KnownTransaction, KnownList, LineItem, List, Transaction, OtherCollection.' value='KnownList, KnownTransaction, LineItem, List, Transaction, OtherCollection' required='true' />");
-			info.du("<input name='conn'            desc='The connection property.' />");
-			info.du("<input name='tablename'       desc='Optional input in case the table name is different from the entity name.' />");
-			info.du("<input name='linekey'         desc='The key of the lines, for the object type LineItem.' />");
-			info.du("<input name='listtype'        desc='List or Txn, for the object type OtherCollection.' />");
-			info.du("<input name='qbcollections#'  desc='The columns that begin with one of these are the N-th of a collection by their N-th value.' />");
-			info.du("<input name='aggregatecolumns' desc='The aggregate columns, comma-separated.' />");
-			info.du("<input name='childtables'     desc='The child tables of the aggregate columns, comma-separated.' />");
-			info.du("<input name='childlinekeys'   desc='The line keys of the child tables, comma-separated.' />");
-			info.du("<input name='customfields'    desc='The custom fields, as CustomField elements of a Name and a Value.' />");
-			info.du("<input name='pseudocolumns'   desc='The pseudo columns to echo on every row.' />");
-			info.du("<input name='renameoutputs'   desc='Pairs of an output and its new name, comma-separated.' />");
-			info.du("<input name='*'               desc='Inputs may vary for various operations.' />");
-			info.du("<output name='id'             desc='Id of the returned entity.' />");
-			info.du("<output name='*'              desc='Entities may be returned with many values.' />");
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                     desc='Searches for an entity in QuickBooks given an object type and entity name.'>");
+			info.Append("<input name='entityname'      desc='The name of the entity being searched for.' required='true' />");
+			info.Append("<input name='objecttype'      desc='The type of object. For instance, KnownTransaction, KnownList, LineItem, List, Transaction, OtherCollection.' value='KnownList, KnownTransaction, LineItem, List, Transaction, OtherCollection' required='true' />");
+			info.Append("<input name='conn'            desc='The connection property.' />");
+			info.Append("<input name='tablename'       desc='Optional input in case the table name is different from the entity name.' />");
+			info.Append("<input name='linekey'         desc='The key of the lines, for the object type LineItem.' />");
+			info.Append("<input name='listtype'        desc='List or Txn, for the object type OtherCollection.' />");
+			info.Append("<input name='qbcollections#'  desc='The columns that begin with one of these are the N-th of a collection by their N-th value.' />");
+			info.Append("<input name='aggregatecolumns' desc='The aggregate columns, comma-separated.' />");
+			info.Append("<input name='childtables'     desc='The child tables of the aggregate columns, comma-separated.' />");
+			info.Append("<input name='childlinekeys'   desc='The line keys of the child tables, comma-separated.' />");
+			info.Append("<input name='customfields'    desc='The custom fields, as CustomField elements of a Name and a Value.' />");
+			info.Append("<input name='pseudocolumns'   desc='The pseudo columns to echo on every row.' />");
+			info.Append("<input name='renameoutputs'   desc='Pairs of an output and its new name, comma-separated.' />");
+			info.Append("<input name='*'               desc='Inputs may vary for various operations.' />");
+			info.Append("<output name='id'             desc='Id of the returned entity.' />");
+			info.Append("<output name='*'              desc='Entities may be returned with many values.' />");
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		public void s(tu item)
+		public void ReceiveRow(AttributeItem item)
 		{
-			ll row = ((tE) ((object) item)).l();
+			AttributeList row = ((OpenAttributeItem) ((object) item)).GetAttributes();
 			results.Add(row);
 		}
 

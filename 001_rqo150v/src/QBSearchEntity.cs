@@ -5,19 +5,19 @@ using System.Xml;
 namespace rqo150v
 {
 	/// <summary>
-	/// Searches for the records of one kind through FHy and emits one row per record (for the
+	/// Searches for the records of one kind through QBQuery and emits one row per record (for the
 	/// objecttype LineItem with a linekey, one per line of a record), each element under its name with the prefix "qb:",
 	/// and qb:id. It is qbSearch&lt;Entity&gt; and qbGet&lt;Entity&gt;; without an entity of its own
 	/// (qbSearchEntities, qbGet) the kind is the querytype input, and ListDeleted/TxnDeleted are
 	/// the deleted-rows searches. With an id it gets that record; with a pagesize it pages, and a
 	/// last row with rows@next names the next page, which a run given that rows@next returns.
 	/// </summary>
-	internal class QBSearchEntity : Dk
+	internal class QBSearchEntity : IQBOperation
 	{
 		private static readonly string[] kinds = { "", "Vendor", "Employee", "Bill", "Invoice", "CreditMemo", "VendorCredit", "SalesReceipt", "PurchaseOrder", "Check", "CreditCardCredit", "CreditCardCharge", "Customer", "Estimate", "SalesOrder", "TimeTracking", "ReceivePayment", "JournalEntry", "Item", "Account", "Deposit", "InventoryAdjustment", "PriceLevel", "Class", "CustomerType", "JobType", "PaymentMethod", "PayrollItemWage", "SalesTaxCode", "ShipMethod", "SalesRep", "VendorType", "BillToPay", "ItemAssembliesCanBuild", "ListDeleted", "Preferences", "ReceivePaymentToDeposit", "SalesTaxPaymentCheck", "TxnDeleted", "ItemReceipt", "BillPaymentCheck", "BillPaymentCreditCard", "Charge", "VehicleMileage" };
 		private static readonly string[] items = { "Item", "ItemService", "ItemInventory", "ItemNonInventory", "ItemPayment", "ItemDiscount", "ItemSalesTax", "ItemSubtotal", "ItemOtherCharge", "ItemInventoryAssembly", "ItemGroup", "ItemSalesTaxGroup" };
 		// the searches that have more pages, by the rows@next that names their next page
-		private static readonly Dictionary<string, FHy> pages = new Dictionary<string, FHy>();
+		private static readonly Dictionary<string, QBQuery> pages = new Dictionary<string, QBQuery>();
 
 		private string entity;
 
@@ -26,150 +26,150 @@ namespace rqo150v
 			this.entity = entity;
 		}
 
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			string next = a.sw("rows@next");
-			FHy q;
-			if (!Hu.Fo(next))
+			string next = a.GetInput("rows@next");
+			QBQuery q;
+			if (!InputHelper.IsEmpty(next))
 			{
 				if (!pages.TryGetValue(next, out q))
 				{
-					throw new Hk("The page " + next + " is not available.");
+					throw new QBOperationException("The page " + next + " is not available.");
 				}
 				pages.Remove(next);
-				q.ms();
+				q.ContinueSearch();
 			}
 			else
 			{
-				if (!Hu.Fo(a.sw("rawxml")))
+				if (!InputHelper.IsEmpty(a.GetInput("rawxml")))
 				{
-					(a as ly).sr(new FmP(), a.dd());
+					(a as ScriptRunner).RunOperationInline(new FmP(), a.GetInputs());
 					return;
 				}
-				q = new FHy(null, null);
-				q.Ks(a.dd());
+				q = new QBQuery(null, null);
+				q.ApplyConnectionSettings(a.GetInputs());
 				c(a, q);
-				if (q.R() > 0)
+				if (q.MaxReturned() > 0)
 				{
-					q.Jq();
+					q.OpenConnection();
 				}
-				q.mG();
+				q.Search();
 			}
-			bool lines = "LineItem".Equals(a.sw("objecttype")) && !Hu.Fo(a.sw("linekey")) && q.cal != 34 && q.cal != 38;
-			foreach (FHu record in q.W())
+			bool lines = "LineItem".Equals(a.GetInput("objecttype")) && !InputHelper.IsEmpty(a.GetInput("linekey")) && q.queryType != 34 && q.queryType != 38;
+			foreach (SearchRecord record in q.Results())
 			{
 				XmlDocument d = new XmlDocument();
 				d.LoadXml(record.xml);
 				e(a, d.DocumentElement, record.id, lines);
 			}
-			if (q.J() > 0)
+			if (q.IteratorRemainingCount() > 0)
 			{
-				pages[q.m()] = q;
-				a.su("rows@next", q.m());
-				a.dx();
+				pages[q.IteratorId()] = q;
+				a.SetOutput("rows@next", q.IteratorId());
+				a.EmitRow();
 			}
-			else if (q.R() > 0)
+			else if (q.MaxReturned() > 0)
 			{
-				q.Js();
+				q.CloseConnection();
 			}
 		}
 
 		// the query: its kind and the filters the inputs give
-		private void c(lF a, FHy q)
+		private void c(IScriptContext a, QBQuery q)
 		{
-			string kind = entity ?? a.sw("querytype");
-			if (Hu.Fo(kind))
+			string kind = entity ?? a.GetInput("querytype");
+			if (InputHelper.IsEmpty(kind))
 			{
-				throw new Hk("A query type must be specified.");
+				throw new QBOperationException("A query type must be specified.");
 			}
 			int code = Array.IndexOf(kinds, kind == "StatementCharge" ? "Charge" : kind);
 			if (code < 0 && Array.IndexOf(items, kind) >= 0)
 			{
 				code = 18;
-				q.h().Ph(Array.IndexOf(items, kind));
+				q.Criteria().SetItemType(Array.IndexOf(items, kind));
 			}
 			if (code < 0)
 			{
-				string type = a.sw("objecttype") ?? "";
+				string type = a.GetInput("objecttype") ?? "";
 				code = type.EndsWith("List") ? 101 : 100;
-				q.Y(kind);
+				q.SetQueryTypeName(kind);
 			}
-			q.B(code);
-			FXm p = q.h();
-			string id = a.sw("id");
+			q.SetQueryType(code);
+			QBSearchCriteria p = q.Criteria();
+			string id = a.GetInput("id");
 			if (code == 34 || code == 38)
 			{
-				q.KH(new yDH("DeletionType=" + a.sw("querytype")));
-				if (!Hu.Fo(a.sw("startmodifieddate")))
+				q.HandleSetting(new ConfigSetting("DeletionType=" + a.GetInput("querytype")));
+				if (!InputHelper.IsEmpty(a.GetInput("startmodifieddate")))
 				{
-					p.h(a.sw("startmodifieddate"));
+					p.SetFromTxnDateAsGiven(a.GetInput("startmodifieddate"));
 				}
-				if (!Hu.Fo(a.sw("endmodifieddate")))
+				if (!InputHelper.IsEmpty(a.GetInput("endmodifieddate")))
 				{
-					p.n(a.sw("endmodifieddate"));
+					p.SetToTxnDateAsGiven(a.GetInput("endmodifieddate"));
 				}
 				return;
 			}
-			if (!Hu.Fo(id))
+			if (!InputHelper.IsEmpty(id))
 			{
-				string idName = q.my() ? "ListID" : "TxnID";
-				q.KH(new yDH("RawSearchCriteriaXML=<" + idName + ">" + FHg.k(id) + "</" + idName + ">" + (q.mR() ? "<IncludeLineItems>true</IncludeLineItems>" : "")));
+				string idName = q.IsListQuery() ? "ListID" : "TxnID";
+				q.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<" + idName + ">" + XmlPathDocument.Escape(id) + "</" + idName + ">" + (q.IsTransactionQuery() ? "<IncludeLineItems>true</IncludeLineItems>" : "")));
 				return;
 			}
-			q.g(Hu.n(a.sw("pagesize"), 0));
-			string name = a.sw("name");
-			if (!Hu.Fo(name) && q.my())
+			q.SetMaxReturned(InputHelper.ParseInt(a.GetInput("pagesize"), 0));
+			string name = a.GetInput("name");
+			if (!InputHelper.IsEmpty(name) && q.IsListQuery())
 			{
-				switch ((a.sw("namematchtype") ?? "").ToLower())
+				switch ((a.GetInput("namematchtype") ?? "").ToLower())
 				{
-					case "contains": p.Z(name); break;
-					case "startswith": p.Pk(name); break;
-					case "endswith": p.PP(name); break;
-					default: q.KH(new yDH("RawSearchCriteriaXML=<FullName>" + FHg.k(name) + "</FullName>")); return;
+					case "contains": p.SetNameContains(name); break;
+					case "startswith": p.SetNameStartsWith(name); break;
+					case "endswith": p.SetNameEndsWith(name); break;
+					default: q.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<FullName>" + XmlPathDocument.Escape(name) + "</FullName>")); return;
 				}
 			}
-			string reference = a.sw("referencenumber");
-			if (!Hu.Fo(reference))
+			string reference = a.GetInput("referencenumber");
+			if (!InputHelper.IsEmpty(reference))
 			{
-				switch ((a.sw("referencenumbermatchtype") ?? "").ToLower())
+				switch ((a.GetInput("referencenumbermatchtype") ?? "").ToLower())
 				{
-					case "contains": p.PC(reference); break;
-					case "startswith": p.Ps(reference); break;
-					case "endswith": p.PV(reference); break;
-					default: p.Pn(reference); break;
+					case "contains": p.SetRefNumberContains(reference); break;
+					case "startswith": p.SetRefNumberStartsWith(reference); break;
+					case "endswith": p.SetRefNumberEndsWith(reference); break;
+					default: p.SetRefNumber(reference); break;
 				}
 			}
-			if (!Hu.Fo(a.sw("entity")))
+			if (!InputHelper.IsEmpty(a.GetInput("entity")))
 			{
-				if (b(a.sw("entitytype"))) p.Pm(a.sw("entity"));
-				else p.Pl(a.sw("entity"));
+				if (b(a.GetInput("entitytype"))) p.SetEntityListId(a.GetInput("entity"));
+				else p.SetEntityFullName(a.GetInput("entity"));
 			}
-			if (!Hu.Fo(a.sw("account")))
+			if (!InputHelper.IsEmpty(a.GetInput("account")))
 			{
-				if (b(a.sw("accounttype"))) p.Pb(a.sw("account"));
-				else p.Pe(a.sw("account"));
+				if (b(a.GetInput("accounttype"))) p.SetAccountListId(a.GetInput("account"));
+				else p.SetAccountFullName(a.GetInput("account"));
 			}
-			if (!Hu.Fo(a.sw("startmodifieddate"))) p.V(a.sw("startmodifieddate"));
-			if (!Hu.Fo(a.sw("endmodifieddate"))) p.l(a.sw("endmodifieddate"));
-			if (!Hu.Fo(a.sw("starttxndate"))) p.e(a.sw("starttxndate"));
-			if (!Hu.Fo(a.sw("endtxndate"))) p.m(a.sw("endtxndate"));
-			if (!Hu.Fo(a.sw("totalbalance"))) p.Pw(a.sw("totalbalance"));
-			if (!Hu.Fo(a.sw("maxbalance"))) p.PT(a.sw("maxbalance"));
-			if (!Hu.Fo(a.sw("minbalance"))) p.PU(a.sw("minbalance"));
-			switch ((a.sw("PaidStatus") ?? "").ToUpper())
+			if (!InputHelper.IsEmpty(a.GetInput("startmodifieddate"))) p.SetFromModifiedDate(a.GetInput("startmodifieddate"));
+			if (!InputHelper.IsEmpty(a.GetInput("endmodifieddate"))) p.SetToModifiedDate(a.GetInput("endmodifieddate"));
+			if (!InputHelper.IsEmpty(a.GetInput("starttxndate"))) p.SetFromTxnDate(a.GetInput("starttxndate"));
+			if (!InputHelper.IsEmpty(a.GetInput("endtxndate"))) p.SetToTxnDate(a.GetInput("endtxndate"));
+			if (!InputHelper.IsEmpty(a.GetInput("totalbalance"))) p.SetTotalBalance(a.GetInput("totalbalance"));
+			if (!InputHelper.IsEmpty(a.GetInput("maxbalance"))) p.SetMaxTotalBalance(a.GetInput("maxbalance"));
+			if (!InputHelper.IsEmpty(a.GetInput("minbalance"))) p.SetMinTotalBalance(a.GetInput("minbalance"));
+			switch ((a.GetInput("PaidStatus") ?? "").ToUpper())
 			{
-				case "PAID": p.PG(2); break;
-				case "UNPAID": p.PG(3); break;
+				case "PAID": p.SetPaidStatus(2); break;
+				case "UNPAID": p.SetPaidStatus(3); break;
 			}
-			switch ((a.sw("ActiveStatus") ?? "").ToUpper())
+			switch ((a.GetInput("ActiveStatus") ?? "").ToUpper())
 			{
-				case "ACTIVE": p.J(1); break;
-				case "INACTIVE": p.J(2); break;
-				case "ALL": p.J(3); break;
+				case "ACTIVE": p.SetActiveStatus(1); break;
+				case "INACTIVE": p.SetActiveStatus(2); break;
+				case "ALL": p.SetActiveStatus(3); break;
 			}
-			if (!Hu.Fo(a.sw("includeretelements")))
+			if (!InputHelper.IsEmpty(a.GetInput("includeretelements")))
 			{
-				q.KH(new yDH("IncludeRetElements=" + a.sw("includeretelements")));
+				q.HandleSetting(new ConfigSetting("IncludeRetElements=" + a.GetInput("includeretelements")));
 			}
 		}
 
@@ -180,13 +180,13 @@ namespace rqo150v
 		}
 
 		// the rows of one record: one, or one per line
-		private static void e(lF a, XmlElement record, string id, bool lines)
+		private static void e(IScriptContext a, XmlElement record, string id, bool lines)
 		{
 			if (!lines)
 			{
 				f(a, record, false);
-				a.su("qb:id", id);
-				a.dx();
+				a.SetOutput("qb:id", id);
+				a.EmitRow();
 				return;
 			}
 			foreach (XmlNode line in record.ChildNodes)
@@ -198,23 +198,23 @@ namespace rqo150v
 					{
 						if (c is XmlElement)
 						{
-							a.su("qb:" + c.Name.ToLower(), g((XmlElement)c));
+							a.SetOutput("qb:" + c.Name.ToLower(), g((XmlElement)c));
 						}
 					}
-					a.su("qb:id", id);
-					a.dx();
+					a.SetOutput("qb:id", id);
+					a.EmitRow();
 				}
 			}
 		}
 
 		// the elements of a record, a repeated one as several values; without its lines
-		private static void f(lF a, XmlElement record, bool noLines)
+		private static void f(IScriptContext a, XmlElement record, bool noLines)
 		{
 			foreach (XmlNode c in record.ChildNodes)
 			{
 				if (c is XmlElement && !(noLines && c.Name.EndsWith("LineRet")))
 				{
-					a.su("qb:" + c.Name.ToLower() + "#", g((XmlElement)c));
+					a.SetOutput("qb:" + c.Name.ToLower() + "#", g((XmlElement)c));
 				}
 			}
 		}
@@ -232,30 +232,30 @@ namespace rqo150v
 			return e.InnerText;
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info desc='Searches for the records of a kind, or gets one by its id.'>");
-			info.du("<input name='querytype' desc='The kind of record, when the operation names none.' />");
-			info.du("<input name='objecttype' desc='List or Txn, for a kind the operation does not know.' />");
-			info.du("<input name='id' desc='The ListID or TxnID of the record to get.' />");
-			info.du("<input name='linekey' desc='With the objecttype LineItem, one row per line of each record.' />");
-			info.du("<input name='name' desc='The name to search for.' />");
-			info.du("<input name='namematchtype' desc='How the name matches.' values='Contains,StartsWith,EndsWith' />");
-			info.du("<input name='referencenumber' desc='The reference number to search for.' />");
-			info.du("<input name='referencenumbermatchtype' desc='How the reference number matches.' values='Contains,StartsWith,EndsWith' />");
-			info.du("<input name='entity' desc='The entity the records refer to.' />");
-			info.du("<input name='account' desc='The account the records refer to.' />");
-			info.du("<input name='startmodifieddate' desc='The earliest modified (or deleted) date.' />");
-			info.du("<input name='endmodifieddate' desc='The latest modified (or deleted) date.' />");
-			info.du("<input name='starttxndate' desc='The earliest transaction date.' />");
-			info.du("<input name='endtxndate' desc='The latest transaction date.' />");
-			info.du("<input name='pagesize' desc='The most records of a page.' />");
-			info.du("<input name='rows@next' desc='The page to return.' />");
-			info.du("<output name='qb:id' desc='The ListID or TxnID of the record.' />");
-			info.du("<output name='qb:*' desc='The elements of the record.' />");
-			info.du("<output name='rows@next' desc='The next page.' />");
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info desc='Searches for the records of a kind, or gets one by its id.'>");
+			info.Append("<input name='querytype' desc='The kind of record, when the operation names none.' />");
+			info.Append("<input name='objecttype' desc='List or Txn, for a kind the operation does not know.' />");
+			info.Append("<input name='id' desc='The ListID or TxnID of the record to get.' />");
+			info.Append("<input name='linekey' desc='With the objecttype LineItem, one row per line of each record.' />");
+			info.Append("<input name='name' desc='The name to search for.' />");
+			info.Append("<input name='namematchtype' desc='How the name matches.' values='Contains,StartsWith,EndsWith' />");
+			info.Append("<input name='referencenumber' desc='The reference number to search for.' />");
+			info.Append("<input name='referencenumbermatchtype' desc='How the reference number matches.' values='Contains,StartsWith,EndsWith' />");
+			info.Append("<input name='entity' desc='The entity the records refer to.' />");
+			info.Append("<input name='account' desc='The account the records refer to.' />");
+			info.Append("<input name='startmodifieddate' desc='The earliest modified (or deleted) date.' />");
+			info.Append("<input name='endmodifieddate' desc='The latest modified (or deleted) date.' />");
+			info.Append("<input name='starttxndate' desc='The earliest transaction date.' />");
+			info.Append("<input name='endtxndate' desc='The latest transaction date.' />");
+			info.Append("<input name='pagesize' desc='The most records of a page.' />");
+			info.Append("<input name='rows@next' desc='The page to return.' />");
+			info.Append("<output name='qb:id' desc='The ListID or TxnID of the record.' />");
+			info.Append("<output name='qb:*' desc='The elements of the record.' />");
+			info.Append("<output name='rows@next' desc='The next page.' />");
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 	}

@@ -10,9 +10,9 @@ using System.Web.Mail;
 
 namespace rqo150v
 {
-    internal class FuC : rqo150v.Fyi
+    internal class QBStatementChargeBuilder : rqo150v.QBBuilderBase
 	{
-		protected internal virtual string U()
+		protected internal virtual string InputInfo()
 		{
 			// These input descriptions are shared by add operations built on this class; the names
 			// match the keys read back in S.
@@ -36,62 +36,62 @@ namespace rqo150v
 			return k;
 		}
         //
-        protected internal void S(rqo150v.lF item, rqo150v.ynS yn)
+        protected internal void SetFields(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{	
             try
 			{
 				// Only inputs that are present are copied, so an absent value leaves the request
 				// field unset rather than blank.
-				if (item.sw("referencenumber") != null)
+				if (item.GetInput("referencenumber") != null)
                 {
-					yn.Hn(item.sw("referencenumber"));
+					yn.SetRefNumber(item.GetInput("referencenumber"));
                 }
-                if (item.sw("customername") != null)
+                if (item.GetInput("customername") != null)
                 {
-					yn.g(item.sw("customername"));
+					yn.SetCustomerName(item.GetInput("customername"));
                 }
-                if (item.sw("customerid") != null)
+                if (item.GetInput("customerid") != null)
                 {
-					yn.n(item.sw("customerid"));
+					yn.SetCustomerId(item.GetInput("customerid"));
                 }
-                if (item.sw("date") != null)
+                if (item.GetInput("date") != null)
 				{
-					yn.Hg(item.sw("date"));
+					yn.SetTransactionDate(item.GetInput("date"));
                 }
-                if (item.sw("itemname") != null)
+                if (item.GetInput("itemname") != null)
                 {
-					yn.Hf(item.sw("itemname"));
+					yn.SetItemName(item.GetInput("itemname"));
                 }
-                if (item.sw("itemid") != null)
+                if (item.GetInput("itemid") != null)
                 {
-					yn.Z(item.sw("itemid"));
+					yn.SetItemId(item.GetInput("itemid"));
                 }
-                if (item.sw("quantity") != null)
+                if (item.GetInput("quantity") != null)
                 {
-					yn.HS(item.sw("quantity"));
+					yn.SetQuantity(item.GetInput("quantity"));
 				}
 				// This repeats the customerid step above and sets the same value a second time.
-				if (item.sw("customerid") != null)
+				if (item.GetInput("customerid") != null)
 				{
-					yn.n(item.sw("customerid"));
+					yn.SetCustomerId(item.GetInput("customerid"));
                 }
-                if (item.sw("unitofmeasure") != null)
+                if (item.GetInput("unitofmeasure") != null)
                 {
 					// Unit of measure goes through the generic setter as a Name=Value pair; Q
 					// reads it back by the bare name.
-					yn.HR("UnitOfMeasure="+item.sw("unitofmeasure"));
+					yn.Option("UnitOfMeasure="+item.GetInput("unitofmeasure"));
 				}
-                if (item.sw("rate") != null)
+                if (item.GetInput("rate") != null)
                 {
-					yn.HO(item.sw("rate"));
+					yn.SetRate(item.GetInput("rate"));
                 }
                 // The amount is padded to two decimals: "12" becomes "12.00", "12." becomes
                 // "12.00" and "12.5" becomes "12.50", with the later of '.' or ',' taken as the
                 // separator. Three or more digits after the separator are left untouched.
-                if (item.sw("amount") != null)
+                if (item.GetInput("amount") != null)
                 {
                     // Get string.
-                    string amt = item.sw("amount");
+                    string amt = item.GetInput("amount");
 
                     // Get index of last decimal char.
                     int index = amt.LastIndexOf(".");
@@ -108,47 +108,47 @@ namespace rqo150v
                     else if(index == amt.Length-2)
                         amt = amt + "0";
 
-					yn.f(amt);
+					yn.SetAmount(amt);
                 }
-                if (item.sw("description") != null)
+                if (item.GetInput("description") != null)
                 {
-					yn.R(item.sw("description"));
+					yn.SetDescription(item.GetInput("description"));
                 }
-                if (item.sw("accountsreceivable") != null)
+                if (item.GetInput("accountsreceivable") != null)
                 {
-					yn.i(item.sw("accountsreceivable"));
+					yn.SetARAccountName(item.GetInput("accountsreceivable"));
                 }
-                if (item.sw("accountsreceivableid") != null)
+                if (item.GetInput("accountsreceivableid") != null)
                 {
-					yn.Q(item.sw("accountsreceivableid"));
+					yn.SetARAccountId(item.GetInput("accountsreceivableid"));
                 }
-                if (item.sw("class") != null)
+                if (item.GetInput("class") != null)
                 {
-					yn.O(item.sw("class"));
+					yn.SetClassName(item.GetInput("class"));
                 }
-                if (item.sw("classid") != null)
+                if (item.GetInput("classid") != null)
                 {
-					yn.S(item.sw("classid"));
+					yn.SetClassId(item.GetInput("classid"));
                 }
-                if (item.sw("billeddate") != null)
+                if (item.GetInput("billeddate") != null)
                 {
-					yn.D(item.sw("billeddate"));
+					yn.SetBilledDate(item.GetInput("billeddate"));
                 }
-                if (item.sw("duedate") != null)
+                if (item.GetInput("duedate") != null)
                 {
-					yn.W(item.sw("duedate"));
+					yn.SetDueDate(item.GetInput("duedate"));
                 }
             }
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}    
 		}
 		//
-		protected internal void i(rqo150v.lF item, rqo150v.ynS yn)
+		protected internal void SetCustomFields(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{
 			// process the CustomField_* inputs
-			int subCountCustomFields = item.sC("customfield_name");
+			int subCountCustomFields = item.GetInputCount("customfield_name");
 
 			bool custom = false;
 
@@ -156,131 +156,131 @@ namespace rqo150v
 			{
 				// The record id is pushed into the request before custom fields are added and
 				// again afterwards, but only if at least one field had a name.
-				yn.HW(yn.CS()); 
+				yn.Read(yn.GetId()); 
 			}
 
 			for (int i=0; i<subCountCustomFields; i++)
 			{
 				// name of the custom field
-				string s1 = item.sq("customfield_name", i);
+				string s1 = item.GetInputAt("customfield_name", i);
 				// Rows with an empty name are skipped; a missing value is sent as an empty string.
-				if (Hu.Fo(s1) == false)
+				if (InputHelper.IsEmpty(s1) == false)
 				{
 					// value of the custom field
-					string s2 = item.sq("customfield_value", i);
+					string s2 = item.GetInputAt("customfield_value", i);
 					if (s2==null) s2="";
 
 					// add the name-value pair
-					yn.i(s1, s2);
+					yn.SetCustomField(s1, s2);
 					custom = true;
 				}
 			}
 
 			if (custom == true)
 			{
-				yn.HW(yn.CS()); 
+				yn.Read(yn.GetId()); 
 			}
 		}
         //
-        protected internal void e(rqo150v.lF item, rqo150v.ynS yn)
+        protected internal void ReturnResult(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{
-			S(item, yn, "");
+			ReturnResultWithNext(item, yn, "");
 		}
-		protected internal void S(rqo150v.lF item, rqo150v.ynS yn, string next)
+		protected internal void ReturnResultWithNext(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn, string next)
 		{
 			try
 			{
-				string s = item.sw("outputitem");
+				string s = item.GetInput("outputitem");
 
-				Q(item, yn);
+				WriteResult(item, yn);
 				// The caller's next-page marker is copied onto the output row before it is
 				// emitted.
-				item.su("rows@next", next);
-				item.dx();
+				item.SetOutput("rows@next", next);
+				item.EmitRow();
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
         //
-        protected internal void Q(rqo150v.lF item, rqo150v.ynS yn)
+        protected internal void WriteResult(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{	
-			R(item, yn);
+			LogResponse(item, yn);
 			// Output keys mirror the descriptions in H, so a field added here should be described
 			// there as well.
-			item.su("id", yn.CS());
-			item.su("txnnumber", yn.HR("TransactionNumber"));
-			item.su("referencenumber", yn.Cd());
-			item.su("customername", yn.a());
-			item.su("customerid", yn.t());
-			item.su("date", yn.CY());
-			item.su("itemname", yn.CX());
-			item.su("itemid", yn.W());
-			item.su("quantity", yn.Co());
-			item.su("unitofmeasure", yn.HR("UnitOfMeasure"));
-			item.su("rate", yn.Cr());
-			item.su("amount", yn.X());
-			item.su("balance", yn.S());
-			item.su("description", yn.e());
-			item.su("accountsreceivable", yn.i());
-			item.su("accountsreceivableid", yn.l());
-			item.su("class", yn.f());
-			item.su("classid", yn.p());
-			item.su("billeddate", yn.Y());
-			item.su("duedate", yn.m());
+			item.SetOutput("id", yn.GetId());
+			item.SetOutput("txnnumber", yn.Option("TransactionNumber"));
+			item.SetOutput("referencenumber", yn.GetRefNumber());
+			item.SetOutput("customername", yn.GetCustomerName());
+			item.SetOutput("customerid", yn.GetCustomerId());
+			item.SetOutput("date", yn.GetTransactionDate());
+			item.SetOutput("itemname", yn.GetItemName());
+			item.SetOutput("itemid", yn.GetItemId());
+			item.SetOutput("quantity", yn.GetQuantity());
+			item.SetOutput("unitofmeasure", yn.Option("UnitOfMeasure"));
+			item.SetOutput("rate", yn.GetRate());
+			item.SetOutput("amount", yn.GetAmount());
+			item.SetOutput("balance", yn.GetBalance());
+			item.SetOutput("description", yn.GetDescription());
+			item.SetOutput("accountsreceivable", yn.GetARAccountName());
+			item.SetOutput("accountsreceivableid", yn.GetARAccountId());
+			item.SetOutput("class", yn.GetClassName());
+			item.SetOutput("classid", yn.GetClassId());
+			item.SetOutput("billeddate", yn.GetBilledDate());
+			item.SetOutput("duedate", yn.GetDueDate());
 			// Concat turns the paid flag into text.
-			item.su("ispaid", System.String.Concat(yn.k()));
-            item.su("editsequence", yn.HR("EditSequence"));
-            item.su("timecreated", yn.HR("TimeCreated"));
-            item.su("timemodified", yn.HR("TimeModified"));
+			item.SetOutput("ispaid", System.String.Concat(yn.GetIsPaid()));
+            item.SetOutput("editsequence", yn.Option("EditSequence"));
+            item.SetOutput("timecreated", yn.Option("TimeCreated"));
+            item.SetOutput("timemodified", yn.Option("TimeModified"));
 
-            f(item, yn.Ci());
+            WriteCustomFields(item, yn.GetResponse());
         }
 		
-		protected internal void V(rqo150v.lF item, rqo150v.ynS yn)
+		protected internal void LogRequest(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{
-			string s = item.sw("logfile");
+			string s = item.GetInput("logfile");
 
-			if (Hu.Fo(s) ==  false)
+			if (InputHelper.IsEmpty(s) ==  false)
 			{
 				string s2 = "";
 				// dM picks the log heading: 1 for update, 0 for add, anything else logs only the
 				// type name.
-				if (this.dM() == 1)
+				if (this.Mode() == BuilderMode.Update)
 				{
-					s2 = s2 + "Update request:\r\n" + yn.Cl() + "\r\n";
+					s2 = s2 + "Update request:\r\n" + yn.GetRequestText() + "\r\n";
                 }
-				else if (this.dM() == 0)
+				else if (this.Mode() == BuilderMode.Add)
 				{
-					s2 = s2 + "Add request:\r\n" + yn.Cl() + "\r\n";
+					s2 = s2 + "Add request:\r\n" + yn.GetRequestText() + "\r\n";
 				}
 				else
 				{
-					s2 = s2 + Hu.Qn(this) + " request sent\r\n";
+					s2 = s2 + InputHelper.TypeName(this) + " request sent\r\n";
                 }
 
-				iA w = iA.p(s);
+				FileLog w = FileLog.Open(s);
 
 				// Log entries are written at level 2 with a leading blank line.
-				w.c(2, "\r\n" + s2);
+				w.Write(2, "\r\n" + s2);
 			}
 		}
         //
-        protected internal void R(rqo150v.lF item, rqo150v.ynS yn)
+        protected internal void LogResponse(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{
             // Log the response.
-			string s = item.sw("logfile");
+			string s = item.GetInput("logfile");
 
-			if (Hu.Fo(s) ==  false)
+			if (InputHelper.IsEmpty(s) ==  false)
 			{
-				iA w = iA.p(s);
+				FileLog w = FileLog.Open(s);
 
-				w.c(2, "\r\nResponse:\r\n" + yn.Ci());
+				w.Write(2, "\r\nResponse:\r\n" + yn.GetResponse());
 			}
 		}
 		
-		public static string H = 
+		public static string OutputInfo = 
 			"<output name=id                          desc='The unique identifier for this statement charge.'/>"+
 			"<output name=txnnumber                   desc='The transaction number.'/>"+
 			"<output name=referencenumber             desc='The transaction reference number.'/>"+
@@ -304,88 +304,88 @@ namespace rqo150v
 			"<output name=ispaid                      desc='Indicates whether this statement charge has been paid.'/>"+
 			"<output name=timecreated                 desc='The time the statement charge was created.'/>"+
 			"<output name=timemodified                desc='The time the statement charge was modified.'/>"+
-			Fyi.bhr;
+			QBBuilderBase.CustomFieldOutputInfo;
     }
-    internal class Fut : rqo150v.FuC, rqo150v.Dk
+    internal class Fut : rqo150v.QBStatementChargeBuilder, rqo150v.IQBOperation
 	{
         // Operations
-        public void K(rqo150v.lF item)
+        public void Run(rqo150v.IScriptContext item)
 		{
-			rqo150v.ynS yn = new rqo150v.ynS();
+			rqo150v.QBStatementChargeComponent yn = new rqo150v.QBStatementChargeComponent();
 
 			try
 			{
-				Ez(item, yn);
+				ConnectStatementCharge(item, yn);
                 U(item, yn);
             }
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
 		//
-		public string o()
+		public string GetDescription()
 		{
-			rqo150v.RD rd = new rqo150v.RD();
+			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
 	
-			rd.du("<rsb:info                   desc='Adds a StatementCharge in QuickBooks.'>");
-			rd.du(Fyi.i);
-			rd.du(Fyi.bho);
-			rd.du(Fyi.h);
+			rd.Append("<rsb:info                   desc='Adds a StatementCharge in QuickBooks.'>");
+			rd.Append(QBBuilderBase.WriteToFileInputInfo);
+			rd.Append(QBBuilderBase.LogFileInputInfo);
+			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
 			
-			rd.du(U());
+			rd.Append(InputInfo());
 			
-			rd.du(Fyi.K);
-			rd.du(FuC.H);
-			rd.du("</rsb:info>");
+			rd.Append(QBBuilderBase.CustomFieldInputInfo);
+			rd.Append(QBStatementChargeBuilder.OutputInfo);
+			rd.Append("</rsb:info>");
 
 			return rd.ToString();
 		}
 		//
-		private void U(rqo150v.lF item, rqo150v.ynS yn)
+		private void U(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{	
 			try
 			{
-				string s1 = item.sw("customername");
-				string s2 = item.sw("customerid");
-				string s3 = item.sw("itemname");
-				string s4 = item.sw("itemid");
+				string s1 = item.GetInput("customername");
+				string s2 = item.GetInput("customerid");
+				string s3 = item.GetInput("itemname");
+				string s4 = item.GetInput("itemid");
 
 				// At least one customer identifier and one item identifier must be present before
 				// anything is sent or logged.
-				if (!p(s1) && !p(s2))
+				if (!IsGiven(s1) && !IsGiven(s2))
 				{
-					throw new Hk("Customer name or id is missing.");
+					throw new QBOperationException("Customer name or id is missing.");
 				}
 
-				if (!p(s3) && !p(s4))
+				if (!IsGiven(s3) && !IsGiven(s4))
 				{
-					throw new Hk("Item name or id is missing.");
+					throw new QBOperationException("Item name or id is missing.");
 				}
 
 				// The request is filled before it is logged, so the log shows the full request.
-				S(item, yn);
-				V(item, yn);
+				SetFields(item, yn);
+				LogRequest(item, yn);
 
-				if (Hu.Fo(item.sw("writetofile")))
+				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
 				{
-					yn.Cp();
-					this.i(item, yn);
-					e(item, yn);
+					yn.Add();
+					this.SetCustomFields(item, yn);
+                    ReturnResult(item, yn);
 				}
 				else
                 {					
-                    yn.HR("FullRequest=True");
-                    Oj(item, yn.Cl());
+                    yn.Option("FullRequest=True");
+                    WriteToFile(item, yn.GetRequestText());
 				}
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
 		//
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
 			return 0;
 		}

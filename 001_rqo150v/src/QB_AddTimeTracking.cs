@@ -10,216 +10,216 @@ using System.Web.Mail;
 
 namespace rqo150v
 {
-	internal class Fug : rqo150v.Fyi
+	internal class QBTimeTrackingBuilder : rqo150v.QBBuilderBase
 	{
-		protected internal void e(rqo150v.lF item, rqo150v.yno yn)
+		protected internal void SetFields(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{
-			if (Hu.Fo(item.sw("billablestatus")) == false)
+			if (InputHelper.IsEmpty(item.GetInput("billablestatus")) == false)
 			{
-				string s1 = item.sw("billablestatus").ToLower();
+				string s1 = item.GetInput("billablestatus").ToLower();
 
 				// Both plain names and their "bs" prefixed forms are accepted, case-insensitive;
 				// "billable" and "bsbillable" both map to 1. Any other text stops the operation.
 				if (s1.Equals("empty"))
-					yn.J(0);
+					yn.SetBillableStatus(0);
 				else if (s1.Equals("billable"))
-					yn.J(1);
+					yn.SetBillableStatus(1);
 				else if (s1.Equals("notbillable"))
-					yn.J(2);
+					yn.SetBillableStatus(2);
 				else if (s1.Equals("hasbeenbilled"))
-					yn.J(3);
+					yn.SetBillableStatus(3);
 
 				else if (s1.Equals("bsempty"))
-					yn.J(0);
+					yn.SetBillableStatus(0);
 				else if (s1.Equals("bsbillable"))
-					yn.J(1);
+					yn.SetBillableStatus(1);
 				else if (s1.Equals("bsnotbillable"))
-					yn.J(2);
+					yn.SetBillableStatus(2);
 				else if (s1.Equals("bshasbeenbilled"))
-					yn.J(3);
+					yn.SetBillableStatus(3);
 
 				else
-					throw new Hk("Unknown BillableStatus.  Please set one of the following: Empty, Billable, NotBillable, HasBeenBilled.");
+					throw new QBOperationException("Unknown BillableStatus.  Please set one of the following: Empty, Billable, NotBillable, HasBeenBilled.");
 			}
 			
 			// Here p gates each field, so only inputs it accepts reach the request.
-			if (p(item.sw("customername")))
-				yn.Q(item.sw("customername"));
+			if (IsGiven(item.GetInput("customername")))
+				yn.SetCustomerName(item.GetInput("customername"));
 
 			// The key is read with a mixed-case name, "customerId", unlike the other lowercase
 			// keys.
-			if (p(item.sw("customerId")))
-				yn.R(item.sw("customerId"));
+			if (IsGiven(item.GetInput("customerId")))
+				yn.SetCustomerId(item.GetInput("customerId"));
 
-			if (p(item.sw("duration")))
-				yn.t(item.sw("duration"));
+			if (IsGiven(item.GetInput("duration")))
+				yn.SetDuration(item.GetInput("duration"));
 
-			if (p(item.sw("employeeid")))
-				yn.S(item.sw("employeeid"));
+			if (IsGiven(item.GetInput("employeeid")))
+				yn.SetEmployeeId(item.GetInput("employeeid"));
 
-			if (p(item.sw("employeename")))
-				yn.m(item.sw("employeename"));
+			if (IsGiven(item.GetInput("employeename")))
+				yn.SetEmployeeName(item.GetInput("employeename"));
 
-			if (p(item.sw("notes")))
-				yn.X(item.sw("notes"));
+			if (IsGiven(item.GetInput("notes")))
+				yn.SetNotes(item.GetInput("notes"));
 			
 			// Class name and id both go through the generic setter as Name=Value pairs; k reads
 			// them back by name.
-			if (p(item.sw("class")))
-				yn.Hm("ClassName="+item.sw("class"));
+			if (IsGiven(item.GetInput("class")))
+				yn.Option("ClassName="+item.GetInput("class"));
 
-			if (p(item.sw("classid")))
-				yn.Hm("ClassId="+item.sw("classid"));
+			if (IsGiven(item.GetInput("classid")))
+				yn.Option("ClassId="+item.GetInput("classid"));
 
-			if (p(item.sw("payrollwageitemid")))
-				yn.k(item.sw("payrollwageitemid"));
+			if (IsGiven(item.GetInput("payrollwageitemid")))
+				yn.SetPayrollWageItemId(item.GetInput("payrollwageitemid"));
 
-			if (p(item.sw("payrollwageitemname")))
-				yn.D(item.sw("payrollwageitemname"));
+			if (IsGiven(item.GetInput("payrollwageitemname")))
+				yn.SetPayrollWageItemName(item.GetInput("payrollwageitemname"));
 
-			if (p(item.sw("serviceitemid")))
-				yn.HQ(item.sw("serviceitemid"));
+			if (IsGiven(item.GetInput("serviceitemid")))
+				yn.SetServiceItemId(item.GetInput("serviceitemid"));
 
-			if (p(item.sw("serviceitemname")))
-				yn.Ht(item.sw("serviceitemname"));
+			if (IsGiven(item.GetInput("serviceitemname")))
+				yn.SetServiceItemName(item.GetInput("serviceitemname"));
 
 			// The date is passed through n before it is set.
-			if (p(item.sw("date")))
-				yn.HS(n(item.sw("date")));
+			if (IsGiven(item.GetInput("date")))
+				yn.SetTransactionDate(FormatDate(item.GetInput("date")));
 		}
         //
-        protected internal void B(rqo150v.lF item, rqo150v.yno yn)
+        protected internal void SetCustomFields(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{
 
 			// process the CustomField_* inputs
-			int subCountCustomFields = item.sC("customfield_name");
+			int subCountCustomFields = item.GetInputCount("customfield_name");
 
 			bool custom = false;
 
 			// As in the statement charge path, the record id is set around the custom fields, the
 			// second time only when a named field was added.
 			if (subCountCustomFields > 0)
-				yn.HX(yn.vv());
+				yn.Read(yn.GetId());
 
 			for (int i=0; i<subCountCustomFields; i++)
 			{
 				// name of the custom field
-				string s1 = item.sq("customfield_name", i);
-				if (Hu.Fo(s1) == false)
+				string s1 = item.GetInputAt("customfield_name", i);
+				if (InputHelper.IsEmpty(s1) == false)
 				{
 					// value of the custom field
-					string s2 = item.sq("customfield_value", i);
+					string s2 = item.GetInputAt("customfield_value", i);
 					if (s2==null) s2="";
 					
 					// add the name-value pair
-					yn.O(s1, s2);
+					yn.SetCustomField(s1, s2);
 					custom = true;
 				}
 			}
 
 			if (custom == true)
-				yn.HX(yn.vv());
+				yn.Read(yn.GetId());
 		}
-		protected internal void k(rqo150v.lF item, rqo150v.yno yn)
+		protected internal void ReturnResult(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{
 			// The response is logged before the output row is built.
-			this.X(item, yn);
-			int n = yn.Y();
+			this.LogResponse(item, yn);
+			int n = yn.GetBillableStatus();
 			
 			// Codes 0 to 3 match the input mapping in e; any other code leaves billablestatus
 			// unset.
 			switch(n)
 			{
 				case 0:
-					item.su("billablestatus", "Empty");
+					item.SetOutput("billablestatus", "Empty");
 					break;
 				case 1:
-					item.su("billablestatus", "Billable");
+					item.SetOutput("billablestatus", "Billable");
 					break;
 				case 2:
-					item.su("billablestatus", "NotBillable");
+					item.SetOutput("billablestatus", "NotBillable");
 					break;
 				case 3:
-					item.su("billablestatus", "HasBeenBilled");
+					item.SetOutput("billablestatus", "HasBeenBilled");
 					break;
 			}
 
-			item.su("customername", yn.J());
-			item.su("customerId", yn.Q());
-			item.su("duration", yn.e());
-			item.su("employeeid", yn.O());
-			item.su("employeename", yn.g());
-			item.su("notes", yn.X());
+			item.SetOutput("customername", yn.GetCustomerName());
+			item.SetOutput("customerId", yn.GetCustomerId());
+			item.SetOutput("duration", yn.GetDuration());
+			item.SetOutput("employeeid", yn.GetEmployeeId());
+			item.SetOutput("employeename", yn.GetEmployeeName());
+			item.SetOutput("notes", yn.GetNotes());
 			
-			item.su("class", yn.Hm("ClassName"));
-			item.su("classid", yn.Hm("ClassId"));
+			item.SetOutput("class", yn.Option("ClassName"));
+			item.SetOutput("classid", yn.Option("ClassId"));
 			
-			item.su("payrollwageitemid", yn.l());
-			item.su("payrollwageitemname", yn.S());
-			item.su("id", yn.vv());
-			item.su("serviceitemid", yn.vH());
-			item.su("serviceitemname", yn.vF());
+			item.SetOutput("payrollwageitemid", yn.GetPayrollWageItemId());
+			item.SetOutput("payrollwageitemname", yn.GetPayrollWageItemName());
+			item.SetOutput("id", yn.GetId());
+			item.SetOutput("serviceitemid", yn.GetServiceItemId());
+			item.SetOutput("serviceitemname", yn.GetServiceItemName());
 
 			// Date and timestamps are emitted only when non-empty, so blank values never appear as
 			// output.
-			if (Hu.Fo(yn.vQ()) == false)
+			if (InputHelper.IsEmpty(yn.GetTransactionDate()) == false)
 			{
-				item.su("date", yn.vQ());
+				item.SetOutput("date", yn.GetTransactionDate());
 			}
 
-            if (Hu.Fo(yn.Hm("TimeCreated")) == false)
+            if (InputHelper.IsEmpty(yn.Option("TimeCreated")) == false)
             {
-                item.su("timecreated", yn.Hm("TimeCreated"));
+                item.SetOutput("timecreated", yn.Option("TimeCreated"));
             }
 
-            if (Hu.Fo(yn.Hm("TimeModified")) == false)
+            if (InputHelper.IsEmpty(yn.Option("TimeModified")) == false)
             {
-                item.su("timemodified", yn.Hm("TimeModified"));
+                item.SetOutput("timemodified", yn.Option("TimeModified"));
             }
 
-			f(item, yn.vY());
+			WriteCustomFields(item, yn.GetResponse());
 			// The row is emitted after the custom fields from the response have been added to it.
-			item.dx();
+			item.EmitRow();
 		}
 		//
-		protected internal void c(rqo150v.lF item, rqo150v.yno yn)
+		protected internal void LogRequest(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{
-			string s = item.sw("logfile");
+			string s = item.GetInput("logfile");
 
-			if (Hu.Fo(s) ==  false)
+			if (InputHelper.IsEmpty(s) ==  false)
 			{
 				string s2 = "";
-				if (this.dM() == 1)
+				if (this.Mode() == BuilderMode.Update)
 				{
-					s2 = s2 + "Update request:\r\n" + yn.U() + "\r\n";
+					s2 = s2 + "Update request:\r\n" + yn.GetRequestText() + "\r\n";
 				}
-				else if (this.dM() == 0)
+				else if (this.Mode() == BuilderMode.Add)
 				{
-					s2 = s2 + "Add request:\r\n" + yn.U() + "\r\n";
+					s2 = s2 + "Add request:\r\n" + yn.GetRequestText() + "\r\n";
 				}
 				else
 				{
-					s2 = s2 + Hu.Qn(this) + " request sent\r\n";
+					s2 = s2 + InputHelper.TypeName(this) + " request sent\r\n";
 				}
 
-				iA w = iA.p(s);
+				FileLog w = FileLog.Open(s);
 
-				w.c(2, "\r\n" + s2);
+				w.Write(2, "\r\n" + s2);
 			}
 		}
-		protected internal void X(rqo150v.lF item, rqo150v.yno yn)
+		protected internal void LogResponse(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{
-			string s = item.sw("logfile");
+			string s = item.GetInput("logfile");
 
-			if (Hu.Fo(s) ==  false)
+			if (InputHelper.IsEmpty(s) ==  false)
 			{
-				iA w = iA.p(s);
+				FileLog w = FileLog.Open(s);
 
-				w.c(2, "\r\nResponse:\r\n" + yn.vY());
+				w.Write(2, "\r\nResponse:\r\n" + yn.GetResponse());
 			}
 		}
 
-		public static string P =
+		public static string InputInfo =
 			"<input name='billablestatus'           desc='The billing status of this line item. If the billing status is empty (that is, if no billing status appears in QuickBooks), then no BillableStatus value will be returned.' value='Empty,Billable,NotBillable,HasBeenBilled' />"+ 
 			"<input name='customername'             desc='The Customer property indicates the Customer who has purchased goods or services from the company. Either CustomerId or CustomerName is required if BillableStatus is not bsNotBillable.' />"+
 			"<input name='customerId'               desc='The Customer property indicates the Customer who has purchased goods or services from the company. Either CustomerId or CustomerName is required if BillableStatus is not bsNotBillable.' />"+
@@ -237,7 +237,7 @@ namespace rqo150v
 			"<input name='serviceitemid'            desc='The type of work being performed. If a Customer is not specified, ServiceItem is not needed. If BillableStatus is set to bsBillable, then both ServiceItem and Customer are required.' />"+
 			"<input name='serviceitemname'          desc='The type of work being performed. If a Customer is not specified, ServiceItem is not needed. If BillableStatus is set to bsBillable, then both ServiceItem and Customer are required.' />";
 
-		public static string L = 
+		public static string OutputInfo = 
 			"<output name='billablestatus'          desc='The billing status of this line item. If the billing status is empty (that is, if no billing status appears in QuickBooks), then no BillableStatus value will be returned.' />"+
 			"<output name='customername'            desc='The name of the customer who has purchased goods or services from the company.' />"+
 			"<output name='customerId'              desc='The ID of the customer who has purchased goods or services from the company.' />"+
@@ -258,47 +258,47 @@ namespace rqo150v
 			"<output name='timecreated'             desc='The time the entry was created.' />"+
 			"<output name='timemodified'            desc='The time the entry was modified.' />"+
 			"<output name='date'                    desc='The date of the transaction. The standard formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is formatted as 2002-09-02. When getting the value of a date property, the date will always be in this format.' />"+
-			Fyi.bhr;
+			QBBuilderBase.CustomFieldOutputInfo;
     }
-    internal class Fuj : rqo150v.Fug, rqo150v.Dk
+    internal class Fuj : rqo150v.QBTimeTrackingBuilder, rqo150v.IQBOperation
     {
-		public void K(rqo150v.lF item)
+		public void Run(rqo150v.IScriptContext item)
 		{
-			rqo150v.yno yn = new rqo150v.yno();
+			rqo150v.QBTimeTrackingComponent yn = new rqo150v.QBTimeTrackingComponent();
 			
 			try
 			{
-				YW(item, yn);
+				ConnectTimeTracking(item, yn);
 				Y(item, yn);
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
 		//
 
-		public string o()
+		public string GetDescription()
 		{
             // Information used to describe the inputs and outputs
             // of this operation.
 			
-			rqo150v.RD rd = new rqo150v.RD();
+			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
 	
-			rd.du("<rsb:info                   desc='Adds a TimeTracking record to QuickBooks.'>");
-			rd.du(Fyi.i);
-			rd.du(Fyi.bho);
-			rd.du(Fyi.h);
+			rd.Append("<rsb:info                   desc='Adds a TimeTracking record to QuickBooks.'>");
+			rd.Append(QBBuilderBase.WriteToFileInputInfo);
+			rd.Append(QBBuilderBase.LogFileInputInfo);
+			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
 
 			// Duration is the only input marked required, as hours and minutes such as "2:30".
-			rd.du("<input name='duration'             desc='The duration of time being tracked. Time is represented in hours followed by minutes, with the character \":\" (colon) separating them. For instance, two hours and thirty minutes is represented as \"2:30\".' required='true' />");
+			rd.Append("<input name='duration'             desc='The duration of time being tracked. Time is represented in hours followed by minutes, with the character \":\" (colon) separating them. For instance, two hours and thirty minutes is represented as \"2:30\".' required='true' />");
 
-			rd.du("<input name='date'                 desc='The date of the transaction. The standard formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is formatted as 2002-09-02. When getting the value of a date property, the date will always be in this format.' />");
-			rd.du(Fug.P);
+			rd.Append("<input name='date'                 desc='The date of the transaction. The standard formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is formatted as 2002-09-02. When getting the value of a date property, the date will always be in this format.' />");
+			rd.Append(QBTimeTrackingBuilder.InputInfo);
 
-			rd.du(Fyi.K);
-			rd.du(Fug.L);
-			rd.du("</rsb:info>");
+			rd.Append(QBBuilderBase.CustomFieldInputInfo);
+			rd.Append(QBTimeTrackingBuilder.OutputInfo);
+			rd.Append("</rsb:info>");
 
 			return rd.ToString();
 		}
@@ -306,34 +306,34 @@ namespace rqo150v
         /// <summary>
 		/// Use this function to add time tracking items to QuickBooks.
         /// </summary>
-		private void Y(rqo150v.lF item, rqo150v.yno yn)
+		private void Y(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
 		{	
 			try
 			{
-				e(item, yn);
+				SetFields(item, yn);
                 // The request is logged before it is sent, and the response is logged later in k.
-                c(item, yn);
+                LogRequest(item, yn);
 
-				if (Hu.Fo(item.sw("writetofile")))
+				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
 				{
-					yn.vJ();
-					B(item, yn);
-                    k(item, yn);
+					yn.Add();
+					SetCustomFields(item, yn);
+                    ReturnResult(item, yn);
 				}
 				else
 				{
 					// FullRequest=True is set just before submitting the request.
-					yn.Hm("FullRequest=True");
-                    Oj(item, yn.U());
+					yn.Option("FullRequest=True");
+                    WriteToFile(item, yn.GetRequestText());
 				}
 			}
 			catch(Exception e)
 			{
-				throw new Hk(e);
+				throw new QBOperationException(e);
 			}
 		}
         //
-        protected internal override int dM()
+        protected internal override int Mode()
 		{
 			return 0;
 		}

@@ -6,61 +6,61 @@ namespace rqo150v
 	/// Updates a ReceivePayment: reads it by id, applies the inputs in update mode (lines by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class ReceivePaymentUpdate : Fuv, Dk
+	internal class ReceivePaymentUpdate : QBReceivePaymentBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynj entity = new ynj();
+			QBReceivePaymentComponent entity = new QBReceivePaymentComponent();
 			entity.modify = true;
 			try
 			{
-				Es(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectReceivePayment(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the ReceivePayment to update is missing.");
+					throw new QBOperationException("The id of the ReceivePayment to update is missing.");
 				}
-				entity.wu(request.sw("id"));
-				S(request, entity);
-				l(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetHeader(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					c(request, entity);
-					X(request, entity, "Update ReceivePayment Success.");
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity, "Update ReceivePayment Success.");
 				}
 				else
 				{
-					entity.wd("FullRequest=True");
-					Oj(request, entity.e());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a ReceivePayment in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the ReceivePayment to update.' required=true/>");
-			info.du(V());
-			info.du(Fyi.K);
-			info.du(Fuv.bic);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a ReceivePayment in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the ReceivePayment to update.' required=true/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBReceivePaymentBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

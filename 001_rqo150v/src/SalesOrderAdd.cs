@@ -6,66 +6,66 @@ namespace rqo150v
 	/// Adds a Sales Order: the customer and addresses, the header and item lines from the inputs, then
 	/// sends it and writes it back as rows, or writes the request to writetofile.
 	/// </summary>
-	internal class SalesOrderAdd : FuA, Dk
+	internal class SalesOrderAdd : QBSalesOrderBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynB order = new ynB();
+			QBSalesOrderComponent order = new QBSalesOrderComponent();
 			try
 			{
-				Ew(request, order);
-				if (request.sw("customername") != null)
+				ConnectComponent(request, order);
+				if (request.GetInput("customername") != null)
 				{
-					order.Uh("CustomerName=" + request.sw("customername"));
+					order.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					order.Uh("CustomerId=" + request.sw("customerid"));
+					order.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				order.Uh("BillingAddress=" + R(request, "billing", ""));
-				order.Uh("ShippingAddress=" + R(request, "shipping", ""));
-				i(request, order);
-				X(request, order);
-				t(request, order);
-				if (Hu.Fo(request.sw("writetofile")))
+				order.Option("BillingAddress=" + MergeAddress(request, "billing", ""));
+				order.Option("ShippingAddress=" + MergeAddress(request, "shipping", ""));
+				SetHeader(request, order);
+				SetLines(request, order);
+				LogRequest(request, order);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					order.Add();
-					U(request, order);
-					D(request, order);
+					SetCustomFields(request, order);
+					ReturnResult(request, order);
 				}
 				else
 				{
-					order.Uh("FullRequest=True");
-					Oj(request, order.lr());
+					order.Option("FullRequest=True");
+					WriteToFile(request, order.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Adds a Sales Order in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=customername    desc='The name of the customer of the Sales Order.'/>");
-			info.du("<input name=customerid      desc='The id of the customer of the Sales Order.'/>");
-			info.du("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du(c());
-			info.du(Fyi.K);
-			info.du(FuA.I);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Adds a Sales Order in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=customername    desc='The name of the customer of the Sales Order.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer of the Sales Order.'/>");
+			info.Append("<input name='outputitem'    desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem,linkedtxn'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBSalesOrderBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.ail;
+			return BuilderMode.Add;
 		}
 	}
 }

@@ -6,72 +6,72 @@ namespace rqo150v
 	/// Updates a Sales Order: reads it by id with its lines, applies the inputs in update mode (lines by
 	/// their behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class SalesOrderUpdate : FuA, Dk
+	internal class SalesOrderUpdate : QBSalesOrderBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynB order = new ynB();
+			QBSalesOrderComponent order = new QBSalesOrderComponent();
 			order.modify = true;
 			try
 			{
-				Ew(request, order);
-				if (Hu.Fo(request.sw("id")))
+				ConnectComponent(request, order);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the SalesOrder to update is missing.");
+					throw new QBOperationException("The id of the SalesOrder to update is missing.");
 				}
-				order.UF(request.sw("id"));
-				if (request.sw("customername") != null)
+				order.Read(request.GetInput("id"));
+				if (request.GetInput("customername") != null)
 				{
-					order.Uh("CustomerName=" + request.sw("customername"));
+					order.Option("CustomerName=" + request.GetInput("customername"));
 				}
-				if (request.sw("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					order.Uh("CustomerId=" + request.sw("customerid"));
+					order.Option("CustomerId=" + request.GetInput("customerid"));
 				}
-				order.Uh("BillingAddress=" + R(request, "billing", order.k()));
-				order.Uh("ShippingAddress=" + R(request, "shipping", order.lO()));
-				i(request, order);
-				X(request, order);
-				t(request, order);
-				if (Hu.Fo(request.sw("writetofile")))
+				order.Option("BillingAddress=" + MergeAddress(request, "billing", order.GetBillingAddress()));
+				order.Option("ShippingAddress=" + MergeAddress(request, "shipping", order.GetShippingAddress()));
+				SetHeader(request, order);
+				SetLines(request, order);
+				LogRequest(request, order);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					order.Update();
-					U(request, order);
-					D(request, order);
+					SetCustomFields(request, order);
+					ReturnResult(request, order);
 				}
 				else
 				{
-					order.Uh("FullRequest=True");
-					Oj(request, order.lr());
+					order.Option("FullRequest=True");
+					WriteToFile(request, order.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Sales Order in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the SalesOrder to update.' required=true/>");
-			info.du("<input name=customername    desc='The name of the customer of the Sales Order.'/>");
-			info.du("<input name=customerid      desc='The id of the customer of the Sales Order.'/>");
-			info.du("<input name=referencenumber desc='The transaction reference number.'/>");
-			info.du(c());
-			info.du(Fyi.K);
-			info.du(FuA.I);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Sales Order in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the SalesOrder to update.' required=true/>");
+			info.Append("<input name=customername    desc='The name of the customer of the Sales Order.'/>");
+			info.Append("<input name=customerid      desc='The id of the customer of the Sales Order.'/>");
+			info.Append("<input name=referencenumber desc='The transaction reference number.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBSalesOrderBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

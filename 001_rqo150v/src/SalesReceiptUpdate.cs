@@ -7,76 +7,76 @@ namespace rqo150v
 	/// by their behaviors ADD, UPDATE, DELETE, group member lines within their groups) and sends the
 	/// modify request, or writes it to writetofile.
 	/// </summary>
-	internal class SalesReceiptUpdate : Fun, Dk
+	internal class SalesReceiptUpdate : QBSalesReceiptBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			ynH entity = new ynH();
+			QBSalesReceiptComponent entity = new QBSalesReceiptComponent();
 			entity.modify = true;
 			try
 			{
-				El(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectSalesReceipt(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the Sales Receipt to update is missing.");
+					throw new QBOperationException("The id of the Sales Receipt to update is missing.");
 				}
-				entity.Jh(request.sw("id"));
-				if (!Hu.Fo(request.sw("customername")))
+				entity.Read(request.GetInput("id"));
+				if (!InputHelper.IsEmpty(request.GetInput("customername")))
 				{
-					entity.e(request.sw("customername"));
+					entity.SetCustomerName(request.GetInput("customername"));
 				}
-				else if (!Hu.Fo(request.sw("customerid")))
+				else if (!InputHelper.IsEmpty(request.GetInput("customerid")))
 				{
-					entity.J(request.sw("customerid"));
+					entity.SetCustomerId(request.GetInput("customerid"));
 				}
-				entity.p(R(request, "billing", entity.n()));
-				entity.Jk(R(request, "shipping", entity.ng()));
-				this.U(request, entity);
-				this.h(request, entity);
-				this.c(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.SetBillingAddress(MergeAddress(request, "billing", entity.GetBillingAddress()));
+				entity.SetShippingAddress(MergeAddress(request, "shipping", entity.GetShippingAddress()));
+				this.SetHeader(request, entity);
+				this.SetLines(request, entity);
+				this.LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					this.D(request, entity);
-					this.Y(request, entity);
+					this.SetCustomFields(request, entity);
+					this.ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.Jq("FullRequest=True");
-					Oj(request, entity.nX());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a Sales Receipt in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the Sales Receipt to update.' required=true/>");
-			info.du("<input name=customername    desc='Customer name the Sales Receipt is recorded under.'/>");
-			info.du("<input name=customerid      desc='Customer id the Sales Receipt is recorded under.'/>");
-			info.du("<input name=referencenumber desc='Reference number.'/>");
-			info.du("<input name=deleteabsentlines desc='Lists the line collections (salesreceiptlineitems) whose lines not given are deleted.'/>");
-			info.du(J());
-			info.du(Fyi.K);
-			info.du(Fun.bid);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a Sales Receipt in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the Sales Receipt to update.' required=true/>");
+			info.Append("<input name=customername    desc='Customer name the Sales Receipt is recorded under.'/>");
+			info.Append("<input name=customerid      desc='Customer id the Sales Receipt is recorded under.'/>");
+			info.Append("<input name=referencenumber desc='Reference number.'/>");
+			info.Append("<input name=deleteabsentlines desc='Lists the line collections (salesreceiptlineitems) whose lines not given are deleted.'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBSalesReceiptBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

@@ -6,61 +6,61 @@ namespace rqo150v
 	/// Updates a TimeTracking record: reads it by id, applies the inputs in update mode (lines by their
 	/// behaviors ADD, UPDATE, DELETE) and sends the modify request, or writes it to writetofile.
 	/// </summary>
-	internal class TimeTrackingUpdate : Fug, Dk
+	internal class TimeTrackingUpdate : QBTimeTrackingBuilder, IQBOperation
 	{
-		public void K(lF request)
+		public void Run(IScriptContext request)
 		{
-			yno entity = new yno();
+			QBTimeTrackingComponent entity = new QBTimeTrackingComponent();
 			entity.modify = true;
 			try
 			{
-				YW(request, entity);
-				if (Hu.Fo(request.sw("id")))
+				ConnectTimeTracking(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("id")))
 				{
-					throw new Hk("The id of the TimeTracking record to update is missing.");
+					throw new QBOperationException("The id of the TimeTracking record to update is missing.");
 				}
-				entity.HX(request.sw("id"));
-				e(request, entity);
-				c(request, entity);
-				if (Hu.Fo(request.sw("writetofile")))
+				entity.Read(request.GetInput("id"));
+				SetFields(request, entity);
+				LogRequest(request, entity);
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
 					entity.Update();
-					B(request, entity);
-					k(request, entity);
+					SetCustomFields(request, entity);
+					ReturnResult(request, entity);
 				}
 				else
 				{
-					entity.Hm("FullRequest=True");
-					Oj(request, entity.U());
+					entity.Option("FullRequest=True");
+					WriteToFile(request, entity.GetRequestText());
 				}
 			}
 			catch (Exception ex)
 			{
-				throw new Hk(ex);
+				throw new QBOperationException(ex);
 			}
 		}
 
-		public string o()
+		public string GetDescription()
 		{
-			RD info = new RD();
-			info.du("<rsb:info                   desc='Updates a TimeTracking record in QuickBooks.'>");
-			info.du(Fyi.i);
-			info.du(Fyi.bho);
-			info.du(Fyi.h);
-			info.du("<input name=id              desc='The id of the TimeTracking record to update.' required=true/>");
-			info.du("<input name='duration' desc='The duration of time being tracked, as hours:minutes.'/><input name='date' desc='The date of the transaction.'/>" + Fug.P);
-			info.du(Fyi.K);
-			info.du(Fug.L);
-			info.du("</rsb:info>");
+			StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info                   desc='Updates a TimeTracking record in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<input name=id              desc='The id of the TimeTracking record to update.' required=true/>");
+			info.Append("<input name='duration' desc='The duration of time being tracked, as hours:minutes.'/><input name='date' desc='The date of the transaction.'/>" + QBTimeTrackingBuilder.InputInfo);
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBTimeTrackingBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			return info.ToString();
 		}
 
 		/// <summary>
 		/// Mode 1 marks this as an update operation.
 		/// </summary>
-		protected internal override int dM()
+		protected internal override int Mode()
 		{
-			return Hd.aik;
+			return BuilderMode.Update;
 		}
 	}
 }

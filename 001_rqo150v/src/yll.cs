@@ -10,58 +10,58 @@ namespace rqo150v
 	/// (qbAdd + table) or of the operation of that name; a table with neither has the columns its
 	/// statement gives, each a writable string.
 	/// </summary>
-	internal class yll : Dk
+	internal class yll : IQBOperation
 	{
 		private static readonly Regex field = new Regex("<(input|output)\\s+name\\s*=\\s*['\"]?([^'\"\\s/>]+)", RegexOptions.IgnoreCase);
 		private List<string> seen = new List<string>();
 
-		public void K(lF a)
+		public void Run(IScriptContext a)
 		{
-			string table = a.sw("query:table");
-			Dk op;
+			string table = a.GetInput("query:table");
+			IQBOperation op;
 			try
 			{
-				op = QBEntityBase.operations.k("qbAdd" + table);
+				op = QBEntityBase.operations.CreateOperation("qbAdd" + table);
 			}
-			catch (Hk)
+			catch (QBOperationException)
 			{
 				try
 				{
-					op = QBEntityBase.operations.k(table);
+					op = QBEntityBase.operations.CreateOperation(table);
 				}
-				catch (Hk)
+				catch (QBOperationException)
 				{
 					// a table without an operation of its own: the columns the statement gives it (_query's column#)
-					tu query = ((WS)a.sL("language.service")).sd("_query");
-					for (int i = 0; i < query.ds("column"); i++)
+					AttributeItem query = ((ScriptLanguageService)a.GetService("language.service")).GetItem("_query");
+					for (int i = 0; i < query.CountValues("column"); i++)
 					{
-						b(a, query.db("column", i), true, false);
+						b(a, query.GetValueAt("column", i), true, false);
 					}
 					return;
 				}
 			}
-			foreach (Match m in field.Matches(op.o()))
+			foreach (Match m in field.Matches(op.GetDescription()))
 			{
 				b(a, m.Groups[2].Value.TrimEnd('#'), m.Groups[1].Value.ToLower() == "input", m.Groups[2].Value.EndsWith("#"));
 			}
 		}
 
 		// a column: a string, writable when it is an input
-		private void b(lF a, string name, bool input, bool list)
+		private void b(IScriptContext a, string name, bool input, bool list)
 		{
 			if (name == "*" || seen.Contains(name.ToLower()))
 			{
 				return;
 			}
 			seen.Add(name.ToLower());
-			a.su("columnname", name);
-			a.su("datatype", "string");
-			a.su("isreadonly", input ? "false" : "true");
-			a.su("islist", list ? "true" : "false");
-			a.dx();
+			a.SetOutput("columnname", name);
+			a.SetOutput("datatype", "string");
+			a.SetOutput("isreadonly", input ? "false" : "true");
+			a.SetOutput("islist", list ? "true" : "false");
+			a.EmitRow();
 		}
 
-		public string o()
+		public string GetDescription()
 		{
 			return "<rsb:info desc='The columns of a table.'><input name='query:table' desc='The table.' required='true'/><output name='columnname'/><output name='datatype'/><output name='isreadonly'/><output name='islist'/></rsb:info>";
 		}

@@ -4,16 +4,16 @@ namespace rgo150k
 	/// Lists ad-group criteria through the SOAP query call; also implements the row hook below,
 	/// which copies criterion_id into Id.
 	/// </summary>
-	internal class AdGroupCriterionQuery : XEY, qA, JA
+	internal class AdGroupCriterionQuery : AdsQueryOperation, IOperation, IRowHook
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Returns the list of ad group criterion that meet the selector criteria or query.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.QueryInput);
-			sb.kj(AdwordsOpsInfo.AdGroupCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Returns the list of ad group criterion that meet the selector criteria or query.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.QueryInput);
+			sb.Append(AdwordsOpsInfo.AdGroupCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
@@ -21,33 +21,33 @@ namespace rgo150k
 		/// The service name is set on a static field shared by every query class, so it must be
 		/// assigned before the namespace and body are built from it.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			XEY.F = "AdGroupCriterionService";
-			string ssetns = W(execData, "adwords");
-			string soapbody = t(execData, ssetns);
-			string qresult = V(soapbody, ssetns, false, execData);
+			AdsQueryOperation.QueryService = "AdGroupCriterionService";
+			string ssetns = SignIn(execData, "adwords");
+			string soapbody = BuildEnvelope(execData, ssetns);
+			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
 
-			Yq xmldp = new Yq();
+			NameValueTable xmldp = new NameValueTable();
 			// The total entry count is read from the response envelope under its own column name,
 			// separate from the result rows.
-			xmldp.d("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			U(qresult, xmldp, XEY.e, true);
+			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
 		}
 
 		/// <summary>
 		/// Runs per output row: when criterion_id is present it is copied into the Id column, and
 		/// the row is passed on in every case.
 		/// </summary>
-		public void w(ru execData)
+		public void HandleRow(ScriptItem execData)
 		{
-			SM inrow = execData.kl();
-			if (lM.ml(inrow.kq("criterion_id")) == false)
+			AttributeMap inrow = execData.GetRow();
+			if (ValueHelpers.IsEmpty(inrow.Get("criterion_id")) == false)
 			{
-				inrow.kN("Id", inrow.kq("criterion_id"));
+				inrow.Set("Id", inrow.Get("criterion_id"));
 			}
 
-			execData.kX();
+			execData.EmitRow();
 		}
 	}
 

@@ -3,26 +3,26 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the update operation; running it always throws, whatever the input.
 	/// </summary>
-	internal class AdGroupCriterionUpdate : qA
+	internal class AdGroupCriterionUpdate : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Updates an existing ad group criterion.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.AdGroupCriterionUpdateIdInput);
-			sb.kj(AdwordsOpsInfo.AdGroupCriterionInputs);
-			sb.kj(AdwordsOpsInfo.AdGroupCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Updates an existing ad group criterion.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.AdGroupCriterionUpdateIdInput);
+			sb.Append(AdwordsOpsInfo.AdGroupCriterionInputs);
+			sb.Append(AdwordsOpsInfo.AdGroupCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call, so no request is sent.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

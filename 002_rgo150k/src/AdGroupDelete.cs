@@ -3,25 +3,25 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the delete operation for an ad group; running it always throws.
 	/// </summary>
-	internal class AdGroupDelete : qA
+	internal class AdGroupDelete : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Deletes an ad group.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.AdGroupDeleteIdInput);
-			sb.kj(AdwordsOpsInfo.AdGroupOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Deletes an ad group.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.AdGroupDeleteIdInput);
+			sb.Append(AdwordsOpsInfo.AdGroupOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -4,30 +4,30 @@ namespace rgo150k
 	/// Lists ad groups through the SOAP query call; unlike the criterion queries it has no per-row
 	/// hook, so rows pass through unchanged.
 	/// </summary>
-	internal class AdGroupQuery : XEY, qA
+	internal class AdGroupQuery : AdsQueryOperation, IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Returns the list of ad groups that meet the selector criteria or query.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.QueryInput);
-			sb.kj(AdwordsOpsInfo.AdGroupOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Returns the list of ad groups that meet the selector criteria or query.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.QueryInput);
+			sb.Append(AdwordsOpsInfo.AdGroupOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
 			// Set before the calls below because they read the static service name.
-			XEY.F = "AdGroupService";
-			string ssetns = W(execData, "adwords");
-			string soapbody = t(execData, ssetns);
-			string qresult = V(soapbody, ssetns, false, execData);
+			AdsQueryOperation.QueryService = "AdGroupService";
+			string ssetns = SignIn(execData, "adwords");
+			string soapbody = BuildEnvelope(execData, ssetns);
+			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
 
-			Yq xmldp = new Yq();
-			xmldp.d("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			U(qresult, xmldp, XEY.e, true);
+			NameValueTable xmldp = new NameValueTable();
+			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
 		}
 	}
 

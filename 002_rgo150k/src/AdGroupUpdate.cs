@@ -3,26 +3,26 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the ad group update operation; running it always throws.
 	/// </summary>
-	internal class AdGroupUpdate : qA
+	internal class AdGroupUpdate : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Updates an existing ad group.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.AdGroupUpdateIdInput);
-			sb.kj(AdwordsOpsInfo.AdGroupInputs);
-			sb.kj(AdwordsOpsInfo.AdGroupOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Updates an existing ad group.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.AdGroupUpdateIdInput);
+			sb.Append(AdwordsOpsInfo.AdGroupInputs);
+			sb.Append(AdwordsOpsInfo.AdGroupOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -1,12 +1,12 @@
 namespace rgo150k
 {
 	/// <summary>
-	/// Base of the calendar operations (Xn*): each runs one Calendar v3 request through the JSON
-	/// service XGA of a client XIb, taking the inputs the Calendars and CalendarEvents tables hand
+	/// Base of the calendar operations (Calendar*): each runs one Calendar v3 request through the JSON
+	/// service JsonService of a client JsonClient, taking the inputs the Calendars and CalendarEvents tables hand
 	/// it and giving one row per entry. A field is a pair (column, JSON member); a member
 	/// "parent/child" lies in an object.
 	/// </summary>
-	internal abstract class CalendarOperation : qA
+	internal abstract class CalendarOperation : IOperation
 	{
 		protected internal static readonly string[,] CalendarFields = new string[,] { { "Summary", "summary" }, { "Description", "description" }, { "Location", "location" }, { "Timezone", "timeZone" } };
 		protected internal static readonly string[,] ListFields = new string[,] { { "ColorId", "colorId" }, { "Hidden", "hidden" }, { "Selected", "selected" }, { "SummaryOverride", "summaryOverride" } };
@@ -22,58 +22,58 @@ namespace rgo150k
 		protected internal static readonly string[,] AttendeeFields = new string[,] { { "attendeesemail", "email" }, { "attendeesdisplayname", "displayName" }, { "attendeesorganizer", "organizer" }, { "attendeesself", "self" }, { "attendeesresource", "resource" }, { "attendeesoptional", "optional" }, { "attendeesresponsestatus", "responseStatus" }, { "attendeescomment", "comment" }, { "attendeesadditionalguests", "additionalGuests" } };
 		protected internal static readonly string[,] OverrideFields = new string[,] { { "remindersoverridesmethod", "method" }, { "remindersoverridesminutes", "minutes" } };
 
-		public abstract string M();
+		public abstract string Describe();
 
-		public abstract void N(ru item);
+		public abstract void Run(ScriptItem item);
 
 		/// <summary>
 		/// The JSON service of a new client, signed in with the item's access token, on the URL
-		/// XGO.BaseUrl + "/calendar/v3" + path.
+		/// DriveClient.BaseUrl + "/calendar/v3" + path.
 		/// </summary>
-		protected internal static XGA Connect(ru item, string path)
+		protected internal static JsonService Connect(ScriptItem item, string path)
 		{
-			string token = item.EU("authtoken");
-			if (lM.ml(token))
+			string token = item.GetInput("authtoken");
+			if (ValueHelpers.IsEmpty(token))
 			{
-				throw XEC.d("Google Calendar Exception", "You must supply the OAuthAccessToken.");
+				throw DriveMessages.Error("Google Calendar Exception", "You must supply the OAuthAccessToken.");
 			}
-			XIb client = new XIb(null, null);
-			client.m.Add(client.T);
-			client.F("Bearer " + token);
-			client.Nj(lM.L(item.EU("Timeout"), 60));
-			client.T.g(XGO.BaseUrl + "/calendar/v3" + path);
-			return client.T;
+			JsonClient client = new JsonClient(null, null);
+			client.services.Add(client.defaultService);
+			client.SetAuthorization("Bearer " + token);
+			client.SetTimeout(ValueHelpers.ToIntOrDefault(item.GetInput("Timeout"), 60));
+			client.defaultService.SetBaseUrl(DriveClient.BaseUrl + "/calendar/v3" + path);
+			return client.defaultService;
 		}
 
 		/// <summary>
 		/// The path of the item's calendar, e.g. "/calendars/a%40b.c".
 		/// </summary>
-		protected internal static string Calendar(ru item)
+		protected internal static string Calendar(ScriptItem item)
 		{
-			if (lM.ml(item.EU("CalendarId")))
+			if (ValueHelpers.IsEmpty(item.GetInput("CalendarId")))
 			{
-				throw XAD.I("CalendarEventsException", "You must specify the CalendarId.");
+				throw TableErrors.Create("CalendarEventsException", "You must specify the CalendarId.");
 			}
-			return "/calendars/" + lM.mC(item.EU("CalendarId"));
+			return "/calendars/" + ValueHelpers.UrlEncode(item.GetInput("CalendarId"));
 		}
 
-		protected internal static string Id(ru item, string table)
+		protected internal static string Id(ScriptItem item, string table)
 		{
-			if (lM.ml(item.EU("Id")))
+			if (ValueHelpers.IsEmpty(item.GetInput("Id")))
 			{
-				throw XAD.I(table + "Exception", "You must specify the Id.");
+				throw TableErrors.Create(table + "Exception", "You must specify the Id.");
 			}
-			return item.EU("Id");
+			return item.GetInput("Id");
 		}
 
 		/// <summary>
 		/// Clears the entry of the service and writes the fields the inputs give into it.
 		/// </summary>
-		protected internal static void Write(XGA service, SM input, string[,] fields)
+		protected internal static void Write(JsonService service, AttributeMap input, string[,] fields)
 		{
 			for (int i = 0; i < fields.GetLength(0); i++)
 			{
-				string value = input.kq(fields[i, 0]);
+				string value = input.Get(fields[i, 0]);
 				if (value == null)
 				{
 					continue;
@@ -81,24 +81,24 @@ namespace rgo150k
 				string[] path = fields[i, 1].Split('/');
 				if (path.Length == 1)
 				{
-					service.Q(path[0], value, true);
+					service.SetValue(path[0], value, true);
 				}
 				else
 				{
-					service.m(path[0], path[1], value, true);
+					service.SetValue(path[0], path[1], value, true);
 				}
 			}
 		}
 
-		protected internal static void Read(XGA service, ru item, string[,] fields)
+		protected internal static void Read(JsonService service, ScriptItem item, string[,] fields)
 		{
 			for (int i = 0; i < fields.GetLength(0); i++)
 			{
 				string[] path = fields[i, 1].Split('/');
-				string value = path.Length == 1 ? service.ph(path[0]) : service.A(path[0], path[1]);
-				if (!lM.ml(value))
+				string value = path.Length == 1 ? service.GetValue(path[0]) : service.GetValue(path[0], path[1]);
+				if (!ValueHelpers.IsEmpty(value))
 				{
-					item.Ej(fields[i, 0], value);
+					item.SetOutput(fields[i, 0], value);
 				}
 			}
 		}
@@ -106,45 +106,45 @@ namespace rgo150k
 		/// <summary>
 		/// Replaces the array with one object per index of the inputs' indexed values.
 		/// </summary>
-		protected internal static void WriteList(XGJ list, SM input, string[,] fields)
+		protected internal static void WriteList(JsonElement list, AttributeMap input, string[,] fields)
 		{
-			list.B(1);
-			list.Y();
+			list.SetKind(1);
+			list.ClearChildren();
 			int count = 0;
 			for (int i = 0; i < fields.GetLength(0); i++)
 			{
-				count = System.Math.Max(count, input.kE(fields[i, 0]));
+				count = System.Math.Max(count, input.Count(fields[i, 0]));
 			}
 			for (int row = 0; row < count; row++)
 			{
-				XGJ entry = new XGJ();
-				entry.B(2);
+				JsonElement entry = new JsonElement();
+				entry.SetKind(2);
 				for (int i = 0; i < fields.GetLength(0); i++)
 				{
-					if (!lM.ml(input.ko(fields[i, 0], row)))
+					if (!ValueHelpers.IsEmpty(input.GetAt(fields[i, 0], row)))
 					{
-						entry.m(fields[i, 1], input.ko(fields[i, 0], row));
+						entry.AddChild(fields[i, 1], input.GetAt(fields[i, 0], row));
 					}
 				}
-				list.I(entry);
+				list.AddChild(entry);
 			}
 		}
 
 		/// <summary>
 		/// Gives each object of the array as the index-th value of the fields' columns.
 		/// </summary>
-		protected internal static void ReadList(XGJ list, ru item, string[,] fields)
+		protected internal static void ReadList(JsonElement list, ScriptItem item, string[,] fields)
 		{
-			for (int row = 0; list != null && row < list.Q(); row++)
+			for (int row = 0; list != null && row < list.GetChildCount(); row++)
 			{
-				XGJ entry = list.d(row);
-				for (int member = 0; member < entry.Q(); member++)
+				JsonElement entry = list.GetChild(row);
+				for (int member = 0; member < entry.GetChildCount(); member++)
 				{
 					for (int i = 0; i < fields.GetLength(0); i++)
 					{
-						if (entry.d(member).r() == fields[i, 1])
+						if (entry.GetChild(member).GetName() == fields[i, 1])
 						{
-							item.kl().D(fields[i, 0], entry.d(member).J(), row);
+							item.GetRow().SetAt(fields[i, 0], entry.GetChild(member).GetValue(), row);
 						}
 					}
 				}
@@ -154,100 +154,100 @@ namespace rgo150k
 		/// <summary>
 		/// Writes the list fields of a calendar list entry and, when given, its default reminders.
 		/// </summary>
-		protected internal static void WriteListEntry(XGA service, SM input)
+		protected internal static void WriteListEntry(JsonService service, AttributeMap input)
 		{
 			Write(service, input, ListFields);
-			if (input.kE("remindersmethod") > 0)
+			if (input.Count("remindersmethod") > 0)
 			{
-				WriteList(service.W("defaultReminders", true), input, ReminderFields);
+				WriteList(service.FindElement("defaultReminders", true), input, ReminderFields);
 			}
 		}
 
-		protected internal static void EmitListEntry(XGA service, ru item)
+		protected internal static void EmitListEntry(JsonService service, ScriptItem item)
 		{
 			Read(service, item, ListOutputs);
-			ReadList(service.pg("defaultReminders"), item, ReminderFields);
-			item.kX();
+			ReadList(service.FindElement("defaultReminders"), item, ReminderFields);
+			item.EmitRow();
 		}
 
-		protected internal static void EmitCalendar(XGA service, ru item)
+		protected internal static void EmitCalendar(JsonService service, ScriptItem item)
 		{
-			item.Ej("Id", service.ph("id"));
+			item.SetOutput("Id", service.GetValue("id"));
 			Read(service, item, CalendarFields);
-			item.Ej("ETag", service.ph("etag"));
-			item.kX();
+			item.SetOutput("ETag", service.GetValue("etag"));
+			item.EmitRow();
 		}
 
 		/// <summary>
 		/// Writes an event: its fields, recurrence, attendees, reminder overrides and gadget preferences.
 		/// </summary>
-		protected internal static void WriteEvent(XGA service, SM input)
+		protected internal static void WriteEvent(JsonService service, AttributeMap input)
 		{
 			Write(service, input, EventFields);
-			if (input.kE("recurrence") > 0)
+			if (input.Count("recurrence") > 0)
 			{
-				XGJ list = service.W("recurrence", true);
-				list.B(1);
-				list.Y();
-				for (int i = 0; i < input.kE("recurrence"); i++)
+				JsonElement list = service.FindElement("recurrence", true);
+				list.SetKind(1);
+				list.ClearChildren();
+				for (int i = 0; i < input.Count("recurrence"); i++)
 				{
-					XGJ rule = new XGJ();
-					rule.A(input.ko("recurrence", i));
-					list.I(rule);
+					JsonElement rule = new JsonElement();
+					rule.SetValue(input.GetAt("recurrence", i));
+					list.AddChild(rule);
 				}
 			}
-			if (input.kE("attendeesemail") > 0)
+			if (input.Count("attendeesemail") > 0)
 			{
-				WriteList(service.W("attendees", true), input, AttendeeFields);
+				WriteList(service.FindElement("attendees", true), input, AttendeeFields);
 			}
-			if (input.kE("remindersoverridesmethod") > 0)
+			if (input.Count("remindersoverridesmethod") > 0)
 			{
-				service.m("reminders", "useDefault", "false", true);
-				WriteList(service.W(service.pg("reminders"), "overrides", true), input, OverrideFields);
+				service.SetValue("reminders", "useDefault", "false", true);
+				WriteList(service.FindChild(service.FindElement("reminders"), "overrides", true), input, OverrideFields);
 			}
-			if (input.kE("gadgetpreferenceskey") > 0)
+			if (input.Count("gadgetpreferenceskey") > 0)
 			{
-				XGJ preferences = service.W(service.W("gadget", true), "preferences", true);
-				preferences.B(2);
-				preferences.Y();
-				for (int i = 0; i < input.kE("gadgetpreferenceskey"); i++)
+				JsonElement preferences = service.FindChild(service.FindElement("gadget", true), "preferences", true);
+				preferences.SetKind(2);
+				preferences.ClearChildren();
+				for (int i = 0; i < input.Count("gadgetpreferenceskey"); i++)
 				{
-					preferences.m(input.ko("gadgetpreferenceskey", i), input.ko("gadgetpreferencesvalue", i));
+					preferences.AddChild(input.GetAt("gadgetpreferenceskey", i), input.GetAt("gadgetpreferencesvalue", i));
 				}
 			}
 		}
 
-		protected internal static void EmitEvent(XGA service, ru item)
+		protected internal static void EmitEvent(JsonService service, ScriptItem item)
 		{
 			Read(service, item, EventOutputs);
 			Read(service, item, EventFields);
-			XGJ recurrence = service.pg("recurrence");
-			for (int i = 0; recurrence != null && i < recurrence.Q(); i++)
+			JsonElement recurrence = service.FindElement("recurrence");
+			for (int i = 0; recurrence != null && i < recurrence.GetChildCount(); i++)
 			{
-				item.kl().D("recurrence", recurrence.d(i).J(), i);
+				item.GetRow().SetAt("recurrence", recurrence.GetChild(i).GetValue(), i);
 			}
-			ReadList(service.pg("attendees"), item, AttendeeFields);
-			ReadList(service.t(service.pg("reminders"), "overrides"), item, OverrideFields);
-			XGJ preferences = service.t(service.pg("gadget"), "preferences");
-			for (int i = 0; preferences != null && i < preferences.Q(); i++)
+			ReadList(service.FindElement("attendees"), item, AttendeeFields);
+			ReadList(service.FindChild(service.FindElement("reminders"), "overrides"), item, OverrideFields);
+			JsonElement preferences = service.FindChild(service.FindElement("gadget"), "preferences");
+			for (int i = 0; preferences != null && i < preferences.GetChildCount(); i++)
 			{
-				item.kl().D("gadgetpreferenceskey", preferences.d(i).r(), i);
-				item.kl().D("gadgetpreferencesvalue", preferences.d(i).J(), i);
+				item.GetRow().SetAt("gadgetpreferenceskey", preferences.GetChild(i).GetName(), i);
+				item.GetRow().SetAt("gadgetpreferencesvalue", preferences.GetChild(i).GetValue(), i);
 			}
-			item.kX();
+			item.EmitRow();
 		}
 
 		/// <summary>
 		/// One row per entry of the page listed; the last one carries the token of the next page.
 		/// </summary>
-		protected internal static void EmitPage(XGA service, ru item, bool events)
+		protected internal static void EmitPage(JsonService service, ScriptItem item, bool events)
 		{
-			for (int i = 0; i < service.C(); i++)
+			for (int i = 0; i < service.GetEntryCount(); i++)
 			{
-				service.lf(i, false);
-				if (i == service.C() - 1 && !lM.ml(service.W()))
+				service.SelectEntry(i, false);
+				if (i == service.GetEntryCount() - 1 && !ValueHelpers.IsEmpty(service.GetNextPageToken()))
 				{
-					item.Ej("nextpagetoken", service.W());
+					item.SetOutput("nextpagetoken", service.GetNextPageToken());
 				}
 				if (events)
 				{
@@ -263,13 +263,13 @@ namespace rgo150k
 		/// <summary>
 		/// The query parameter name=value when the input has a value.
 		/// </summary>
-		protected internal static void Parameter(XYn parameters, string name, string value)
+		protected internal static void Parameter(ObjectList parameters, string name, string value)
 		{
-			if (!lM.ml(value))
+			if (!ValueHelpers.IsEmpty(value))
 			{
-				XGk parameter = new XGk();
-				parameter.g(name);
-				parameter.H(value);
+				QueryParameter parameter = new QueryParameter();
+				parameter.SetName(name);
+				parameter.SetValue(value);
 				parameters.Add(parameter);
 			}
 		}

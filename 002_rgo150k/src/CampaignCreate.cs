@@ -4,26 +4,26 @@ namespace rgo150k
 	/// Describes the campaign create operation, where a bidding strategy input is required. Running
 	/// it always throws.
 	/// </summary>
-	internal class CampaignCreate : qA
+	internal class CampaignCreate : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Creates a new campaign.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.CampaignBiddingStrategyInput);
-			sb.kj(AdwordsOpsInfo.CampaignInputs);
-			sb.kj(AdwordsOpsInfo.CampaignOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Creates a new campaign.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.CampaignBiddingStrategyInput);
+			sb.Append(AdwordsOpsInfo.CampaignInputs);
+			sb.Append(AdwordsOpsInfo.CampaignOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

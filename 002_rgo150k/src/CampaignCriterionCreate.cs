@@ -3,26 +3,26 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the campaign criterion create operation; running it always throws.
 	/// </summary>
-	internal class CampaignCriterionCreate : qA
+	internal class CampaignCriterionCreate : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Creates a new campaign criterion.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionCreateInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Creates a new campaign criterion.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionCreateInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -3,25 +3,25 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the delete operation, keyed by criterion_id. Running it always throws.
 	/// </summary>
-	internal class CampaignCriterionDelete : qA
+	internal class CampaignCriterionDelete : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Deletes a campaign criterion.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionDeleteIdInput);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Deletes a campaign criterion.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionDeleteIdInput);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -4,44 +4,44 @@ namespace rgo150k
 	/// Lists campaign criteria through the SOAP query call, and implements the same criterion_id to
 	/// Id row hook as the ad group criterion query.
 	/// </summary>
-	internal class CampaignCriterionQuery : XEY, qA, JA
+	internal class CampaignCriterionQuery : AdsQueryOperation, IOperation, IRowHook
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Returns the list of campaign criterion that meet the selector criteria or query.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.QueryInput);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Returns the list of campaign criterion that meet the selector criteria or query.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.QueryInput);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
 			// Must be set first, because the calls below read the static service name.
-			XEY.F = "CampaignCriterionService";
-			string ssetns = W(execData, "adwords");
-			string soapbody = t(execData, ssetns);
-			string qresult = V(soapbody, ssetns, false, execData);
+			AdsQueryOperation.QueryService = "CampaignCriterionService";
+			string ssetns = SignIn(execData, "adwords");
+			string soapbody = BuildEnvelope(execData, ssetns);
+			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
 
-			Yq xmldp = new Yq();
-			xmldp.d("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			U(qresult, xmldp, XEY.e, true);
+			NameValueTable xmldp = new NameValueTable();
+			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
 		}
 
 		/// <summary>
 		/// Copies criterion_id into Id only when it is present; the row is passed on either way.
 		/// </summary>
-		public void w(ru execData)
+		public void HandleRow(ScriptItem execData)
 		{
-			SM inrow = execData.kl();
-			if (lM.ml(inrow.kq("criterion_id")) == false)
+			AttributeMap inrow = execData.GetRow();
+			if (ValueHelpers.IsEmpty(inrow.Get("criterion_id")) == false)
 			{
-				inrow.kN("Id", inrow.kq("criterion_id"));
+				inrow.Set("Id", inrow.Get("criterion_id"));
 			}
 
-			execData.kX();
+			execData.EmitRow();
 		}
 	}
 

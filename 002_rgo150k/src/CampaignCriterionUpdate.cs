@@ -3,26 +3,26 @@ namespace rgo150k
 	/// <summary>
 	/// Describes the campaign criterion update operation; running it always throws.
 	/// </summary>
-	internal class CampaignCriterionUpdate : qA
+	internal class CampaignCriterionUpdate : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Updates an existing campaign criterion.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionUpdateIdInput);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionInputs);
-			sb.kj(AdwordsOpsInfo.CampaignCriterionOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Updates an existing campaign criterion.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionUpdateIdInput);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionInputs);
+			sb.Append(AdwordsOpsInfo.CampaignCriterionOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -4,25 +4,25 @@ namespace rgo150k
 	/// Describes the campaign delete operation, which requires campaign_id. Running it always
 	/// throws.
 	/// </summary>
-	internal class CampaignDelete : qA
+	internal class CampaignDelete : IOperation
 	{
-		public string M()
+		public string Describe()
 		{
-			Yf sb = new Yf();
-			sb.kj("<rsb:info desc='Deletes a campaign.'>");
-			sb.kj(AdwordsOpsInfo.CommonInputs);
-			sb.kj(AdwordsOpsInfo.CampaignIdInput);
-			sb.kj(AdwordsOpsInfo.CampaignOutputs);
-			sb.kj("</rsb:info>");
+			TextBuilder sb = new TextBuilder();
+			sb.Append("<rsb:info desc='Deletes a campaign.'>");
+			sb.Append(AdwordsOpsInfo.CommonInputs);
+			sb.Append(AdwordsOpsInfo.CampaignIdInput);
+			sb.Append(AdwordsOpsInfo.CampaignOutputs);
+			sb.Append("</rsb:info>");
 			return sb.ToString();
 		}
 
 		/// <summary>
 		/// Throws on every call.
 		/// </summary>
-		public void N(ru execData)
+		public void Run(ScriptItem execData)
 		{
-			throw new lp("Not supported yet.");
+			throw new EngineException("Not supported yet.");
 		}
 	}
 

@@ -5,62 +5,62 @@ namespace rgo150k
 {
 	/// <summary>
 	/// Base of the contact group operations (XJ*): each sends one request of the contact groups
-	/// feed (GData 3.0, Atom entries) through a feed client XIM and gives one row per entry: Id,
+	/// feed (GData 3.0, Atom entries) through a feed client FeedClient and gives one row per entry: Id,
 	/// Title, Content, Updated, SystemGroup, ETag, selflink and editlink; a listed page's last row
 	/// also has nextindex, the start index of the next page.
 	/// </summary>
-	internal abstract class ContactGroupOperation : qA
+	internal abstract class ContactGroupOperation : IOperation
 	{
 		private const string Atom = "http://www.w3.org/2005/Atom";
 
-		public abstract string M();
+		public abstract string Describe();
 
-		public abstract void N(ru item);
+		public abstract void Run(ScriptItem item);
 
 		/// <summary>
 		/// The contact groups feed of the user the connection's Email names, or of the signed-in user.
 		/// </summary>
-		protected internal static string FeedUrl(ru item)
+		protected internal static string FeedUrl(ScriptItem item)
 		{
-			return XGO.BaseUrl + "/m8/feeds/groups/" + (lM.ml(item.EU("email")) ? "default" : lM.mC(item.EU("email"))) + "/full";
+			return DriveClient.BaseUrl + "/m8/feeds/groups/" + (ValueHelpers.IsEmpty(item.GetInput("email")) ? "default" : ValueHelpers.UrlEncode(item.GetInput("email"))) + "/full";
 		}
 
 		/// <summary>
 		/// The entry URL the input names; a bare group id is taken as one of the feed.
 		/// </summary>
-		protected internal static string EntryUrl(ru item, string name)
+		protected internal static string EntryUrl(ScriptItem item, string name)
 		{
-			string link = item.EU(name);
-			if (lM.ml(link))
+			string link = item.GetInput(name);
+			if (ValueHelpers.IsEmpty(link))
 			{
-				throw XAD.I("ContactGroupsException", "You must specify the Id of the contact group.");
+				throw TableErrors.Create("ContactGroupsException", "You must specify the Id of the contact group.");
 			}
-			return link.StartsWith("http") ? link : FeedUrl(item) + "/" + lM.mC(link);
+			return link.StartsWith("http") ? link : FeedUrl(item) + "/" + ValueHelpers.UrlEncode(link);
 		}
 
 		/// <summary>
 		/// Sends the request (mode 1 GET, 2 POST, 5 PUT, 6 DELETE) and gives the reply; a refused
 		/// request is an error with the reply's text.
 		/// </summary>
-		protected internal static XmlDocument Send(ru item, string url, int mode, string body)
+		protected internal static XmlDocument Send(ScriptItem item, string url, int mode, string body)
 		{
-			string token = item.EU("authtoken");
-			if (lM.ml(token))
+			string token = item.GetInput("authtoken");
+			if (ValueHelpers.IsEmpty(token))
 			{
-				throw XEC.d("Google Contacts Exception", "You must supply the OAuthAccessToken.");
+				throw DriveMessages.Error("Google Contacts Exception", "You must supply the OAuthAccessToken.");
 			}
 			Feed feed = new Feed();
-			feed.H("Bearer " + token);
-			feed.Nj(lM.L(item.EU("Timeout"), 60));
-			feed.T.Q("application/atom+xml");
-			feed.J("GData-Version: 3.0\r\nIf-Match: *\r\n");
-			feed.p(url, 4, mode, body);
-			vXI reply = new vXI();
-			feed.m(reply);
+			feed.SetAuthorization("Bearer " + token);
+			feed.SetTimeout(ValueHelpers.ToIntOrDefault(item.GetInput("Timeout"), 60));
+			feed.requestContentType.SetText("application/atom+xml");
+			feed.SetRequestHeaders("GData-Version: 3.0\r\nIf-Match: *\r\n");
+			feed.Submit(url, 4, mode, body);
+			TextBuffer reply = new TextBuffer();
+			feed.ReadResponseText(reply);
 			XmlDocument document = new XmlDocument();
-			if (reply.n() > 0)
+			if (reply.GetLength() > 0)
 			{
-				document.LoadXml(reply.J());
+				document.LoadXml(reply.GetText());
 			}
 			return document;
 		}
@@ -68,16 +68,16 @@ namespace rgo150k
 		/// <summary>
 		/// An Atom entry of a group with the title and content the inputs give.
 		/// </summary>
-		protected internal static string Entry(ru item)
+		protected internal static string Entry(ScriptItem item)
 		{
 			string entry = "<entry xmlns='" + Atom + "'><category scheme='http://schemas.google.com/g/2005#kind' term='http://schemas.google.com/contact/2008#group'/>";
-			if (item.EU("Title") != null)
+			if (item.GetInput("Title") != null)
 			{
-				entry += "<title>" + SecurityElement.Escape(item.EU("Title")) + "</title>";
+				entry += "<title>" + SecurityElement.Escape(item.GetInput("Title")) + "</title>";
 			}
-			if (item.EU("Content") != null)
+			if (item.GetInput("Content") != null)
 			{
-				entry += "<content>" + SecurityElement.Escape(item.EU("Content")) + "</content>";
+				entry += "<content>" + SecurityElement.Escape(item.GetInput("Content")) + "</content>";
 			}
 			return entry + "</entry>";
 		}
@@ -85,7 +85,7 @@ namespace rgo150k
 		/// <summary>
 		/// One row per entry of the reply, a feed or a single entry.
 		/// </summary>
-		protected internal static void Emit(XmlDocument reply, ru item)
+		protected internal static void Emit(XmlDocument reply, ScriptItem item)
 		{
 			XmlNamespaceManager ns = new XmlNamespaceManager(reply.NameTable);
 			ns.AddNamespace("a", Atom);
@@ -107,38 +107,38 @@ namespace rgo150k
 				if (i == entries.Count - 1 && next != null)
 				{
 					int start = next.Value.IndexOf("start-index=");
-					item.Ej("nextindex", lM.mN(start < 0 ? 0 : lM.mG(next.Value.Substring(start + 12).Split('&')[0])));
+					item.SetOutput("nextindex", ValueHelpers.FormatInt(start < 0 ? 0 : ValueHelpers.ToInt(next.Value.Substring(start + 12).Split('&')[0])));
 				}
-				item.kX();
+				item.EmitRow();
 			}
 		}
 
-		private static void Put(ru item, string name, XmlNode node)
+		private static void Put(ScriptItem item, string name, XmlNode node)
 		{
 			if (node != null)
 			{
-				item.Ej(name, node.InnerText);
+				item.SetOutput(name, node.InnerText);
 			}
 		}
 
 		/// <summary>
 		/// The feed client: a failed request is raised with the text the service replied.
 		/// </summary>
-		private sealed class Feed : XIM
+		private sealed class Feed : FeedClient
 		{
 			public Feed() : base(null, null)
 			{
 			}
 
-			protected internal override void lc(Xln error, bool notify)
+			protected internal override void HandleResponse(ComponentException error, bool notify)
 			{
 				if (error == null)
 				{
 					return;
 				}
-				vXI reply = new vXI();
-				m(reply);
-				throw new Xln(605, reply.n() > 0 ? reply.J() : error.Message);
+				TextBuffer reply = new TextBuffer();
+				ReadResponseText(reply);
+				throw new ComponentException(605, reply.GetLength() > 0 ? reply.GetText() : error.Message);
 			}
 		}
 	}

@@ -1,10 +1,10 @@
 using System;
 namespace rgo150k {
   using System.IO;
-  internal abstract class HttpTransportBase : XTI {
-    protected internal ru settings;
+  internal abstract class HttpTransportBase : Transport {
+    protected internal ScriptItem settings;
     protected internal string url = null;
-    protected internal Yq headers = new Yq();
+    protected internal NameValueTable headers = new NameValueTable();
     protected internal string[] headerNames = null;
     protected internal string[] headerValues = null;
     protected internal string[] internalConfig = null;
@@ -27,7 +27,7 @@ namespace rgo150k {
     protected internal string firewallUser = null;
     protected internal string firewallPassword = null;
     protected internal string firewallType = null;
-    protected internal Yq cookies = new Yq();
+    protected internal NameValueTable cookies = new NameValueTable();
     protected internal int timeout = 60;
     protected internal string contentType = null;
     protected internal string postData = null;
@@ -36,11 +36,11 @@ namespace rgo150k {
     protected internal string responseBody = null;
     protected internal byte[] requestData = null;
     protected internal bool followRedirects = true;
-    protected internal Yq responseHeaders = new Yq();
-    protected internal Yq responseCookies = new Yq();
+    protected internal NameValueTable responseHeaders = new NameValueTable();
+    protected internal NameValueTable responseCookies = new NameValueTable();
     protected internal byte[] responseData = new byte[0];
     protected internal byte[] responseHeaderData = new byte[0];
-    protected internal Yq formFields = new Yq();
+    protected internal NameValueTable formFields = new NameValueTable();
     protected internal string uploadFile = null;
     protected internal byte[] uploadData = null;
     protected internal string httpVersion = "1.1";
@@ -52,7 +52,7 @@ namespace rgo150k {
     protected internal string responseCode = "";
     protected internal string responseDescription = "";
     protected internal string location = null;
-    protected internal XAZ handler = null;
+    protected internal ITransportHandler handler = null;
     protected internal string logFile = null;
     protected internal int verbosity = 1;
     protected internal string connectionId = null;
@@ -62,7 +62,7 @@ namespace rgo150k {
     public HttpTransportBase() {
     }
 
-    public HttpTransportBase(ru properties) {
+    public HttpTransportBase(ScriptItem properties) {
       settings=properties;
       Initialize(properties);
       return;
@@ -71,145 +71,145 @@ namespace rgo150k {
     // Constructs a string with (key,value) pairs formatted
     // similar to the way an HTTP Post is formatted.
     // e.g. field1=value&field2=value2
-    protected internal string BuildQueryString(Yq fields) {
-      Yf builder=new Yf();
-      YO keys=fields.g();
-      for(; keys.kG(); ) {
-        string key=(string)keys.kU();
-        if(builder.Y() > 0) {
-          builder.kj("&");
+    protected internal string BuildQueryString(NameValueTable fields) {
+      TextBuilder builder=new TextBuilder();
+      KeyEnumerator keys=fields.EnumerateKeys();
+      for(; keys.MoveNext(); ) {
+        string key=(string)keys.CurrentKey();
+        if(builder.Length() > 0) {
+          builder.Append("&");
         }
-        builder.kj(key);
-        builder.kj("=");
-        builder.kj(rgo150k.lM.mC((string)fields.g(key)));
+        builder.Append(key);
+        builder.Append("=");
+        builder.Append(rgo150k.ValueHelpers.UrlEncode((string)fields.Get(key)));
       }
       return builder.ToString();
     }
     
     protected internal abstract void SendRequest();
     
-    protected internal void Initialize(ru properties) {
+    protected internal void Initialize(ScriptItem properties) {
       settings=properties;
-      url=properties.EU("url");
+      url=properties.GetInput("url");
       if((url != null) && !(url.ToLower().StartsWith("http://")) && !(url.ToLower().StartsWith("https://"))) {
-        throw XTu.g("HttpException","The url must begin with http:// or https://");
+        throw TransportErrors.Create("HttpException","The url must begin with http:// or https://");
       }
-      user=properties.EU("user");
-      password=properties.EU("password");
-      authScheme=properties.EU("");
-      kerberosSpn=properties.EU("kerberosspn");
-      kerberosRealm=properties.EU("kerberosrealm");
-      this.kerberosKdc=properties.EU("kerberoskdc");
-      string[] cookieKeys=settings.kk().kk("cookie:*");
+      user=properties.GetInput("user");
+      password=properties.GetInput("password");
+      authScheme=properties.GetInput("");
+      kerberosSpn=properties.GetInput("kerberosspn");
+      kerberosRealm=properties.GetInput("kerberosrealm");
+      this.kerberosKdc=properties.GetInput("kerberoskdc");
+      string[] cookieKeys=settings.GetInputs().NamesLike("cookie:*");
       if(cookieKeys != null) {
         int index=0;
         for(; index < cookieKeys.Length; index++) {
           string cookieKey=cookieKeys[index];
-          this.cookies.d(YY.Q(cookieKey,7),settings.EU(cookieKey));
+          this.cookies.Put(StringHelpers.Rest(cookieKey,7),settings.GetInput(cookieKey));
         }
       }
-      if(properties.ED("internalconfig") > 0) {
-        int count=properties.kk().kE("internalconfig");
+      if(properties.GetInputCount("internalconfig") > 0) {
+        int count=properties.GetInputs().Count("internalconfig");
         internalConfig=new string[count];
         int index=0;
         for(; index < count; index++) {
-          internalConfig[index]=properties.Eb("internalconfig",index);
+          internalConfig[index]=properties.GetInputAt("internalconfig",index);
         }
       }
-      recordToFile=properties.EU("recordtofile");
-      if(properties.ED("header:name") > 0) {
-        int nameCount=properties.kk().kE("header:name");
-        int valueCount=properties.ED("header:value");
+      recordToFile=properties.GetInput("recordtofile");
+      if(properties.GetInputCount("header:name") > 0) {
+        int nameCount=properties.GetInputs().Count("header:name");
+        int valueCount=properties.GetInputCount("header:value");
         if(nameCount != valueCount) {
-          throw new lp("Mismatch between header:name and header:value parameters");
+          throw new EngineException("Mismatch between header:name and header:value parameters");
         }
         headerNames=new string[nameCount];
         this.headerValues=new string[valueCount];
         int index=0;
         for(; index < nameCount; index++) {
-          string headerName=properties.Eb("header:name",index);
-          string headerValue=properties.Eb("header:value",index);
+          string headerName=properties.GetInputAt("header:name",index);
+          string headerValue=properties.GetInputAt("header:value",index);
           headerNames[index]=headerName;
           this.headerValues[index]=headerValue;
-          headers.d(headerName,headerValue);
+          headers.Put(headerName,headerValue);
         }
       }
-      string timeoutValue=properties.EU("timeout");
-      if(!(rgo150k.lM.ml(timeoutValue))) {
-        timeout=rgo150k.lM.u(properties,"timeout","http");
+      string timeoutValue=properties.GetInput("timeout");
+      if(!(rgo150k.ValueHelpers.IsEmpty(timeoutValue))) {
+        timeout=rgo150k.ValueHelpers.GetIntInput(properties,"timeout","http");
       }
-      proxyServer=properties.EU("proxy_server");
-      proxyAuto=properties.EU("proxy_auto");
-      if(rgo150k.lM.ml(proxyAuto)) {
+      proxyServer=properties.GetInput("proxy_server");
+      proxyAuto=properties.GetInput("proxy_auto");
+      if(rgo150k.ValueHelpers.IsEmpty(proxyAuto)) {
         proxyAuto="false";
       }
       else {
         proxyAuto=proxyAuto.ToLower();
       }
-      if(!(rgo150k.lM.ml(proxyServer)) && !(proxyAuto.Equals("true"))) {
-        proxyPort=rgo150k.lM.u(properties,"proxy_port","http");
-        proxyUser=properties.EU("proxy_user");
-        proxyPassword=properties.EU("proxy_password");
-        proxyAuthToken=properties.EU("proxy_authtoken");
-        this.proxyAuthScheme=properties.EU("");
-        string sslType=properties.EU("proxy_ssltype");
+      if(!(rgo150k.ValueHelpers.IsEmpty(proxyServer)) && !(proxyAuto.Equals("true"))) {
+        proxyPort=rgo150k.ValueHelpers.GetIntInput(properties,"proxy_port","http");
+        proxyUser=properties.GetInput("proxy_user");
+        proxyPassword=properties.GetInput("proxy_password");
+        proxyAuthToken=properties.GetInput("proxy_authtoken");
+        this.proxyAuthScheme=properties.GetInput("");
+        string sslType=properties.GetInput("proxy_ssltype");
         if(sslType != null) {
           proxySslType=sslType;
         }
       }
-      string firewall=properties.EU("firewall_server");
+      string firewall=properties.GetInput("firewall_server");
       SetFirewallServer(firewall);
-      if(!(rgo150k.lM.ml(firewall))) {
-        this.SetFirewallPort(rgo150k.lM.u(properties,"firewall_port","http"));
-        SetFirewallUser(properties.EU("firewall_user"));
-        this.SetFirewallPassword(properties.EU("firewall_password"));
-        SetFirewallType(properties.EU("firewall_type"));
+      if(!(rgo150k.ValueHelpers.IsEmpty(firewall))) {
+        this.SetFirewallPort(rgo150k.ValueHelpers.GetIntInput(properties,"firewall_port","http"));
+        SetFirewallUser(properties.GetInput("firewall_user"));
+        this.SetFirewallPassword(properties.GetInput("firewall_password"));
+        SetFirewallType(properties.GetInput("firewall_type"));
       }
-      method=properties.EU("method");
-      string redirects=properties.EU("followredirects");
-      if(rgo150k.lM.ml(redirects)) {
+      method=properties.GetInput("method");
+      string redirects=properties.GetInput("followredirects");
+      if(rgo150k.ValueHelpers.IsEmpty(redirects)) {
         followRedirects=true;
       }
       else {
-        followRedirects=rgo150k.lM.C(properties.EU("followredirects"),true);
+        followRedirects=rgo150k.ValueHelpers.ToBool(properties.GetInput("followredirects"),true);
       }
-      this.ifModifiedSince=properties.EU("ifmodifiedsince");
-      contentType=properties.EU("contenttype");
-      SetPostData(properties.EU("data"));
-      SetHttpVersion(properties.EU(""));
-      this.encodingType=properties.EU("enctype");
-      if(rgo150k.lM.ml(this.encodingType)) {
+      this.ifModifiedSince=properties.GetInput("ifmodifiedsince");
+      contentType=properties.GetInput("contenttype");
+      SetPostData(properties.GetInput("data"));
+      SetHttpVersion(properties.GetInput(""));
+      this.encodingType=properties.GetInput("enctype");
+      if(rgo150k.ValueHelpers.IsEmpty(this.encodingType)) {
         this.encodingType="URL";
       }
-      string refererValue=properties.EU("referer");
-      if(!(rgo150k.lM.ml(refererValue))) {
+      string refererValue=properties.GetInput("referer");
+      if(!(rgo150k.ValueHelpers.IsEmpty(refererValue))) {
         referer=refererValue;
       }
-      string charsetValue=properties.EU("charset");
-      if(!(rgo150k.lM.ml(charsetValue))) {
+      string charsetValue=properties.GetInput("charset");
+      if(!(rgo150k.ValueHelpers.IsEmpty(charsetValue))) {
         charset=charsetValue;
       }
-      if(!(rgo150k.lM.ml(properties.EU("verbosity")))) {
-        logFile=properties.EU("logfile");
-        verbosity=rgo150k.lM.L(properties.EU("verbosity"),1);
-        connectionId=properties.EU("connectionid");
+      if(!(rgo150k.ValueHelpers.IsEmpty(properties.GetInput("verbosity")))) {
+        logFile=properties.GetInput("logfile");
+        verbosity=rgo150k.ValueHelpers.ToIntOrDefault(properties.GetInput("verbosity"),1);
+        connectionId=properties.GetInput("connectionid");
       }
-      useManagedSecurityApi=rgo150k.lM.C(properties.EU("UseManagedSecurityAPI"),false);
+      useManagedSecurityApi=rgo150k.ValueHelpers.ToBool(properties.GetInput("UseManagedSecurityAPI"),false);
       return;
     }
     
     public void AddFormField(string name,string value) {
-      this.formFields.d(name,value);
+      this.formFields.Put(name,value);
       return;
     }
     
-    public void SetHandler(XAZ value) {
+    public void SetHandler(ITransportHandler value) {
       handler=value;
       return;
     }
     
     public void AddHeader(string name,string value) {
-      headers.d(name,value);
+      headers.Put(name,value);
       return;
     }
     
@@ -291,20 +291,20 @@ namespace rgo150k {
     }
     
     public void Reset() {
-      headers=new Yq();
+      headers=new NameValueTable();
       headerNames=null;
       this.headerValues=null;
-      this.cookies=new Yq();
+      this.cookies=new NameValueTable();
       postData=null;
-      this.formFields=new Yq();
+      this.formFields=new NameValueTable();
       return;
     }
     
-    public Yq GetResponseHeaders() {
+    public NameValueTable GetResponseHeaders() {
       return responseHeaders;
     }
     
-    public Yq GetResponseCookies() {
+    public NameValueTable GetResponseCookies() {
       return responseCookies;
     }
     
@@ -333,7 +333,7 @@ namespace rgo150k {
             httpVersion="1.1";
           }
           else {
-            throw new lp("Unknown HTTP Protocol version: " + version);
+            throw new EngineException("Unknown HTTP Protocol version: " + version);
           }
         }
       }
@@ -350,12 +350,12 @@ namespace rgo150k {
       return;
     }
     
-    public void SetHeaders(Yq value) {
+    public void SetHeaders(NameValueTable value) {
       headers=value;
       return;
     }
     
-    public Yq GetHeaders() {
+    public NameValueTable GetHeaders() {
       return headers;
     }
     
@@ -504,17 +504,17 @@ namespace rgo150k {
       return;
     }
     
-    public Yq GetCookies() {
+    public NameValueTable GetCookies() {
       return this.cookies;
     }
     
-    public void SetCookies(Yq value) {
+    public void SetCookies(NameValueTable value) {
       this.cookies=value;
       return;
     }
     
     public void AddCookie(string name,string value) {
-      this.cookies.d(name,value);
+      this.cookies.Put(name,value);
       return;
     }
     
@@ -547,7 +547,7 @@ namespace rgo150k {
     
     public string GetEncodedPostData() {
       string result;
-      if((postData != null) && !(postData.Equals("")) || this.formFields.L() <= 0) {
+      if((postData != null) && !(postData.Equals("")) || this.formFields.Size() <= 0) {
         result=postData;
       }
       else {
@@ -558,9 +558,9 @@ namespace rgo150k {
     
     //Set the urlencoded data for the POST request
     public void SetPostData(string value) {
-      if(!(rgo150k.lM.ml(value))) {
+      if(!(rgo150k.ValueHelpers.IsEmpty(value))) {
         if(value.StartsWith("file://")) {
-          postData=rgo150k.lM.B(YY.Q(value,"file://".Length));
+          postData=rgo150k.ValueHelpers.ReadFile(StringHelpers.Rest(value,"file://".Length));
         }
         else {
           postData=value;

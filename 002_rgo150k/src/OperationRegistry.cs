@@ -10,7 +10,7 @@ namespace rgo150k
 	/// </summary>
 	internal static class OperationRegistry
 	{
-		private static Dictionary<string, Func<qA>> operations = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
+		private static Dictionary<string, Func<IOperation>> operations = new Dictionary<string, Func<IOperation>>(StringComparer.OrdinalIgnoreCase)
 		{
 			{ "AdGroupUpdate", () => new AdGroupUpdate() },
 			{ "AdGroupDelete", () => new AdGroupDelete() },
@@ -20,33 +20,33 @@ namespace rgo150k
 			{ "CampaignCriterionCreate", () => new CampaignCriterionCreate() },
 			{ "CampaignCriterionUpdate", () => new CampaignCriterionUpdate() },
 			{ "CampaignCriterionDelete", () => new CampaignCriterionDelete() },
-			{ "AdGroupCreate", () => new XEI() },
-			{ "AdGroupAdCreate", () => new XES() },
-			{ "AdGroupAdUpdate", () => new XEu() },
-			{ "AdGroupAdDelete", () => new XEG() },
-			{ "AdGroupCriterionCreate", () => new XEl() },
-			{ "AdGroupCriterionDelete", () => new XEf() },
+			{ "AdGroupCreate", () => new AdGroupCreate() },
+			{ "AdGroupAdCreate", () => new AdGroupAdCreate() },
+			{ "AdGroupAdUpdate", () => new AdGroupAdUpdate() },
+			{ "AdGroupAdDelete", () => new AdGroupAdDelete() },
+			{ "AdGroupCriterionCreate", () => new AdGroupCriterionCreate() },
+			{ "AdGroupCriterionDelete", () => new AdGroupCriterionDelete() },
 			{ "AdGroupQuery", () => new AdGroupQuery() },
 			{ "AdGroupCriterionQuery", () => new AdGroupCriterionQuery() },
 			{ "CampaignCriterionQuery", () => new CampaignCriterionQuery() },
-			{ "AdGroupAdQuery", () => new XEp() },
-			{ "ListResources", () => new XEE() },
-			{ "DownloadFile", () => new XEA() },
-			{ "UploadFile", () => new XEk() },
-			{ "UpdateResource", () => new XEr() },
-			{ "DeleteResource", () => new XEJ() },
-			{ "MovetoTrash", () => new XET() },
-			{ "RestoreFromTrash", () => new XED() },
-			{ "ListPermissions", () => new XEn() },
-			{ "UpdatePermission", () => new XEH() },
-			{ "DeletePermission", () => new XEq() },
+			{ "AdGroupAdQuery", () => new AdGroupAdQuery() },
+			{ "ListResources", () => new ListResources() },
+			{ "DownloadFile", () => new DownloadFile() },
+			{ "UploadFile", () => new UploadFile() },
+			{ "UpdateResource", () => new UpdateResource() },
+			{ "DeleteResource", () => new DeleteResource() },
+			{ "MovetoTrash", () => new MovetoTrash() },
+			{ "RestoreFromTrash", () => new RestoreFromTrash() },
+			{ "ListPermissions", () => new ListPermissions() },
+			{ "UpdatePermission", () => new UpdatePermission() },
+			{ "DeletePermission", () => new DeletePermission() },
 		};
 
-		private static Dictionary<string, Func<qA>> tables = new Dictionary<string, Func<qA>>(StringComparer.OrdinalIgnoreCase)
+		private static Dictionary<string, Func<IOperation>> tables = new Dictionary<string, Func<IOperation>>(StringComparer.OrdinalIgnoreCase)
 		{
-			{ "Calendars", () => new XvT() },
-			{ "CalendarEvents", () => new XvE() },
-			{ "ContactGroups", () => new XvH() },
+			{ "Calendars", () => new CalendarsTable() },
+			{ "CalendarEvents", () => new CalendarEventsTable() },
+			{ "ContactGroups", () => new ContactGroupsTable() },
 		};
 
 		public static bool IsOperation(string name)
@@ -59,14 +59,14 @@ namespace rgo150k
 			return tables.ContainsKey(name);
 		}
 
-		public static qA Find(string name)
+		public static IOperation Find(string name)
 		{
-			Func<qA> create;
+			Func<IOperation> create;
 			if (operations.TryGetValue(name, out create) || tables.TryGetValue(name, out create))
 			{
 				return create();
 			}
-			throw new lp("No operation or table named '" + name + "' exists.");
+			throw new EngineException("No operation or table named '" + name + "' exists.");
 		}
 
 		/// <summary>
@@ -74,10 +74,10 @@ namespace rgo150k
 		/// Each element's text runs to the next '&lt;', so an unbalanced quote in a description does
 		/// not spill into the next element.
 		/// </summary>
-		public static List<string> Declared(qA operation, string element)
+		public static List<string> Declared(IOperation operation, string element)
 		{
 			List<string> result = new List<string>();
-			foreach (Match m in Regex.Matches(operation.M(), "<" + element + "\\s+name\\s*=\\s*'?([^'\\s/>]+)", RegexOptions.IgnoreCase))
+			foreach (Match m in Regex.Matches(operation.Describe(), "<" + element + "\\s+name\\s*=\\s*'?([^'\\s/>]+)", RegexOptions.IgnoreCase))
 			{
 				string name = m.Groups[1].Value.TrimEnd('#');
 				if (name != "*" && !result.Exists(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
@@ -91,14 +91,14 @@ namespace rgo150k
 		/// <summary>
 		/// Gives each input declared with default='…' that value when the inputs do not have it.
 		/// </summary>
-		public static void ApplyDefaults(qA operation, SM inputs)
+		public static void ApplyDefaults(IOperation operation, AttributeMap inputs)
 		{
-			foreach (Match m in Regex.Matches(operation.M(), "<input\\s+name\\s*=\\s*'?([^'\\s/>]+)[^<]*?\\bdefault\\s*=\\s*'([^']*)'", RegexOptions.IgnoreCase))
+			foreach (Match m in Regex.Matches(operation.Describe(), "<input\\s+name\\s*=\\s*'?([^'\\s/>]+)[^<]*?\\bdefault\\s*=\\s*'([^']*)'", RegexOptions.IgnoreCase))
 			{
 				string name = m.Groups[1].Value.TrimEnd('#');
-				if (inputs.kE(name) == 0)
+				if (inputs.Count(name) == 0)
 				{
-					inputs.kN(name, m.Groups[2].Value);
+					inputs.Set(name, m.Groups[2].Value);
 				}
 			}
 		}
@@ -108,22 +108,22 @@ namespace rgo150k
 		/// the defaults the operation declares; the language service gives the "_where" and
 		/// "_connection" maps.
 		/// </summary>
-		public static List<SM> Run(string name, SM inputs, Hk language)
+		public static List<AttributeMap> Run(string name, AttributeMap inputs, LanguageService language)
 		{
-			qA operation = Find(name);
-			lM.ad(inputs, language.Ek("_connection"));
+			IOperation operation = Find(name);
+			ValueHelpers.AddConnectionValues(inputs, language.GetMap("_connection"));
 			ApplyDefaults(operation, inputs);
-			List<SM> rows = new List<SM>();
+			List<AttributeMap> rows = new List<AttributeMap>();
 			Dictionary<string, object> context = new Dictionary<string, object>();
 			context["language.service"] = language;
 			context["operation"] = operation;
-			operation.N(new ru(inputs, context, rows.Add));
+			operation.Run(new ScriptItem(inputs, context, rows.Add));
 			// A table's last row may name where the next page starts ("rows@next"): it runs again from there.
-			for (string next = null; IsTable(name) && rows.Count > 0 && !lM.ml(rows[rows.Count - 1].kq("rows@next")) && rows[rows.Count - 1].kq("rows@next") != next; )
+			for (string next = null; IsTable(name) && rows.Count > 0 && !ValueHelpers.IsEmpty(rows[rows.Count - 1].Get("rows@next")) && rows[rows.Count - 1].Get("rows@next") != next; )
 			{
-				next = rows[rows.Count - 1].kq("rows@next");
-				inputs.kN("rows@next", next);
-				Find(name).N(new ru(inputs, context, rows.Add));
+				next = rows[rows.Count - 1].Get("rows@next");
+				inputs.Set("rows@next", next);
+				Find(name).Run(new ScriptItem(inputs, context, rows.Add));
 			}
 			return rows;
 		}

@@ -15,7 +15,7 @@ namespace rgo150k
 			{ 402, "No valid license was found: the provider cannot run statements." },
 		};
 
-		public static Exception A(int code, string message)
+		public static Exception Create(int code, string message)
 		{
 			return new GoogleAppsException(code, message);
 		}

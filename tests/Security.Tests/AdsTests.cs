@@ -12,7 +12,7 @@ namespace Security.Tests
 {
 	/// <summary>
 	/// The four ads query operations, run as EXEC statements through GoogleAppsDataReader against the
-	/// stand-in ads service of the shared server. They share XEY's static URLs, so they stay in this
+	/// stand-in ads service of the shared server. They share AdsQueryOperation's static URLs, so they stay in this
 	/// one class, whose tests do not run in parallel.
 	/// </summary>
 	public class AdsTests
@@ -20,8 +20,8 @@ namespace Security.Tests
 		private static readonly Lazy<GoogleServer> server = new Lazy<GoogleServer>(() =>
 		{
 			var s = DriveServer.Server;
-			XEY.L = s.BaseUrl + "/api/adwords/cm/";
-			XEY.LoginUrl = s.BaseUrl + "/accounts/ClientLogin";
+			AdsQueryOperation.ServiceUrl = s.BaseUrl + "/api/adwords/cm/";
+			AdsQueryOperation.LoginUrl = s.BaseUrl + "/accounts/ClientLogin";
 			return s;
 		});
 
@@ -77,8 +77,8 @@ namespace Security.Tests
 				new Dictionary<string, string> { { "id", "13" }, { "name", "Hats" }, { "campaignId", "9" } });
 			var row = Assert.Single(Exec("AdGroupQuery", Inputs(account, "SELECT Id, Name WHERE CampaignId IN (7, 9) AND Name = 'Hats'", "email", account[0], "password", account[1])));
 			Assert.Equal(new[] { "13", "1" }, new[] { row["id"], row["totalnumentries"] });
-			var error = Assert.Throws<rb>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id WHERE CampaignId != 7", "email", account[0], "password", account[1])));
-			Assert.Contains("only = and IN are served, not CampaignId != 7", error.P());
+			var error = Assert.Throws<OperationException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id WHERE CampaignId != 7", "email", account[0], "password", account[1])));
+			Assert.Contains("only = and IN are served, not CampaignId != 7", error.Detail());
 		}
 
 		[Fact]
@@ -113,11 +113,11 @@ namespace Security.Tests
 		public void TheCodeRefusesAStarQueryAMissingDeveloperTokenAndMissingCredentials()
 		{
 			var account = Account("AdGroupService");
-			var star = Assert.Throws<rb>(() => Exec("AdGroupQuery", Inputs(account, "SELECT * FROM AdGroup", "email", account[0], "password", account[1])));
-			Assert.StartsWith("'*' is not supported by Google Adwords.", star.P());
-			var developer = Assert.Throws<rb>(() => Exec("AdGroupQuery", "query", "SELECT Id", "clientCustomerId", account[2], "email", account[0], "password", account[1]));
-			Assert.Equal("You must specify a developer Token", developer.P());
-			var credentials = Assert.Throws<lp>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0])));
+			var star = Assert.Throws<OperationException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT * FROM AdGroup", "email", account[0], "password", account[1])));
+			Assert.StartsWith("'*' is not supported by Google Adwords.", star.Detail());
+			var developer = Assert.Throws<OperationException>(() => Exec("AdGroupQuery", "query", "SELECT Id", "clientCustomerId", account[2], "email", account[0], "password", account[1]));
+			Assert.Equal("You must specify a developer Token", developer.Detail());
+			var credentials = Assert.Throws<EngineException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0])));
 			Assert.Equal("You must provide the authtoken or both email and password.", credentials.Message);
 		}
 
@@ -125,7 +125,7 @@ namespace Security.Tests
 		public void AWrongPasswordIsRejectedAtSignIn()
 		{
 			var account = Account("AdGroupService");
-			var error = Assert.Throws<lp>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", "wrong")));
+			var error = Assert.Throws<EngineException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", "wrong")));
 			Assert.Equal("Authentication failed. Reenter your credentials.", error.Message);
 		}
 
@@ -139,7 +139,7 @@ namespace Security.Tests
 			var account = Account("AdGroupService", new Dictionary<string, string> { { "id", "1" } });
 			Assert.Single(Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", account[1], "shareauthtoken", "true")));
 			Assert.Single(Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", "wrong", "shareauthtoken", "true")));
-			Assert.Throws<lp>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", "wrong")));
+			Assert.Throws<EngineException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "email", account[0], "password", "wrong")));
 		}
 
 		/// <summary>
@@ -157,8 +157,8 @@ namespace Security.Tests
 
 			string token = Ads.SignIn(account[0], account[1]);
 			Ads.Expire(account[0]);
-			var error = Assert.Throws<rb>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "authtoken", token)));
-			Assert.Contains("token expired", error.P());
+			var error = Assert.Throws<OperationException>(() => Exec("AdGroupQuery", Inputs(account, "SELECT Id", "authtoken", token)));
+			Assert.Contains("token expired", error.Detail());
 		}
 	}
 }

@@ -55,7 +55,7 @@ namespace Security.Tests
 				"<row><AttendeesEmail>x@y.z</AttendeesEmail><AttendeesOptional>true</AttendeesOptional></row><row><AttendeesEmail>q@r.s</AttendeesEmail></row>"));
 			Assert.Equal("x@y.z; q@r.s", row["AttendeesEmails"]);
 			Assert.Equal("<AttendeesAggregate><row><AttendeesEmail>x@y.z</AttendeesEmail><AttendeesOptional>true</AttendeesOptional></row><row><AttendeesEmail>q@r.s</AttendeesEmail></row></AttendeesAggregate>", row["AttendeesAggregate"]);
-			Assert.Contains("no column named Phone", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, AttendeesAggregate) VALUES (@p0, @p1)", calendar, "<row><Phone>1</Phone></row>")).Message);
+			Assert.Contains("no column named Phone", Assert.Throws<OperationException>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, AttendeesAggregate) VALUES (@p0, @p1)", calendar, "<row><Phone>1</Phone></row>")).Message);
 		}
 
 		[Fact]
@@ -83,7 +83,7 @@ namespace Security.Tests
 			Assert.Equal(new[] { "Kept", "Room 1", "2026-09-01T09:00:00Z" }, new[] { updated["Summary"], updated["Location"], updated["StartDateTime"] });
 			Assert.Single(DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = @p0 AND Id = @p1", calendar, drop));
 			Assert.Equal(new[] { keep }, DriveServer.Run("SELECT Id FROM CalendarEvents WHERE CalendarId = @p0", calendar).Select(r => r["Id"]));
-			Assert.Contains("Not Found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0 AND Id = @p1", calendar, drop)).Message);
+			Assert.Contains("Not Found", Assert.Throws<ComponentException>(() => DriveServer.Run("SELECT * FROM CalendarEvents WHERE CalendarId = @p0 AND Id = @p1", calendar, drop)).Message);
 		}
 
 		[Fact]
@@ -98,10 +98,10 @@ namespace Security.Tests
 		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
-			Assert.Contains("must specify the Id (event Id) of the event you want to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE CalendarEvents SET Summary = @p0 WHERE CalendarId = @p1", "x", "c")).Message);
-			Assert.Contains("must specify the Id (event Id) of the event you want to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = @p0", "c")).Message);
-			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES (@p0, @p1, @p2)", "c", "email; popup", "10")).Message);
-			Assert.Contains("either specify the Email in the connection string or the calendar Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM CalendarEvents")).Message);
+			Assert.Contains("must specify the Id (event Id) of the event you want to update", Assert.Throws<OperationException>(() => DriveServer.Run("UPDATE CalendarEvents SET Summary = @p0 WHERE CalendarId = @p1", "x", "c")).Message);
+			Assert.Contains("must specify the Id (event Id) of the event you want to delete", Assert.Throws<OperationException>(() => DriveServer.Run("DELETE FROM CalendarEvents WHERE CalendarId = @p0", "c")).Message);
+			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<OperationException>(() => DriveServer.Run("INSERT INTO CalendarEvents (CalendarId, ReminderOverrideMethods, ReminderOverrideMinutes) VALUES (@p0, @p1, @p2)", "c", "email; popup", "10")).Message);
+			Assert.Contains("either specify the Email in the connection string or the calendar Id", Assert.Throws<OperationException>(() => DriveServer.Run("SELECT * FROM CalendarEvents")).Message);
 		}
 	}
 }

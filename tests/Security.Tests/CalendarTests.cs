@@ -51,7 +51,7 @@ namespace Security.Tests
 			string id = Create("Old");
 			Assert.Single(DriveServer.Run("DELETE FROM Calendars WHERE Id = @p0", id));
 			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM Calendars"), r => r["Id"] == id);
-			Assert.Contains("Not Found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
+			Assert.Contains("Not Found", Assert.Throws<ComponentException>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Id = @p0", id)).Message);
 			var back = Assert.Single(DriveServer.Run("INSERT INTO Calendars (Id, SummaryOverride) VALUES (@p0, @p1)", id, "Archive"));
 			Assert.Equal(new[] { "Old", "Archive" }, new[] { back["Summary"], back["SummaryOverride"] });
 		}
@@ -69,12 +69,12 @@ namespace Security.Tests
 		[Fact]
 		public void TheScriptRefusesWhatItCannotDo()
 		{
-			Assert.Contains("must specify a calendar Id to update", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0 WHERE Summary = @p1", "x", "y")).Message);
-			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM Calendars WHERE Summary = @p0", "y")).Message);
-			Assert.Contains("Only filtering by Id", Assert.Throws<rb>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Summary = @p0", "y")).Message);
-			Assert.Contains("cannot set reminders when creating", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES (@p0, @p1)", "x", "email")).Message);
-			Assert.Contains("either one of the following combinations", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0, Hidden = @p1 WHERE Id = @p2", "x", "true", "c")).Message);
-			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<rb>(() => DriveServer.Run("UPDATE Calendars SET ReminderMethods = @p0, ReminderMinutes = @p1 WHERE Id = @p2", "email; popup", "10", "c")).Message);
+			Assert.Contains("must specify a calendar Id to update", Assert.Throws<OperationException>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0 WHERE Summary = @p1", "x", "y")).Message);
+			Assert.Contains("must specify a calendar Id to delete", Assert.Throws<OperationException>(() => DriveServer.Run("DELETE FROM Calendars WHERE Summary = @p0", "y")).Message);
+			Assert.Contains("Only filtering by Id", Assert.Throws<OperationException>(() => DriveServer.Run("SELECT * FROM Calendars WHERE Summary = @p0", "y")).Message);
+			Assert.Contains("cannot set reminders when creating", Assert.Throws<OperationException>(() => DriveServer.Run("INSERT INTO Calendars (Summary, ReminderMethods) VALUES (@p0, @p1)", "x", "email")).Message);
+			Assert.Contains("either one of the following combinations", Assert.Throws<OperationException>(() => DriveServer.Run("UPDATE Calendars SET Summary = @p0, Hidden = @p1 WHERE Id = @p2", "x", "true", "c")).Message);
+			Assert.Contains("same number of ReminderMethods and ReminderMinutes", Assert.Throws<OperationException>(() => DriveServer.Run("UPDATE Calendars SET ReminderMethods = @p0, ReminderMinutes = @p1 WHERE Id = @p2", "email; popup", "10", "c")).Message);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace Security.Tests
 			Assert.Equal(new[] { "Chess club", "about Club" }, new[] { updated["Title"], updated["Content"] });
 			Assert.Single(DriveServer.Run("DELETE FROM ContactGroups WHERE Id = @p0", id));
 			Assert.DoesNotContain(DriveServer.Run("SELECT * FROM ContactGroups"), r => r["Id"] == id);
-			Assert.Contains("Group not found", Assert.Throws<Xln>(() => DriveServer.Run("SELECT * FROM ContactGroups WHERE Id = @p0", id)).Message);
+			Assert.Contains("Group not found", Assert.Throws<ComponentException>(() => DriveServer.Run("SELECT * FROM ContactGroups WHERE Id = @p0", id)).Message);
 		}
 
 		[Fact]
@@ -52,9 +52,9 @@ namespace Security.Tests
 		[Fact]
 		public void RefusalsComeBackAsTheirMessages()
 		{
-			Assert.Contains("must specify a Title", Assert.Throws<rb>(() => DriveServer.Run("INSERT INTO ContactGroups (Content) VALUES (@p0)", "x")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("UPDATE ContactGroups SET Title = @p0 WHERE Content = @p1", "x", "y")).Message);
-			Assert.Contains("must specify the Id of the contact group", Assert.Throws<rb>(() => DriveServer.Run("DELETE FROM ContactGroups WHERE Title = @p0", "y")).Message);
+			Assert.Contains("must specify a Title", Assert.Throws<OperationException>(() => DriveServer.Run("INSERT INTO ContactGroups (Content) VALUES (@p0)", "x")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<OperationException>(() => DriveServer.Run("UPDATE ContactGroups SET Title = @p0 WHERE Content = @p1", "x", "y")).Message);
+			Assert.Contains("must specify the Id of the contact group", Assert.Throws<OperationException>(() => DriveServer.Run("DELETE FROM ContactGroups WHERE Title = @p0", "y")).Message);
 		}
 	}
 }

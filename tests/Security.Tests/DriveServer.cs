@@ -11,7 +11,7 @@ using rgo150k;
 namespace Security.Tests
 {
 	/// <summary>
-	/// One stand-in Google server for all Drive tests, with XGO.BaseUrl pointed at it.
+	/// One stand-in Google server for all Drive tests, with DriveClient.BaseUrl pointed at it.
 	/// </summary>
 	internal static class DriveServer
 	{
@@ -22,17 +22,17 @@ namespace Security.Tests
 		{
 			var s = new GoogleServer(Token, Email);
 			s.Start();
-			XGO.BaseUrl = s.BaseUrl;
+			DriveClient.BaseUrl = s.BaseUrl;
 			return s;
 		});
 
 		public static GoogleServer Server => server.Value;
 
-		public static XGO Client(string token = Token)
+		public static DriveClient Client(string token = Token)
 		{
 			var unused = Server;
-			var drive = new XGO(null, null);
-			((XIb)drive).F("Bearer " + token);
+			var drive = new DriveClient(null, null);
+			((JsonClient)drive).SetAuthorization("Bearer " + token);
 			return drive;
 		}
 
@@ -57,10 +57,10 @@ namespace Security.Tests
 			{
 				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, values[i]));
 			}
-			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(CommandBehavior.Default) };
-			context.N((List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
+			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.a, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(CommandBehavior.Default) };
+			context.SetParameters((List<CommandParameter>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
 			var rows = new List<Dictionary<string, string>>();
-			using (var reader = new GoogleAppsDataReader(Ak.e(sql), context))
+			using (var reader = new GoogleAppsDataReader(SqlStatement.Parse(sql), context))
 			{
 				while (reader.Read())
 				{

@@ -52,7 +52,7 @@ namespace Security.Tests
 			Assert.Equal("TRUE", row["ParentIsRoot"]);
 			Assert.Null(row["ChildIds"]);
 			string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "gone.csv");
-			Assert.Equal("LocalFile does not exist: " + missing, Assert.Throws<Xln>(() => Exec("UploadFile", "LocalFile", missing, "Title", "gone.csv")).Message);
+			Assert.Equal("LocalFile does not exist: " + missing, Assert.Throws<ComponentException>(() => Exec("UploadFile", "LocalFile", missing, "Title", "gone.csv")).Message);
 		}
 
 		[Fact]
@@ -165,15 +165,15 @@ namespace Security.Tests
 		{
 			string id = Upload("temp.txt", new byte[] { 1 });
 			Assert.Equal("TRUE", Assert.Single(Exec("DeleteResource", "Id", id))["Success"]);
-			var error = Assert.Throws<Xln>(() => Exec("ListResources", "Id", id));
+			var error = Assert.Throws<ComponentException>(() => Exec("ListResources", "Id", id));
 			Assert.Equal("File not found: " + id, error.Message);
 		}
 
 		[Fact]
 		public void AMissingTokenIsRefused()
 		{
-			var missing = Assert.Throws<rb>(() => ExecAs(null, "ListResources"));
-			Assert.Equal("You must supply the OAuthAccessToken.", missing.P());
+			var missing = Assert.Throws<OperationException>(() => ExecAs(null, "ListResources"));
+			Assert.Equal("You must supply the OAuthAccessToken.", missing.Detail());
 		}
 
 		[Fact]

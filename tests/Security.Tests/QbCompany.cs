@@ -11,11 +11,11 @@ namespace Security.Tests
 	internal static class QbCompany
 	{
 		// the rows an operation gives
-		internal sealed class Rows : Fj
+		internal sealed class Rows : IRowReceiver
 		{
-			public List<tu> All = new List<tu>();
+			public List<AttributeItem> All = new List<AttributeItem>();
 
-			public void s(tu a)
+			public void ReceiveRow(AttributeItem a)
 			{
 				All.Add(a);
 			}

@@ -12,26 +12,26 @@ namespace Security.Tests
 	public class QbConnectorTests : IDisposable
 	{
 		private readonly string file = Path.GetTempFileName();
-		private readonly FPH server = new FPH(null, null);
+		private readonly RemoteConnectorServer server = new RemoteConnectorServer(null, null);
 		private int port;
 
 		public QbConnectorTests()
 		{
-			server.p("app", "secret", "CompanyFile=\"" + file + "\"", 0);
-			server.KH(new yDH("LocalHost=127.0.0.1"));
+			server.AddApplication("app", "secret", "CompanyFile=\"" + file + "\"", 0);
+			server.HandleSetting(new ConfigSetting("LocalHost=127.0.0.1"));
 			Start();
 		}
 
 		private void Start()
 		{
-			server.xL(0);
-			server.xw(true);
-			port = int.Parse(server.KH(new yDH("LocalPort")));
+			server.SetLocalPort(0);
+			server.SetListening(true);
+			port = int.Parse(server.HandleSetting(new ConfigSetting("LocalPort")));
 		}
 
 		public void Dispose()
 		{
-			server.V();
+			server.ShutdownServer();
 			File.Delete(file);
 		}
 
@@ -97,24 +97,24 @@ namespace Security.Tests
 		public void PersistentConnectionOpensAndCloses()
 		{
 			Assert.StartsWith("HTTP/1.0 200 OK\r\n", Post("-", type: "101"));
-			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
+			Assert.Equal("True", server.HandleSetting(new ConfigSetting("ConnectedToQB")));
 			Assert.Contains(file, Post("x", type: "1"));
 			Assert.StartsWith("HTTP/1.0 200 OK\r\n", Post("-", type: "102"));
-			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
+			Assert.Equal("False", server.HandleSetting(new ConfigSetting("ConnectedToQB")));
 		}
 
 		[Fact]
 		public void WithAnIdleTimeoutCloseIsIgnoredUntilTheConnectionIsIdle()
 		{
-			server.V();
-			server.KH(new yDH("PersistentIdleTimeout=5"));
+			server.ShutdownServer();
+			server.HandleSetting(new ConfigSetting("PersistentIdleTimeout=5"));
 			Start();
 			Post("-", type: "101");
 			Post("-", type: "102");
-			Assert.Equal("True", server.KH(new yDH("ConnectedToQB")));
-			for (int i = 0; i < 300 && server.KH(new yDH("ConnectedToQB")) == "True"; i++)
+			Assert.Equal("True", server.HandleSetting(new ConfigSetting("ConnectedToQB")));
+			for (int i = 0; i < 300 && server.HandleSetting(new ConfigSetting("ConnectedToQB")) == "True"; i++)
 				Thread.Sleep(100);
-			Assert.Equal("False", server.KH(new yDH("ConnectedToQB")));
+			Assert.Equal("False", server.HandleSetting(new ConfigSetting("ConnectedToQB")));
 		}
 
 		[Fact]
@@ -124,7 +124,7 @@ namespace Security.Tests
 			string reply = Post(body, extra: "X-QBPOS: True\r\nX-QBPOSVersion: 3\r\n");
 			Assert.StartsWith("HTTP/1.0 200 OK\r\n", reply);
 			Assert.Contains("<QBPOSXMLMsgsRs><CustomerQueryRs statusCode=", reply);
-			Assert.Equal("True", server.KH(new yDH("QBPOS")));
+			Assert.Equal("True", server.HandleSetting(new ConfigSetting("QBPOS")));
 		}
 
 		[Fact]

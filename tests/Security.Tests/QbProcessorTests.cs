@@ -26,17 +26,17 @@ namespace Security.Tests
 			return QbCompany.Start(null, args);
 		}
 
-		private List<tu> Raw(string body, params string[] settings)
+		private List<AttributeItem> Raw(string body, params string[] settings)
 		{
-			tu input = new tE();
-			input.dK("rawxml", Envelope(body));
-			input.dK("CompanyFile", file);
+			AttributeItem input = new OpenAttributeItem();
+			input.SetValue("rawxml", Envelope(body));
+			input.SetValue("CompanyFile", file);
 			foreach (string s in settings)
 			{
-				input.dK(s.Split('=')[0], s.Split('=')[1]);
+				input.SetValue(s.Split('=')[0], s.Split('=')[1]);
 			}
 			QbCompany.Rows rows = new QbCompany.Rows();
-			new FmP().K(new ly(input, new tk(), rows));
+			new FmP().Run(new ScriptRunner(input, new SharedItems(), rows));
 			return rows.All;
 		}
 
@@ -57,57 +57,57 @@ namespace Security.Tests
 		[Fact]
 		public void SupportedVersionIsTheNewestTheHostNames()
 		{
-			tu input = new tE();
-			tk items = new tk();
-			items.a("_connection").dK("companyfile", file);
-			ly context = new ly(input, items, new QbCompany.Rows());
-			FFi.n(context, input);
-			FFi.f(context, input);
-			Assert.Equal("13.0", input.dv("qbxmlversion"));
+			AttributeItem input = new OpenAttributeItem();
+			SharedItems items = new SharedItems();
+			items.GetItem("_connection").SetValue("companyfile", file);
+			ScriptRunner context = new ScriptRunner(input, items, new QbCompany.Rows());
+			RequestDefaults.AddConnectionSettings(context, input);
+			RequestDefaults.AddQBXmlVersion(context, input);
+			Assert.Equal("13.0", input.GetValue("qbxmlversion"));
 		}
 
 		[Fact]
 		public void RawRequestsKeepRecordsAcrossRunsAndReportStatusErrors()
 		{
-			List<tu> added = Raw("<CustomerAddRq><CustomerAdd><Name>Acme</Name></CustomerAdd></CustomerAddRq>");
-			string id = added[0].dv("qb:listid");
+			List<AttributeItem> added = Raw("<CustomerAddRq><CustomerAdd><Name>Acme</Name></CustomerAdd></CustomerAddRq>");
+			string id = added[0].GetValue("qb:listid");
 			Raw("<CustomerAddRq><CustomerAdd><Name>Other</Name></CustomerAdd></CustomerAddRq>");
-			List<tu> found = Raw("<CustomerQueryRq><NameFilter><MatchCriterion>StartsWith</MatchCriterion><Name>ac</Name></NameFilter></CustomerQueryRq>");
+			List<AttributeItem> found = Raw("<CustomerQueryRq><NameFilter><MatchCriterion>StartsWith</MatchCriterion><Name>ac</Name></NameFilter></CustomerQueryRq>");
 			Assert.Single(found);
-			Assert.Equal(id, found[0].dv("qb:listid"));
-			Assert.Equal("Acme", found[0].dv("qb:fullname"));
-			FHE stale = Assert.Throws<FHE>(() => Raw("<CustomerModRq><CustomerMod><ListID>" + id + "</ListID><EditSequence>0</EditSequence><Name>B</Name></CustomerMod></CustomerModRq>"));
-			Assert.Equal(3200, stale.S());
+			Assert.Equal(id, found[0].GetValue("qb:listid"));
+			Assert.Equal("Acme", found[0].GetValue("qb:fullname"));
+			RequestException stale = Assert.Throws<RequestException>(() => Raw("<CustomerModRq><CustomerMod><ListID>" + id + "</ListID><EditSequence>0</EditSequence><Name>B</Name></CustomerMod></CustomerModRq>"));
+			Assert.Equal(3200, stale.Code());
 		}
 
 		[Fact]
 		public void PointOfSaleModeGoesThroughItsProcessor()
 		{
 			Assert.Equal("success=True\n", Start("FyE", "companyfile=" + file, "qbpos=true", "qbposversion=12"));
-			FHm unset = Assert.Throws<FHm>(() => Start("FyE", "companyfile=" + file, "qbpos=true"));
-			Assert.Equal(701, unset.S());
+			ComponentException unset = Assert.Throws<ComponentException>(() => Start("FyE", "companyfile=" + file, "qbpos=true"));
+			Assert.Equal(701, unset.Code());
 		}
 
 		[Fact]
 		public void ProcessorErrorsComeBackWithTheirCodes()
 		{
 			string missing = file + ".absent";
-			FHm error = Assert.Throws<FHm>(() => Start("FyE", "companyfile=" + missing));
-			Assert.Equal(CannotOpenFile, error.S());
+			ComponentException error = Assert.Throws<ComponentException>(() => Start("FyE", "companyfile=" + missing));
+			Assert.Equal(CannotOpenFile, error.Code());
 
-			FoD desktop = new FoD();
-			desktop.NG("", "test");
-			Assert.Equal("", desktop.NF(missing, 1));
-			Assert.Equal(CannotOpenFile, desktop.HP());
-			desktop.Hy();
-			Assert.Equal(0, desktop.HP());
+			DesktopRequestProcessor desktop = new DesktopRequestProcessor();
+			desktop.OpenConnection("", "test");
+			Assert.Equal("", desktop.BeginSession(missing, 1));
+			Assert.Equal(CannotOpenFile, desktop.GetLastErrorCode());
+			desktop.ClearError();
+			Assert.Equal(0, desktop.GetLastErrorCode());
 
-			FPz pos = new FPz();
-			pos.HN("12");
-			pos.NG("", "test");
-			Assert.Equal("", pos.NF(missing, 1));
-			Assert.Equal(CannotOpenFile, pos.HP());
-			Assert.Contains("could not be opened", pos.Hu());
+			PointOfSaleRequestProcessor pos = new PointOfSaleRequestProcessor();
+			pos.SetPointOfSaleVersion("12");
+			pos.OpenConnection("", "test");
+			Assert.Equal("", pos.BeginSession(missing, 1));
+			Assert.Equal(CannotOpenFile, pos.GetLastErrorCode());
+			Assert.Contains("could not be opened", pos.GetLastErrorMessage());
 		}
 	}
 }

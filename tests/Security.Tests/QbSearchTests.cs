@@ -74,17 +74,17 @@ namespace Security.Tests
 			Assert.Equal(new[] { "a1", "b1", "a2", "a3" }, Values(lines, "qb:desc"));
 			Assert.Empty(Values(lines, "rows@next"));
 
-			tu input = new tE();
-			input.dK("companyfile", file);
-			input.dK("pagesize", "2");
+			AttributeItem input = new OpenAttributeItem();
+			input.SetValue("companyfile", file);
+			input.SetValue("pagesize", "2");
 			QbCompany.Rows rows = new QbCompany.Rows();
-			QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
-			Assert.Equal(new[] { i1, i2, null }, rows.All.Select(r => r.dv("qb:id")));
-			input.dK("rows@next", rows.All[2].dv("rows@next"));
+			QBEntityBase.operations.CreateOperation("qbSearchInvoice").Run(new ScriptRunner(input, new SharedItems(), rows));
+			Assert.Equal(new[] { i1, i2, null }, rows.All.Select(r => r.GetValue("qb:id")));
+			input.SetValue("rows@next", rows.All[2].GetValue("rows@next"));
 			rows.All.Clear();
-			QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows));
-			Assert.Equal(new[] { i3 }, rows.All.Select(r => r.dv("qb:id")));
-			Assert.Throws<Hk>(() => QBEntityBase.operations.k("qbSearchInvoice").K(new ly(input, new tk(), rows)));
+			QBEntityBase.operations.CreateOperation("qbSearchInvoice").Run(new ScriptRunner(input, new SharedItems(), rows));
+			Assert.Equal(new[] { i3 }, rows.All.Select(r => r.GetValue("qb:id")));
+			Assert.Throws<QBOperationException>(() => QBEntityBase.operations.CreateOperation("qbSearchInvoice").Run(new ScriptRunner(input, new SharedItems(), rows)));
 		}
 
 		[Fact]
@@ -102,8 +102,8 @@ namespace Security.Tests
 			Assert.Equal("", Start("qbSearchInvoice"));
 			Assert.Equal(new[] { i1, i2 }, Values(Start("FyD", "entityname=Invoice", "objecttype=KnownTransaction"), "id"));
 			Assert.Equal(new[] { a, b }, Values(Start("FyD", "entityname=Customer", "objecttype=List"), "id"));
-			FHE missing = Assert.Throws<FHE>(() => Start("FFz", "entityname=Invoice", "objecttype=KnownTransaction", "id=" + i1));
-			Assert.Equal(3120, missing.S());
+			RequestException missing = Assert.Throws<RequestException>(() => Start("FFz", "entityname=Invoice", "objecttype=KnownTransaction", "id=" + i1));
+			Assert.Equal(3120, missing.Code());
 		}
 
 		[Fact]
@@ -149,11 +149,11 @@ namespace Security.Tests
 		[Fact]
 		public void RefusalsOfTheOperations()
 		{
-			Assert.Equal("The Id must be specified to perform a delete.", Assert.Throws<Hk>(() => Start("FFz", "entityname=Customer", "objecttype=KnownList")).Message);
-			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<Hk>(() => Start("FFz", "entityname=Customer", "objecttype=Other", "id=1")).Message);
-			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<Hk>(() => Start("Fym", "entityname=Customer", "objecttype=Other")).Message);
-			Assert.Equal("A query type must be specified if the object type is List.", Assert.Throws<Hk>(() => Start("Fym", "entityname=Customer", "objecttype=List")).Message);
-			Assert.Equal("Could not find Item with Name 'A'.", Assert.Throws<Hk>(() => Start("Fyu", "Type=Item", "MergeFromName=A", "MergeToName=B")).Message);
+			Assert.Equal("The Id must be specified to perform a delete.", Assert.Throws<QBOperationException>(() => Start("FFz", "entityname=Customer", "objecttype=KnownList")).Message);
+			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<QBOperationException>(() => Start("FFz", "entityname=Customer", "objecttype=Other", "id=1")).Message);
+			Assert.Equal("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.", Assert.Throws<QBOperationException>(() => Start("Fym", "entityname=Customer", "objecttype=Other")).Message);
+			Assert.Equal("A query type must be specified if the object type is List.", Assert.Throws<QBOperationException>(() => Start("Fym", "entityname=Customer", "objecttype=List")).Message);
+			Assert.Equal("Could not find Item with Name 'A'.", Assert.Throws<QBOperationException>(() => Start("Fyu", "Type=Item", "MergeFromName=A", "MergeToName=B")).Message);
 		}
 
 		[Fact]
@@ -173,20 +173,20 @@ namespace Security.Tests
 		[Fact]
 		public void BulkSaveReadsItsRowsAndColumnsFromTheTemporaryTable()
 		{
-			tk items = new tk();
-			items.a("_query").dK("table", "Customer");
-			items.a("_query").dK("TempSelectTable", "rows");
-			items.a("rows").dK("name#", "A");
-			items.a("rows").dK("name#", "B");
-			tu input = new tE();
-			input.dK("companyfile", file);
-			input.dK("entityname", "Customer");
-			input.dK("objecttype", "LineItem");
-			input.dK("linekey", "shiptoname");
-			Hk error = Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbCompany.Rows())));
+			SharedItems items = new SharedItems();
+			items.GetItem("_query").SetValue("table", "Customer");
+			items.GetItem("_query").SetValue("TempSelectTable", "rows");
+			items.GetItem("rows").SetValue("name#", "A");
+			items.GetItem("rows").SetValue("name#", "B");
+			AttributeItem input = new OpenAttributeItem();
+			input.SetValue("companyfile", file);
+			input.SetValue("entityname", "Customer");
+			input.SetValue("objecttype", "LineItem");
+			input.SetValue("linekey", "shiptoname");
+			QBOperationException error = Assert.Throws<QBOperationException>(() => new QBSaveEntity().Run(new ScriptRunner(input, items, new QbCompany.Rows())));
 			Assert.Equal("Multiple values found for the name column. Please specify only a single value.", error.Message);
-			input.dK("objecttype", "KnownList");
-			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<Hk>(() => new QBSaveEntity().K(new ly(input, items, new QbCompany.Rows()))).Message);
+			input.SetValue("objecttype", "KnownList");
+			Assert.StartsWith("Bulk inserts to the Customer are not allowed", Assert.Throws<QBOperationException>(() => new QBSaveEntity().Run(new ScriptRunner(input, items, new QbCompany.Rows()))).Message);
 		}
 
 		[Fact]
@@ -200,75 +200,75 @@ namespace Security.Tests
 			Assert.Equal(charge, Values(Start("Fym", "entityname=Charge", "objecttype=Transaction", "querytype=Charge"), "qb:id"));
 		}
 
-		private static FHy Query(int type, string version)
+		private static QBQuery Query(int type, string version)
 		{
-			FHy q = new FHy(null, null);
-			q.B(type);
-			q.KH(new yDH("QBXMLVersion=" + version));
+			QBQuery q = new QBQuery(null, null);
+			q.SetQueryType(type);
+			q.HandleSetting(new ConfigSetting("QBXMLVersion=" + version));
 			return q;
 		}
 
 		[Fact]
 		public void QueryFiltersOfFHy()
 		{
-			FHy customers = Query(12, "13.0");
-			customers.h().J(1);
-			customers.h().Pk("a&b");
-			customers.g(5);
-			Assert.Equal("<CustomerQueryRq iterator=\"Start\"><MaxReturned>5</MaxReturned><ActiveStatus>ActiveOnly</ActiveStatus><NameFilter><MatchCriterion>StartsWith</MatchCriterion><Name>a&amp;b</Name></NameFilter><OwnerID>0</OwnerID></CustomerQueryRq>", Regex.Match(customers.ma(), "<CustomerQueryRq.*</CustomerQueryRq>").Value);
-			Assert.DoesNotContain("iterator", Query(12, "4.0").ma());
+			QBQuery customers = Query(12, "13.0");
+			customers.Criteria().SetActiveStatus(1);
+			customers.Criteria().SetNameStartsWith("a&b");
+			customers.SetMaxReturned(5);
+			Assert.Equal("<CustomerQueryRq iterator=\"Start\"><MaxReturned>5</MaxReturned><ActiveStatus>ActiveOnly</ActiveStatus><NameFilter><MatchCriterion>StartsWith</MatchCriterion><Name>a&amp;b</Name></NameFilter><OwnerID>0</OwnerID></CustomerQueryRq>", Regex.Match(customers.BuildRequest(), "<CustomerQueryRq.*</CustomerQueryRq>").Value);
+			Assert.DoesNotContain("iterator", Query(12, "4.0").BuildRequest());
 
-			FHy accounts = Query(19, "13.0");
-			accounts.g(5);
-			Assert.DoesNotContain("iterator", accounts.ma());
+			QBQuery accounts = Query(19, "13.0");
+			accounts.SetMaxReturned(5);
+			Assert.DoesNotContain("iterator", accounts.BuildRequest());
 
-			FHy balances = Query(12, "13.0");
-			balances.h().PU("1");
-			balances.h().PT("2");
-			balances.h().Pw("3");
-			Assert.Equal(501, Assert.Throws<FHE>(() => balances.ma()).S());
-			Assert.Equal(201, Assert.Throws<FHE>(() => Query(0, "13.0").ma()).S());
-			Assert.Equal(752, Assert.Throws<FHE>(() => Query(14, "2.0").ma()).S());
-			Assert.Equal(201, Assert.Throws<FHE>(() => Query(38, "13.0").ma()).S());
+			QBQuery balances = Query(12, "13.0");
+			balances.Criteria().SetMinTotalBalance("1");
+			balances.Criteria().SetMaxTotalBalance("2");
+			balances.Criteria().SetTotalBalance("3");
+			Assert.Equal(501, Assert.Throws<RequestException>(() => balances.BuildRequest()).Code());
+			Assert.Equal(201, Assert.Throws<RequestException>(() => Query(0, "13.0").BuildRequest()).Code());
+			Assert.Equal(752, Assert.Throws<RequestException>(() => Query(14, "2.0").BuildRequest()).Code());
+			Assert.Equal(201, Assert.Throws<RequestException>(() => Query(38, "13.0").BuildRequest()).Code());
 
-			FHy invoices = Query(4, "13.0");
-			invoices.h().Pn("R1");
-			invoices.V(true);
-			Assert.Contains("<RefNumber>R1</RefNumber><IncludeLineItems>true</IncludeLineItems><IncludeLinkedTxns>true</IncludeLinkedTxns>", invoices.ma());
+			QBQuery invoices = Query(4, "13.0");
+			invoices.Criteria().SetRefNumber("R1");
+			invoices.SetIncludeLinkedTxns(true);
+			Assert.Contains("<RefNumber>R1</RefNumber><IncludeLineItems>true</IncludeLineItems><IncludeLinkedTxns>true</IncludeLinkedTxns>", invoices.BuildRequest());
 		}
 
 		[Fact]
 		public void IteratorStateOfFHy()
 		{
-			FHy q = Query(12, "13.0");
-			q.i(3);
-			Assert.Equal(999, Assert.Throws<FHE>(() => q.ms()).S());
-			q.R(1);
-			q.ms();
-			q.i(0);
-			Assert.Equal("No results left to retrieve.", Assert.Throws<FHE>(() => q.ms()).Message);
-			FHy accounts = Query(19, "13.0");
-			accounts.R(1);
-			accounts.i(3);
-			Assert.Equal("This QueryType does not support Iterator Queries.", Assert.Throws<FHE>(() => accounts.ms()).Message);
-			Assert.Equal(832, Assert.Throws<FHE>(() => q.R(2)).S());
+			QBQuery q = Query(12, "13.0");
+			q.SetIteratorRemainingCount(3);
+			Assert.Equal(999, Assert.Throws<RequestException>(() => q.ContinueSearch()).Code());
+			q.SetRequestMode(1);
+			q.ContinueSearch();
+			q.SetIteratorRemainingCount(0);
+			Assert.Equal("No results left to retrieve.", Assert.Throws<RequestException>(() => q.ContinueSearch()).Message);
+			QBQuery accounts = Query(19, "13.0");
+			accounts.SetRequestMode(1);
+			accounts.SetIteratorRemainingCount(3);
+			Assert.Equal("This QueryType does not support Iterator Queries.", Assert.Throws<RequestException>(() => accounts.ContinueSearch()).Message);
+			Assert.Equal(832, Assert.Throws<RequestException>(() => q.SetRequestMode(2)).Code());
 		}
 
 		[Fact]
 		public void ParsedRecordsKeepTheirIdsNamesAndIterator()
 		{
-			FHy q = Query(18, "13.0");
-			q.KH(new yDH("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"0\" statusSeverity=\"Info\" statusMessage=\"Status OK\" iteratorRemainingCount=\"4\" iteratorID=\"{x}\"><ItemServiceRet><ListID>1</ListID><Name>A &amp; B</Name><FullName>P:A &amp; B</FullName><ParentRef><FullName>P</FullName></ParentRef></ItemServiceRet><ItemGroupRet><ListID>2</ListID><Name>G</Name></ItemGroupRet><ClassRet><ListID>3</ListID></ClassRet></ItemQueryRs></QBXMLMsgsRs></QBXML>"));
-			Assert.Equal(2, q.W().D());
-			FHu first = (FHu)q.W().i(0);
+			QBQuery q = Query(18, "13.0");
+			q.HandleSetting(new ConfigSetting("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"0\" statusSeverity=\"Info\" statusMessage=\"Status OK\" iteratorRemainingCount=\"4\" iteratorID=\"{x}\"><ItemServiceRet><ListID>1</ListID><Name>A &amp; B</Name><FullName>P:A &amp; B</FullName><ParentRef><FullName>P</FullName></ParentRef></ItemServiceRet><ItemGroupRet><ListID>2</ListID><Name>G</Name></ItemGroupRet><ClassRet><ListID>3</ListID></ClassRet></ItemQueryRs></QBXMLMsgsRs></QBXML>"));
+			Assert.Equal(2, q.Results().Size());
+			SearchRecord first = (SearchRecord)q.Results().ItemAt(0);
 			Assert.Equal("1", first.id);
 			Assert.Equal("P:A & B", first.name);
 			Assert.Contains("<Name>A &amp; B</Name>", first.xml);
-			Assert.Equal("G", ((FHu)q.W().i(1)).name);
-			Assert.Equal("{x}", q.m());
-			Assert.Equal(4, q.J());
-			FHE error = Assert.Throws<FHE>(() => q.KH(new yDH("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"3100\" statusSeverity=\"Error\" statusMessage=\"Bad &amp; wrong\"/></QBXMLMsgsRs></QBXML>")));
-			Assert.Equal(3100, error.S());
+			Assert.Equal("G", ((SearchRecord)q.Results().ItemAt(1)).name);
+			Assert.Equal("{x}", q.IteratorId());
+			Assert.Equal(4, q.IteratorRemainingCount());
+			RequestException error = Assert.Throws<RequestException>(() => q.HandleSetting(new ConfigSetting("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"3100\" statusSeverity=\"Error\" statusMessage=\"Bad &amp; wrong\"/></QBXMLMsgsRs></QBXML>")));
+			Assert.Equal(3100, error.Code());
 			Assert.Equal("Bad & wrong", error.Message);
 		}
 	}

@@ -13,15 +13,15 @@ namespace Security.Tests
 		// The command's own context, as ExecuteDataReader builds it behind the licence check.
 		private static GoogleAppsDataReader Run(GoogleAppsCommand cmd, CommandBehavior behavior = CommandBehavior.Default)
 		{
-			var context = new vY { abx = cmd.commandObj, aby = cmd.Connection.a, abz = Xn.A(cmd.CommandType), q = Xn.n(behavior) };
-			context.N(Derive(cmd));
-			Ak[] statements = cmd.CommandType == CommandType.Text ? Ak.e(cmd.CommandText) : new[] { Ak.Q(cmd.CommandText) };
+			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.a, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(behavior) };
+			context.SetParameters(Derive(cmd));
+			SqlStatement[] statements = cmd.CommandType == CommandType.Text ? SqlStatement.Parse(cmd.CommandText) : new[] { SqlStatement.Raw(cmd.CommandText) };
 			return new GoogleAppsDataReader(statements, context);
 		}
 
-		private static List<XE> Derive(GoogleAppsCommand cmd)
+		private static List<CommandParameter> Derive(GoogleAppsCommand cmd)
 		{
-			return (List<XE>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null);
+			return (List<CommandParameter>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null);
 		}
 
 		private static GoogleAppsCommand Command(string text)
@@ -44,31 +44,31 @@ namespace Security.Tests
 		[Fact]
 		public void ExecStatementsReachTheirOperations()
 		{
-			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(Command("EXEC CampaignCreate"))).Message);
-			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(Command("EXECUTE CampaignDelete"))).Message);
+			Assert.Equal("Not supported yet.", Assert.Throws<EngineException>(() => Run(Command("EXEC CampaignCreate"))).Message);
+			Assert.Equal("Not supported yet.", Assert.Throws<EngineException>(() => Run(Command("EXECUTE CampaignDelete"))).Message);
 			var proc = Command("CampaignDelete");
 			proc.CommandType = CommandType.StoredProcedure;
-			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(proc)).Message);
+			Assert.Equal("Not supported yet.", Assert.Throws<EngineException>(() => Run(proc)).Message);
 		}
 
 		[Fact]
 		public void ParametersAreBoundFromTheCollection()
 		{
 			var cmd = Command("EXEC CampaignDelete @Id = @id");
-			Assert.Contains("@id", Assert.Throws<lp>(() => Run(cmd)).Message);
+			Assert.Contains("@id", Assert.Throws<EngineException>(() => Run(cmd)).Message);
 			cmd.Parameters.Add(new GoogleAppsParameter("@ID", "x"));
-			Assert.Equal("Not supported yet.", Assert.Throws<lp>(() => Run(cmd)).Message);
+			Assert.Equal("Not supported yet.", Assert.Throws<EngineException>(() => Run(cmd)).Message);
 		}
 
 		[Fact]
 		public void UnknownNamesAndBadSyntaxAreRefused()
 		{
-			Assert.Contains("No operation named 'Nope'", Assert.Throws<lp>(() => Run(Command("EXEC Nope"))).Message);
-			Assert.Contains("No table named 'Nope'", Assert.Throws<lp>(() => Run(Command("SELECT * FROM Nope"))).Message);
-			Assert.Contains("found 'WHERE'", Assert.Throws<rb>(() => Ak.e("SELECT * FROM WHERE Id = 1")).Message);
-			Assert.Contains("Unclosed", Assert.Throws<rb>(() => Ak.e("EXEC A @x = 'open")).Message);
-			Assert.Contains("WHERE", Assert.Throws<rb>(() => Ak.e("DELETE FROM Calendars")).Message);
-			Assert.Contains("fewer values", Assert.Throws<rb>(() => Ak.e("INSERT INTO T (a, b) VALUES (1)")).Message);
+			Assert.Contains("No operation named 'Nope'", Assert.Throws<EngineException>(() => Run(Command("EXEC Nope"))).Message);
+			Assert.Contains("No table named 'Nope'", Assert.Throws<EngineException>(() => Run(Command("SELECT * FROM Nope"))).Message);
+			Assert.Contains("found 'WHERE'", Assert.Throws<OperationException>(() => SqlStatement.Parse("SELECT * FROM WHERE Id = 1")).Message);
+			Assert.Contains("Unclosed", Assert.Throws<OperationException>(() => SqlStatement.Parse("EXEC A @x = 'open")).Message);
+			Assert.Contains("WHERE", Assert.Throws<OperationException>(() => SqlStatement.Parse("DELETE FROM Calendars")).Message);
+			Assert.Contains("fewer values", Assert.Throws<OperationException>(() => SqlStatement.Parse("INSERT INTO T (a, b) VALUES (1)")).Message);
 		}
 
 		[Fact]
@@ -93,7 +93,7 @@ namespace Security.Tests
 		[Fact]
 		public void ParserReadsEachStatementForm()
 		{
-			Ak[] s = Ak.e("exec Op @a = 'it''s', @b# = 2; SELECT Id, [x\\]y] FROM T WHERE Id = @id AND k = 'v';"
+			SqlStatement[] s = SqlStatement.Parse("exec Op @a = 'it''s', @b# = 2; SELECT Id, [x\\]y] FROM T WHERE Id = @id AND k = 'v';"
 				+ " INSERT INTO T (a, b) VALUES ('1', @p); UPDATE T SET a = -1.5 WHERE Id = '7'; DELETE FROM [T] WHERE Id = 'z'");
 			Assert.Equal(new[] { "EXEC", "SELECT", "INSERT", "UPDATE", "DELETE" }, Array.ConvertAll(s, x => x.Kind));
 			Assert.Equal("it's", s[0].Values[0].Text);
@@ -117,8 +117,8 @@ namespace Security.Tests
 			cmd.Parameters.Add(new GoogleAppsParameter("both", 1) { Direction = ParameterDirection.InputOutput });
 			cmd.Parameters.Add(new GoogleAppsParameter("@out", 2) { Direction = ParameterDirection.Output });
 			cmd.Parameters.Add(new GoogleAppsParameter("@ret", 3) { Direction = ParameterDirection.ReturnValue });
-			List<XE> p = Derive(cmd);
-			Assert.Equal(new[] { (int)DC.gd, (int)DC.GH, (int)DC.sX, (int)DC.sX }, p.ConvertAll(x => x.zb).ToArray());
+			List<CommandParameter> p = Derive(cmd);
+			Assert.Equal(new[] { (int)ParameterDirectionCode.gd, (int)ParameterDirectionCode.GH, (int)ParameterDirectionCode.sX, (int)ParameterDirectionCode.sX }, p.ConvertAll(x => x.Direction).ToArray());
 			Assert.Null(p[0].Value);
 			Assert.Equal(new[] { "in", "both", "out", "ret" }, p.ConvertAll(x => x.Name).ToArray());
 		}

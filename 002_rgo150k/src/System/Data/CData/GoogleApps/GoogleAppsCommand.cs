@@ -108,8 +108,8 @@ namespace System.Data.CData.GoogleApps {
     private bool designTimeVisible = true;
     private string commandText = "";
 
-    private rgo150k.vY context = null;
-    private rgo150k.Ak[] statements = null;
+    private rgo150k.CommandContext context = null;
+    private rgo150k.SqlStatement[] statements = null;
 
 
     public GoogleAppsCommand(string commandText, GoogleAppsConnection providergoogleappsConnection) {
@@ -159,13 +159,13 @@ namespace System.Data.CData.GoogleApps {
     /// Gets or sets the time to wait for the command to execute.
     /// </summary>
     public override int CommandTimeout { 
-      get { return commandObj.K(); }
-      set { commandObj.X(value); }
+      get { return commandObj.GetTimeout(); }
+      set { commandObj.SetTimeout(value); }
     }
 
     public override CommandType CommandType {
-      get { return ToCommandType(commandObj.p()); }
-      set { commandObj.K(FromCommandType(value)); statements = null; }
+      get { return ToCommandType(commandObj.GetCommandType()); }
+      set { commandObj.SetCommandType(FromCommandType(value)); statements = null; }
     }
 
 
@@ -278,18 +278,18 @@ namespace System.Data.CData.GoogleApps {
 
         // A fresh context is built on every execution, so parameter values and behaviour are read
         // at execute time, not when the command was configured.
-        context = new rgo150k.vY();
-        context.abx = commandObj;
-        context.aby = providergoogleappsConnection.a;
-        context.N(DeriveParameters());
-        context.abz = rgo150k.Xn.A(this.CommandType);
-        context.q = rgo150k.Xn.n(behavior);
+        context = new rgo150k.CommandContext();
+        context.Command = commandObj;
+        context.Connection = providergoogleappsConnection.a;
+        context.SetParameters(DeriveParameters());
+        context.CommandType = rgo150k.AdoNetCodes.FromCommandType(this.CommandType);
+        context.Behavior = rgo150k.AdoNetCodes.FromBehavior(behavior);
 
         data = new GoogleAppsDataReader(statements, context);
         data.Closed += closingHandler;
         return data;
       } catch (Exception ex) {
-        throw rgo150k.vvH.A(500, rgo150k.vS.d("Could not execute the specified command: {0}", ex.Message));
+        throw rgo150k.vvH.Create(500, rgo150k.MessageText.Format("Could not execute the specified command: {0}", ex.Message));
       }
     }
 
@@ -310,25 +310,25 @@ namespace System.Data.CData.GoogleApps {
 
     }
 
-    private List<rgo150k.XE> DeriveParameters() {
-      List<rgo150k.XE> parms = new List<rgo150k.XE>();
+    private List<rgo150k.CommandParameter> DeriveParameters() {
+      List<rgo150k.CommandParameter> parms = new List<rgo150k.CommandParameter>();
 
       foreach (GoogleAppsParameter p in Parameters) {
-        rgo150k.XE param = new rgo150k.XE(p.GetUnprefixedName(), 
+        rgo150k.CommandParameter param = new rgo150k.CommandParameter(p.GetUnprefixedName(), 
           (p.Value == System.DBNull.Value) ? null : p.Value);
         switch (p.Direction) {
           case System.Data.ParameterDirection.Input:
-            param.zb = (int)rgo150k.DC.gd;
+            param.Direction = (int)rgo150k.ParameterDirectionCode.gd;
             break;
           case System.Data.ParameterDirection.InputOutput:
-            param.zb = (int)rgo150k.DC.GH;
+            param.Direction = (int)rgo150k.ParameterDirectionCode.GH;
             break;
           case System.Data.ParameterDirection.Output:
           default:
-            param.zb = (int)rgo150k.DC.sX;
+            param.Direction = (int)rgo150k.ParameterDirectionCode.sX;
             break;
         }
-        param.M = rgo150k.Xn.v(p.DbType);
+        param.DbType = rgo150k.AdoNetCodes.FromDbType(p.DbType);
         parms.Add(param);
       }
 
@@ -341,11 +341,11 @@ namespace System.Data.CData.GoogleApps {
     /// underlying command.
     /// </summary>
     private void UpdateConnection() {
-      rgo150k.Xu connection = null;
+      rgo150k.ConnectionSettings connection = null;
       if (providergoogleappsConnection != null) {
         connection = providergoogleappsConnection.a;
       }
-      commandObj.G(connection);
+      commandObj.SetConnection(connection);
     }
 
     #region IDBCommand Impl.
@@ -360,9 +360,9 @@ namespace System.Data.CData.GoogleApps {
 
     #region Private Methods
 
-    internal rgo150k.XH commandObj;
+    internal rgo150k.CommandSettings commandObj;
     private void CreateSpecificCommand() {
-      this.commandObj = new rgo150k.XH();
+      this.commandObj = new rgo150k.CommandSettings();
     }
 
     private void VerifyConnectionPresentAndOpen() {
@@ -380,13 +380,13 @@ namespace System.Data.CData.GoogleApps {
 
     private CommandType ToCommandType(int val) {
       switch (val) {
-        case (((int)rgo150k.yXv.uA)):
+        case (((int)rgo150k.CommandTypeCode.uA)):
           return CommandType.Text;
         // Unknown values map to Text in both directions, so an unsupported CommandType assigned
         // here reads back as Text.
-        case (((int)rgo150k.yXv.bar)):
+        case (((int)rgo150k.CommandTypeCode.bar)):
           return CommandType.TableDirect;
-        case (((int)rgo150k.yXv.YZ)):
+        case (((int)rgo150k.CommandTypeCode.YZ)):
           return CommandType.StoredProcedure;
         default:
           return CommandType.Text;
@@ -396,13 +396,13 @@ namespace System.Data.CData.GoogleApps {
     private int FromCommandType(CommandType type) {
       switch (type) {
         case CommandType.Text:
-          return (((int)rgo150k.yXv.uA));
+          return (((int)rgo150k.CommandTypeCode.uA));
         case CommandType.TableDirect:
-          return (((int)rgo150k.yXv.bar));
+          return (((int)rgo150k.CommandTypeCode.bar));
         case CommandType.StoredProcedure:
-          return (((int)rgo150k.yXv.YZ));
+          return (((int)rgo150k.CommandTypeCode.YZ));
         default:
-          return (((int)rgo150k.yXv.uA));
+          return (((int)rgo150k.CommandTypeCode.uA));
       }
     }
 
@@ -418,7 +418,7 @@ namespace System.Data.CData.GoogleApps {
         // them so the next execution parses again.
         if (statements == null)
           try {
-            statements = rgo150k.Ak.e(commandText);
+            statements = rgo150k.SqlStatement.Parse(commandText);
           } catch (Exception ex) {
             // A parse error is swallowed only when the connection's check allows it; the text then
             // falls through to the single-statement fallback below.
@@ -429,12 +429,12 @@ namespace System.Data.CData.GoogleApps {
       // Non-text command types, and text that failed to parse but was tolerated, become one
       // statement built from the raw command text.
       if (statements == null)
-        statements = new rgo150k.Ak[] { rgo150k.Ak.Q(commandText) };
+        statements = new rgo150k.SqlStatement[] { rgo150k.SqlStatement.Raw(commandText) };
     }
 
     private bool IsMetaQuery() {
       bool metaQuery = false;
-      metaQuery = rgo150k.vY.p(statements[0]);
+      metaQuery = rgo150k.CommandContext.IsMetadataQuery(statements[0]);
 
       return metaQuery;
     }
@@ -443,8 +443,8 @@ namespace System.Data.CData.GoogleApps {
 
   public class GoogleAppsCommandBuilder : System.Data.Common.DbCommandBuilder {
 	public GoogleAppsCommandBuilder() : base() {
-	  this.QuotePrefix = rgo150k.XqO.o.y("IdentifierOpenQuote", "[");
-	  this.QuoteSuffix = rgo150k.XqO.o.y("IdentifierCloseQuote","]");
+	  this.QuotePrefix = rgo150k.ProviderSettings.Instance.GetSetting("IdentifierOpenQuote", "[");
+	  this.QuoteSuffix = rgo150k.ProviderSettings.Instance.GetSetting("IdentifierCloseQuote","]");
 	}
 
 	public GoogleAppsCommandBuilder(GoogleAppsDataAdapter dataAdapter): this() {

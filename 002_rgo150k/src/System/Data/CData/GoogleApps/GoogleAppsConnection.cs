@@ -7,7 +7,7 @@ namespace System.Data.CData.GoogleApps
 	{
 		private GoogleAppsConnectionStringBuilder builder = new GoogleAppsConnectionStringBuilder();
 		private ConnectionState state = ConnectionState.Closed;
-		internal rgo150k.Xu a = new rgo150k.Xu();
+		internal rgo150k.ConnectionSettings a = new rgo150k.ConnectionSettings();
 
 		public GoogleAppsConnection()
 		{
@@ -28,18 +28,18 @@ namespace System.Data.CData.GoogleApps
 			set
 			{
 				builder = new GoogleAppsConnectionStringBuilder(value);
-				rgo150k.SM properties = new rgo150k.SM();
+				rgo150k.AttributeMap properties = new rgo150k.AttributeMap();
 				foreach (string key in builder.Keys)
 				{
 					string text = Convert.ToString(builder[key]);
 					if (!string.IsNullOrEmpty(text))
 					{
-						properties.kN(Regex.Replace(key, @"\s+", string.Empty), text);
+						properties.Set(Regex.Replace(key, @"\s+", string.Empty), text);
 					}
 				}
 				foreach (var entry in builder.UndocumentedProperties)
 				{
-					properties.kN(entry.Key, entry.Value);
+					properties.Set(entry.Key, entry.Value);
 				}
 				a.Properties = properties;
 			}

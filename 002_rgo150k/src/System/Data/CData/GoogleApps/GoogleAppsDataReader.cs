@@ -13,18 +13,18 @@ namespace System.Data.CData.GoogleApps
 	/// </summary>
 	public class GoogleAppsDataReader : DbDataReader
 	{
-		private Ak[] statements;
-		private vY context;
+		private SqlStatement[] statements;
+		private CommandContext context;
 		private int statement = -1;
 		private List<string> columns = new List<string>();
-		private List<SM> rows = new List<SM>();
+		private List<AttributeMap> rows = new List<AttributeMap>();
 		private int row = -1;
 		private int recordsAffected = -1;
 		private bool closed;
 
 		public event EventHandler Closed;
 
-		internal GoogleAppsDataReader(Ak[] statements, vY context)
+		internal GoogleAppsDataReader(SqlStatement[] statements, CommandContext context)
 		{
 			this.statements = statements;
 			this.context = context;
@@ -42,30 +42,30 @@ namespace System.Data.CData.GoogleApps
 			return true;
 		}
 
-		private void Run(Ak s)
+		private void Run(SqlStatement s)
 		{
-			SM inputs = new SM();
-			Hk language = new Hk();
-			if (context.aby != null)
+			AttributeMap inputs = new AttributeMap();
+			LanguageService language = new LanguageService();
+			if (context.Connection != null)
 			{
-				lM.e(context.aby.Properties, language.Ek("_connection"), true);
+				ValueHelpers.Copy(context.Connection.Properties, language.GetMap("_connection"), true);
 			}
 			bool table = s.Kind != "EXEC";
 			string action = null;
 			switch (s.Kind)
 			{
 				case "RAW":
-					table = context.abz == (int)yXv.bar;
+					table = context.CommandType == (int)CommandTypeCode.bar;
 					if (table)
 					{
 						action = "Get";
 						break;
 					}
-					foreach (XE p in context.Parameters)
+					foreach (CommandParameter p in context.Parameters)
 					{
-						if (p.zb != (int)DC.sX && p.Value != null)
+						if (p.Direction != (int)ParameterDirectionCode.sX && p.Value != null)
 						{
-							inputs.kN(p.Name, Text(p.Value));
+							inputs.Set(p.Name, Text(p.Value));
 						}
 					}
 					break;
@@ -84,37 +84,37 @@ namespace System.Data.CData.GoogleApps
 			}
 			if (table && !OperationRegistry.IsTable(s.Name))
 			{
-				throw new lp("No table named '" + s.Name + "' exists.");
+				throw new EngineException("No table named '" + s.Name + "' exists.");
 			}
 			if (!table && !OperationRegistry.IsOperation(s.Name))
 			{
-				throw new lp("No operation named '" + s.Name + "' exists.");
+				throw new EngineException("No operation named '" + s.Name + "' exists.");
 			}
-			foreach (Ak.V v in s.Values)
+			foreach (SqlStatement.NameValue v in s.Values)
 			{
-				inputs.kN(v.Name, Bind(v));
+				inputs.Set(v.Name, Bind(v));
 			}
-			foreach (Ak.V v in s.Where)
+			foreach (SqlStatement.NameValue v in s.Where)
 			{
 				string value = Bind(v);
-				inputs.kN(v.Name, value);
-				language.Ek("_where").kN(v.Name, value);
+				inputs.Set(v.Name, value);
+				language.GetMap("_where").Set(v.Name, value);
 			}
 			if (action != null)
 			{
-				inputs.kN("action", action);
+				inputs.Set("action", action);
 			}
 
-			qA operation = OperationRegistry.Find(s.Name);
+			IOperation operation = OperationRegistry.Find(s.Name);
 			columns = OperationRegistry.Declared(operation, "output");
-			rows = new List<SM>();
+			rows = new List<AttributeMap>();
 			row = -1;
-			if ((context.q & (int)CommandBehavior.SchemaOnly) == 0)
+			if ((context.Behavior & (int)CommandBehavior.SchemaOnly) == 0)
 			{
 				rows = OperationRegistry.Run(s.Name, inputs, language);
-				foreach (SM r in rows)
+				foreach (AttributeMap r in rows)
 				{
-					foreach (string name in r.kb())
+					foreach (string name in r.Names())
 					{
 						if (!columns.Exists(c => string.Equals(c, name, StringComparison.OrdinalIgnoreCase)))
 						{
@@ -130,16 +130,16 @@ namespace System.Data.CData.GoogleApps
 			recordsAffected = (s.Kind == "INSERT" || s.Kind == "UPDATE" || s.Kind == "DELETE") ? rows.Count : -1;
 		}
 
-		private string Bind(Ak.V v)
+		private string Bind(SqlStatement.NameValue v)
 		{
 			if (!v.Parameter)
 			{
 				return v.Text;
 			}
-			XE p = context.Parameters.Find(x => string.Equals(x.Name, v.Text, StringComparison.OrdinalIgnoreCase));
+			CommandParameter p = context.Parameters.Find(x => string.Equals(x.Name, v.Text, StringComparison.OrdinalIgnoreCase));
 			if (p == null)
 			{
-				throw new lp("No value was given for the parameter @" + v.Text + ".");
+				throw new EngineException("No value was given for the parameter @" + v.Text + ".");
 			}
 			return p.Value == null ? null : Text(p.Value);
 		}
@@ -219,14 +219,14 @@ namespace System.Data.CData.GoogleApps
 			{
 				throw new InvalidOperationException("There is no current row.");
 			}
-			SM current = rows[row];
+			AttributeMap current = rows[row];
 			string name = columns[ordinal];
 			List<string> values = new List<string>();
-			for (int i = 0; i < current.kE(name); i++)
+			for (int i = 0; i < current.Count(name); i++)
 			{
-				if (current.ko(name, i) != null)
+				if (current.GetAt(name, i) != null)
 				{
-					values.Add(current.ko(name, i));
+					values.Add(current.GetAt(name, i));
 				}
 			}
 			return values.Count == 0 ? DBNull.Value : string.Join(";", values.ToArray());
@@ -274,7 +274,7 @@ namespace System.Data.CData.GoogleApps
 
 		public override bool GetBoolean(int ordinal)
 		{
-			return lM.C(GetString(ordinal), false);
+			return ValueHelpers.ToBool(GetString(ordinal), false);
 		}
 
 		public override byte GetByte(int ordinal)

@@ -1,9 +1,0 @@
-namespace rqo150v
-{
-	/// <summary>
-	/// Marks a server component.
-	/// </summary>
-	internal interface FHH
-	{
-	}
-}

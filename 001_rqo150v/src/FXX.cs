@@ -1,9 +1,0 @@
-namespace rqo150v
-{
-	/// <summary>
-	/// The component that owns a Company entity (its facade); the entity keeps it in bqd.
-	/// </summary>
-	internal interface FXX
-	{
-	}
-}

@@ -1,9 +1,0 @@
-namespace rqo150v
-{
-	/// <summary>
-	/// An expense line as its collection hands it out.
-	/// </summary>
-	internal interface FiA
-	{
-	}
-}

@@ -1,0 +1,9 @@
+namespace rqo150v
+{
+	/// <summary>
+	/// The component that owns a Check entity (its facade); the entity keeps it in bqd.
+	/// </summary>
+	internal interface ICheckOwner
+	{
+	}
+}

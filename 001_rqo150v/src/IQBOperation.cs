@@ -1,0 +1,14 @@
+using System;
+
+namespace rqo150v
+{
+	/// <summary>
+	/// An operation: K runs it in a script context, o describes its inputs and outputs.
+	/// </summary>
+	internal interface IQBOperation
+	{
+		void Run(IScriptContext a);
+
+		string GetDescription();
+	}
+}

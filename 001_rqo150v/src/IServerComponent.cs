@@ -1,0 +1,9 @@
+namespace rqo150v
+{
+	/// <summary>
+	/// Marks a server component.
+	/// </summary>
+	internal interface IServerComponent
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace rgo150k
+{
+	internal class EngineException : Exception
+	{
+		public EngineException(string message) : base(message)
+		{
+		}
+	}
+}

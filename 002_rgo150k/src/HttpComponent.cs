@@ -1,0 +1,9 @@
+namespace rgo150k{
+	/// <summary>
+	/// Adds nothing to its base; both constructor arguments pass straight through.
+	/// </summary>
+	internal class HttpComponent : HttpEngine {
+		public HttpComponent(object first,object second):base(first,second){
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace rgo150k{
+	/// <summary>
+	/// Marker interface of the Drive component.
+	/// </summary>
+	internal interface IDriveComponent{
+	}
+}

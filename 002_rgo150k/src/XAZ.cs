@@ -1,9 +1,0 @@
-namespace rgo150k
-{
-	/// <summary>
-	/// Event handler a transport can be given (HttpTransportBase.SetHandler); the code gives none.
-	/// </summary>
-	internal interface XAZ
-	{
-	}
-}

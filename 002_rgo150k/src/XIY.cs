@@ -1,7 +1,0 @@
-namespace rgo150k{
-	/// <summary>
-	/// Marker interface of the Drive component.
-	/// </summary>
-	internal interface XIY{
-	}
-}
