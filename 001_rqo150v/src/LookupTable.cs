@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 
 namespace rqo150v
@@ -8,8 +9,8 @@ namespace rqo150v
         /// <summary>
         /// Static, so every instance shares one registry.
         /// </summary>
-        private static  jl<String, jl<String, String>> Tables;
-        private         jl<String, String>  Entries =   new jl<String,String>();
+        private static  Dictionary<String, Dictionary<String, String>> Tables;
+        private         Dictionary<String, String>  Entries =   new Dictionary<String,String>();
 
         /// <summary>
         /// Only code inside this class creates instances.

@@ -224,7 +224,7 @@ namespace rqo150v
 				memo.ClearLines();
 			}
 
-			jm<string> requestedLineIds = new jm<string>();
+			List<string> requestedLineIds = new List<string>();
 			string handledLineIds = "";
 			for (int i = 0; i < count; i++) {
 				string lineId = context.GetInputAt("itemlineid", i);

@@ -1,5 +1,6 @@
 using System.Data.Common;
 using System;
+using System.Collections.Generic;
 namespace rqo150v {
     internal class QBEstimateBuilder : QBBuilderBase {
         public static string OutputInfo = "<output name=referencenumber                desc='Transaction reference number.'/>"
@@ -210,7 +211,7 @@ namespace rqo150v {
                 }
                 estimate.ClearLines();
             }
-            jm<String> keyEleAddstrs = new jm<string>();
+            List<String> keyEleAddstrs = new List<string>();
             System.String touchedLineIds = "";
             for (int index = 0; index < itemCount; index++) {
                 System.String lineId = request.GetInputAt("itemlineid", index);

@@ -238,7 +238,7 @@ namespace rqo150v
             ItemGroupLineEditor item;
             AttributeItem tri;
             string[] arrFields;
-            jm<string> existingItemLineIds;
+            List<string> existingItemLineIds;
 
             string sName;
             string sId;
@@ -310,7 +310,7 @@ namespace rqo150v
                 arInvoice.ClearLines();
             }
             
-            existingItemLineIds = new jm<string>();
+            existingItemLineIds = new List<string>();
             sLineItemIdToDel = "";
             for (i = 0; i < qboItemLineCount; i++)
             {

@@ -330,7 +330,7 @@ namespace rqo150v
 		{
 			string[] existingLineIds = null;
 
-			jm<string> lineIds = new jm<string>();
+			List<string> lineIds = new List<string>();
 
 			int i = 0;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace rqo150v {
 internal class QBSalesOrderBuilder : QBBuilderBase{
@@ -471,7 +472,7 @@ internal class QBSalesOrderBuilder : QBBuilderBase{
 	protected internal void SetLines(IScriptContext data, QBSalesOrderComponent order){ 
 
 		string[] existingLineIds = null;
-		jm<string> lineIds = new jm<string>();
+		List<string> lineIds = new List<string>();
 		UntypedList groupLines = new UntypedList();
 
 		int count = 0;

@@ -1,4 +1,5 @@
 using System ;
+using System.Collections.Generic;
 
 namespace rqo150v
 {
@@ -436,7 +437,7 @@ namespace rqo150v
 				// one line per input index starting from what B() leaves.
 				receipt.ClearLines();
 			}
-			var seenLineIds = new jm<string>();
+			var seenLineIds = new List<string>();
 			string updatedLineIds = "";
 			for (int i = 0; i < itemCount; i++)
 			{
