@@ -51,7 +51,7 @@ namespace rqo150v {
 				customer.SetShippingAddress(MergeAddress(request, "shipping", ""));
 				this.LogRequest(request, customer);
 				// Without a writetofile input the customer is sent and the response written as
-				// rows; with it, only the full request text is handed to Oj and nothing is sent.
+				// rows; with it, only the full request text is handed to WriteToFile and nothing is sent.
 				if (InputHelper.IsEmpty(request.GetInput("writetofile"))) {
 					customer.Add();
 					base.SetCustomFields(request, customer);

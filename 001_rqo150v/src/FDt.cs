@@ -15,7 +15,7 @@ namespace rqo150v {
 			this.SetHeader(request, deposit);
 			this.LogRequest(request, deposit);
 			// Without writetofile the deposit is sent, custom fields are applied, and results are
-			// written as rows; with it only the request text goes to Oj.
+			// written as rows; with it only the request text goes to WriteToFile.
 			if (InputHelper.IsEmpty(request.GetInput("writetofile"))) {
 				deposit.Add();
 				this.SetCustomFields(request, deposit);

@@ -16,8 +16,8 @@ namespace rqo150v
             {
                 ConnectVendor(dy, rt);
 
-                // The name is the only required input. It is checked after Eb so the check sees
-                // the inputs as Eb leaves them.
+                // The name is the only required input. It is checked after ConnectVendor so the check sees
+                // the inputs as ConnectVendor leaves them.
                 if (InputHelper.IsEmpty(dy.GetInput("name")))
                 {
                     throw new QBOperationException("Vendor name is missing.");

@@ -53,7 +53,7 @@ namespace rqo150v{
 				SetLines(request, purchaseOrder);
 				LogRequest(request, purchaseOrder);
 				// writetofile switches the operation from sending the request to serializing it
-				// with FullRequest=True and writing that text through Oj, so no response handling
+				// with FullRequest=True and writing that text through WriteToFile, so no response handling
 				// happens.
 				if(InputHelper.IsEmpty(request.GetInput("writetofile"))){
 					purchaseOrder.Add();

@@ -3,7 +3,7 @@ using System.Xml;
 namespace rqo150v
 {
 	/// <summary>
-	/// An aggregate field made of sub-fields (bsj, J of them used). It is written as
+	/// An aggregate field made of sub-fields (subFields, J of them used). It is written as
 	/// &lt;XxxAdd&gt;…&lt;/XxxAdd&gt;, or &lt;XxxMod&gt;…&lt;/XxxMod&gt; when L is 1, with each sub-field
 	/// in slot order by its own mode.
 	/// </summary>

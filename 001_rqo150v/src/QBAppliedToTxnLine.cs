@@ -101,7 +101,7 @@ namespace rqo150v
 			else
 			{
 				// L selects the wrapper element: mode 1 uses xo and xC, and every other mode uses
-				// xP and xr.
+				// AddStartTag and xr.
 				flag = !(this.requestKind == 1);
 				if (!flag)
 				{

@@ -75,7 +75,7 @@ namespace rqo150v
 
 		public QBBill(object source, object owner) : base(owner)
 		{
-			// Anything that is not an IBillOwner source leaves bqd unset.
+			// Anything that is not an IBillOwner source leaves owner unset.
 			bool flag = !(source is IBillOwner);
 			if (!flag)
 			{

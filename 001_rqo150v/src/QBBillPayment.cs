@@ -333,7 +333,7 @@ namespace rqo150v
 			return base.HandleSetting(node);
 			
 		
-		} //KH
+		} //HandleSetting
 		#endregion Processing Support
 	}
 }

@@ -6,7 +6,7 @@ namespace rqo150v
 	/// <summary>
 	/// The base of the builders that fill a request component from an operation's inputs and write its
 	/// result back as rows: the shared input and output descriptions, the connection setup, addresses,
-	/// dates, custom fields and the writetofile sink. dM() is the mode: 0 add, 1 update.
+	/// dates, custom fields and the writetofile sink. Mode() is the mode: 0 add, 1 update.
 	/// </summary>
 	internal abstract class QBBuilderBase
 	{

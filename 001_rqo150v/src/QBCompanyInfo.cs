@@ -208,7 +208,7 @@ namespace rqo150v
 				document.MoveTo("/[1]/DataExtRet/OwnerID");
 				ownerId = document.CurrentText();
 			}
-            if (ownerId != null && ownerId.Length > 0) //remember, PO() from XML parser can return null
+            if (ownerId != null && ownerId.Length > 0) //remember, CurrentText() from XML parser can return null
 			{
 				fileId = this.CustomFieldValue("FileID");
 			}

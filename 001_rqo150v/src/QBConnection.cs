@@ -8,7 +8,7 @@ namespace rqo150v
 	/// </summary>
 	internal class QBConnection : ComponentBase
 	{
-		// the connection settings KH knows
+		// the connection settings HandleSetting knows
 		internal static readonly string[] settings = { "CompanyFile", "ApplicationId", "ApplicationName", "ConnectionMode", "QBXMLVersion", "QBPOS", "QBPOSVersion", "QBPOSComputerName", "QBPOSPractice", "DelayAfterOpen", "PersistentIdleTimeout" };
 
 		protected internal object owner;

@@ -161,8 +161,8 @@ namespace rqo150v
 			    }
 			    if(aUserInputs.GetInput("firstname")!=null)
 			    {
-			    	// Fields with no dedicated setter are set by passing "Name=value" to Ul.
-			    	// Calling Ul with a bare name reads the value back, as the later methods do.
+			    	// Fields with no dedicated setter are set by passing "Name=value" to Option.
+			    	// Calling Option with a bare name reads the value back, as the later methods do.
 			    	aCustomer.Option("FirstName=" + aUserInputs.GetInput("firstname"));
 			    }
 			    if(aUserInputs.GetInput("lastname")!=null)

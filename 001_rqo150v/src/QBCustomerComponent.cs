@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// The customer component the customer builders fill: typed access to the customer's fields, the
-	/// settings by name (Ul), and add, read by id, custom fields, the request and response texts.
+	/// settings by name (Option), and add, read by id, custom fields, the request and response texts.
 	/// </summary>
 	internal sealed class QBCustomerComponent : QBComponent
 	{

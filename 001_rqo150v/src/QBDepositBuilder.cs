@@ -2,7 +2,7 @@ using System;
 
 namespace rqo150v {
 	/// <summary>
-	/// Shared deposit logic for the add and update operations; dM picks the mode, 0 for add and 1
+	/// Shared deposit logic for the add and update operations; Mode picks the mode, 0 for add and 1
 	/// for update.
 	/// </summary>
 	internal class QBDepositBuilder : QBBuilderBase {

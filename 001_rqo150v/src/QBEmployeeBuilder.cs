@@ -423,9 +423,9 @@ namespace rqo150v
 
 
 		/// <summary>
-		/// Builds the pay earnings entries of the request. In update mode (dM() == 1) each entry
+		/// Builds the pay earnings entries of the request. In update mode (Mode() == 1) each entry
 		/// carries an earningsbehavior of ADD, DELETE or UPDATE and addresses an existing entry by
-		/// index. In add mode (dM() == 0) the earnings list is rebuilt from scratch.
+		/// index. In add mode (Mode() == 0) the earnings list is rebuilt from scratch.
 		/// </summary>
 		private void SetEarnings(IScriptContext dt, QBEmployeeComponent rq)
 		{

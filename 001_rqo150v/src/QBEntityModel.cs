@@ -7,7 +7,7 @@ namespace rqo150v
 	/// An entity of the accounting package as a request component: its fields in slot order (K, s of
 	/// them used), which is the order of the elements in the request. xs() adds it, xZ() modifies it;
 	/// either sends an XxxAddRq/XxxModRq and loads the returned XxxRet back into the fields. Fields
-	/// are read and written by name through KH.
+	/// are read and written by name through HandleSetting.
 	/// </summary>
 	internal abstract class QBEntityModel : QBConnection
 	{
@@ -260,7 +260,7 @@ namespace rqo150v
 
 		/// <summary>
 		/// Loads the fields from a returned record: each slot from the element of its name, a line
-		/// collection from its line elements, an aggregate also from XxxRet; then custom fields and Ko.
+		/// collection from its line elements, an aggregate also from XxxRet; then custom fields and LoadExtras.
 		/// </summary>
 		internal void Load(string recordXml)
 		{
@@ -323,7 +323,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Settings and fields by name: EnforceMaxLength, QBXMLVersion (through Kq), IncludeRetElements,
+		/// Settings and fields by name: EnforceMaxLength, QBXMLVersion (through SetVersion), IncludeRetElements,
 		/// the property name of any slot (of a reference also
 		/// name+"Id" for its ListID and name+"Name" for its FullName), "Lines[i].SubField" for line sub-fields; the rest goes to the
 		/// connection settings.

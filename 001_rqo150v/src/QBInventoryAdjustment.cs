@@ -28,7 +28,7 @@ namespace rqo150v
 
 		public QBInventoryAdjustment(object source, object owner) : base(owner)
 		{
-			// Anything that is not an IInventoryAdjustmentOwner source is ignored, which leaves bqd unset; fields are
+			// Anything that is not an IInventoryAdjustmentOwner source is ignored, which leaves owner unset; fields are
 			// set up in both cases.
 			bool flag = !(source is IInventoryAdjustmentOwner);
 			if (!flag)

@@ -30,8 +30,8 @@ namespace rqo150v{
 		
 		/// <summary>
 		/// Applies the indexed appliedto* request values to the payment's AppliedTo entries. When
-		/// dM() is 0 the existing entries are cleared and one is appended per request row. When
-		/// dM() is 1, existing entries are matched by ref id and each row needs an
+		/// Mode() is 0 the existing entries are cleared and one is appended per request row. When
+		/// Mode() is 1, existing entries are matched by ref id and each row needs an
 		/// appliedto_behavior of ADD, DELETE or UPDATE.
 		/// </summary>
 		protected internal void SetAppliedTo(IScriptContext request, QBReceivePaymentComponent payment){
@@ -332,7 +332,7 @@ namespace rqo150v{
 
 		/// <summary>
 		/// Appends the outgoing request to the log file only when logfile is given. The label
-		/// follows dM(): 1 is an update, 0 is an add, and anything else gets a generic line.
+		/// follows Mode(): 1 is an update, 0 is an add, and anything else gets a generic line.
 		/// </summary>
 		protected internal void LogRequest(IScriptContext request, QBReceivePaymentComponent payment){
 			string logFile = request.GetInput("logfile");

@@ -11,7 +11,7 @@ namespace rqo150v
 		{
 			string T;
 			
-			// The itemlineid# and item_behavior# inputs are only advertised when dM() returns 1,
+			// The itemlineid# and item_behavior# inputs are only advertised when Mode() returns 1,
 			// which is the same case in which h() requires them.
 			T = "<input name=paymentmethod                   desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=paymentmethodid                 desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=checknumber               desc='Check number if payment is made by a check.'/><input name=depositaccount                 desc='Account name where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=depositaccountid               desc='Account id where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=duedate                   desc='Appears in a variety of transactions. The date when payment is due.'/><input name=istobeprinted             desc='Indicates whether or not the transaction is to be printed. If set to true, the \"To Be Printed\" box in the QuickBooks user interface will be checked.'/><input name=istobeemailed             desc='Whether this invoice is to be emailed.'/><input name=ispending                 desc='Transaction status (whether this transaction has been completed or it is still pending). True or False.'/><input name=istaxincluded             desc='Determines if tax is included in the transaction amount. Only available in international editions of QuickBooks.'/><input name=date                      desc='Transaction date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/><input name=shipmethod                   desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipmethodid                 desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipdate                  desc='Shipping date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/>" + QBBuilderBase.AddressInputInfo("billing", "SalesReceipt", "billing ") + QBBuilderBase.AddressInputInfo("shipping", "SalesReceipt", "shipping ") + "<input name=memo                      desc='Memo regarding this transaction.'/><input name=taxitem                   desc='The agency or group sales tax is paid to.'/><input name=taxitemid                 desc='The agency or group sales tax is paid to.'/><input name=fob                       desc='Freight on board.'/><input name=message                   desc='Message to vendor/customer to appear in the invoice/salesreceipt/creditmemo. This must exist in QuickBooks (in Customer Message list).'/><input name=salesrep              desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=salesrepid                desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=class                     desc='A reference to the class of transaction.'/><input name=classid                   desc='A reference to the class of transaction.'/><input name=itemname#                desc='The name of the item. The item must exist in QuickBooks and it should be entered exactly as it shows in Item list.'/>" + (Mode () == 1?"<input name=itemlineid#                       desc='The line id of the item. This lineId used to update this item.' />":"") + (Mode () == 1?"<input name=item_behavior#  desc='The behavior for the item. This is required for updating items. There are three behaviors: Add, Delete and Update.' values='ADD,DELETE,UPDATE'/>":"") + "<input name=itemgroup#           desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemgroupid#             desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemdescription#         desc='Item description.'/><input name=itemother1#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemother2#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemrate#                desc='Item rate. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=itemratepercent#         desc='Line item field: A markup or discount percentage. If RatePercent is specified instead of Rate, then this line item represents a percentage markup or discount, to be applied to the previous Item or Item group.'/><input name=itemamount#              desc='Item amount. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=iteminventorysiteid#     desc='The inventory site id of this item. This needs QBXML version at least 10.0.'/><input name=iteminventorysitename#   desc='The inventory site name of this item. This needs QBXML version at least 10.0.'/><input name=itemserialnumber#        desc='The serial number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemlotnumber#           desc='The lot number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemservicedate#         desc='For Items that represent a service, ServiceDate refers to the date of service.'/><input name=itemunitofmeasure#       desc='Unit of measure describing the Quantity. Requires QBXML Version to be 7.0 or higher.'/><input name=itemclass#               desc='Line item field: Reference to the class of the item.'/><input name=itemclassid#             desc='Line item field: Reference to the class of the item.'/><input name=itemoverrideaccount#     desc='An account which will override the default account for the line item.'/><input name=itemtaxcode#             desc='Item tax code name (TAX or NON or any other custom tax code the user has defined in QuickBooks).'/><input name=itemtaxcodeid#           desc='Item tax code name.'/><input name=itempricelevel#          desc='Item price level name. This must exist in QuickBooks (Price Level list).'/><input name=itemquantity#            desc='Item quantity.'/>";
 			return T;
@@ -200,7 +200,7 @@ namespace rqo150v
 				if (!InputHelper.IsEmpty(group))
 				{
 					ItemGroupLineEditor groupItems = new ItemGroupLineEditor();
-					// The same setup (p(6), xS with nC(), then WQ with aa(i)) is used in h() to
+					// The same setup (p(6), xS with GetVersion(), then Load with aa(i)) is used in h() to
 					// load groups, so the output and the update paths read groups the same way.
 					groupItems.SetKind(6);
 					groupItems.SetVersion(receipt.GetVersion());
@@ -395,7 +395,7 @@ namespace rqo150v
 		{
 			string[] lineIds = null;
 			// groups collects one entry for each existing line that carries a group id. This
-			// happens only when dM() returns 1, and these entries are written back after the input
+			// happens only when Mode() returns 1, and these entries are written back after the input
 			// loop.
 			UntypedList groups = new UntypedList();
 			int itemCount = 0;
@@ -422,7 +422,7 @@ namespace rqo150v
 			{
 				AttributeItem inputs = op.GetInputs();
 				string[] itemKeys = inputs.FindNames("item*");
-				// The line count under dM() == 0 is the largest index count among all inputs
+				// The line count under Mode() == 0 is the largest index count among all inputs
 				// starting with "item". For example, 3 itemname values and 5 itemamount values
 				// give 5 lines, and the extra lines have missing names.
 				itemCount = 0;
@@ -433,7 +433,7 @@ namespace rqo150v
 						itemCount = inputs.CountValues(itemKeys[i]);
 					}
 				}
-				// Under dM() == 0, receipt.B() runs before lines are appended, so the loop appends
+				// Under Mode() == 0, receipt.B() runs before lines are appended, so the loop appends
 				// one line per input index starting from what B() leaves.
 				receipt.ClearLines();
 			}
@@ -482,7 +482,7 @@ namespace rqo150v
 				int index = i;
 				if (this.Mode() == BuilderMode.Update)
 				{
-					// Under dM() == 1 every input line must carry a behaviour. Apart from ADD, it
+					// Under Mode() == 1 every input line must carry a behaviour. Apart from ADD, it
 					// must also carry a line id that already exists.
 					if (InputHelper.IsEmpty(behavior))
 					{
@@ -771,7 +771,7 @@ namespace rqo150v
 		protected internal void LogRequest(IScriptContext op, QBSalesReceiptComponent receipt)
 		{
 			string logFile = op.GetInput("logfile");
-			// Nothing is logged unless a logfile input is given. The request text depends on dM():
+			// Nothing is logged unless a logfile input is given. The request text depends on Mode():
 			// 1 logs an update request, 0 logs an add request, and any other value logs only the
 			// class name.
 			if (!InputHelper.IsEmpty(logFile))
@@ -798,7 +798,7 @@ namespace rqo150v
 			string logFile = op.GetInput("logfile");
 			if (!InputHelper.IsEmpty(logFile))
 			{
-				// The raw response text from nU() is appended to the same log as the request.
+				// The raw response text from GetResponse() is appended to the same log as the request.
 				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + receipt.GetResponse());
 			}
 		}

@@ -313,7 +313,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Account type accepts 0 to 16; 0 means no type and maps to an empty name in Ds.
+		/// Account type accepts 0 to 16; 0 means no type and maps to an empty name in AccountTypeName.
 		/// </summary>
 		public void SetAccountType(int value)
 		{

@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// Base class for transactions that have expense lines and an optional line item collection
-	/// reached through xG.
+	/// reached through ItemLines.
 	/// </summary>
 	internal abstract class QBTransactionWithLines : QBTransactionModel
 	{

@@ -116,7 +116,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
                 }
 
 
-                // These fields have no typed setter and go through the generic GY property bag as
+                // These fields have no typed setter and go through the generic Option property bag as
                 // "Key=value" strings. S reads them back by the same keys.
                 if (dy.GetInput("firstname") != null)
                 {
@@ -229,7 +229,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
             bool setCustomField = false;
             if (lastSet > 0)
             {
-                // When any custom names are supplied, GO is called with the id before the values
+                // When any custom names are supplied, Read is called with the id before the values
                 // are set.
                 rt.Read(rt.GetId());
             }
@@ -246,7 +246,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
                     setCustomField = true;
                 }
             }
-            // GO runs again only if at least one field was actually set. For example, two blank
+            // Read runs again only if at least one field was actually set. For example, two blank
             // names give one call, not two.
             if (setCustomField)
             {
@@ -333,7 +333,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
 
 
         /// <summary>
-        /// Logs only when a logfile input is present. The label depends on dM(): 1 means update and
+        /// Logs only when a logfile input is present. The label depends on Mode(): 1 means update and
         /// 0 means add. Any other value logs just the class name, without the request body.
         /// </summary>
         protected internal void LogRequest(IScriptContext dy, QBVendorComponent rt)

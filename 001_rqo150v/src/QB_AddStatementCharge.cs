@@ -245,7 +245,7 @@ namespace rqo150v
 			if (InputHelper.IsEmpty(s) ==  false)
 			{
 				string s2 = "";
-				// dM picks the log heading: 1 for update, 0 for add, anything else logs only the
+				// Mode picks the log heading: 1 for update, 0 for add, anything else logs only the
 				// type name.
 				if (this.Mode() == BuilderMode.Update)
 				{

@@ -9,7 +9,7 @@ namespace rqo150v
 	/// <summary>
 	/// Request-handling server that drives a per-connection state machine (4 = awaiting request
 	/// line, 2 = reading headers, 3 = reading body, 0 = refused) and forwards each authenticated
-	/// body through cjg, replying with a plain HTTP/1.0 response and then closing the socket.
+	/// body through connection, replying with a plain HTTP/1.0 response and then closing the socket.
 	/// </summary>
 	internal sealed class RemoteConnectorServer: TcpServer, INoticeReceiver, IStatusReporter, IServerComponent
 	{
@@ -40,7 +40,7 @@ namespace rqo150v
 		private ObjectList requestStates = new ObjectList();
 
 		/// <summary>
-		/// cjg is built here, before U() runs, because U() dereferences it; events are only raised
+		/// connection is built here, before U() runs, because U() dereferences it; events are only raised
 		/// when w is a ConnectorOwner.
 		/// </summary>
 		public RemoteConnectorServer(object w, object aa) : base(w, aa)
@@ -63,7 +63,7 @@ namespace rqo150v
 		/// QuickBooks.
 		public bool IsConnectedToQuickBooks()
 		{
-			// The connection counts as persistent only while the ticket returned by rY() is
+			// The connection counts as persistent only while the ticket returned by Ticket() is
 			// non-empty.
 			return connection.session.Ticket().Length > 0;
 		} // p
@@ -982,7 +982,7 @@ namespace rqo150v
 				}
 			}
 			return aa;
-		} // KH
+		} // HandleSetting
 		public void Notify(int w, string aa)
 		{}
 

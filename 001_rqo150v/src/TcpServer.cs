@@ -7,7 +7,7 @@ using System.Threading;
 namespace rqo150v
 {
 	/// <summary>
-	/// A TCP server: listens on a port, accepts connections and hands what they send to DataIn (sH)
+	/// A TCP server: listens on a port, accepts connections and hands what they send to DataIn (OnDataIn)
 	/// one line at a time, or as it comes once a connection's end of line is set empty. One loop
 	/// serves everything, on the thread that starts it in synchronous mode (1), else on a thread of
 	/// its own; events are raised under the lock v. A connection idle longer than the timeout is
@@ -324,7 +324,7 @@ namespace rqo150v
 
 		/// <summary>
 		/// One accepted connection: B sets the end of line DataIn splits on (empty for data as it
-		/// comes), cU closes it, LH gives the local address.
+		/// comes), cU closes it, LocalAddress gives the local address.
 		/// </summary>
 		internal class Connection
 		{

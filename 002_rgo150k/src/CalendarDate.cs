@@ -6,7 +6,7 @@ namespace rgo150k
 	/// <summary>
 	/// A date or date-time as the calendar tables read and write it: t reads a value of the service
 	/// (yyyy-MM-dd or an RFC 3339 time), Q a value given in a statement; ToString gives the
-	/// normalised yyyy-MM-ddTHH:mm:ss with the offset the value had, Et formats it.
+	/// normalised yyyy-MM-ddTHH:mm:ss with the offset the value had, Format formats it.
 	/// </summary>
 	internal class CalendarDate
 	{

@@ -186,7 +186,7 @@ namespace rgo150k {
             return 0;
         }
         /// <summary>
-        /// Joins the keys of exportLinks with commas. The same keys are the formats that HD
+        /// Joins the keys of exportLinks with commas. The same keys are the formats that Download
         /// accepts.
         /// </summary>
         public string GetFormats() {   // exportLinks
@@ -794,7 +794,7 @@ namespace rgo150k {
             filesService.InsertEntry(url.GetText(), base.queryParameters, base.includeQueryParams);
             CaptureRawTransfer();
             // The content is sent only after the metadata request has returned the session
-            // Location, and the first item is then selected so Pd returns the new id.
+            // Location, and the first item is then selected so GetId returns the new id.
             UploadContent(length);
             SelectResource(0, true);
             return GetId();

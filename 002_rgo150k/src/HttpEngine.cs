@@ -7,10 +7,10 @@ using System.Text;
 
 namespace rgo150k{
 	/// <summary>
-	/// The HTTP engine, on System.Net. The request is set piece by piece (oS URL, Nd content type,
-	/// NK authorization, Ne other headers, oz body, dw verb, u/F body from a file or stream, x/V
+	/// The HTTP engine, on System.Net. The request is set piece by piece (SetUrl URL, SetContentType content type,
+	/// SetAuthorizationHeader authorization, SetOtherHeaders other headers, oz body, dw verb, u/F body from a file or stream, x/V
 	/// response to a file or stream) and sent by or(mode); the response status line, headers and
-	/// body are read with LY, Lu and LD. A status of 300 or more raises ComponentException with the body kept.
+	/// body are read with GetStatusLine, GetResponseHeaders and GetResponseBody. A status of 300 or more raises ComponentException with the body kept.
 	/// </summary>
 	internal class HttpEngine:ComponentBase,IUploadFile{
 		protected internal byte[] sentRequestHeaders=new byte[0];

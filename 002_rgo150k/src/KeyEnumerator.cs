@@ -3,7 +3,7 @@ using System.Collections;
 namespace rgo150k
 {
 	/// <summary>
-	/// Key enumerator of NameValueTable: kG() moves to the next key, kU() returns it.
+	/// Key enumerator of NameValueTable: MoveNext() moves to the next key, CurrentKey() returns it.
 	/// </summary>
 	internal class KeyEnumerator
 	{

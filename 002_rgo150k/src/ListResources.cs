@@ -41,7 +41,7 @@ namespace rgo150k {
     public void Run(ScriptItem item) {
       Connect(item);
       if (!ValueHelpers.IsEmpty(item.GetInput("IncludeFiles"))) {
-        // IncludeFiles and MaxResults go through the same Nb() setting as "name=value" text, e.g.
+        // IncludeFiles and MaxResults go through the same Config() setting as "name=value" text, e.g.
         // "MaxResults=50".
         this.drive.Config(new ConfigSetting("IncludeFiles=" + item.GetInput("IncludeFiles")));
       }
@@ -60,7 +60,7 @@ namespace rgo150k {
 
       try {
         this.BeginOperation("ListResources");
-        // A non-empty Id fetches that one resource through Hl(); otherwise iQ() lists every
+        // A non-empty Id fetches that one resource through FetchResource(); otherwise ListFiles() lists every
         // resource the filters allow.
         if (!ValueHelpers.IsEmpty(item.GetInput("Id"))) {
           this.drive.FetchResource(item.GetInput("Id"));

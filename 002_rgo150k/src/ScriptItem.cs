@@ -5,7 +5,7 @@ namespace rgo150k
 {
 	/// <summary>
 	/// The item an operation runs on: its inputs (kk), the output row being built (kl), the rows
-	/// it emits (kX) and the context objects of the run (Ec), such as "language.service".
+	/// it emits (EmitRow) and the context objects of the run (GetContext), such as "language.service".
 	/// </summary>
 	internal class ScriptItem
 	{
@@ -75,7 +75,7 @@ namespace rgo150k
 
 		/// <summary>
 		/// Runs a nested operation on the given inputs; each row it emits becomes this item's
-		/// current row and is handed to the callback, which emits it with kX() or drops it.
+		/// current row and is handed to the callback, which emits it with EmitRow() or drops it.
 		/// </summary>
 		public void RunNested(IOperation operation, AttributeMap inputs, IRowCallback callback)
 		{

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace rgo150k{
 	/// <summary>
-	/// Text helpers: EI splits, CommandSettings decodes UTF-8, AdoNetCodes keeps each byte as one character.
+	/// Text helpers: Split splits, DecodeUtf8 decodes UTF-8, DecodeLatin1 keeps each byte as one character.
 	/// </summary>
 	internal static class TextHelpers{
 		public static string[] Split(string text,string separator){
