@@ -1,7 +1,7 @@
 namespace rqo150v
 {
 	/// <summary>
-	/// The receiver of what XmlEventParser reads: start and end tags (q, u), character data (xd), and the
+	/// The receiver of what XmlEventParser reads: start and end tags (q, u), character data (Characters), and the
 	/// rest of a document, which the searches ignore.
 	/// </summary>
 	internal interface IXmlEventHandler

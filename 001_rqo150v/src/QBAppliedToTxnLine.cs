@@ -100,8 +100,8 @@ namespace rqo150v
 			}
 			else
 			{
-				// L selects the wrapper element: mode 1 uses xo and xC, and every other mode uses
-				// AddStartTag and xr.
+				// L selects the wrapper element: mode 1 uses xo and ModEndTag, and every other mode uses
+				// AddStartTag and AddEndTag.
 				flag = !(this.requestKind == 1);
 				if (!flag)
 				{

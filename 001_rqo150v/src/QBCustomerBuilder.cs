@@ -63,7 +63,7 @@ namespace rqo150v
 		protected internal virtual string InputInfo()
 		{
 		    // Builds the input descriptors. Names ending in # are repeated per line and read by
-		    // index with sq. shiptobehavior is listed only in update mode (BuilderMode.Update), the only mode
+		    // index with GetInputAt. shiptobehavior is listed only in update mode (BuilderMode.Update), the only mode
 		    // in which g reads it.
 		    return "<input name=accountnumber             desc='The account number of the customer.'/>" +
 		    	   "<input name=firstname                 desc='The first name of the customer.'/>" +
@@ -352,7 +352,7 @@ namespace rqo150v
                 if (aUserInputs.GetInput("notes") != null)
                 {
                     // Notes can be set directly only while simplifyaggregates is off and the
-                    // request version is below 12. The version is read from VV with 8.0 as the
+                    // request version is below 12. The version is read from GetVersion with 8.0 as the
                     // default. In all other cases the request fails and notesaggregate has to be
                     // used.
                     if (!bSimlifyAggregates && rqo150v.InputHelper.ParseDouble(aCustomer.GetVersion(),8.0)<12)
@@ -694,7 +694,7 @@ namespace rqo150v
             bool foundOne = false;
             if(cfCount>0)
             {
-                // When any custom field name is given, US is called with the record's id (Vd,
+                // When any custom field name is given, Read is called with the record's id (Vd,
                 // which is output as id) before the values are set. It is called again afterwards
                 // if at least one value was set.
                 aCustomer.Read(aCustomer.GetId());
@@ -859,7 +859,7 @@ namespace rqo150v
             if (simpAggs && !outputOnly && qbVer >= 12)
             {
                 // The joined text replaces the notes column only for version 12 or higher (from
-                // VV, default 8). Below that, the value rw set from bc stays.
+                // GetVersion, default 8). Below that, the value rw set from GetNotes stays.
                 aRow.SetOutput("notes", sb2.ToString());
             }
         }
@@ -987,7 +987,7 @@ namespace rqo150v
                 aRow.SetOutput("jobtype", aCustomer.Option("JobTypeName"));
                 aRow.SetOutput("jobtypeid", aCustomer.Option("JobTypeId"));
             }
-            // Vb is the same response text that rb writes to the log.
+            // Vb is the same response text that LogResponse writes to the log.
             WriteCustomFields(aRow, aCustomer.GetResponse());
         }
 
@@ -1014,7 +1014,7 @@ namespace rqo150v
                     logText += rqo150v.InputHelper.TypeName(this) + " request sent\r\n";
                 }
                 // Logging happens only when logfile is set. Add and update requests log the
-                // request text from VQ, and any other mode logs only the class name from Qn.
+                // request text from GetRequestText, and any other mode logs only the class name from TypeName.
                 rqo150v.FileLog.Open(logFile).Write(2, "\r\n" + logText);
             }
         }

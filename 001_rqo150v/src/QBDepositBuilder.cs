@@ -118,7 +118,7 @@ namespace rqo150v {
 			}
 			String currencyName = request.GetInput("currencyname");
 			if (IsGiven(currencyName)) {
-				// Currency and exchange rate go in as Name=Value settings through lW rather than
+				// Currency and exchange rate go in as Name=Value settings through Option rather than
 				// dedicated setters.
 				deposit.Option("CurrencyName=" + currencyName);
 			}
@@ -365,7 +365,7 @@ namespace rqo150v {
 		protected internal void SetCustomFields(IScriptContext request, QBDepositComponent deposit) {
 			Int32 count = request.GetInputCount("customfield_name");
 			Boolean hasFields = false;
-			// lJ is called with the deposit id before and again after the fields when any name is
+			// Read is called with the deposit id before and again after the fields when any name is
 			// present.
 			if (count > 0) {
 				deposit.Read(deposit.GetId());

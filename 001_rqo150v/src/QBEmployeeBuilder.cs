@@ -1063,7 +1063,7 @@ namespace rqo150v
 			string outputItem = dt.GetInput("outputitem");
 			if (InputHelper.IsEmpty(outputItem) || !outputItem.Equals("earnings"))
 			{
-				// Employee columns first, then the earnings columns without emitting rows. dx()
+				// Employee columns first, then the earnings columns without emitting rows. EmitRow()
 				// then emits the single combined row.
 				WriteEmployee(dt, rq);
 				WriteEarnings(dt, rq, false);
@@ -1299,7 +1299,7 @@ namespace rqo150v
 				tr.SetOutput("earningswagename#", rs.GetEarningWageName(ii));
 
 				// In earnings mode each entry becomes its own row: the employee columns are added
-				// after the entry's values, and dx() emits the row before the next entry.
+				// after the entry's values, and EmitRow() emits the row before the next entry.
 				if (ea)
 				{
 					WriteEmployee(tr, rs);

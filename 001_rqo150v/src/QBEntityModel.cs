@@ -5,7 +5,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// An entity of the accounting package as a request component: its fields in slot order (K, s of
-	/// them used), which is the order of the elements in the request. xs() adds it, xZ() modifies it;
+	/// them used), which is the order of the elements in the request. Add() adds it, Modify() modifies it;
 	/// either sends an XxxAddRq/XxxModRq and loads the returned XxxRet back into the fields. Fields
 	/// are read and written by name through HandleSetting.
 	/// </summary>

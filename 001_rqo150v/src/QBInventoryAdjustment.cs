@@ -72,7 +72,7 @@ namespace rqo150v
 			this.slots[this.slotCount++] = this.classRef;
 			this.slots[this.slotCount++] = this.memo;
 			this.slots[this.slotCount++] = this.lines;
-			// The lines collection is the last entry, so lastIndex points at it; xL returns this
+			// The lines collection is the last entry, so lastIndex points at it; ItemLineSlot returns this
 			// index.
 			this.lastIndex = this.slotCount - 1;
 		}
@@ -185,8 +185,8 @@ namespace rqo150v
 
 		internal override int ExpenseLineSlot()
 		{
-			// -1 indicates that this class has no slot of the kind xj reports; QBTransactionWithLines treats -1 from
-			// xL the same way.
+			// -1 indicates that this class has no slot of the kind ExpenseLineSlot reports; QBTransactionWithLines treats -1 from
+			// ItemLineSlot the same way.
 			return -1;
 		}
 

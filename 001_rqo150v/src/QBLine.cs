@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// One line of a line collection: an aggregate whose element names come from its collection, with
-	/// its line ID (lineId). xw() creates the fields.
+	/// its line ID (lineId). CreateFields() creates the fields.
 	/// </summary>
 	internal class QBLine : QBAggregateField
 	{

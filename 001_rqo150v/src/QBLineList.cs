@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// A collection of lines (i): a is the line element, x the group-line element, p and I their
-	/// elements in a response. xs(xml) adds one line made from the XML of a returned line; xs("") adds
+	/// elements in a response. AddLine(xml) adds one line made from the XML of a returned line; AddLine("") adds
 	/// an empty one. The lines are written in order, each in the request's mode and under the
 	/// collection's line element.
 	/// </summary>

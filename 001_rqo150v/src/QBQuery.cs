@@ -157,7 +157,7 @@ namespace rqo150v
 		//-----------------------------------------
 		public string BuildRequest() {
 			ValidateQueryType();
-			// Starting a new search clears any earlier iterator state, so ms cannot continue a
+			// Starting a new search clears any earlier iterator state, so ContinueSearch cannot continue a
 			// stale iterator.
 			iteratorId = "";
 			iteratorRemainingCount = 0;
@@ -685,7 +685,7 @@ namespace rqo150v
 				string name; name = index<handler.names.Size()?(string)handler.names.ItemAt(index):"";
 				results.Append(new SearchRecord(id,name,(string)handler.records.ItemAt(index)));
 			}
-			// The iterator ID and remaining count from this response drive the next call to ms.
+			// The iterator ID and remaining count from this response drive the next call to ContinueSearch.
 			SetIteratorId(handler.iteratorId);	//Copy in the Iterator ID.
 			SetIteratorRemainingCount(handler.iteratorRemainingCount);	//Copy in the iteratorRemainingCount.  This doesn't need to be public, but it could be for additional sanity checking.
 		}

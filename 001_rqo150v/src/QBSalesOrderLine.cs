@@ -23,7 +23,7 @@ namespace rqo150v
 			this.manuallyClosed = new QBOptionalBoolField(null, 0, "IsManuallyClosed", "IsManuallyClosed", 2, 1, 2);
 			invoicedAmount = new QBMoneyField(null, "", "InvoicedAmount", "Invoiced", 2, 2, 0);
 			this.subFieldCount = 0;
-			// 19 slots, filled in order; the running counter J ends equal to the number of fields
+			// 19 slots, filled in order; the running counter subFieldCount ends equal to the number of fields
 			// and must not pass 19.
 			subFields = new QBField[19];
 			subFields[this.subFieldCount++] = lineId;
@@ -58,7 +58,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// Vo() runs before the value is set so the line is prepared for modification first.
+		/// PrepareForModify() runs before the value is set so the line is prepared for modification first.
 		/// </summary>
 		public void SetManuallyClosed(int value)
 		{

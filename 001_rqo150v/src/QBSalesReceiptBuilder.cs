@@ -148,7 +148,7 @@ namespace rqo150v
 			op.SetOutput("istobeprinted", "" + (receipt.GetIsToBePrinted()));
 			var parser = new RecordValueReader();
 			// EnforceMaxLength is switched off before the raw response is parsed. The
-			// IsToBeEmailed value read from it then replaces the one set earlier from Jq.
+			// IsToBeEmailed value read from it then replaces the one set earlier from Option.
 			parser.Config("EnforceMaxLength=False");
 			parser.Load(receipt.GetResponse());
 			op.SetOutput("istobeemailed", parser.Value("IsToBeEmailed"));
@@ -306,8 +306,8 @@ namespace rqo150v
 				}
 				if (op.GetInput("fob") != null)
 				{
-					// Fields without a dedicated setter are set through Jq using the "Name=value"
-					// form, and they are read back in Q through Jq("Name").
+					// Fields without a dedicated setter are set through Option using the "Name=value"
+					// form, and they are read back in Q through Option("Name").
 					receipt.Option("FOB=" + (op.GetInput("fob")));
 				}
 				if (op.GetInput("checknumber") != null)

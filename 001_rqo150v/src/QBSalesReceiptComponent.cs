@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// The sales-receipt component the sales-receipt builders fill: the receipt (QBSalesReceipt), the settings by
-	/// name (Jq), and its lines by index, item lines and item-group lines alike.
+	/// name (Option), and its lines by index, item lines and item-group lines alike.
 	/// </summary>
 	internal sealed class QBSalesReceiptComponent : QBComponent
 	{

@@ -37,7 +37,7 @@ namespace rqo150v
 		{
 			string result;
 			QBAggregateField line;
-			// Besides the fixed names, the element name of the field at xL is also accepted as a
+			// Besides the fixed names, the element name of the field at ItemLineSlot is also accepted as a
 			// line collection alias.
 			string lineField = (this.ItemLineSlot() == -1 ? "" : this.slots[this.ItemLineSlot()].ElementName());
 			bool flag = !TextHelper.EqualsIgnoreCase(name, "LineItem") && !TextHelper.EqualsIgnoreCase(name, "LineItems") && !TextHelper.EqualsIgnoreCase(name, "Items") && !TextHelper.EqualsIgnoreCase(name, "Item") && !TextHelper.EqualsIgnoreCase(name, lineField);

@@ -256,7 +256,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
 
         /// <summary>
         /// Logs the response, then copies the stored record back into the outputs and commits a
-        /// single output row with dx. Runs only after rt.Do() and the custom-field step.
+        /// single output row with EmitRow. Runs only after rt.Do() and the custom-field step.
         /// </summary>
         protected internal void ReturnResult(IScriptContext dy, QBVendorComponent rt)
         {

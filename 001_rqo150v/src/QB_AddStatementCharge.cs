@@ -207,7 +207,7 @@ namespace rqo150v
         protected internal void WriteResult(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
 		{	
 			LogResponse(item, yn);
-			// Output keys mirror the descriptions in H, so a field added here should be described
+			// Output keys mirror the descriptions in OutputInfo, so a field added here should be described
 			// there as well.
 			item.SetOutput("id", yn.GetId());
 			item.SetOutput("txnnumber", yn.Option("TransactionNumber"));

@@ -107,7 +107,7 @@ namespace rqo150v
 			}
 			else
 			{
-				// Leaving synchronous mode also clears the xw flag before switching to mode 3.
+				// Leaving synchronous mode also clears the SetListening flag before switching to mode 3.
 				this.SetListening(false);
 				this.SetMode(3);
 			}
@@ -373,7 +373,7 @@ namespace rqo150v
 
 			string ag = defaultConnectionString;
 			int ah = ad.applicationIndex;
-			// E is -1 when the caller matched no application entry, and then the default
+			// applicationIndex is -1 when the caller matched no application entry, and then the default
 			// connection string is used as is.
 			if (ah != -1)
 			{
@@ -630,7 +630,7 @@ namespace rqo150v
 		} // k
 
 		/// <summary>
-		/// Authenticates the Basic Authorization header. E is cleared first, so it keeps -1 unless
+		/// Authenticates the Basic Authorization header. applicationIndex is cleared first, so it keeps -1 unless
 		/// the check passes. For an entry of kind 1 the credentials are checked against Windows
 		/// with LogonUser; for any other kind the password must equal the stored one.
 		/// </summary>

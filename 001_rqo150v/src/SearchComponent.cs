@@ -2,7 +2,7 @@ namespace rqo150v
 {
 	/// <summary>
 	/// The search component: a query (QBQuery) of one kind (W: 1 Vendor, 2 Employee, 12 Customer, 101 a
-	/// named other list), by name (xi and xf, the two ends of a name range), run by B(); its records
+	/// named other list), by name (xi and SetToName, the two ends of a name range), run by B(); its records
 	/// are read by index as XML.
 	/// </summary>
 	internal sealed class SearchComponent

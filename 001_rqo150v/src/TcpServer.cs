@@ -323,8 +323,8 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// One accepted connection: B sets the end of line DataIn splits on (empty for data as it
-		/// comes), cU closes it, LocalAddress gives the local address.
+		/// One accepted connection: SetEndOfLine sets the end of line DataIn splits on (empty for data as it
+		/// comes), Close closes it, LocalAddress gives the local address.
 		/// </summary>
 		internal class Connection
 		{

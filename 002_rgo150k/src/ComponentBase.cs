@@ -2,7 +2,7 @@ using System;
 
 namespace rgo150k{
 	/// <summary>
-	/// Base of the components: config dispatch (Config), the timeout (SetTimeout), the error event (lb) and
+	/// Base of the components: config dispatch (Config), the timeout (SetTimeout), the error event (OnError) and
 	/// string compares.
 	/// </summary>
 	internal class ComponentBase:ComponentCore{

@@ -2,7 +2,7 @@ using System.Text;
 
 namespace rgo150k{
 	/// <summary>
-	/// Root of the components: the text codec d and the string length J.
+	/// Root of the components: the text codec d and the string length LengthOf.
 	/// </summary>
 	internal class ComponentCore{
 		protected internal Codec codec=new Codec();

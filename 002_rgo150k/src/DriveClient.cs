@@ -815,7 +815,7 @@ namespace rgo150k {
             }
         }
         /// <summary>
-        /// Per-item callback during parsing. D selects which result list the item belongs to (0
+        /// Per-item callback during parsing. serviceIndex selects which result list the item belongs to (0
         /// files, 1 permissions, 2 changes, 3 parents, 4 children) and so which event is raised.
         /// </summary>
         public override void OnEntry(int index) {
@@ -910,7 +910,7 @@ namespace rgo150k {
             return "";
         }
         /// <summary>
-        /// Returns the request object that matches the current mode D. Any other value falls back
+        /// Returns the request object that matches the current mode serviceIndex. Any other value falls back
         /// to the file request R.
         /// </summary>
         protected internal override JsonService CurrentService() {

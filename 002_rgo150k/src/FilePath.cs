@@ -2,7 +2,7 @@ using System.IO;
 
 namespace rgo150k{
 	/// <summary>
-	/// Holds a local file path; H gives its file name part.
+	/// Holds a local file path; GetFileName gives its file name part.
 	/// </summary>
 	internal sealed class FilePath{
 		private string path="";

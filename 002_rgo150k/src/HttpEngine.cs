@@ -8,7 +8,7 @@ using System.Text;
 namespace rgo150k{
 	/// <summary>
 	/// The HTTP engine, on System.Net. The request is set piece by piece (SetUrl URL, SetContentType content type,
-	/// SetAuthorizationHeader authorization, SetOtherHeaders other headers, oz body, dw verb, u/F body from a file or stream, x/V
+	/// SetAuthorizationHeader authorization, SetOtherHeaders other headers, oz body, SetVerb verb, u/F body from a file or stream, x/V
 	/// response to a file or stream) and sent by or(mode); the response status line, headers and
 	/// body are read with GetStatusLine, GetResponseHeaders and GetResponseBody. A status of 300 or more raises ComponentException with the body kept.
 	/// </summary>
@@ -176,7 +176,7 @@ namespace rgo150k{
 		}
 
 		/// <summary>
-		/// Sends the request: mode 1 GET, 2 POST, 5 PUT, 6 DELETE, unless dw set another verb.
+		/// Sends the request: mode 1 GET, 2 POST, 5 PUT, 6 DELETE, unless SetVerb set another verb.
 		/// </summary>
 		public void Send(int mode){
 			string method=verb;

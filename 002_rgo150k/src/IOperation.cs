@@ -1,7 +1,7 @@
 namespace rgo150k
 {
 	/// <summary>
-	/// An operation or table script: M() describes its inputs and outputs, N(ScriptItem) runs it.
+	/// An operation or table script: Describe() describes its inputs and outputs, Run(ScriptItem) runs it.
 	/// </summary>
 	internal interface IOperation
 	{

@@ -53,7 +53,7 @@ namespace rgo150k{
 		}
 
 		/// <summary>
-		/// Falls back to the built-in T when no result exists at index D.
+		/// Falls back to the built-in T when no result exists at index serviceIndex.
 		/// </summary>
 		protected internal virtual JsonService CurrentService(){
 			JsonService current=GetResult(serviceIndex);

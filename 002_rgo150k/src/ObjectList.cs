@@ -2,7 +2,7 @@ using System.Collections;
 
 namespace rgo150k{
 	/// <summary>
-	/// An object list: r() counts, r(i) gets, B(i) removes, C(n) cuts to n entries.
+	/// An object list: r() counts, r(i) gets, RemoveIndex(i) removes, C(n) cuts to n entries.
 	/// </summary>
 	internal sealed class ObjectList:ArrayList{
 		public int GetCount(){

@@ -70,7 +70,7 @@ namespace rgo150k
 		}
 
 		/// <summary>
-		/// The names declared by M()'s &lt;input&gt; or &lt;output&gt; elements, without a trailing '#'.
+		/// The names declared by Describe()'s &lt;input&gt; or &lt;output&gt; elements, without a trailing '#'.
 		/// Each element's text runs to the next '&lt;', so an unbalanced quote in a description does
 		/// not spill into the next element.
 		/// </summary>

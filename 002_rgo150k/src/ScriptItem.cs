@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace rgo150k
 {
 	/// <summary>
-	/// The item an operation runs on: its inputs (kk), the output row being built (kl), the rows
+	/// The item an operation runs on: its inputs (GetInputs), the output row being built (GetRow), the rows
 	/// it emits (EmitRow) and the context objects of the run (GetContext), such as "language.service".
 	/// </summary>
 	internal class ScriptItem

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace rgo150k{
 	/// <summary>
-	/// A mutable string buffer; Q sets, J gets, x appends, and L/S cut it in place.
+	/// A mutable string buffer; Q sets, GetText gets, x appends, and L/S cut it in place.
 	/// </summary>
 	internal sealed class TextBuffer{
 		private StringBuilder text=new StringBuilder();
