@@ -556,7 +556,7 @@ namespace rgo150k {
                 filesService.AttachDownloadStream(null);
             }
             if(GetLocalFileLength()>0) {
-                ((FeedClient)filesService).AttachDownloadFile("");
+                filesService.AttachDownloadFile("");
             }
         }
         public void FetchResource(string id) {
@@ -1154,7 +1154,7 @@ namespace rgo150k {
         /// </summary>
         private void AddUploadHeaders(long length) {
             TextBuffer headers= new TextBuffer();
-            headers.SetText(((FeedClient)filesService).GetRequestHeaders());
+            headers.SetText(filesService.GetRequestHeaders());
             headers.Append("X-Upload-Content-Length");
             headers.Append(": ");
             headers.Append(length);
@@ -1190,7 +1190,7 @@ namespace rgo150k {
             // Content type and extra headers are saved here and put back at the end, so the next
             // metadata request on R is not sent with the upload's range headers.
             savedContentType.SetText(filesService.GetContentType());
-            savedHeaders.SetText(((FeedClient)filesService).GetRequestHeaders());
+            savedHeaders.SetText(filesService.GetRequestHeaders());
             headers.Append("Content-Length: ");
             headers.Append(length);
             headers.Append("\r\n");
@@ -1201,7 +1201,7 @@ namespace rgo150k {
             headers.Append('/');
             headers.Append(length);
             headers.Append("\r\n");
-            ((FeedClient)filesService).SetRequestHeaders(headers.GetText());
+            filesService.SetRequestHeaders(headers.GetText());
             filesService.SetContentType(GetMimeType());
             filesService.SetResponseMode(0);
             filesService.SetSendFromSource(uploadFlag);

@@ -16,7 +16,7 @@ namespace rgo150k{
 				throw DriveMessages.Error("Google Drive Exception", "You must supply the OAuthAccessToken.");
 			}
 			drive=new DriveClient(null,null);
-			((JsonClient)drive).SetAuthorization("Bearer "+token);
+			drive.SetAuthorization("Bearer "+token);
 			drive.SetTimeout(ValueHelpers.ToIntOrDefault(item.GetInput("Timeout"), 60));
 		}
 
@@ -28,7 +28,7 @@ namespace rgo150k{
 		/// Ends the operation: the component keeps its results but no longer its credentials.
 		/// </summary>
 		protected internal void EndOperation(){
-			((JsonClient)drive).SetAuthorization("");
+			drive.SetAuthorization("");
 			operation="";
 		}
 	}

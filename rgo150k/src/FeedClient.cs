@@ -44,8 +44,8 @@ namespace rgo150k{
 			requestAuthorization.Clear();
 			requestHeaders.Clear();
 			SetRedirectMode(0);
-			((ComponentCore)this).codec.SetRequestCharset("utf-8");
-			((ComponentCore)this).codec.SetResponseCharset("utf-8");
+			this.codec.SetRequestCharset("utf-8");
+			this.codec.SetResponseCharset("utf-8");
 			base.ResetRequest();
 			ResetResponse();
 			SetHttpMinorVersion(1);
@@ -297,9 +297,9 @@ namespace rgo150k{
 			// Strips a leading UTF-8 byte order mark (the three bytes in btu) before decoding the
 			// response.
 			if(ByteHelpers.StartsWith(raw,byteOrderMark)){
-				target.SetText(((ComponentCore)this).codec.Decode(raw,byteOrderMark.Length,raw.Length-byteOrderMark.Length));
+				target.SetText(this.codec.Decode(raw,byteOrderMark.Length,raw.Length-byteOrderMark.Length));
 			}else{
-				target.SetText(((ComponentCore)this).codec.Decode(raw));
+				target.SetText(this.codec.Decode(raw));
 			}
 		}
 
@@ -310,7 +310,7 @@ namespace rgo150k{
 		}
 
 		private void WriteBody(string body){
-			byte[] data= ((ComponentCore)this).codec.Encode(body);
+			byte[] data= this.codec.Encode(body);
 			SetRequestBody(data);
 		}
 

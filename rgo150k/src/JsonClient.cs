@@ -134,7 +134,7 @@ namespace rgo150k{
 
 		public void SetRequestHeaders(string value){
 			JsonService current=CurrentService();
-			((FeedClient)current).SetRequestHeaders(value);
+			current.SetRequestHeaders(value);
 		}
 
 		public void SetQueryParameter(string name,string value){

@@ -153,7 +153,7 @@ namespace rgo150k
             bool addParameters
             )
         {
-            if (((ComponentCore)this).LengthOf(url) == 0)
+            if (this.LengthOf(url) == 0)
             {
                 throw (new ComponentException(601, "You must provide an URL when performing an Add."));
             }
@@ -223,7 +223,7 @@ namespace rgo150k
             bool addParameters
             )
         {
-            if ((baseUrl.GetLength() == 0 && feedUrl.GetLength() == 0) || (((ComponentCore)this).LengthOf(url) == 0))
+            if ((baseUrl.GetLength() == 0 && feedUrl.GetLength() == 0) || (this.LengthOf(url) == 0))
             {
                 throw (new ComponentException(601, "You must provide an URL when performing an Update."));
             }
@@ -277,7 +277,7 @@ namespace rgo150k
             }
 
             // Updating needs an "id" element on the selected entry to build the entry URL.
-            if (((ComponentCore)this).LengthOf(GetValue("id")) == 0)
+            if (this.LengthOf(GetValue("id")) == 0)
             {
                 throw (new ComponentException(601, "Invalid entry index, can't get entry id."));
             }
@@ -313,7 +313,7 @@ namespace rgo150k
             int maxResults
             )
         {
-            if (((ComponentCore)this).LengthOf(GetBaseUrl()) == 0 && feedUrl.GetLength() == 0)
+            if (this.LengthOf(GetBaseUrl()) == 0 && feedUrl.GetLength() == 0)
             {
                 throw (new ComponentException(601, "URL is empty."));
             }
@@ -402,7 +402,7 @@ namespace rgo150k
                 throw (new ComponentException(601, "You must provide an URL when performing an Delete."));
             }
 
-            if (((ComponentCore)this).LengthOf(id) == 0)
+            if (this.LengthOf(id) == 0)
             {
                 throw (new ComponentException(601, "Invalid entry index, can't get entry id."));
             }
@@ -588,7 +588,7 @@ namespace rgo150k
             base.entryIndex = -1;
             base.entryPaths.Truncate(0);
 
-            if (response == null || ((ComponentCore)this).LengthOf(response) <= 0)
+            if (response == null || this.LengthOf(response) <= 0)
             {
                 return;
             }
@@ -1178,7 +1178,7 @@ namespace rgo150k
             TextBuffer url
             )
         {
-            if (((ComponentCore)this).LengthOf(id) == 0)
+            if (this.LengthOf(id) == 0)
             {
                 throw (new ComponentException(601, "You must provide an Entry ID."));
             }

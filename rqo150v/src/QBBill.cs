@@ -33,7 +33,7 @@ namespace rqo150v
 			// Slots are filled by fixed index, not in sequence, so every index from 0 to 26 has to
 			// be assigned exactly once.
 			this.slots = new QBField[27];
-			((QBEntityModel) this).slotCount = 27;
+			this.slotCount = 27;
 			this.dueDate = new QBDateField(this, "", "DueDate", "DueDate", 1, 1, 2);
 			this.amount = new QBMoneyField(this, "", "Amount", "AmountDue", 2, 2, 0);
 			this.linkToTxnId = new QBTextField(this, "", "LinkToTxnID", "LinkToTxnID", 1, 2, 2);
@@ -44,9 +44,9 @@ namespace rqo150v
 			this.linkedTxns = new QBLinkedTxnList(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
 			this.linkToTxnId.SetMinimumVersion("4.0");
 			this.linkToTxnId.MarkConditional();
-			this.slots[0] = ((QBPurchaseTransaction) this).txnId;
+			this.slots[0] = this.txnId;
 			this.slots[1] = this.timeCreated;
-			this.slots[2] = ((QBPurchaseTransaction) this).timeModified;
+			this.slots[2] = this.timeModified;
 			this.slots[3] = base.editSequence;
 			this.slots[4] = this.txnNumber;
 			this.slots[5] = this.vendor;
@@ -62,13 +62,13 @@ namespace rqo150v
 			this.slots[14] = this.isTaxIncluded;
 			this.slots[15] = this.salesTaxCode;
 			this.slots[19] = this.clearExpenseLines;
-			this.slots[20] = ((QBTransactionWithLines) this).expenseLines;
+			this.slots[20] = this.expenseLines;
 			this.slots[21] = this.clearItemLines;
-			this.slots[22] = ((QBPurchaseTransaction) this).itemLines;
+			this.slots[22] = this.itemLines;
 			this.slots[23] = this.linkedTxns;
 			this.slots[17] = this.isPaid;
-			this.slots[24] = ((QBTransactionModel) this).tax1Total;
-			this.slots[25] = ((QBTransactionModel) this).tax2Total;
+			this.slots[24] = this.tax1Total;
+			this.slots[25] = this.tax2Total;
 			this.slots[26] = this.regionalExchangeRate;
 			this.slots[16] = this.exchangeRate;
 		}

@@ -28,7 +28,7 @@ namespace rqo150v
 		{
 			base.CreateFields();
 			slots = new QBField[25];
-			((QBEntityModel)this).slotCount = 25;
+			this.slotCount = 25;
 			payee = new QBRefField(this, "", "Payee", "PayeeEntityRef", 1, 1, 2);
 			account = new QBRefField(this, "", "Account", "AccountRef", 0, 1, 2);
 			amount = new QBMoneyField(this, "", "Amount", "Amount", 2, 2);
@@ -58,7 +58,7 @@ namespace rqo150v
 			slots[9] = amount;
 			slots[10] = base.currency;
 			slots[18] = clearExpenseLines;
-			slots[19] = ((QBTransactionWithLines)this).expenseLines;
+			slots[19] = this.expenseLines;
 			slots[20] = clearItemLines;
 			slots[21] = itemLines;
 			slots[12] = address;
@@ -67,8 +67,8 @@ namespace rqo150v
 			slots[14] = taxIncluded;
 			slots[15] = salesTaxCodeRef;
 			slots[13] = isToBePrinted;
-			slots[22] = ((QBTransactionModel)this).tax1Total;
-			slots[23] = ((QBTransactionModel)this).tax2Total;
+			slots[22] = this.tax1Total;
+			slots[23] = this.tax2Total;
 			slots[24] = regionalExchangeRate;
 
 			slots[16] = exchangeRate;

@@ -20,7 +20,7 @@ namespace rqo150v
 		{
 			
 			base.slots = new QBField[22];
-			((QBEntityModel)this).slotCount = 22;
+			this.slotCount = 22;
 
 			base.CreateFields();	// Set up base fields
 			// Now the specific ones
@@ -36,7 +36,7 @@ namespace rqo150v
 			base.slots[10] = this.refNumber;
 			base.slots[7] = base.txnDate;
 			base.slots[15] = clearExpenseLines;
-			base.slots[16] = ((QBTransactionWithLines)this).expenseLines;
+			base.slots[16] = this.expenseLines;
 			base.slots[17] = clearItemLines;
 			base.slots[18] = itemLines;
 			base.slots[8] = amount;
@@ -47,8 +47,8 @@ namespace rqo150v
 			base.slots[1] = timeCreated;
 			base.slots[2] = base.timeModified;
 			base.slots[3] = editSequence;
-			base.slots[19] = ((QBTransactionModel)this).tax1Total;
-			base.slots[20] = ((QBTransactionModel)this).tax2Total;
+			base.slots[19] = this.tax1Total;
+			base.slots[20] = this.tax2Total;
 			base.slots[21] = regionalExchangeRate;
 
 			//======================

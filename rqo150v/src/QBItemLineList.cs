@@ -18,7 +18,7 @@ namespace rqo150v
 			}
 			entries.Add(new QBGroupedItemLine(reference));
 			((QBGroupedItemLine)entries.LastItem()).SetElement(lineElement);
-			((QBLine) ((QBGroupedItemLine) entries.LastItem())).SetRetElement(lineRetElement);
+			((QBGroupedItemLine)entries.LastItem()).SetRetElement(lineRetElement);
 			((QBGroupedItemLine) entries.LastItem()).SetGroupElement(groupElement);
 			((QBGroupedItemLine) entries.LastItem()).SetGroupRetElement(groupRetElement);
 			// ==================================

@@ -34,9 +34,9 @@ namespace rqo150v
 			linkedTxns = new QBLinkedTxnList(this, "LinkedTxn", "", "LinkedTxn", "", 2, 2, 0);
 			slots = new QBField[]
 			{
-				((QBPurchaseTransaction) this).txnId,
+				this.txnId,
 				timeCreated,
-				((QBPurchaseTransaction) this).timeModified,
+				this.timeModified,
 				editSequence,
 				txnNumber,
 				vendor,
@@ -51,14 +51,14 @@ namespace rqo150v
 				salesTaxCode,
 				linkedTxns,
 				clearExpenseLines,
-				((QBTransactionWithLines) this).expenseLines,
+				this.expenseLines,
 				clearItemLines,
-				((QBPurchaseTransaction) this).itemLines,
-				((QBTransactionModel) this).tax1Total,
-				((QBTransactionModel) this).tax2Total,
+				this.itemLines,
+				this.tax1Total,
+				this.tax2Total,
 				regionalExchangeRate
 			};
-			((QBEntityModel) this).slotCount = slots.Length;
+			this.slotCount = slots.Length;
 		}
 	}
 }

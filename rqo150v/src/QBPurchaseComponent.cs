@@ -47,7 +47,7 @@ namespace rqo150v
 
 		private QBLineList Lines(int kind)
 		{
-			return kind == 0 ? entity.itemLines : ((QBTransactionWithLines) entity).expenseLines;
+			return kind == 0 ? entity.itemLines : entity.expenseLines;
 		}
 
 		internal int Count(int kind)

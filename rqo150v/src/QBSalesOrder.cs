@@ -34,7 +34,7 @@ namespace rqo150v
 			// The table holds 41 slots and the count below must match it; every index assigned
 			// later must stay below 41.
 			base.slots = new QBField[41];
-			((QBEntityModel) this).slotCount = 41;
+			this.slotCount = 41;
 			customer = new QBRefField(this, "", "Customer", "CustomerRef", 0, 1, 2);
 			isManuallyClosed = new QBOptionalBoolField(this, 0, "IsManuallyClosed", "IsManuallyClosed", 1, 1, 2);
 			this.isFullyInvoiced = new QBBoolField(this, false, "IsFullyInvoiced", "IsFullyInvoiced", 2, 2, 0);
@@ -93,8 +93,8 @@ namespace rqo150v
 			base.slots[16] = base.fob;
 			base.slots[6] = classRef;
 			base.slots[36] = linkedTxns;
-			base.slots[37] = ((QBTransactionModel) this).tax1Total;
-			base.slots[38] = ((QBTransactionModel) this).tax2Total;
+			base.slots[37] = this.tax1Total;
+			base.slots[38] = this.tax2Total;
 			base.slots[39] = regionalExchangeRate;
 			base.slots[7] = this.template;
 			base.slots[30] = isToBeEmailed;

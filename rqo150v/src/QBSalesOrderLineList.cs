@@ -13,7 +13,7 @@ namespace rqo150v
 		{
 			QBSalesOrderLine line = new QBSalesOrderLine(reference);
 			line.SetElement(lineElement);
-			((QBLine) line).SetRetElement(lineRetElement);
+			line.SetRetElement(lineRetElement);
 			line.SetGroupElement(groupElement);
 			line.SetGroupRetElement(groupRetElement);
 			Entries().Add(line);

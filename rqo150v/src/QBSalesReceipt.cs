@@ -32,7 +32,7 @@ namespace rqo150v
 			base.CreateFields();
 			// 40 slots with a matching count; every index below must stay under 40.
 			slots = new QBField[40];
-			((QBEntityModel) this).slotCount = 40;
+			this.slotCount = 40;
 			customer = new QBRefField(this, "", "Customer", "CustomerRef", 1, 1, 2);
 			totalAmount = new QBMoneyField(this, "", "TotalAmount", "TotalAmount", 2, 2, 0);
 			depositToAccount = new QBRefField(this, "", "DepositToAccount", "DepositToAccountRef", 1, 1, 2);
@@ -42,13 +42,13 @@ namespace rqo150v
 			isPending = new QBBoolField(this, false, "IsPending", "IsPending", 1, 1, 2);
 			this.lines = new QBSalesReceiptLineList(this, "SalesReceiptLine", "SalesReceiptLineGroup", "SalesReceiptLineRet", "SalesReceiptLineGroupRet", 0, 0, 2);
 			creditCardTxnInfo = new QBCreditCardTxnInfoField(this, "CreditCardTxnInfo", "CreditCardTxnInfo", 1, 2, 2);
-			((QBTransactionWithLines) this).template = new QBRefField(this, "", "Template", "TemplateRef", 1, 1, 2);
+			this.template = new QBRefField(this, "", "Template", "TemplateRef", 1, 1, 2);
 			// Credit card data is sent only from version 4.1 and is marked EXCLUDE so it is left
 			// out unless set.
 			creditCardTxnInfo.SetMinimumVersion("4.1");
 			creditCardTxnInfo.MarkConditional();
 			creditCardTxnInfo.SetUnsetMarker("EXCLUDE");
-			((QBTransactionWithLines) this).template.SetMinimumVersion("3.0");
+			this.template.SetMinimumVersion("3.0");
 			slots[0] = txnId;
 			slots[1] = timeCreated;
 			slots[2] = timeModified;
@@ -81,10 +81,10 @@ namespace rqo150v
 			slots[19] = base.fob;
 			slots[6] = classRef;
 			slots[33] = creditCardTxnInfo;
-			slots[37] = ((QBTransactionModel) this).tax1Total;
-			slots[38] = ((QBTransactionModel) this).tax2Total;
+			slots[37] = this.tax1Total;
+			slots[38] = this.tax2Total;
 			slots[39] = base.regionalExchangeRate;
-			slots[7] = ((QBTransactionWithLines) this).template;
+			slots[7] = this.template;
 			slots[35] = exchangeRate;
 			slots[34] = other;
 			slots[29] = isToBeEmailed;

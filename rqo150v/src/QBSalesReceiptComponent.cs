@@ -252,22 +252,22 @@ namespace rqo150v
 
 		public void SetCustomerMessageName(string value)
 		{
-			Name(((QBSalesTransactionBase) entity).customerMessage, value);
+			Name(entity.customerMessage, value);
 		}
 
 		public string GetCustomerMessageName()
 		{
-			return ((QBSalesTransactionBase) entity).customerMessage.FullName();
+			return entity.customerMessage.FullName();
 		}
 
 		public void SetCustomerMessageId(string value)
 		{
-			Id(((QBSalesTransactionBase) entity).customerMessage, value);
+			Id(entity.customerMessage, value);
 		}
 
 		public string GetCustomerMessageId()
 		{
-			return ((QBSalesTransactionBase) entity).customerMessage.ListId();
+			return entity.customerMessage.ListId();
 		}
 
 		public void SetSalesRepName(string value)

@@ -22,7 +22,7 @@ namespace rqo150v
 			base.CreateFields();
 			this.SetElement("SalesReceiptLine");
 			SetGroupElement("SalesReceiptLineGroup");
-			((QBLine) this).SetRetElement("SalesReceiptLineRet");
+			this.SetRetElement("SalesReceiptLineRet");
 			this.SetGroupRetElement("SalesReceiptLineGroupRet");
 		}
 	}

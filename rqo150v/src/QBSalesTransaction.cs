@@ -102,7 +102,7 @@ namespace rqo150v
 			fields.Add(linkedTxns);
 			fields.Add(lines);
 			slots = fields.ToArray();
-			((QBEntityModel) this).slotCount = slots.Length;
+			this.slotCount = slots.Length;
 		}
 
 		internal override string LineField(string name, string subField, int index)
@@ -123,7 +123,7 @@ namespace rqo150v
 			public Line(string lineName, string xml)
 			{
 				this.NameLine(lineName, 1, 1, 2);
-				((QBLine) this).SetRetElement(lineName + "Ret");
+				this.SetRetElement(lineName + "Ret");
 				SetGroupElement(lineName + "Group");
 				SetGroupRetElement(lineName + "GroupRet");
 				LoadXml(xml);

@@ -69,12 +69,12 @@ namespace rqo150v
 			this.isTaxIncluded = new QBBoolField(this, false, "IsTaxIncluded", "IsTaxIncluded", 1, 1, 2);
 			this.customerSalesTaxCode = new QBRefField(this, "", "CustomerSalesTax", "CustomerSalesTaxCodeRef", 1, 1, 2);
 			this.other = new QBTextField(this, "", "Other", "Other", 1, 1, 2, 29);
-			((QBTransactionModel) this).tax1Total = new QBMoneyField(this, "", "Tax1Total", "Tax1Total", 2, 2, 0);
-			((QBTransactionModel) this).tax2Total = new QBMoneyField(this, "", "Tax2Total", "Tax2Total", 2, 2, 0);
+			this.tax1Total = new QBMoneyField(this, "", "Tax1Total", "Tax1Total", 2, 2, 0);
+			this.tax2Total = new QBMoneyField(this, "", "Tax2Total", "Tax2Total", 2, 2, 0);
 			this.regionalExchangeRate = new QBTextField(this, "", "ExchangeRate", "ExchangeRate", 2, 2, 0);
 			this.exchangeRate = new QBDecimalField(this, "", "ExchangeRate", "ExchangeRate", 1, 1, 2);
-			((QBTransactionModel) this).tax1Total.SetMinimumVersion("CA2.0");
-			((QBTransactionModel) this).tax2Total.SetMinimumVersion("CA2.0");
+			this.tax1Total.SetMinimumVersion("CA2.0");
+			this.tax2Total.SetMinimumVersion("CA2.0");
 			this.regionalExchangeRate.SetMinimumVersion("CA2.0");
 			this.currency.SetMinimumVersion("8.0");
 			this.exchangeRate.SetMinimumVersion("8.0");

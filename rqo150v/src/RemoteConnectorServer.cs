@@ -169,7 +169,7 @@ namespace rqo150v
 		} // Startup
 
 		/// <summary>
-		/// Spins until the server reports active, then calls ru() every 100 ms under the lock v;
+		/// Spins until the server reports active, then closes an idle session every 100 ms under the lock lockObject;
 		/// once the server stops, it ends the persistent session before the thread exits.
 		/// </summary>
 		private void WatchIdleSession()
@@ -179,29 +179,29 @@ namespace rqo150v
 			};
 			while (this.active)
 			{
-				System.Threading.Monitor.Enter(((ComponentBase)this).lockObject);
+				System.Threading.Monitor.Enter(this.lockObject);
 				try
 				{
-					// A is checked again under the lock, because it can change between the loop
+					// active is checked again under the lock, because it can change between the loop
 					// test and acquiring the monitor.
 					if (this.active)
 					{
 						connection.session.CloseIfIdle();
-						MonitorHelper.PulseAll(((ComponentBase)this).lockObject);
+						MonitorHelper.PulseAll(this.lockObject);
 					}
 					else
 					{
 						if (this.IsConnectedToQuickBooks())
 						{
 							connection.session.Close();
-							MonitorHelper.PulseAll(((ComponentBase)this).lockObject);
+							MonitorHelper.PulseAll(this.lockObject);
 						}
 						return;
 					}
 				}
 				finally
 				{
-					Monitor.Exit(((ComponentBase)this).lockObject);
+					Monitor.Exit(this.lockObject);
 				}
 				// the pause is taken outside the lock, so that the server loop gets it meanwhile
 				Thread.Sleep(100);
