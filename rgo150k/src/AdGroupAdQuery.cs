@@ -16,21 +16,21 @@ namespace rgo150k {
     /// </summary>
     public void Run(ScriptItem item) {
       AdsQueryOperation.QueryService = "AdGroupAdService";
-      string location = SignIn(item, "adwords");
-      string requestbody = BuildEnvelope(item, location);
-      string response = PostEnvelope(requestbody, location, false, item);
-      NameValueTable pathmap = new NameValueTable();
+      string authToken = SignIn(item, "adwords");
+      string requestBody = BuildEnvelope(item, authToken);
+      string response = PostEnvelope(requestBody, authToken, false, item);
+      NameValueTable pathMap = new NameValueTable();
       // totalNumEntries is mapped from the response envelope, while the rows come from the entries
       // path in AdsQueryOperation.EntriesPath.
-      pathmap.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-      EmitRows(response, pathmap, AdsQueryOperation.EntriesPath, true);
+      pathMap.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+      EmitRows(response, pathMap, AdsQueryOperation.EntriesPath, true);
     }
 
     public void HandleRow(ScriptItem item) {
-      AttributeMap sm = item.GetRow();
+      AttributeMap row = item.GetRow();
       // Copies ad_id to Id when it is present, so rows can also be read by Id.
-      if (!ValueHelpers.IsEmpty(sm.Get("ad_id"))) {
-        sm.Set("Id", sm.Get("ad_id"));
+      if (!ValueHelpers.IsEmpty(row.Get("ad_id"))) {
+        row.Set("Id", row.Get("ad_id"));
       }
       item.EmitRow();
     }

@@ -24,15 +24,15 @@ namespace rgo150k
 		public void Run(ScriptItem execData)
 		{
 			AdsQueryOperation.QueryService = "AdGroupCriterionService";
-			string ssetns = SignIn(execData, "adwords");
-			string soapbody = BuildEnvelope(execData, ssetns);
-			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
+			string authToken = SignIn(execData, "adwords");
+			string requestBody = BuildEnvelope(execData, authToken);
+			string response = PostEnvelope(requestBody, authToken, false, execData);
 
-			NameValueTable xmldp = new NameValueTable();
+			NameValueTable pathMap = new NameValueTable();
 			// The total entry count is read from the response envelope under its own column name,
 			// separate from the result rows.
-			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
+			pathMap.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(response, pathMap, AdsQueryOperation.EntriesPath, true);
 		}
 
 		/// <summary>
@@ -41,10 +41,10 @@ namespace rgo150k
 		/// </summary>
 		public void HandleRow(ScriptItem execData)
 		{
-			AttributeMap inrow = execData.GetRow();
-			if (ValueHelpers.IsEmpty(inrow.Get("criterion_id")) == false)
+			AttributeMap row = execData.GetRow();
+			if (ValueHelpers.IsEmpty(row.Get("criterion_id")) == false)
 			{
-				inrow.Set("Id", inrow.Get("criterion_id"));
+				row.Set("Id", row.Get("criterion_id"));
 			}
 
 			execData.EmitRow();

@@ -21,13 +21,13 @@ namespace rgo150k
 		{
 			// Set before the calls below because they read the static service name.
 			AdsQueryOperation.QueryService = "AdGroupService";
-			string ssetns = SignIn(execData, "adwords");
-			string soapbody = BuildEnvelope(execData, ssetns);
-			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
+			string authToken = SignIn(execData, "adwords");
+			string requestBody = BuildEnvelope(execData, authToken);
+			string response = PostEnvelope(requestBody, authToken, false, execData);
 
-			NameValueTable xmldp = new NameValueTable();
-			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
+			NameValueTable pathMap = new NameValueTable();
+			pathMap.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(response, pathMap, AdsQueryOperation.EntriesPath, true);
 		}
 	}
 

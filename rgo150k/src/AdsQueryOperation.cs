@@ -31,8 +31,8 @@ namespace rgo150k {
     public AdsQueryOperation() {
     }
 
-    public void EmitRows(string response, NameValueTable pathMap, string rowPath, bool flag) {
-      this.envelope.EmitRows(response, pathMap, rowPath, flag);
+    public void EmitRows(string response, NameValueTable pathMap, string rowPath, bool hook) {
+      this.envelope.EmitRows(response, pathMap, rowPath, hook);
     }
 
     /// <summary>

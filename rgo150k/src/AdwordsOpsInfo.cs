@@ -46,20 +46,20 @@ namespace rgo150k
 		/// </summary>
 		public static string DateRangeInputs = "<input name=min desc='The lower bound of this date range, inclusive.' /><input name=max desc='The upper bound of this date range, inclusive.' />";
 		/// <summary>
-		/// The prefix is placed at the front of each output name. For example, p = "total" gives
+		/// The prefix is placed at the front of each output name. For example, prefix = "total" gives
 		/// totalbudget_name, and p = "" gives budget_name. An empty prefix and a non-empty prefix
 		/// therefore produce different columns.
 		/// </summary>
-		public static string BudgetOutputs(string p)
+		public static string BudgetOutputs(string prefix)
 		{
-			return "<output name=" + p + "budget_budgetid       desc='The Id of the current budget.' /><output name=" + p + "budget_name           desc='Name of the budget.' /><output name=" + p + "budget_period         desc='Period over which to spend the budget.' /><output name=" + p + "budget_money          desc='Amount of budget in the local currency for the account.' /><output name=" + p + "budget_deliverymethod desc='Delivery method for the budget.' /><output name=" + p + "budget_referencecount desc='Number of campaigns actively using this budget.' /><output name=" + p + "budget_status         desc='The current status of the budget.' />";
+			return "<output name=" + prefix + "budget_budgetid       desc='The Id of the current budget.' /><output name=" + prefix + "budget_name           desc='Name of the budget.' /><output name=" + prefix + "budget_period         desc='Period over which to spend the budget.' /><output name=" + prefix + "budget_money          desc='Amount of budget in the local currency for the account.' /><output name=" + prefix + "budget_deliverymethod desc='Delivery method for the budget.' /><output name=" + prefix + "budget_referencecount desc='Number of campaigns actively using this budget.' /><output name=" + prefix + "budget_status         desc='The current status of the budget.' />";
 		}
 
 		/// <summary>
 		/// The parameter is never used, so every caller gets the same stats_ names whatever it
 		/// passes in. Micro amounts are scaled by one million, so 2500000 means 2.5 units.
 		/// </summary>
-		public static string StatsOutputs(string p)
+		public static string StatsOutputs(string prefix)
 		{
 			return "<output name=stats_startdate                              desc='Starting date (inclusive) of the statistics.' /><output name=stats_enddate                                desc='Ending date (inclusive) of the statistics.' /><output name=stats_network                                desc='The ad network which the stats are for.' /><output name=stats_clicks                                 desc='Number of clicks.' /><output name=stats_impressions                            desc='Number of impressions.' /><output name=stats_cost_amount_comparablevaluetype        desc='Cost comparable value type.' /><output name=stats_cost_amount_microamount                desc='Cost as a micro amount. (One million is equivalent to one unit.)' /><output name=stats_avgposition                            desc='Average position of ads.' /><output name=stats_averagegcpc_amount_comparablevaluetype desc='Average cost-per-click comparable value type.' /><output name=stats_averagegcpc_amount_microamount         desc='Average cost-per-click as a micro amount. (One million is equivalent to one unit.)' /><output name=stats_averagegcpm_amount_comparablevaluetype desc='Average cost-per-impression comparable value type.' /><output name=stats_averagegcpm_amount_microamount         desc='Average cost-per-impression as a micro amount. (One million is equivalent to one unit.)' /><output name=stats_ctr                                    desc='Click Through Rate.' /><output name=stats_conversions                            desc='Number of conversions.' /><output name=stats_viewthroughconversions                 desc='Number of conversions (view-through).' />";
 		}

@@ -25,13 +25,13 @@ namespace rgo150k
 		}
 
 		/// <summary>
-		/// Reads s; a time without an offset is taken as local time when local is set, otherwise it
+		/// Reads input; a time without an offset is taken as local time when local is set, otherwise it
 		/// keeps no offset. Text that is not a date is kept as it is when lenient, else refused.
 		/// </summary>
-		public static CalendarDate Parse(string s, bool local, bool lenient)
+		public static CalendarDate Parse(string input, bool local, bool lenient)
 		{
 			CalendarDate date = new CalendarDate();
-			string trimmed = (s ?? "").Trim();
+			string trimmed = (input ?? "").Trim();
 			DateTimeOffset parsed;
 			DateTime plain;
 			if (DateTime.TryParseExact(trimmed, Formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out plain))
@@ -46,11 +46,11 @@ namespace rgo150k
 			}
 			else if (lenient)
 			{
-				date.text = s;
+				date.text = input;
 			}
 			else
 			{
-				throw TableErrors.Create("DateException", "'{0}' is not a date.", s);
+				throw TableErrors.Create("DateException", "'{0}' is not a date.", input);
 			}
 			return date;
 		}

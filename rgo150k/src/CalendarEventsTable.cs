@@ -53,11 +53,11 @@ namespace rgo150k {
 
         //GET PAGETOKEN and STARTINDEX token.
         if (!ValueHelpers.IsEmpty(input.Get("rows@next"))) {
-            string nexttoken = input.Get("rows@next");
-            if (nexttoken.Contains(":")) {
-                int idx = nexttoken.LastIndexOf(":");
-                input.Set("pagetoken", StringHelpers.Slice(nexttoken, 0, idx));
-                rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nexttoken, idx + 1));
+            string nextToken = input.Get("rows@next");
+            if (nextToken.Contains(":")) {
+                int colonIndex = nextToken.LastIndexOf(":");
+                input.Set("pagetoken", StringHelpers.Slice(nextToken, 0, colonIndex));
+                rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nextToken, colonIndex + 1));
             }
         }
 
@@ -96,9 +96,9 @@ namespace rgo150k {
             }
 
             LanguageService languageService = (LanguageService)request.GetContext("language.service");
-            AttributeMap filt = languageService.GetMap("_where");
-            if (!ValueHelpers.IsEmpty(filt.Get("calendarId"))) {
-                input.Set("CalendarId", filt.Get("CalendarId"));
+            AttributeMap filters = languageService.GetMap("_where");
+            if (!ValueHelpers.IsEmpty(filters.Get("calendarId"))) {
+                input.Set("CalendarId", filters.Get("CalendarId"));
             }
             actionToken = "googlecalEventUpdate";
             operation = new CalendarEventUpdate();
@@ -109,9 +109,9 @@ namespace rgo150k {
             }
 
             LanguageService languageService = (LanguageService)request.GetContext("language.service");
-            AttributeMap filt = languageService.GetMap("_where");
-            if (!ValueHelpers.IsEmpty(filt.Get("calendarId"))) {
-                input.Set("CalendarId", filt.Get("CalendarId"));
+            AttributeMap filters = languageService.GetMap("_where");
+            if (!ValueHelpers.IsEmpty(filters.Get("calendarId"))) {
+                input.Set("CalendarId", filters.Get("CalendarId"));
             }
             actionToken = "googlecalEventDelete";
             operation = new CalendarEventDelete();
@@ -162,24 +162,24 @@ namespace rgo150k {
     }
 
     private void NormalizeDates(AttributeMap item, string[] fields) {
-        CalendarDate dt = new CalendarDate();
-        bool aday = false;
+        CalendarDate date = new CalendarDate();
+        bool allDay = false;
         foreach (string field in fields) {
             if (!ValueHelpers.IsEmpty(item.Get(field + "date"))) {
-                dt = CalendarDate.FromService(item.Get(field + "date"));
-                item.Set(field + "DateTime", dt.ToString());
-                aday = true;
+                date = CalendarDate.FromService(item.Get(field + "date"));
+                item.Set(field + "DateTime", date.ToString());
+                allDay = true;
             }
             else if (!ValueHelpers.IsEmpty(item.Get(field + "datetime"))) {
-                dt = CalendarDate.FromService(item.Get(field + "datetime"));
-                item.Set(field + "DateTime", dt.ToString());
-                aday = false;
+                date = CalendarDate.FromService(item.Get(field + "datetime"));
+                item.Set(field + "DateTime", date.ToString());
+                allDay = false;
             }
         }
         
         //handle AllDayEvent
         if (ValueHelpers.IsEmpty(item.Get("AllDayEvent"))) {
-            item.Set("AllDayEvent", aday ? "TRUE" : "FALSE");
+            item.Set("AllDayEvent", allDay ? "TRUE" : "FALSE");
         }
     }
 
@@ -198,16 +198,16 @@ namespace rgo150k {
 
     private void ApplyAllDay(AttributeMap item, string[] fields) {
         
-        bool aday = true;
+        bool allDay = true;
         if (!ValueHelpers.IsEmpty(item.Get("AllDayEvent"))) {
-            aday = ValueHelpers.ToBool(item.Get("AllDayEvent"), false); //let it override..
+            allDay = ValueHelpers.ToBool(item.Get("AllDayEvent"), false); //let it override..
         }
         foreach (string field in fields) {
             if (!ValueHelpers.IsEmpty(item.Get(field + "DateTime")) && !item.Get(field + "DateTime").Contains("T00:00:00")) { //any one of them false makes it none..
-                aday = false;
+                allDay = false;
             }
         }
-        if (aday) {
+        if (allDay) {
             //for each variable
             foreach (string field in fields) {
                 if (!ValueHelpers.IsEmpty(item.Get(field + "DateTime"))) {

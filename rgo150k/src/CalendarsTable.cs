@@ -46,18 +46,18 @@ namespace rgo150k {
         this.maxItems = ValueHelpers.ToInt(input.Get("MaxItems"));
         //GET STARTINDEX token.
         if (!ValueHelpers.IsEmpty(input.Get("rows@next"))) {
-            string nexttoken = input.Get("rows@next");
-            if (nexttoken.Contains(":")) {
-                int idx = nexttoken.LastIndexOf(":");
-                input.Set("pagetoken", StringHelpers.Slice(nexttoken, 0, idx));
-                this.rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nexttoken, idx + 1));
+            string nextToken = input.Get("rows@next");
+            if (nextToken.Contains(":")) {
+                int colonIndex = nextToken.LastIndexOf(":");
+                input.Set("pagetoken", StringHelpers.Slice(nextToken, 0, colonIndex));
+                this.rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nextToken, colonIndex + 1));
             }
         }
         if ("Get".Equals(action)) {
             
             LanguageService languageService = (LanguageService)service.GetContext("language.service");
-            AttributeMap filt = languageService.GetMap("_where");
-            string[] queryKeys = filt.Names();
+            AttributeMap filters = languageService.GetMap("_where");
+            string[] queryKeys = filters.Names();
             foreach (string filter in queryKeys) {
                 if (!filter.ToLower().Equals("id") && !filter.ToLower().Equals("showhidden")) {
                     throw TableErrors.Create("CalendarsException", "Only filtering by Id is supported for the {0} table.", "Calendars");
@@ -135,29 +135,29 @@ namespace rgo150k {
     }
     
     public void SplitReminders(AttributeMap item) {
-        string[] remMs, remMins;
+        string[] remMethods, remMins;
         if (item.Get("ReminderMethods") == null && item.Get("ReminderMinutes") == null) return;
 
         if (item.Get("ReminderMethods") == null || item.Get("ReminderMinutes") == null) {
             throw TableErrors.Create("CalendarsException", "You must specify the same number of ReminderMethods and ReminderMinutes.");
         }
-        remMs = item.Get("ReminderMethods").Split(';');
+        remMethods = item.Get("ReminderMethods").Split(';');
         remMins = item.Get("ReminderMinutes").Split(';');
-        if (remMins.Length != remMs.Length) {
+        if (remMins.Length != remMethods.Length) {
             throw TableErrors.Create("CalendarsException", "You must specify the same number of ReminderMethods and ReminderMinutes.");
         }
 
-        for (int i = 0; i < remMs.Length; i++) {
-            item.SetAt("remindersmethod", remMs[i].Trim(), i);
+        for (int i = 0; i < remMethods.Length; i++) {
+            item.SetAt("remindersmethod", remMethods[i].Trim(), i);
             item.SetAt("remindersminutes", remMins[i].Trim(), i);
            
         }
     }
     private void JoinReminders(AttributeMap item) {
-            int maxrowcount = item.Count("RemindersMethod");
-            if (maxrowcount == 0) return;
+            int reminderCount = item.Count("RemindersMethod");
+            if (reminderCount == 0) return;
             string remMethods = "", remMins = "";
-            for (int i = 0; i < maxrowcount; i++) {
+            for (int i = 0; i < reminderCount; i++) {
                 if (remMethods.Length > 0) {
                     remMethods += "; ";
                 }

@@ -21,13 +21,13 @@ namespace rgo150k
 		{
 			// Must be set first, because the calls below read the static service name.
 			AdsQueryOperation.QueryService = "CampaignCriterionService";
-			string ssetns = SignIn(execData, "adwords");
-			string soapbody = BuildEnvelope(execData, ssetns);
-			string qresult = PostEnvelope(soapbody, ssetns, false, execData);
+			string authToken = SignIn(execData, "adwords");
+			string requestBody = BuildEnvelope(execData, authToken);
+			string response = PostEnvelope(requestBody, authToken, false, execData);
 
-			NameValueTable xmldp = new NameValueTable();
-			xmldp.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
-			EmitRows(qresult, xmldp, AdsQueryOperation.EntriesPath, true);
+			NameValueTable pathMap = new NameValueTable();
+			pathMap.Put("/Envelope/Body/queryResponse/rval/totalNumEntries", "totalnumentries");
+			EmitRows(response, pathMap, AdsQueryOperation.EntriesPath, true);
 		}
 
 		/// <summary>
@@ -35,10 +35,10 @@ namespace rgo150k
 		/// </summary>
 		public void HandleRow(ScriptItem execData)
 		{
-			AttributeMap inrow = execData.GetRow();
-			if (ValueHelpers.IsEmpty(inrow.Get("criterion_id")) == false)
+			AttributeMap row = execData.GetRow();
+			if (ValueHelpers.IsEmpty(row.Get("criterion_id")) == false)
 			{
-				inrow.Set("Id", inrow.Get("criterion_id"));
+				row.Set("Id", row.Get("criterion_id"));
 			}
 
 			execData.EmitRow();

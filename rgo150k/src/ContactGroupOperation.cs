@@ -87,23 +87,23 @@ namespace rgo150k
 		/// </summary>
 		protected internal static void Emit(XmlDocument reply, ScriptItem item)
 		{
-			XmlNamespaceManager ns = new XmlNamespaceManager(reply.NameTable);
-			ns.AddNamespace("a", Atom);
-			ns.AddNamespace("gd", "http://schemas.google.com/g/2005");
-			ns.AddNamespace("gContact", "http://schemas.google.com/contact/2008");
-			XmlNodeList entries = reply.DocumentElement == null ? null : reply.SelectNodes(reply.DocumentElement.LocalName == "feed" ? "/a:feed/a:entry" : "/a:entry", ns);
+			XmlNamespaceManager namespaces = new XmlNamespaceManager(reply.NameTable);
+			namespaces.AddNamespace("a", Atom);
+			namespaces.AddNamespace("gd", "http://schemas.google.com/g/2005");
+			namespaces.AddNamespace("gContact", "http://schemas.google.com/contact/2008");
+			XmlNodeList entries = reply.DocumentElement == null ? null : reply.SelectNodes(reply.DocumentElement.LocalName == "feed" ? "/a:feed/a:entry" : "/a:entry", namespaces);
 			for (int i = 0; entries != null && i < entries.Count; i++)
 			{
 				XmlNode entry = entries[i];
-				Put(item, "Id", entry.SelectSingleNode("a:id", ns));
-				Put(item, "Title", entry.SelectSingleNode("a:title", ns));
-				Put(item, "Content", entry.SelectSingleNode("a:content", ns));
-				Put(item, "Updated", entry.SelectSingleNode("a:updated", ns));
-				Put(item, "SystemGroup", entry.SelectSingleNode("gContact:systemGroup/@id", ns));
-				Put(item, "ETag", entry.SelectSingleNode("@gd:etag", ns));
-				Put(item, "selflink", entry.SelectSingleNode("a:link[@rel='self']/@href", ns));
-				Put(item, "editlink", entry.SelectSingleNode("a:link[@rel='edit']/@href", ns));
-				XmlNode next = reply.SelectSingleNode("/a:feed/a:link[@rel='next']/@href", ns);
+				Put(item, "Id", entry.SelectSingleNode("a:id", namespaces));
+				Put(item, "Title", entry.SelectSingleNode("a:title", namespaces));
+				Put(item, "Content", entry.SelectSingleNode("a:content", namespaces));
+				Put(item, "Updated", entry.SelectSingleNode("a:updated", namespaces));
+				Put(item, "SystemGroup", entry.SelectSingleNode("gContact:systemGroup/@id", namespaces));
+				Put(item, "ETag", entry.SelectSingleNode("@gd:etag", namespaces));
+				Put(item, "selflink", entry.SelectSingleNode("a:link[@rel='self']/@href", namespaces));
+				Put(item, "editlink", entry.SelectSingleNode("a:link[@rel='edit']/@href", namespaces));
+				XmlNode next = reply.SelectSingleNode("/a:feed/a:link[@rel='next']/@href", namespaces);
 				if (i == entries.Count - 1 && next != null)
 				{
 					int start = next.Value.IndexOf("start-index=");

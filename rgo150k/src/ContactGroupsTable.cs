@@ -45,14 +45,14 @@ namespace rgo150k {
         PseudoColumnInputs.MoveToInputs(request, input, "ContactGroups", "maxresults", "maxitems", "startmodifieddate", "endmodifieddate", "orderby");
         //GET PAGETOKEN and STARTINDEX token.
         if (!ValueHelpers.IsEmpty(request.GetInput("rows@next"))) {
-            string nexttoken = request.GetInput("rows@next");
-            if (nexttoken.Contains(":")) {
-                int idx = nexttoken.LastIndexOf(":");
-                input.Set("startindex", StringHelpers.Slice(nexttoken, 0, idx));
-                this.rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nexttoken, idx + 1));
+            string nextToken = request.GetInput("rows@next");
+            if (nextToken.Contains(":")) {
+                int colonIndex = nextToken.LastIndexOf(":");
+                input.Set("startindex", StringHelpers.Slice(nextToken, 0, colonIndex));
+                this.rowIndex = ValueHelpers.ToInt(StringHelpers.Rest(nextToken, colonIndex + 1));
             }
             else {
-                input.Set("startindex", nexttoken);
+                input.Set("startindex", nextToken);
             }
         }
 

@@ -22,17 +22,17 @@ namespace rgo150k {
     public void Run(ScriptItem item) {
       Connect(item);
       this.drive.FetchResource(item.GetInput("Id"));
-      string FileFormat;
+      string fileFormat;
       if (!ValueHelpers.IsEmpty(item.GetInput("localfile"))) {
         this.drive.SetLocalFile(item.GetInput("localfile"));
       }
 
       // An empty FileFormat is passed as "", which the input description treats as the file's
       // default format.
-      FileFormat = ValueHelpers.DefaultIfEmpty(item.GetInput("FileFormat"), "");
+      fileFormat = ValueHelpers.DefaultIfEmpty(item.GetInput("FileFormat"), "");
       try {
         this.BeginOperation("DownloadFile");
-        this.drive.Download(FileFormat);
+        this.drive.Download(fileFormat);
       } finally {
         EndOperation();
       }

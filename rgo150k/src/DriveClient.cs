@@ -382,84 +382,84 @@ namespace rgo150k {
         public void SetOverwrite(bool value) {
             overwrite= value;
         }
-        public void OnResource(string f, string q, string s, string z, int aa, string ad) {
+        public void OnResource(string id, string etag, string title, string description, int folder, string extension) {
             if(listener!=null) {
-                listener.OnResource(f, q, s, z, aa, ad);
+                listener.OnResource(id, etag, title, description, folder, extension);
             }
         }
-        public void OnParent(string f, bool q) {
+        public void OnParent(string id, bool isRoot) {
             if(listener!=null) {
-                listener.OnParent(f, q);
+                listener.OnParent(id, isRoot);
             }
         }
-        public void OnChild(string f, string q) {
+        public void OnChild(string id, string selfLink) {
             if(listener!=null) {
-                listener.OnChild(f, q);
+                listener.OnChild(id, selfLink);
             }
         }
-        public void OnChange(string f, string q, bool s) {
+        public void OnChange(string id, string fileId, bool deleted) {
             if(listener!=null) {
-                listener.OnChange(f, q, s);
+                listener.OnChange(id, fileId, deleted);
             }
         }
-        public void OnPermission(string f, string q, int s, int z, string aa) {
+        public void OnPermission(string id, string etag, int role, int type, string value) {
             if(listener!=null) {
-                listener.OnPermission(f, q, s, z, aa);
+                listener.OnPermission(id, etag, role, type, value);
             }
         }
-        public override void OnConnected(int f, string q) {
+        public override void OnConnected(int code, string text) {
             if(listener!=null) {
-                listener.OnConnected(f, q);
+                listener.OnConnected(code, text);
             }
         }
-        public override void OnDisconnected(int f, string q) {
+        public override void OnDisconnected(int code, string text) {
             if(listener!=null) {
-                listener.OnDisconnected(f, q);
+                listener.OnDisconnected(code, text);
             }
         }
-        public override void OnEndTransfer(int f) {
+        public override void OnEndTransfer(int direction) {
             if(listener!=null) {
-                listener.OnEndTransfer(f);
+                listener.OnEndTransfer(direction);
             }
         }
-        public override void OnError(int f, string q) {
+        public override void OnError(int code, string text) {
             if(listener!=null) {
-                listener.OnError(f, q);
+                listener.OnError(code, text);
             }
         }
-        public override void OnHeader(string f, string q) {
+        public override void OnHeader(string name, string value) {
             if(listener!=null) {
-                listener.OnHeader(f, q);
+                listener.OnHeader(name, value);
             }
         }
-        public override void OnSetCookie(string f, string q, string s, string z, string aa, bool ad) {
+        public override void OnSetCookie(string name, string value, string expires, string domain, string path, bool secure) {
             if(listener!=null) {
-                listener.OnSetCookie(f, q, s, z, aa, ad);
+                listener.OnSetCookie(name, value, expires, domain, path, secure);
             }
         }
-        public override void OnStartTransfer(int f) {
+        public override void OnStartTransfer(int direction) {
             if(listener!=null) {
-                listener.OnStartTransfer(f);
+                listener.OnStartTransfer(direction);
             }
         }
-        public override void OnStatus(string f, int q, string s) {
+        public override void OnStatus(string version, int code, string text) {
             if(listener!=null) {
-                listener.OnStatus(f, q, s);
+                listener.OnStatus(version, code, text);
             }
         }
-        public override void OnTransfer(int f, long q, int s, byte[] z) {
+        public override void OnTransfer(int direction, long transferred, int percent, byte[] data) {
             if(listener!=null) {
-                listener.OnTransfer(f, q, s, z);
+                listener.OnTransfer(direction, transferred, percent, data);
             }
         }
-        public override void OnRedirect(string f) {
+        public override void OnRedirect(string location) {
             if(listener!=null) {
-                listener.OnRedirect(f);
+                listener.OnRedirect(location);
             }
         }
-        public override void OnServerCertificate(byte[] f, string q, string s, string z, bool[] aa) {
+        public override void OnServerCertificate(byte[] certificate, string subject, string issuer, string status, bool[] accept) {
             if(listener!=null) {
-                listener.OnServerCertificate(f, q, s, z, aa);
+                listener.OnServerCertificate(certificate, subject, issuer, status, accept);
             }
         }
         public override void ResetState() {

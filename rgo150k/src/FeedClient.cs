@@ -24,7 +24,7 @@ namespace rgo150k{
 
 		private TransferStream attachedDownloadStream;
 
-		public FeedClient(object first,object second):base(first,second){
+		public FeedClient(object owner,object context):base(owner,context){
 			// Construction errors from the reset are swallowed, leaving fields at their
 			// initialisers.
 			try{
@@ -64,12 +64,12 @@ namespace rgo150k{
 			etag.SetText(value);
 		}
 
-		public void SelectEntry(int value){
-			SelectEntry(value, false);
+		public void SelectEntry(int index){
+			SelectEntry(index, false);
 		}
 
-		public virtual void SelectEntry(int value,bool flag){
-			entryIndex=value;
+		public virtual void SelectEntry(int index,bool allowInvalid){
+			entryIndex=index;
 		}
 
 		public int GetEntryCount(){
@@ -124,8 +124,8 @@ namespace rgo150k{
 			attachedDownloadFile.Set(value);
 		}
 
-		public void AttachDownloadFile(FilePath headers){
-			attachedDownloadFile.CopyFrom(headers);
+		public void AttachDownloadFile(FilePath file){
+			attachedDownloadFile.CopyFrom(file);
 		}
 
 		protected internal override string Config(ConfigSetting property){
@@ -289,7 +289,7 @@ namespace rgo150k{
 		protected internal virtual void HandleResponse(ComponentException error,bool notify){
 		}
 
-		protected internal virtual void OnEntry(int code){
+		protected internal virtual void OnEntry(int index){
 		}
 
 		protected internal void ReadResponseText(TextBuffer target){
@@ -314,12 +314,12 @@ namespace rgo150k{
 			SetRequestBody(data);
 		}
 
-		public void AttachUploadStream(TransferStream link){
-			attachedUploadStream=link;
+		public void AttachUploadStream(TransferStream stream){
+			attachedUploadStream=stream;
 		}
 
-		public void AttachDownloadStream(TransferStream link){
-			attachedDownloadStream=link;
+		public void AttachDownloadStream(TransferStream stream){
+			attachedDownloadStream=stream;
 		}
 
 		protected internal static byte[] byteOrderMark=new byte[]{ 0xEF, 0xBB, 0xBF }; 

@@ -3,7 +3,7 @@ namespace rgo150k{
 	/// Adds nothing to its base; both constructor arguments pass straight through.
 	/// </summary>
 	internal class HttpComponent : HttpEngine {
-		public HttpComponent(object first,object second):base(first,second){
+		public HttpComponent(object owner,object context):base(owner,context){
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace rgo150k{
 		private string responseHeaders="";
 		private byte[] responseBody=new byte[0];
 
-		public HttpEngine(object first,object second):base(second){
+		public HttpEngine(object owner,object context):base(context){
 		}
 
 		/// <summary>

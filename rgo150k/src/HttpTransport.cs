@@ -250,10 +250,10 @@ namespace rgo150k
 			if (responseBody == null)
 			{
 				string name = charset;
-				int at = responseContentType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
-				if (at >= 0)
+				int charsetIndex = responseContentType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+				if (charsetIndex >= 0)
 				{
-					name = responseContentType.Substring(at + 8).Split(';')[0].Trim().Trim('"');
+					name = responseContentType.Substring(charsetIndex + 8).Split(';')[0].Trim().Trim('"');
 				}
 				responseBody = Encoding.GetEncoding(name).GetString(responseData);
 			}

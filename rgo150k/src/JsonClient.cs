@@ -20,8 +20,8 @@ namespace rgo150k{
 
 		protected internal ObjectList services=new ObjectList();
 
-		public JsonClient(object first,object second):base(second){
-			defaultService=new JsonService(first,second,this);
+		public JsonClient(object owner,object context):base(context){
+			defaultService=new JsonService(owner,context,this);
 			services.Clear();
 			try{
 				ResetRequestState();
@@ -91,13 +91,13 @@ namespace rgo150k{
 			}
 		}
 
-		public void SelectJsonPath(string value){
+		public void SelectJsonPath(string path){
 			JsonService current;
 			// Empty values are ignored so the current result keeps its previous value.
-			bool check=!(LengthOf(value)==0);
-			if(check){
+			bool hasPath=!(LengthOf(path)==0);
+			if(hasPath){
 				current=CurrentService();
-				current.SelectJsonPath(value);
+				current.SelectJsonPath(path);
 			}
 		}
 
@@ -145,10 +145,10 @@ namespace rgo150k{
 			// A matching header gets the new value; a new entry is appended only for a new name, so a
 			// repeated name appears once.
 			for(index=0;index<queryParameters.GetCount();index++){
-				QueryParameter header=(QueryParameter)queryParameters.Get(index);
-				bool check= !(CompareIgnoreCase(name,header.GetName())==0);
-				if(!check){
-					header.SetValue(value);
+				QueryParameter parameter=(QueryParameter)queryParameters.Get(index);
+				bool differentName= !(CompareIgnoreCase(name,parameter.GetName())==0);
+				if(!differentName){
+					parameter.SetValue(value);
 					return;
 				}
 			}
@@ -204,40 +204,40 @@ namespace rgo150k{
 			return result;
 		}
 
-		public virtual void OnEntry(int value){
+		public virtual void OnEntry(int index){
 		}
 
-		public virtual void OnConnected(int code,string value){
+		public virtual void OnConnected(int code,string text){
 		}
 
-		public virtual void OnDisconnected(int code,string value){
+		public virtual void OnDisconnected(int code,string text){
 		}
 
-		public virtual void OnEndTransfer(int length){
+		public virtual void OnEndTransfer(int direction){
 		}
 
-		public override void OnError(int code,string value){
+		public override void OnError(int code,string text){
 		}
 
-		public virtual void OnHeader(string first,string second){
+		public virtual void OnHeader(string name,string value){
 		}
 
-		public virtual void OnSetCookie(string first,string second,string third,string fourth,string fifth,bool flag){
+		public virtual void OnSetCookie(string name,string value,string expires,string domain,string path,bool secure){
 		}
 
-		public virtual void OnStartTransfer(int code){
+		public virtual void OnStartTransfer(int direction){
 		}
 
-		public virtual void OnStatus(string name,int code,string value){
+		public virtual void OnStatus(string version,int code,string text){
 		}
 
-		public virtual void OnTransfer(int sent,long total,int last,byte[] data){
+		public virtual void OnTransfer(int direction,long transferred,int percent,byte[] data){
 		}
 
 		public virtual void OnRedirect(string location){
 		}
 
-		public virtual void OnServerCertificate(byte[] data,string first,string second,string third,bool[] flags){
+		public virtual void OnServerCertificate(byte[] certificate,string subject,string issuer,string status,bool[] accept){
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace rgo150k{
 
 		private bool buildTree=true;
 
-		public JsonPathReader(object first,object second){
+		public JsonPathReader(object owner,object context){
 		}
 
 		public void Clear(){

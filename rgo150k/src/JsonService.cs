@@ -118,12 +118,12 @@ namespace rgo150k
         /// <summary>
         /// Set the raw content send code.
         /// </summary>
-        /// <param name="code">Content code.</param>
+        /// <param name="mode">Content code.</param>
         public void SetResponseMode(
-            int code
+            int mode
             )
         {
-            responseMode = code;
+            responseMode = mode;
         }
         public void SelectJsonPath(
             string path
@@ -513,10 +513,10 @@ namespace rgo150k
         /// After the base selects the entry, it is told the client's current value from K.
         /// </summary>
         protected internal override void PrepareConnection(
-            int index
+            int kind
             )
         {
-            base.PrepareConnection(index);
+            base.PrepareConnection(kind);
 
             base.SetTimeout(GetClientTimeout());
         }
@@ -1212,33 +1212,33 @@ namespace rgo150k
             client.OnEntry(index);
         }
         public override void OnConnected(
-            int index,
+            int code,
             string text
             )
         {
-            client.OnConnected(index, text);
+            client.OnConnected(code, text);
         }
         public override void OnDisconnected(
-            int index,
+            int code,
             string text
             )
         {
-            base.OnDisconnected(index, text);
+            base.OnDisconnected(code, text);
 
-            client.OnDisconnected(index, text);
+            client.OnDisconnected(code, text);
         }
         public override void OnEndTransfer(
-            int index
+            int direction
             )
         {
-            client.OnEndTransfer(index);
+            client.OnEndTransfer(direction);
         }
         public override void OnError(
-            int index,
+            int code,
             string text
             )
         {
-            client.OnError(index, text);
+            client.OnError(code, text);
         }
         public override void OnHeader(
             string name,
@@ -1248,54 +1248,54 @@ namespace rgo150k
             client.OnHeader(name, value);
         }
         public override void OnSetCookie(
-            string first,
-            string second,
-            string third,
-            string fourth,
-            string fifth,
-            bool flag
+            string name,
+            string value,
+            string expires,
+            string domain,
+            string path,
+            bool secure
             )
         {
-            client.OnSetCookie(first, second, third, fourth, fifth, flag);
+            client.OnSetCookie(name, value, expires, domain, path, secure);
         }
         public override void OnStartTransfer(
-            int index
+            int direction
             )
         {
-            client.OnStartTransfer(index);
+            client.OnStartTransfer(direction);
         }
         public override void OnStatus(
-            string name,
+            string version,
             int code,
             string text
             )
         {
-            client.OnStatus(name, code, text);
+            client.OnStatus(version, code, text);
         }
         public override void OnTransfer(
-            int code,
-            long position,
-            int length,
+            int direction,
+            long transferred,
+            int percent,
             byte[] data
             )
         {
-            client.OnTransfer(code, position, length, data);
+            client.OnTransfer(direction, transferred, percent, data);
         }
         public override void OnRedirect(
-            string text
+            string location
             )
         {
-            client.OnRedirect(text);
+            client.OnRedirect(location);
         }
         public override void OnServerCertificate(
-            byte[] data,
-            string first,
-            string second,
-            string third,
-            bool[] flags
+            byte[] certificate,
+            string subject,
+            string issuer,
+            string status,
+            bool[] accept
             )
         {
-            client.OnServerCertificate(data, first, second, third, flags);
+            client.OnServerCertificate(certificate, subject, issuer, status, accept);
         }
     }
 }

@@ -39,31 +39,31 @@ namespace rgo150k {
         this.drive.SelectPermission(i);
         item.SetOutput("ResourceId", item.GetInput("ResourceId"));
         item.SetOutput("PermissionId", this.drive.GetPermissionId());
-        string Role = "";
+        string role = "";
         // Role codes map 0, 1, 2 to READER, WRITER, OWNER; any other code leaves Role empty.
         if (this.drive.GetPermissionRole() == 0) {
-          Role = "READER";
+          role = "READER";
         } else if (this.drive.GetPermissionRole() == 1) {
-          Role = "WRITER";
+          role = "WRITER";
         } else if (this.drive.GetPermissionRole() == 2) {
-          Role = "OWNER";
+          role = "OWNER";
         }
 
-        string Type = "";
+        string type = "";
         // Type codes map 0 to 3 to USER, GROUP, DOMAIN, ANYONE, matching the codes set when a
         // permission is updated; other codes give an empty Type.
         if (this.drive.GetPermissionType() == 0) {
-          Type = "USER";
+          type = "USER";
         } else if (this.drive.GetPermissionType() == 1) {
-          Type = "GROUP";
+          type = "GROUP";
         } else if (this.drive.GetPermissionType() == 2) {
-          Type = "DOMAIN";
+          type = "DOMAIN";
         } else if (this.drive.GetPermissionType() == 3) {
-          Type = "ANYONE";
+          type = "ANYONE";
         }
 
-        item.SetOutput("Role", Role);
-        item.SetOutput("Type", Type);
+        item.SetOutput("Role", role);
+        item.SetOutput("Type", type);
         item.SetOutput("Value", this.drive.GetPermissionValue());
         item.SetOutput("AdditionalRoles", this.drive.GetAdditionalRoles());
         item.SetOutput("ETag", this.drive.GetPermissionETag());

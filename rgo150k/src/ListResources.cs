@@ -91,18 +91,18 @@ namespace rgo150k {
           item.SetOutput("NextPageToken", this.drive.GetNextPageToken());
           // Parent entries come in pairs: for each index, an Id and its is-root flag are appended
           // together, so the two lists stay aligned.
-          for (int pindex = 0; pindex < this.drive.GetParents().GetCount(); pindex++) {
-            item.SetOutput("ParentIds#", ((DriveParent)this.drive.GetParents().Get(pindex)).GetId());
-            item.SetOutput("ParentIsRoot#", ValueHelpers.FormatBool(((DriveParent)this.drive.GetParents().Get(pindex)).GetIsRoot()));
+          for (int parentIndex = 0; parentIndex < this.drive.GetParents().GetCount(); parentIndex++) {
+            item.SetOutput("ParentIds#", ((DriveParent)this.drive.GetParents().Get(parentIndex)).GetId());
+            item.SetOutput("ParentIsRoot#", ValueHelpers.FormatBool(((DriveParent)this.drive.GetParents().Get(parentIndex)).GetIsRoot()));
           }
 
           // A folder's children come from its children list, asked for while the credentials are set.
           if (this.drive.GetFolder() != 0) {
             this.drive.ListChildren();
           }
-          for (int cindex = 0; cindex < this.drive.Children().GetCount(); cindex++) {
-            item.SetOutput("ChildIds#", ((DriveChild)this.drive.Children().Get(cindex)).GetId());
-            item.SetOutput("ChildLinks#", ((DriveChild)this.drive.Children().Get(cindex)).GetSelfLink());
+          for (int childIndex = 0; childIndex < this.drive.Children().GetCount(); childIndex++) {
+            item.SetOutput("ChildIds#", ((DriveChild)this.drive.Children().Get(childIndex)).GetId());
+            item.SetOutput("ChildLinks#", ((DriveChild)this.drive.Children().Get(childIndex)).GetSelfLink());
           }
 
           item.EmitRow();

@@ -24,9 +24,9 @@ namespace rgo150k
 					continue;
 				}
 				string[] values = ValueHelpers.Split(input.Get(names[i]), true, ";");
-				for (int v = 0; v < values.Length; v++)
+				for (int valueIndex = 0; valueIndex < values.Length; valueIndex++)
 				{
-					input.SetAt(keys[i], values[v], v);
+					input.SetAt(keys[i], values[valueIndex], valueIndex);
 				}
 			}
 		}
@@ -39,9 +39,9 @@ namespace rgo150k
 			for (int i = 0; i < keys.Length; i++)
 			{
 				List<string> values = new List<string>();
-				for (int v = 0; v < item.Count(keys[i]); v++)
+				for (int valueIndex = 0; valueIndex < item.Count(keys[i]); valueIndex++)
 				{
-					values.Add(item.GetAt(keys[i], v));
+					values.Add(item.GetAt(keys[i], valueIndex));
 				}
 				if (values.Count > 0)
 				{

@@ -77,9 +77,9 @@ namespace rgo150k
 		public static List<string> Declared(IOperation operation, string element)
 		{
 			List<string> result = new List<string>();
-			foreach (Match m in Regex.Matches(operation.Describe(), "<" + element + "\\s+name\\s*=\\s*'?([^'\\s/>]+)", RegexOptions.IgnoreCase))
+			foreach (Match match in Regex.Matches(operation.Describe(), "<" + element + "\\s+name\\s*=\\s*'?([^'\\s/>]+)", RegexOptions.IgnoreCase))
 			{
-				string name = m.Groups[1].Value.TrimEnd('#');
+				string name = match.Groups[1].Value.TrimEnd('#');
 				if (name != "*" && !result.Exists(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)))
 				{
 					result.Add(name);
@@ -93,12 +93,12 @@ namespace rgo150k
 		/// </summary>
 		public static void ApplyDefaults(IOperation operation, AttributeMap inputs)
 		{
-			foreach (Match m in Regex.Matches(operation.Describe(), "<input\\s+name\\s*=\\s*'?([^'\\s/>]+)[^<]*?\\bdefault\\s*=\\s*'([^']*)'", RegexOptions.IgnoreCase))
+			foreach (Match match in Regex.Matches(operation.Describe(), "<input\\s+name\\s*=\\s*'?([^'\\s/>]+)[^<]*?\\bdefault\\s*=\\s*'([^']*)'", RegexOptions.IgnoreCase))
 			{
-				string name = m.Groups[1].Value.TrimEnd('#');
+				string name = match.Groups[1].Value.TrimEnd('#');
 				if (inputs.Count(name) == 0)
 				{
-					inputs.Set(name, m.Groups[2].Value);
+					inputs.Set(name, match.Groups[2].Value);
 				}
 			}
 		}

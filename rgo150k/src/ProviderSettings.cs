@@ -3,16 +3,16 @@ using System.Data.CData.GoogleApps;
 namespace rgo150k
 {
 	/// <summary>
-	/// Provider settings: y gives a setting, or dflt when it is not set.
+	/// Provider settings: GetSetting gives a setting, or defaultValue when it is not set.
 	/// </summary>
 	internal class ProviderSettings
 	{
 		public static ProviderSettings Instance = new ProviderSettings();
 
-		public string GetSetting(string name, string dflt)
+		public string GetSetting(string name, string defaultValue)
 		{
 			string value = ProviderRuntime.ProviderConfig.Instance.GetSetting(name);
-			return string.IsNullOrEmpty(value) ? dflt : value;
+			return string.IsNullOrEmpty(value) ? defaultValue : value;
 		}
 	}
 }

@@ -49,11 +49,11 @@ namespace rgo150k
 		private void Set(XmlElement parent, string path, string value)
 		{
 			string attribute = null;
-			int at = path.IndexOf('@');
-			if (at >= 0)
+			int atIndex = path.IndexOf('@');
+			if (atIndex >= 0)
 			{
-				attribute = path.Substring(at + 1);
-				path = path.Substring(0, at);
+				attribute = path.Substring(atIndex + 1);
+				path = path.Substring(0, atIndex);
 			}
 			string[] names = path.Split('/');
 			for (int i = 0; i < names.Length; i++)
@@ -68,12 +68,12 @@ namespace rgo150k
 				}
 				if (child == null)
 				{
-					string ns = parent == header || parent == body ? "" : parent.NamespaceURI;
+					string namespaceUri = parent == header || parent == body ? "" : parent.NamespaceURI;
 					if (i == names.Length - 1 && attribute == "xmlns")
 					{
-						ns = value;
+						namespaceUri = value;
 					}
-					child = document.CreateElement(names[i], ns);
+					child = document.CreateElement(names[i], namespaceUri);
 					parent.AppendChild(child);
 				}
 				parent = child;

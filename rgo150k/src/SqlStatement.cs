@@ -43,7 +43,7 @@ namespace rgo150k
 		private static string[] Reserved = { "SELECT", "FROM", "WHERE", "AND", "INSERT", "INTO", "VALUES", "UPDATE", "SET", "DELETE" };
 
 		private List<Token> tokens;
-		private int at;
+		private int tokenIndex;
 
 		public static SqlStatement Raw(string text)
 		{
@@ -57,13 +57,13 @@ namespace rgo150k
 		{
 			SqlStatement parser = new SqlStatement();
 			parser.tokens = Tokenize(sql);
-			parser.at = 0;
+			parser.tokenIndex = 0;
 			List<SqlStatement> statements = new List<SqlStatement>();
 			while (parser.Peek().Type != TokenKind.End)
 			{
 				if (parser.IsSymbol(";"))
 				{
-					parser.at++;
+					parser.tokenIndex++;
 					continue;
 				}
 				statements.Add(parser.Statement());
@@ -86,50 +86,50 @@ namespace rgo150k
 
 		private SqlStatement Statement()
 		{
-			SqlStatement s = new SqlStatement();
+			SqlStatement statement = new SqlStatement();
 			string verb = Keyword();
 			switch (verb)
 			{
 				case "EXEC":
 				case "EXECUTE":
-					s.Kind = "EXEC";
-					s.Name = ReadName();
+					statement.Kind = "EXEC";
+					statement.Name = ReadName();
 					if (Peek().Type == TokenKind.Parameter)
 					{
 						do
 						{
-							NameValue v = new NameValue();
-							v.Name = Next().Text;
+							NameValue pair = new NameValue();
+							pair.Name = Next().Text;
 							Expect("=");
-							Value(v);
-							s.Values.Add(v);
+							Value(pair);
+							statement.Values.Add(pair);
 						} while (Accept(","));
 					}
 					break;
 				case "SELECT":
-					s.Kind = verb;
+					statement.Kind = verb;
 					if (Accept("*"))
 					{
-						s.Columns.Add("*");
+						statement.Columns.Add("*");
 					}
 					else
 					{
 						do
 						{
-							s.Columns.Add(ReadName());
+							statement.Columns.Add(ReadName());
 						} while (Accept(","));
 					}
 					ExpectKeyword("FROM");
-					s.Name = ReadName();
+					statement.Name = ReadName();
 					if (AcceptKeyword("WHERE"))
 					{
-						Conditions(s);
+						Conditions(statement);
 					}
 					break;
 				case "INSERT":
-					s.Kind = verb;
+					statement.Kind = verb;
 					ExpectKeyword("INTO");
-					s.Name = ReadName();
+					statement.Name = ReadName();
 					Expect("(");
 					List<string> columns = new List<string>();
 					do
@@ -146,10 +146,10 @@ namespace rgo150k
 						{
 							throw Error("INSERT has more values than columns.");
 						}
-						NameValue v = new NameValue();
-						v.Name = columns[i++];
-						Value(v);
-						s.Values.Add(v);
+						NameValue pair = new NameValue();
+						pair.Name = columns[i++];
+						Value(pair);
+						statement.Values.Add(pair);
 					} while (Accept(","));
 					Expect(")");
 					if (i != columns.Count)
@@ -158,92 +158,92 @@ namespace rgo150k
 					}
 					break;
 				case "UPDATE":
-					s.Kind = verb;
-					s.Name = ReadName();
+					statement.Kind = verb;
+					statement.Name = ReadName();
 					ExpectKeyword("SET");
 					do
 					{
-						NameValue v = new NameValue();
-						v.Name = ReadName();
+						NameValue pair = new NameValue();
+						pair.Name = ReadName();
 						Expect("=");
-						Value(v);
-						s.Values.Add(v);
+						Value(pair);
+						statement.Values.Add(pair);
 					} while (Accept(","));
 					ExpectKeyword("WHERE");
-					Conditions(s);
+					Conditions(statement);
 					break;
 				case "DELETE":
-					s.Kind = verb;
+					statement.Kind = verb;
 					ExpectKeyword("FROM");
-					s.Name = ReadName();
+					statement.Name = ReadName();
 					ExpectKeyword("WHERE");
-					Conditions(s);
+					Conditions(statement);
 					break;
 				default:
 					throw Error("Unknown statement '" + verb + "': expected EXEC, SELECT, INSERT, UPDATE or DELETE.");
 			}
-			return s;
+			return statement;
 		}
 
-		private void Conditions(SqlStatement s)
+		private void Conditions(SqlStatement statement)
 		{
 			do
 			{
-				NameValue v = new NameValue();
-				v.Name = ReadName();
+				NameValue pair = new NameValue();
+				pair.Name = ReadName();
 				Expect("=");
-				Value(v);
-				s.Where.Add(v);
+				Value(pair);
+				statement.Where.Add(pair);
 			} while (AcceptKeyword("AND"));
 		}
 
-		private void Value(NameValue v)
+		private void Value(NameValue pair)
 		{
-			Token t = Next();
-			if (t.Type == TokenKind.Parameter)
+			Token token = Next();
+			if (token.Type == TokenKind.Parameter)
 			{
-				v.Parameter = true;
+				pair.Parameter = true;
 			}
-			else if (t.Type != TokenKind.Text && t.Type != TokenKind.Number)
+			else if (token.Type != TokenKind.Text && token.Type != TokenKind.Number)
 			{
-				throw Unexpected(t, "a value");
+				throw Unexpected(token, "a value");
 			}
-			v.Text = t.Text;
+			pair.Text = token.Text;
 		}
 
 		private string ReadName()
 		{
-			Token t = Next();
-			if (t.Type != TokenKind.Word && t.Type != TokenKind.Quoted || t.Type == TokenKind.Word && Array.IndexOf(Reserved, t.Text.ToUpperInvariant()) >= 0)
+			Token token = Next();
+			if (token.Type != TokenKind.Word && token.Type != TokenKind.Quoted || token.Type == TokenKind.Word && Array.IndexOf(Reserved, token.Text.ToUpperInvariant()) >= 0)
 			{
-				throw Unexpected(t, "a name");
+				throw Unexpected(token, "a name");
 			}
-			return t.Text;
+			return token.Text;
 		}
 
 		private string Keyword()
 		{
-			Token t = Next();
-			if (t.Type != TokenKind.Word)
+			Token token = Next();
+			if (token.Type != TokenKind.Word)
 			{
-				throw Unexpected(t, "a keyword");
+				throw Unexpected(token, "a keyword");
 			}
-			return t.Text.ToUpperInvariant();
+			return token.Text.ToUpperInvariant();
 		}
 
 		private Token Peek()
 		{
-			return tokens[at];
+			return tokens[tokenIndex];
 		}
 
 		private Token Next()
 		{
-			Token t = tokens[at];
-			if (t.Type != TokenKind.End)
+			Token token = tokens[tokenIndex];
+			if (token.Type != TokenKind.End)
 			{
-				at++;
+				tokenIndex++;
 			}
-			return t;
+			return token;
 		}
 
 		private bool IsSymbol(string symbol)
@@ -255,7 +255,7 @@ namespace rgo150k
 		{
 			if (IsSymbol(symbol))
 			{
-				at++;
+				tokenIndex++;
 				return true;
 			}
 			return false;
@@ -273,7 +273,7 @@ namespace rgo150k
 		{
 			if (Peek().Type == TokenKind.Word && string.Equals(Peek().Text, keyword, StringComparison.OrdinalIgnoreCase))
 			{
-				at++;
+				tokenIndex++;
 				return true;
 			}
 			return false;
@@ -287,10 +287,10 @@ namespace rgo150k
 			}
 		}
 
-		private static OperationException Unexpected(Token t, string expected)
+		private static OperationException Unexpected(Token token, string expected)
 		{
-			string found = t.Type == TokenKind.End ? "the end of the text" : "'" + t.Text + "'";
-			return Error("Expected " + expected + " at position " + t.Position + " but found " + found + ".");
+			string found = token.Type == TokenKind.End ? "the end of the text" : "'" + token.Text + "'";
+			return Error("Expected " + expected + " at position " + token.Position + " but found " + found + ".");
 		}
 
 		private static List<Token> Tokenize(string sql)
@@ -303,27 +303,27 @@ namespace rgo150k
 				{
 					i++;
 				}
-				Token t = new Token();
-				t.Position = i;
-				list.Add(t);
+				Token token = new Token();
+				token.Position = i;
+				list.Add(token);
 				if (i >= sql.Length)
 				{
-					t.Type = TokenKind.End;
+					token.Type = TokenKind.End;
 					return list;
 				}
-				char c = sql[i];
-				if (c == '\'' || c == '[')
+				char firstChar = sql[i];
+				if (firstChar == '\'' || firstChar == '[')
 				{
-					t.Type = c == '[' ? TokenKind.Quoted : TokenKind.Text;
+					token.Type = firstChar == '[' ? TokenKind.Quoted : TokenKind.Text;
 					StringBuilder text = new StringBuilder();
 					i++;
 					while (true)
 					{
 						if (i >= sql.Length)
 						{
-							throw Error("Unclosed " + (c == '[' ? "[name" : "quoted value") + " at position " + t.Position + ".");
+							throw Error("Unclosed " + (firstChar == '[' ? "[name" : "quoted value") + " at position " + token.Position + ".");
 						}
-						if (c == '\'' && sql[i] == '\'')
+						if (firstChar == '\'' && sql[i] == '\'')
 						{
 							if (i + 1 < sql.Length && sql[i + 1] == '\'')
 							{
@@ -333,25 +333,25 @@ namespace rgo150k
 							}
 							break;
 						}
-						if (c == '[' && sql[i] == '\\' && i + 1 < sql.Length)
+						if (firstChar == '[' && sql[i] == '\\' && i + 1 < sql.Length)
 						{
 							text.Append(sql[i + 1]);
 							i += 2;
 							continue;
 						}
-						if (c == '[' && sql[i] == ']')
+						if (firstChar == '[' && sql[i] == ']')
 						{
 							break;
 						}
 						text.Append(sql[i++]);
 					}
 					i++;
-					t.Text = text.ToString();
+					token.Text = text.ToString();
 				}
-				else if (c == '@' || char.IsLetter(c) || c == '_')
+				else if (firstChar == '@' || char.IsLetter(firstChar) || firstChar == '_')
 				{
 					int start = i;
-					if (c == '@')
+					if (firstChar == '@')
 					{
 						i++;
 					}
@@ -359,40 +359,40 @@ namespace rgo150k
 					{
 						i++;
 					}
-					if (c == '@')
+					if (firstChar == '@')
 					{
-						t.Type = TokenKind.Parameter;
-						t.Text = sql.Substring(start + 1, i - start - 1);
-						if (t.Text.Length == 0)
+						token.Type = TokenKind.Parameter;
+						token.Text = sql.Substring(start + 1, i - start - 1);
+						if (token.Text.Length == 0)
 						{
 							throw Error("A parameter name must follow '@' at position " + start + ".");
 						}
 					}
 					else
 					{
-						t.Type = TokenKind.Word;
-						t.Text = sql.Substring(start, i - start);
+						token.Type = TokenKind.Word;
+						token.Text = sql.Substring(start, i - start);
 					}
 				}
-				else if (char.IsDigit(c) || ((c == '-' || c == '.') && i + 1 < sql.Length && char.IsDigit(sql[i + 1])))
+				else if (char.IsDigit(firstChar) || ((firstChar == '-' || firstChar == '.') && i + 1 < sql.Length && char.IsDigit(sql[i + 1])))
 				{
 					int start = i++;
 					while (i < sql.Length && (char.IsDigit(sql[i]) || sql[i] == '.'))
 					{
 						i++;
 					}
-					t.Type = TokenKind.Number;
-					t.Text = sql.Substring(start, i - start);
+					token.Type = TokenKind.Number;
+					token.Text = sql.Substring(start, i - start);
 				}
-				else if ("(),=*;".IndexOf(c) >= 0)
+				else if ("(),=*;".IndexOf(firstChar) >= 0)
 				{
-					t.Type = TokenKind.Symbol;
-					t.Text = c.ToString();
+					token.Type = TokenKind.Symbol;
+					token.Text = firstChar.ToString();
 					i++;
 				}
 				else
 				{
-					throw Error("Unexpected character '" + c + "' at position " + i + ".");
+					throw Error("Unexpected character '" + firstChar + "' at position " + i + ".");
 				}
 			}
 		}

@@ -16,9 +16,9 @@ namespace rgo150k
 			return s.Substring(start);
 		}
 
-		public static bool EqualsIgnoreCase(string a, string b)
+		public static bool EqualsIgnoreCase(string first, string second)
 		{
-			return string.Equals(a, b, System.StringComparison.OrdinalIgnoreCase);
+			return string.Equals(first, second, System.StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

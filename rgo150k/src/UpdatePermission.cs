@@ -22,14 +22,14 @@ namespace rgo150k {
       Connect(item);
       this.drive.SetId(item.GetInput("ResourceId"));
       this.drive.SetPermissionId(item.GetInput("PermissionId"));
-      string Type = item.GetInput("Type");
-      if (StringHelpers.EqualsIgnoreCase(Type, "USER")) {
+      string type = item.GetInput("Type");
+      if (StringHelpers.EqualsIgnoreCase(type, "USER")) {
         this.drive.SetPermissionType(0);
-      } else if (StringHelpers.EqualsIgnoreCase(Type, "GROUP")) {
+      } else if (StringHelpers.EqualsIgnoreCase(type, "GROUP")) {
         this.drive.SetPermissionType(1);
-      } else if (StringHelpers.EqualsIgnoreCase(Type, "DOMAIN")) {
+      } else if (StringHelpers.EqualsIgnoreCase(type, "DOMAIN")) {
         this.drive.SetPermissionType(2);
-      } else if (StringHelpers.EqualsIgnoreCase(Type, "ANYONE")) {
+      } else if (StringHelpers.EqualsIgnoreCase(type, "ANYONE")) {
         this.drive.SetPermissionType(3);
       }
 

@@ -18,19 +18,19 @@ namespace rgo150k
 			return string.IsNullOrEmpty(s);
 		}
 
-		public static string DefaultIfEmpty(string s, string dflt)
+		public static string DefaultIfEmpty(string s, string defaultValue)
 		{
-			return IsEmpty(s) ? dflt : s;
+			return IsEmpty(s) ? defaultValue : s;
 		}
 
 		/// <summary>
-		/// TRUE, YES, ON and 1 (any case) are true, other text is false; empty text gives dflt.
+		/// TRUE, YES, ON and 1 (any case) are true, other text is false; empty text gives defaultValue.
 		/// </summary>
-		public static bool ToBool(string s, bool dflt)
+		public static bool ToBool(string s, bool defaultValue)
 		{
 			if (IsEmpty(s))
 			{
-				return dflt;
+				return defaultValue;
 			}
 			switch (s.Trim().ToLowerInvariant())
 			{
@@ -49,10 +49,10 @@ namespace rgo150k
 			return ToIntOrDefault(s, 0);
 		}
 
-		public static int ToIntOrDefault(string s, int dflt)
+		public static int ToIntOrDefault(string s, int defaultValue)
 		{
 			int value;
-			return (!IsEmpty(s) && int.TryParse(s.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)) ? value : dflt;
+			return (!IsEmpty(s) && int.TryParse(s.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value)) ? value : defaultValue;
 		}
 
 		/// <summary>
@@ -60,11 +60,11 @@ namespace rgo150k
 		/// </summary>
 		public static int GetIntInput(ScriptItem item, string name, string module)
 		{
-			string s = item.GetInput(name);
+			string text = item.GetInput(name);
 			int value;
-			if (!int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+			if (!int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
 			{
-				throw new OperationException(module + " Exception", "The input '" + name + "' must be an integer: '" + s + "'.");
+				throw new OperationException(module + " Exception", "The input '" + name + "' must be an integer: '" + text + "'.");
 			}
 			return value;
 		}

@@ -39,15 +39,15 @@ namespace rqo150v
 
 		public string[] FindNames(string pattern)
 		{
-			List<string> r = new List<string>();
-			foreach (string n in attributes.GetNames())
+			List<string> matches = new List<string>();
+			foreach (string name in attributes.GetNames())
 			{
-				if (AttributeList.NameMatches(n, pattern))
+				if (AttributeList.NameMatches(name, pattern))
 				{
-					r.Add(n);
+					matches.Add(name);
 				}
 			}
-			return r.ToArray();
+			return matches.ToArray();
 		}
 
 		public string[] GetNames()

@@ -15,18 +15,18 @@ namespace rqo150v
 
 		internal List<string> FindValues(string name, bool create)
 		{
-			List<string> v;
-			if (values.TryGetValue(name, out v))
+			List<string> valueList;
+			if (values.TryGetValue(name, out valueList))
 			{
-				return v;
+				return valueList;
 			}
 			if (name.IndexOf(':') < 0)
 			{
-				foreach (string n in names)
+				foreach (string existingName in names)
 				{
-					if (string.Equals(n.Substring(n.IndexOf(':') + 1), name, StringComparison.OrdinalIgnoreCase))
+					if (string.Equals(existingName.Substring(existingName.IndexOf(':') + 1), name, StringComparison.OrdinalIgnoreCase))
 					{
-						return values[n];
+						return values[existingName];
 					}
 				}
 			}
@@ -34,23 +34,23 @@ namespace rqo150v
 			{
 				return null;
 			}
-			v = new List<string>();
+			valueList = new List<string>();
 			names.Add(name);
-			values[name] = v;
-			return v;
+			values[name] = valueList;
+			return valueList;
 		}
 
 		internal void Remove(string name)
 		{
-			List<string> v = FindValues(name, false);
-			if (v != null)
+			List<string> valueList = FindValues(name, false);
+			if (valueList != null)
 			{
-				foreach (string n in names)
+				foreach (string existingName in names)
 				{
-					if (values[n] == v)
+					if (values[existingName] == valueList)
 					{
-						names.Remove(n);
-						values.Remove(n);
+						names.Remove(existingName);
+						values.Remove(existingName);
 						break;
 					}
 				}
@@ -65,96 +65,96 @@ namespace rqo150v
 		// Sets a value: "name#" appends one, "name#N" sets the N-th (1-based), "name" replaces all.
 		internal void SetValue(string name, string value)
 		{
-			int h = name.IndexOf('#');
-			if (h < 0)
+			int hashIndex = name.IndexOf('#');
+			if (hashIndex < 0)
 			{
-				List<string> v = FindValues(name, true);
-				v.Clear();
-				v.Add(value);
+				List<string> valueList = FindValues(name, true);
+				valueList.Clear();
+				valueList.Add(value);
 			}
-			else if (h == name.Length - 1)
+			else if (hashIndex == name.Length - 1)
 			{
-				FindValues(name.Substring(0, h), true).Add(value);
+				FindValues(name.Substring(0, hashIndex), true).Add(value);
 			}
 			else
 			{
-				SetValueAt(name.Substring(0, h), value, int.Parse(name.Substring(h + 1)) - 1);
+				SetValueAt(name.Substring(0, hashIndex), value, int.Parse(name.Substring(hashIndex + 1)) - 1);
 			}
 		}
 
 		// Sets the value at a 0-based index, padding with empty values.
 		internal void SetValueAt(string name, string value, int index)
 		{
-			List<string> v = FindValues(name, true);
-			while (v.Count <= index)
+			List<string> valueList = FindValues(name, true);
+			while (valueList.Count <= index)
 			{
-				v.Add("");
+				valueList.Add("");
 			}
-			v[index] = value;
+			valueList[index] = value;
 		}
 
 		public string GetValue(string name)
 		{
-			List<string> v = FindValues(name, false);
-			return v == null || v.Count == 0 ? null : v[0];
+			List<string> valueList = FindValues(name, false);
+			return valueList == null || valueList.Count == 0 ? null : valueList[0];
 		}
 
 		public string GetValueAt(string name, int index)
 		{
-			List<string> v = FindValues(name, false);
-			return v == null || index < 1 || index > v.Count ? null : v[index - 1];
+			List<string> valueList = FindValues(name, false);
+			return valueList == null || index < 1 || index > valueList.Count ? null : valueList[index - 1];
 		}
 
 		public int CountValues(string name)
 		{
-			List<string> v = FindValues(name, false);
-			return v == null ? 0 : v.Count;
+			List<string> valueList = FindValues(name, false);
+			return valueList == null ? 0 : valueList.Count;
 		}
 
 		public UntypedList FindNames(string pattern)
 		{
-			UntypedList r = new UntypedList();
-			foreach (string n in names)
+			UntypedList matches = new UntypedList();
+			foreach (string name in names)
 			{
-				if (NameMatches(n, pattern))
+				if (NameMatches(name, pattern))
 				{
-					r.Add(n);
+					matches.Add(name);
 				}
 			}
-			return r;
+			return matches;
 		}
 
 		public KeyValuePair<string, string>[] GetEntries()
 		{
-			List<KeyValuePair<string, string>> r = new List<KeyValuePair<string, string>>();
-			foreach (string n in names)
+			List<KeyValuePair<string, string>> entries = new List<KeyValuePair<string, string>>();
+			foreach (string name in names)
 			{
-				foreach (string v in values[n])
+				foreach (string value in values[name])
 				{
-					r.Add(new KeyValuePair<string, string>(n, v));
+					entries.Add(new KeyValuePair<string, string>(name, value));
 				}
 			}
-			return r.ToArray();
+			return entries.ToArray();
 		}
 
 		public void AddEntries(KeyValuePair<string, string>[] entries)
 		{
-			foreach (KeyValuePair<string, string> e in entries)
+			foreach (KeyValuePair<string, string> entry in entries)
 			{
-				FindValues(e.Key, true).Add(e.Value);
+				FindValues(entry.Key, true).Add(entry.Value);
 			}
 		}
 
 		// "*" matches any run of characters
 		internal static bool NameMatches(string name, string pattern)
 		{
-			int s = pattern.IndexOf('*');
-			if (s < 0)
+			int starIndex = pattern.IndexOf('*');
+			if (starIndex < 0)
 			{
 				return string.Equals(name, pattern, StringComparison.OrdinalIgnoreCase);
 			}
-			string head = pattern.Substring(0, s);
-			string tail = pattern.Substring(s + 1);
+			string head = pattern.Substring(0, starIndex);
+			string tail = pattern.Substring(starIndex + 1);
 			return name.Length >= head.Length + tail.Length && name.StartsWith(head, StringComparison.OrdinalIgnoreCase) && name.EndsWith(tail, StringComparison.OrdinalIgnoreCase);
 		}
 	}

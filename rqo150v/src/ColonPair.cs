@@ -7,15 +7,15 @@ namespace rqo150v
 	{
 		public static string NamePart(string text)
 		{
-			int at = text.IndexOf(':');
-			return at < 0 ? text : text.Substring(0, at);
+			int colon = text.IndexOf(':');
+			return colon < 0 ? text : text.Substring(0, colon);
 		}
 
 		// the value, without the blanks after the colon; "" when there is no colon
 		public static string ValuePart(string text)
 		{
-			int at = text.IndexOf(':');
-			return at < 0 ? "" : text.Substring(at + 1).TrimStart(' ', '\t');
+			int colon = text.IndexOf(':');
+			return colon < 0 ? "" : text.Substring(colon + 1).TrimStart(' ', '\t');
 		}
 	}
 }

@@ -23,16 +23,16 @@ namespace rqo150v
 		} // HR
 
 		//	Connect with QuickBooks
-		public void OpenConnection(string b, string c)
+		public void OpenConnection(string appId, string appName)
 		{
 			try
 			{
-				Fok fok = new Fok();
-				requestProcessor = fok;
+				Fok processor = new Fok();
+				requestProcessor = processor;
 
 				// Any failure here leaves d unusable; later calls through d then fail, and only
 				// COM exceptions are caught there.
-				requestProcessor.V(b, c);
+				requestProcessor.V(appId, appName);
 			}
 			catch (System.Runtime.InteropServices.COMException error)
 			{
@@ -49,23 +49,23 @@ namespace rqo150v
 		} // OpenConnection
 
 		//	Open a session with QuickBooks
-		public string BeginSession(string b, int c)
+		public string BeginSession(string companyFile, int openMode)
 		{
 			string result;
 			try
 			{
 				// Open mode 1 is single-user and 2 multi-user; any other number, including 0,
 				// leaves the mode to the host.
-				switch (c)
+				switch (openMode)
 				{
 					case 1:
-						result = requestProcessor.t(b, FoF.SingleUser);
+						result = requestProcessor.t(companyFile, FoF.SingleUser);
 						break;
 					case 2:
-						result = requestProcessor.t(b, FoF.MultiUser);
+						result = requestProcessor.t(companyFile, FoF.MultiUser);
 						break;
 					default:
-						result = requestProcessor.t(b, FoF.DoNotCare);
+						result = requestProcessor.t(companyFile, FoF.DoNotCare);
 						break;
 				}
 			}
@@ -80,11 +80,11 @@ namespace rqo150v
 		} // BeginSession
 
 		//	Process the request
-		public string ProcessRequest(string b, string c)
+		public string ProcessRequest(string ticket, string request)
 		{
 			try
 			{
-				return (requestProcessor.r(b, c));
+				return (requestProcessor.r(ticket, request));
 			}
 			catch (System.Runtime.InteropServices.COMException error)
 			{
@@ -94,11 +94,11 @@ namespace rqo150v
 		}// ProcessRequest
 
 		//	Close the session with QuickBooks
-		public void EndSession(string b)
+		public void EndSession(string ticket)
 		{
 			try
 			{
-				requestProcessor.R(b);
+				requestProcessor.R(ticket);
 			}
 			catch (System.Runtime.InteropServices.COMException error)
 			{
@@ -120,11 +120,11 @@ namespace rqo150v
 		}// EndConnection
 
 		//	Convert the session ticket to a file path
-		public string GetCurrentCompanyFileName(string b)
+		public string GetCurrentCompanyFileName(string ticket)
 		{
 			try
 			{
-				return (requestProcessor.o(b));
+				return (requestProcessor.o(ticket));
 			}
 			catch (System.Runtime.InteropServices.COMException error)
 			{
@@ -160,13 +160,13 @@ namespace rqo150v
 		} // GetResponseCount
 
 		//	Returns the names of all the open companies as a newline-separated string.
-		public string GetOpenCompanyNames(string b)
+		public string GetOpenCompanyNames(string ticket)
 		{
 			string result = "";
 			string[] array = null;
 			try
 			{
-				array = requestProcessor.c(b);
+				array = requestProcessor.c(ticket);
 			}
 			catch (System.Runtime.InteropServices.COMException error)
 			{
@@ -186,7 +186,7 @@ namespace rqo150v
 		} // GetOpenCompanyNames
 
 		//	Setting a default timeout is not supported.
-		public void SetDefaultTimeout(int b)
+		public void SetDefaultTimeout(int timeout)
 		{
 		}
 
@@ -204,34 +204,34 @@ namespace rqo150v
 
 		//	Query if the authenticated user wants to log into their company file
 		//	using SQL authentication instead of Windows authentication. 
-		public void xz(bool b)
+		public void SetSqlAuthentication(bool b)
 		{
 		}
 
 		//	Query if the authenticated user wants to log into their company file
 		//	using SQL authentication instead of Windows authentication. 
-		public int HI()
+		public int GetSqlAuthentication()
 		{
 			return 2;
 		}
 
 		//	Set whether the server should give the user a chance to open a new company
-		public void Hv(int b)
+		public void SetOpenNewCompany(int b)
 		{
 		}
 
 		//	Query whether the server should give the user a chance to open a new company
-		public int Hj()
+		public int GetOpenNewCompany()
 		{
 			return 2;
 		}
 
 		//	Query if the server should always make the application close the session
-		public void Hs(int b)
+		public void SetAlwaysCloseSession(int b)
 		{
 		}
 
-		public void SetComputerName(string b)
+		public void SetComputerName(string computerName)
 		{
 		}
 
@@ -240,7 +240,7 @@ namespace rqo150v
 			return "";
 		}
 
-		public void SetPointOfSaleVersion(string b)
+		public void SetPointOfSaleVersion(string version)
 		{
 		}
 
@@ -254,7 +254,7 @@ namespace rqo150v
 			return false;
 		}
 
-		public void SetPractice(bool b)
+		public void SetPractice(bool practice)
 		{
 		}
 

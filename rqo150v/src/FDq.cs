@@ -15,32 +15,32 @@ namespace rqo150v{
 		}
 		
 		protected internal override int Mode() {
-		  int P = 0;
+		  int mode = 0;
 			
-		return P;
+		return mode;
 		}
 		
-		public void Run(IScriptContext c) {		
+		public void Run(IScriptContext request) {		
 		  
-			QBCreditCardCreditComponent d = new QBCreditCardCreditComponent();
-			ConnectCreditCardCredit(c, d);
+			QBCreditCardCreditComponent credit = new QBCreditCardCreditComponent();
+			ConnectCreditCardCredit(request, credit);
 			
-			SetFields(c, d);
-			LogRequest(c, d);
+			SetFields(request, credit);
+			LogRequest(request, credit);
 			
 			// When writetofile is set, the request is built and sent, and results are written;
 			// otherwise only the full request text is returned.
-			if(InputHelper.IsEmpty(c.GetInput("writetofile"))){
-			  d.Add();
+			if(InputHelper.IsEmpty(request.GetInput("writetofile"))){
+			  credit.Add();
 			  
-			  SetCustomFields(c, d);
+			  SetCustomFields(request, credit);
 			  
-			  ReturnResult(c, d);
+			  ReturnResult(request, credit);
 			}else{
 			  // FullRequest=True is set before d.O() so the returned text covers the whole
 			  // request.
-			  d.Option("FullRequest=True");
-			  WriteToFile(c, d.GetRequestText());
+			  credit.Option("FullRequest=True");
+			  WriteToFile(request, credit.GetRequestText());
 			}
 		}
 		
@@ -51,28 +51,28 @@ namespace rqo150v{
 		/// expense item.
 		/// </summary>
 		public String GetDescription() {
-		  StringBuffer bs = new StringBuffer();
-			bs.Append("<rsb:info "
+		  StringBuffer info = new StringBuffer();
+			info.Append("<rsb:info "
 			        + "             desc='Adds a Credit card credit in QuickBooks.'>");
 			
-			bs.Append(QBBuilderBase.WriteToFileInputInfo);
-			bs.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
 			
 			// opción: "outputitem" (default="transaction")
-			bs.Append("<input name='outputitem'"
+			info.Append("<input name='outputitem'"
 			        + "         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.'"
 			        + " default='transaction'"
 			        + " values='transaction,lineitem,expenseitem'/>");
 			
-			bs.Append(QBBuilderBase.QbxmlVersionInputInfo);
-			bs.Append(InputInfo());
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append(InputInfo());
 			
-			bs.Append(QBCreditCardCreditBuilder.OutputInfo);
-			bs.Append("</rsb:info>");
+			info.Append(QBCreditCardCreditBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 			
-			String X = bs.ToString();
+			String description = info.ToString();
 			
-			return X;
+			return description;
 		}
 	}
 }

@@ -7,21 +7,21 @@ namespace rqo150v
 {
     class FFz : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            if (InputHelper.IsEmpty(a.GetInput("id")))
+            if (InputHelper.IsEmpty(scriptContext.GetInput("id")))
             {
                 throw new QBOperationException("The Id must be specified to perform a delete.");
             }
 
-            Initialize(a);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            Initialize(scriptContext);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
             string name = "";
             if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
                 name = "qbDelete" + entityName;
-                request.SetValue("id", a.GetInput("id"));
+                request.SetValue("id", scriptContext.GetInput("id"));
             }
             else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
@@ -39,8 +39,8 @@ namespace rqo150v
             else if (objectType.Equals("LineItem"))
             {
                 name = "qbUpdate" + entityName;
-                ParseCompositeId(a.GetInput("id"));
-                SetLineBehaviors(a, "DELETE");
+                ParseCompositeId(scriptContext.GetInput("id"));
+                SetLineBehaviors(scriptContext, "DELETE");
             }
 
             if (InputHelper.IsEmpty(name))
@@ -48,10 +48,10 @@ namespace rqo150v
                 throw new QBOperationException("The ObjectType must be KnownList, KnownTransaction, LineItem, List, or Transaction.");
             }
             results.Clear();
-            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
+            (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
-            a.SetOutput("id", a.GetInput("id"));
-            a.EmitRow();
+            scriptContext.SetOutput("id", scriptContext.GetInput("id"));
+            scriptContext.EmitRow();
         }
 
         public string GetDescription()
@@ -69,11 +69,11 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
+            AttributeList attributes = ((OpenAttributeItem)row).GetAttributes();
 
-            results.Add(temp);
+            results.Add(attributes);
         }
     }
 }

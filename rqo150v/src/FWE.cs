@@ -8,14 +8,14 @@ namespace rqo150v
 	/// </summary>
 	internal class FWE : IQBOperation
 	{
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
 			QBConnection connection = new QBConnection(null);
-			connection.ApplyConnectionSettings(a.GetInputs());
+			connection.ApplyConnectionSettings(context.GetInputs());
 			connection.OpenConnection();
 			connection.CloseConnection();
-			a.SetOutput("success", "True");
-			a.EmitRow();
+			context.SetOutput("success", "True");
+			context.EmitRow();
 		}
 
 		public string GetDescription()

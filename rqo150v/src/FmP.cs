@@ -11,70 +11,70 @@ namespace rqo150v
 	/// </summary>
 	internal class FmP : IQBOperation
 	{
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
-			string raw = a.GetInput("rawxml");
+			string raw = context.GetInput("rawxml");
 			if (InputHelper.IsEmpty(raw))
 			{
 				throw new QBOperationException("The rawxml input must be specified.");
 			}
 			QBConnection connection = new QBConnection(null);
-			connection.ApplyConnectionSettings(a.GetInputs());
+			connection.ApplyConnectionSettings(context.GetInputs());
 			XmlDocument response = new XmlDocument();
 			response.LoadXml(connection.SendRequest(raw));
-			int max = InputHelper.ParseInt(a.GetInput("maxresults"), 0);
+			int max = InputHelper.ParseInt(context.GetInput("maxresults"), 0);
 			int count = 0;
 			foreach (XmlNode msgs in response.DocumentElement.ChildNodes)
 			{
-				foreach (XmlNode rs in msgs.ChildNodes)
+				foreach (XmlNode reply in msgs.ChildNodes)
 				{
-					XmlElement e = rs as XmlElement;
-					if (e == null)
+					XmlElement replyElement = reply as XmlElement;
+					if (replyElement == null)
 					{
 						continue;
 					}
-					int status = InputHelper.ParseInt(e.GetAttribute("statusCode"), 0);
+					int status = InputHelper.ParseInt(replyElement.GetAttribute("statusCode"), 0);
 					if (status > 1)
 					{
-						throw new RequestException(status, e.GetAttribute("statusMessage"));
+						throw new RequestException(status, replyElement.GetAttribute("statusMessage"));
 					}
 					bool records = false;
-					foreach (XmlNode r in e.ChildNodes)
+					foreach (XmlNode child in replyElement.ChildNodes)
 					{
-						if (r is XmlElement && r.Name.EndsWith("Ret"))
+						if (child is XmlElement && child.Name.EndsWith("Ret"))
 						{
 							records = true;
 							if (max > 0 && count == max)
 							{
 								return;
 							}
-							b(a, (XmlElement)r);
+							EmitRecord(context, (XmlElement)child);
 							count++;
 						}
 					}
-					if (!records && e.HasChildNodes)
+					if (!records && replyElement.HasChildNodes)
 					{
-						b(a, e);
+						EmitRecord(context, replyElement);
 					}
 				}
 			}
 		}
 
-		private void b(IScriptContext a, XmlElement record)
+		private void EmitRecord(IScriptContext context, XmlElement record)
 		{
-			foreach (XmlNode c in record.ChildNodes)
+			foreach (XmlNode child in record.ChildNodes)
 			{
-				if (c is XmlElement)
+				if (child is XmlElement)
 				{
 					bool leaf = true;
-					foreach (XmlNode g in c.ChildNodes)
+					foreach (XmlNode grandChild in child.ChildNodes)
 					{
-						leaf &= !(g is XmlElement);
+						leaf &= !(grandChild is XmlElement);
 					}
-					a.SetOutput("qb:" + c.Name.ToLower() + "#", leaf ? c.InnerText : c.InnerXml);
+					context.SetOutput("qb:" + child.Name.ToLower() + "#", leaf ? child.InnerText : child.InnerXml);
 				}
 			}
-			a.EmitRow();
+			context.EmitRow();
 		}
 
 		public string GetDescription()

@@ -9,40 +9,40 @@ namespace rqo150v
         /// Builds the vendor request from the caller's inputs, then either submits it or writes it
         /// to a file. Any exception, including the missing-name check, is rethrown wrapped in QBOperationException.
         /// </summary>
-        public void Run(IScriptContext dy)
+        public void Run(IScriptContext request)
         {
-            QBVendorComponent rt = new QBVendorComponent();
+            QBVendorComponent vendor = new QBVendorComponent();
             try
             {
-                ConnectVendor(dy, rt);
+                ConnectVendor(request, vendor);
 
                 // The name is the only required input. It is checked after ConnectVendor so the check sees
                 // the inputs as ConnectVendor leaves them.
-                if (InputHelper.IsEmpty(dy.GetInput("name")))
+                if (InputHelper.IsEmpty(request.GetInput("name")))
                 {
                     throw new QBOperationException("Vendor name is missing.");
                 }
                 // Q logs the request after Y has filled it, so the log shows the full request.
-                SetFields(dy, rt);
-                LogRequest(dy, rt);
+                SetFields(request, vendor);
+                LogRequest(request, vendor);
 
-                if (InputHelper.IsEmpty(dy.GetInput("writetofile")))
+                if (InputHelper.IsEmpty(request.GetInput("writetofile")))
                 {
-                    rt.Add();
-                    SetCustomFields(dy, rt);
-                    ReturnResult(dy, rt);
+                    vendor.Add();
+                    SetCustomFields(request, vendor);
+                    ReturnResult(request, vendor);
                 }
                 else
                 {
                     // In file mode nothing is sent and no custom fields or outputs are produced.
                     // The flag marks the request so the whole request is written.
-                    rt.Option("FullRequest=True");
-                    WriteToFile(dy, rt.GetRequestText());
+                    vendor.Option("FullRequest=True");
+                    WriteToFile(request, vendor.GetRequestText());
                 }
             }
-            catch (System.Exception eh)
+            catch (System.Exception ex)
             {
-                throw new QBOperationException(eh);
+                throw new QBOperationException(ex);
             }
         }
         public string GetDescription()

@@ -48,7 +48,7 @@ namespace rqo150v{
 					purchaseOrder.SetVendorId(request.GetInput("vendorid"));
 				}
 				purchaseOrder.SetVendorAddress(MergeAddress(request, "vendor", vendor.GetAddress()));
-				h(request, purchaseOrder, "add");
+				ApplyShipTo(request, purchaseOrder, "add");
 				SetHeader(request, purchaseOrder);
 				SetLines(request, purchaseOrder);
 				LogRequest(request, purchaseOrder);

@@ -13,15 +13,15 @@ namespace rqo150v
    	internal class Ful : rqo150v.QBSalesReceiptBuilder, rqo150v.IQBOperation
 	{
         // Operations
-        public void Run(rqo150v.IScriptContext item)
+        public void Run(rqo150v.IScriptContext request)
 		{
-			rqo150v.QBSalesReceiptComponent yn = new rqo150v.QBSalesReceiptComponent();
+			rqo150v.QBSalesReceiptComponent receipt = new rqo150v.QBSalesReceiptComponent();
 
 
 			try
 			{
-				ConnectSalesReceipt(item, yn);
-				l(item, yn);
+				ConnectSalesReceipt(request, receipt);
+				AddSalesReceipt(request, receipt);
 			}
 			catch(Exception e)
 			{
@@ -34,72 +34,72 @@ namespace rqo150v
             // Information used to describe the inputs and outputs
             // of this operation.
 
-			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
+			rqo150v.StringBuffer info = new rqo150v.StringBuffer();
 	
 			// The descriptor is assembled in order: info header, shared common inputs, operation
 			// inputs, then outputs, closing tag last so the element stays well formed.
-			rd.Append("<rsb:info                   desc='Adds a Sales Receipt in QuickBooks.'>");
-			rd.Append(QBBuilderBase.WriteToFileInputInfo);
-			rd.Append(QBBuilderBase.LogFileInputInfo);
-			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<rsb:info                   desc='Adds a Sales Receipt in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
 
-            rd.Append("<input name=customername    desc='Customer name the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
-            rd.Append("<input name=customerid      desc='Customer id the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
-            rd.Append("<input name=referencenumber       desc='Reference number.'/>");
-            rd.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
-			rd.Append(InputInfo());
-			rd.Append(QBBuilderBase.CustomFieldInputInfo);
-			rd.Append(QBSalesReceiptBuilder.OutputInfo);
-			rd.Append("</rsb:info>");
+            info.Append("<input name=customername    desc='Customer name the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
+            info.Append("<input name=customerid      desc='Customer id the Sales Receipt is to be recorded under. Customer must exist in QuickBooks (in Customer list)'/>");
+            info.Append("<input name=referencenumber       desc='Reference number.'/>");
+            info.Append("<input name='outputitem'         desc='The type of item to output. Unless otherwise specified, each output item will be a transaction.' default='transaction' values='transaction,lineitem'/>");
+			info.Append(InputInfo());
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBSalesReceiptBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 
-			return rd.ToString();
+			return info.ToString();
 		}
         //
         /// <summary>
         /// Use this function to add Sales Receipts to QuickBooks.
         /// </summary>
-		private void l(rqo150v.IScriptContext item, rqo150v.QBSalesReceiptComponent yn)
+		private void AddSalesReceipt(rqo150v.IScriptContext request, rqo150v.QBSalesReceiptComponent receipt)
 		{
-			rqo150v.QBCustomerComponent yw = new rqo150v.QBCustomerComponent();
+			rqo150v.QBCustomerComponent customer = new rqo150v.QBCustomerComponent();
 			
 			try
 			{
-				ConnectCustomer(item, yw);
-                string customername = item.GetInput("customername");
-                string customerid = item.GetInput("customerid");
+				ConnectCustomer(request, customer);
+                string customername = request.GetInput("customername");
+                string customerid = request.GetInput("customerid");
 
                 // A customer name wins over an id; when both are given the id is ignored, and when
                 // neither is given no customer is set at all.
                 if (InputHelper.IsEmpty(customername) == false)
                 {
-                    yw.ReadByName(customername);
-                    yn.SetCustomerName(customername);
+                    customer.ReadByName(customername);
+                    receipt.SetCustomerName(customername);
                 }
                 else if (InputHelper.IsEmpty(customerid) == false)
                 {
-                    yw.Read(customerid);
-                    yn.SetCustomerId(customerid);
+                    customer.Read(customerid);
+                    receipt.SetCustomerId(customerid);
                 }
 
-                yn.SetBillingAddress(MergeAddress(item, "billing", yw.GetBillingAddress()));
-                yn.SetShippingAddress(MergeAddress(item, "shipping", yw.GetShippingAddress()));
+                receipt.SetBillingAddress(MergeAddress(request, "billing", customer.GetBillingAddress()));
+                receipt.SetShippingAddress(MergeAddress(request, "shipping", customer.GetShippingAddress()));
 
-				SetHeader(item, yn);
-                SetLines(item, yn);
-                LogRequest(item, yn);
+				SetHeader(request, receipt);
+                SetLines(request, receipt);
+                LogRequest(request, receipt);
 
 				// An empty or absent writetofile submits the request and reads back the stored
 				// record; any other value writes the request to a file instead.
-				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
-					yn.Add();
-					SetCustomFields(item, yn);
-					ReturnResult(item, yn);				
+					receipt.Add();
+					SetCustomFields(request, receipt);
+					ReturnResult(request, receipt);				
 				}
 				else
                 {					
-                    yn.Option("FullRequest=True");
-                    WriteToFile(item, yn.GetRequestText());
+                    receipt.Option("FullRequest=True");
+                    WriteToFile(request, receipt.GetRequestText());
 				}
 			}
 			catch(Exception e)

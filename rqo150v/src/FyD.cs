@@ -6,23 +6,23 @@ namespace rqo150v
 {
     class FyD : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            Initialize(a);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            Initialize(scriptContext);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
             string name = "";
             string type = "";
 
-            SharedItems c = (a as ScriptRunner).GetSharedItems();
-            AttributeList q = c.GetAttributes("_query");
-            if (!InputHelper.IsEmpty(q.GetValue("QBStartModifiedDate")))
+            SharedItems sharedItems = (scriptContext as ScriptRunner).GetSharedItems();
+            AttributeList query = sharedItems.GetAttributes("_query");
+            if (!InputHelper.IsEmpty(query.GetValue("QBStartModifiedDate")))
             {
-                request.SetValue("startmodifieddate", q.GetValue("QBStartModifiedDate"));
+                request.SetValue("startmodifieddate", query.GetValue("QBStartModifiedDate"));
             }
-            if (!InputHelper.IsEmpty(q.GetValue("QBEndModifiedDate")))
+            if (!InputHelper.IsEmpty(query.GetValue("QBEndModifiedDate")))
             {
-                request.SetValue("endmodifieddate", q.GetValue("QBEndModifiedDate"));
+                request.SetValue("endmodifieddate", query.GetValue("QBEndModifiedDate"));
             }
             if (objectType.Equals("KnownList") || objectType.Equals("List"))
             {
@@ -34,7 +34,7 @@ namespace rqo150v
             }
             else if (objectType.Equals("LineItem") || objectType.Equals("OtherCollection"))
             {
-                string listtype = a.GetInput("listtype");
+                string listtype = scriptContext.GetInput("listtype");
                 if (listtype != null && listtype.Equals("List"))
                 {
                     type = "KnownList";
@@ -55,57 +55,57 @@ namespace rqo150v
             request.SetValue("querytype", entityName);
             request.SetValue("txntype", entityName);
             results.Clear();
-            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
+            (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
             for (int i = 0; i < results.Size(); ++i)
             {
-                AttributeItem t = (AttributeItem)results.Get(i);
+                AttributeItem result = (AttributeItem)results.Get(i);
                 string id = "";
 
                 if (name.Equals("qbSearchDeletedEntities"))
                 {
-                    if (!InputHelper.IsEmpty(t.GetValue("qb:listid")))
+                    if (!InputHelper.IsEmpty(result.GetValue("qb:listid")))
                     {
-                        id = t.GetValue("qb:listid");
+                        id = result.GetValue("qb:listid");
                     }
                 }
                 else if (name.Equals("qbSearchDeletedTransactions"))
                 {
-                    if (!InputHelper.IsEmpty(t.GetValue("qb:txnid")))
+                    if (!InputHelper.IsEmpty(result.GetValue("qb:txnid")))
                     {
-                        id = t.GetValue("qb:txnid");
+                        id = result.GetValue("qb:txnid");
                     }
                 }
 
                 if (objectType.Equals("LineItem"))
                 {
                     string linekey = GetIdPrefix();
-                    a.SetOutput("deleteby", linekey + "id");
-                    a.SetOutput(linekey + "id", id);
+                    scriptContext.SetOutput("deleteby", linekey + "id");
+                    scriptContext.SetOutput(linekey + "id", id);
                 }
                 else
                 {
-                    a.SetOutput("id", id);
+                    scriptContext.SetOutput("id", id);
                 }
                 
-                a.EmitRow();
+                scriptContext.EmitRow();
             }
 
 
             if (objectType.Equals("LineItem"))
             {
-                AttributeItem l = a.NewItem();
-                l.CopyFrom(a.GetInputs());
-                l.SetValue("objecttype", type);
+                AttributeItem lineRequest = scriptContext.NewItem();
+                lineRequest.CopyFrom(scriptContext.GetInputs());
+                lineRequest.SetValue("objecttype", type);
                 results.Clear();
-                (a as ScriptRunner).RunOperation(new Fym(), l, this);
+                (scriptContext as ScriptRunner).RunOperation(new Fym(), lineRequest, this);
                 for (int i = 0; i < results.Size(); ++i)
                 {
-                    AttributeItem t = (AttributeItem)results.Get(i);
+                    AttributeItem result = (AttributeItem)results.Get(i);
                     string linekey = GetIdPrefix();
-                    a.SetOutput("deleteby", linekey + "id");
-                    a.SetOutput(linekey + "id", t.GetValue("qb:id"));
-                    a.EmitRow();
+                    scriptContext.SetOutput("deleteby", linekey + "id");
+                    scriptContext.SetOutput(linekey + "id", result.GetValue("qb:id"));
+                    scriptContext.EmitRow();
                 }
             }
         }
@@ -124,11 +124,11 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeItem temp = context.NewItem();
-            InputHelper.CopyAttributes(a, temp, false);
-            results.Add(temp);
+            AttributeItem copy = context.NewItem();
+            InputHelper.CopyAttributes(row, copy, false);
+            results.Add(copy);
         }
     }
 }

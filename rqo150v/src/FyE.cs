@@ -4,14 +4,14 @@ namespace rqo150v
 {
     class FyE : QBEntityBase, IQBOperation
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            request = a.NewItem();
+            request = scriptContext.NewItem();
 
-            RequestDefaults.AddConnectionSettings(a, request);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            RequestDefaults.AddConnectionSettings(scriptContext, request);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
-            (a as ScriptRunner).RunOperationInline(new FWE(), request);
+            (scriptContext as ScriptRunner).RunOperationInline(new FWE(), request);
         }
 
         public string GetDescription()

@@ -4,27 +4,27 @@ namespace rqo150v
 {
     class FyF : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            context = a;
-            request = a.NewItem();
-            InputHelper.CopyAttributes(a.GetInputs(), request, false);
-            RequestDefaults.AddConnectionSettings(a, request);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            context = scriptContext;
+            request = scriptContext.NewItem();
+            InputHelper.CopyAttributes(scriptContext.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(scriptContext, request);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
-            string operationname = a.GetInput("operationname");
+            string operationname = scriptContext.GetInput("operationname");
             base.results.Clear();
-            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
+            (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
 
-            S();
+            EmitResults();
         }
-        public void S()
+        public void EmitResults()
         {
             for (int i = 0; i < base.results.Size(); ++i)
             {
-                AttributeList l = (AttributeList)base.results.Get(i);
-                AttributeList s = ((OpenAttributeItem)context.GetCurrentRow()).GetAttributes();
-                s.AddEntries(l.GetEntries());
+                AttributeList result = (AttributeList)base.results.Get(i);
+                AttributeList currentRow = ((OpenAttributeItem)context.GetCurrentRow()).GetAttributes();
+                currentRow.AddEntries(result.GetEntries());
                 context.EmitRow();
             }
         }
@@ -42,10 +42,10 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
-            base.results.Add(temp);
+            AttributeList attributes = ((OpenAttributeItem)row).GetAttributes();
+            base.results.Add(attributes);
         }
     }
 }

@@ -5,17 +5,17 @@ namespace rqo150v
 {
     class Fyk : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            context = a;
-            request = a.NewItem();
-            InputHelper.CopyAttributes(a.GetInputs(), request, false);
-            RequestDefaults.AddConnectionSettings(a, request);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            context = scriptContext;
+            request = scriptContext.NewItem();
+            InputHelper.CopyAttributes(scriptContext.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(scriptContext, request);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
-            string operationname = a.GetInput("operationname");
+            string operationname = scriptContext.GetInput("operationname");
             results.Clear();
-            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
+            (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(operationname), request, this);
 
             // Whether to push in the TitleData rows or not.
             // Default is True. If it is false, the TitleData rows will be ignored and not pushed.
@@ -27,14 +27,14 @@ namespace rqo150v
                 bPushInTitleColumnsFlag = InputHelper.ParseBool(request.GetValue("pushtitlecolumns"), true);
             }
 
-            O(bPushInTitleColumnsFlag);
+            EmitRows(bPushInTitleColumnsFlag);
         }
-        public void O(bool bPushInTitleColumnsFlag)
+        public void EmitRows(bool bPushInTitleColumnsFlag)
         {
             for (int i = 0; i < results.Size(); ++i)
             {
-                AttributeList l = (AttributeList)results.Get(i);
-                string type = l.GetValue("qb:rowtype");
+                AttributeList result = (AttributeList)results.Get(i);
+                string type = result.GetValue("qb:rowtype");
 
                 if ( type.Equals("TitleData") && bPushInTitleColumnsFlag == false)
                 {
@@ -44,9 +44,9 @@ namespace rqo150v
                 context.SetOutput("id", (i + 1) + "");
                 context.SetOutput("rowtype", type);
 
-                for (int j = 0; j < l.CountValues("column_value"); ++j)
+                for (int j = 0; j < result.CountValues("column_value"); ++j)
                 {
-                    context.SetOutput("ColumnValue" + (j + 1), l.GetValueAt("qb:column_value", j + 1));
+                    context.SetOutput("ColumnValue" + (j + 1), result.GetValueAt("qb:column_value", j + 1));
                 }
                 context.EmitRow();
             }
@@ -65,10 +65,10 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
-            results.Add(temp);
+            AttributeList attributes = ((OpenAttributeItem)row).GetAttributes();
+            results.Add(attributes);
         }
     }
 }

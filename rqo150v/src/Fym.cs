@@ -8,15 +8,15 @@ namespace rqo150v
 {
     class Fym : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            Initialize(a);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            Initialize(scriptContext);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
             string name = "";
             if (objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                if (InputHelper.IsEmpty(a.GetInput("id")))
+                if (InputHelper.IsEmpty(scriptContext.GetInput("id")))
                 {
                     name = "qbSearch" + entityName;
                 }
@@ -27,7 +27,7 @@ namespace rqo150v
             }
             else if (objectType.Equals("List") || objectType.Equals("Transaction"))
             {
-                if (InputHelper.IsEmpty(a.GetInput("id")))
+                if (InputHelper.IsEmpty(scriptContext.GetInput("id")))
                 {
                     name = "qbSearchEntities";
                 }
@@ -58,20 +58,20 @@ namespace rqo150v
                 name = "qbSearch" + entityName;
 
                 string linekey = GetIdPrefix();
-                if (!InputHelper.IsEmpty(a.GetInput("id")))
+                if (!InputHelper.IsEmpty(scriptContext.GetInput("id")))
                 {
                     name = "qbGet" + entityName;
-                    string[] id = InputHelper.Split(a.GetInput("id"), "|");
+                    string[] id = InputHelper.Split(scriptContext.GetInput("id"), "|");
                     request.SetValue("id", id[0]);
                     if (id.Length > 1)
                     {
                         lineKeyValue = id[1];
                     }
                 }
-                else if (!InputHelper.IsEmpty(a.GetInput(linekey + "id")))
+                else if (!InputHelper.IsEmpty(scriptContext.GetInput(linekey + "id")))
                 {
                     name = "qbGet" + entityName;
-                    request.SetValue("id", a.GetInput(linekey + "id"));
+                    request.SetValue("id", scriptContext.GetInput(linekey + "id"));
                 }
                 
             }
@@ -88,10 +88,10 @@ namespace rqo150v
                 request.SetValue("objecttype", context.GetInput("listtype"));
                 string linekey = GetIdPrefix();
 
-                if (!InputHelper.IsEmpty(a.GetInput("id")))
+                if (!InputHelper.IsEmpty(scriptContext.GetInput("id")))
                 {
                     name = "qbGet";
-                    string[] id = InputHelper.Split(a.GetInput("id"), "|");
+                    string[] id = InputHelper.Split(scriptContext.GetInput("id"), "|");
                     request.SetValue("id", id[0]);
                     if (id.Length > 1)
                     {
@@ -108,17 +108,17 @@ namespace rqo150v
                         + "</QBXMLMsgsRq>" + "</QBXML>";
                     request.SetValue("rawxml", template);
                 }
-                else if (!InputHelper.IsEmpty(a.GetInput(linekey + "id")))
+                else if (!InputHelper.IsEmpty(scriptContext.GetInput(linekey + "id")))
                 {
                     name = "qbGet";
-                    request.SetValue("id", a.GetInput(linekey + "id"));
+                    request.SetValue("id", scriptContext.GetInput(linekey + "id"));
                 }
             }
 
             request.SetValue("PaidStatus", "ALL");
-            if (!InputHelper.IsEmpty(a.GetInput("ispaid")))
+            if (!InputHelper.IsEmpty(scriptContext.GetInput("ispaid")))
             {
-                string paid = a.GetInput("ispaid").ToLower();
+                string paid = scriptContext.GetInput("ispaid").ToLower();
                 if (paid.Equals("1") || paid.Equals("t") || paid.Equals("true"))
                 {
                     request.SetValue("PaidStatus", "PAID");
@@ -131,9 +131,9 @@ namespace rqo150v
             }
 
             request.SetValue("ActiveStatus", "ALL");
-            if (!InputHelper.IsEmpty(a.GetInput("isactive")))
+            if (!InputHelper.IsEmpty(scriptContext.GetInput("isactive")))
             {
-                string active = a.GetInput("isactive").ToLower();
+                string active = scriptContext.GetInput("isactive").ToLower();
                 if (active.Equals("1") || active.Equals("t") || active.Equals("true"))
                 {
                     request.SetValue("ActiveStatus", "ACTIVE");
@@ -147,9 +147,9 @@ namespace rqo150v
 
 
 
-            SearchLanguageService wx = (SearchLanguageService)a.GetService("language.service");
-            AttributeItem conn = wx.GetItem("_connection");
-            AttributeItem query = wx.GetItem("_query");
+            SearchLanguageService languageService = (SearchLanguageService)scriptContext.GetService("language.service");
+            AttributeItem conn = languageService.GetItem("_connection");
+            AttributeItem query = languageService.GetItem("_query");
             
             string columns = query.GetValue("QBSelectedColumns");
             request.SetValue("includeretelements", columns);
@@ -280,8 +280,8 @@ namespace rqo150v
 
             AddDateRange(request);
             pseudoColumnOutputs = context.NewItem();
-            if (!InputHelper.IsEmpty(a.GetInput("pseudocolumns")) &&
-                a.GetInput("pseudocolumns").IndexOf('*') != -1)
+            if (!InputHelper.IsEmpty(scriptContext.GetInput("pseudocolumns")) &&
+                scriptContext.GetInput("pseudocolumns").IndexOf('*') != -1)
             {
                 RequestDefaults.AddPseudoColumns(pseudoColumnOutputs, context);
             }
@@ -294,7 +294,7 @@ namespace rqo150v
             request.SetValue("connectionguid", query.GetValue("_hashcode"));
 
             results.Clear();
-            (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
+            (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
             if (!InputHelper.IsEmpty(lineKey))
             {
@@ -319,7 +319,7 @@ namespace rqo150v
                 {
                     request.SetValue("rows@next", iterator);
                     results.Clear();
-                    (a as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
+                    (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
                     iterator = OutputLineItems(lineKey, false);
                 }
             }
@@ -346,10 +346,10 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
-            results.Add(temp);
+            AttributeList attributes = ((OpenAttributeItem)row).GetAttributes();
+            results.Add(attributes);
         }
     }
 }

@@ -6,24 +6,24 @@ namespace rqo150v
 {
     class Fyu : QBEntityBase, IQBOperation, IRowReceiver
     {
-        public void Run(IScriptContext a)
+        public void Run(IScriptContext scriptContext)
         {
-            context = a;
-            request = a.NewItem();
-            InputHelper.CopyAttributes(a.GetInputs(), request, false);
-            RequestDefaults.AddConnectionSettings(a, request);
-            RequestDefaults.AddQBXmlVersion(a, request);
+            context = scriptContext;
+            request = scriptContext.NewItem();
+            InputHelper.CopyAttributes(scriptContext.GetInputs(), request, false);
+            RequestDefaults.AddConnectionSettings(scriptContext, request);
+            RequestDefaults.AddQBXmlVersion(scriptContext, request);
 
             string user = request.GetValue("user");
 
-            string mergetype = a.GetInput("Type");
-            string fromid = a.GetInput("MergeFromId");
-            string fromname = a.GetInput("MergeFromName");
-            string toid = a.GetInput("MergeToId");
-            string toname = a.GetInput("MergeToName");
+            string mergetype = scriptContext.GetInput("Type");
+            string fromid = scriptContext.GetInput("MergeFromId");
+            string fromname = scriptContext.GetInput("MergeFromName");
+            string toid = scriptContext.GetInput("MergeToId");
+            string toname = scriptContext.GetInput("MergeToName");
             string version = request.GetValue("qbxmlversion");
 
-            bool bShipToHandling = InputHelper.ParseBool(a.GetInput("OverwriteDuplicateShipToAddr"), false); 
+            bool bShipToHandling = InputHelper.ParseBool(scriptContext.GetInput("OverwriteDuplicateShipToAddr"), false); 
 
             if (InputHelper.IsEmpty(fromid) && InputHelper.IsEmpty(fromname))
             {
@@ -37,70 +37,70 @@ namespace rqo150v
             UntypedMap fromtype = setListType(mergetype, fromid, fromname);
             UntypedMap totype = setListType(mergetype, toid, toname);
 
-            StringBuffer rd = new StringBuffer();
-            rd.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
-            rd.Append("<?qbxml version=\"" + version + "\"?>");
-            rd.Append("<QBXML><QBXMLMsgsRq onError=\"stopOnError\"><ListMergeRq>");
-            rd.Append("<ListMergeType>" + SecurityElement.Escape(mergetype) + "</ListMergeType>");
-            rd.Append("<MergeFrom><ListID>" + fromtype.Get("id") + "</ListID><EditSequence>" + fromtype.Get("editsequence") + "</EditSequence></MergeFrom>");
-            rd.Append("<MergeTo><ListID>" + totype.Get("id") + "</ListID><EditSequence>" + totype.Get("editsequence") + "</EditSequence></MergeTo>");
+            StringBuffer mergeXml = new StringBuffer();
+            mergeXml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
+            mergeXml.Append("<?qbxml version=\"" + version + "\"?>");
+            mergeXml.Append("<QBXML><QBXMLMsgsRq onError=\"stopOnError\"><ListMergeRq>");
+            mergeXml.Append("<ListMergeType>" + SecurityElement.Escape(mergetype) + "</ListMergeType>");
+            mergeXml.Append("<MergeFrom><ListID>" + fromtype.Get("id") + "</ListID><EditSequence>" + fromtype.Get("editsequence") + "</EditSequence></MergeFrom>");
+            mergeXml.Append("<MergeTo><ListID>" + totype.Get("id") + "</ListID><EditSequence>" + totype.Get("editsequence") + "</EditSequence></MergeTo>");
             if (InputHelper.ParseInt(SubstringHelper.Split(version, ".")[0], 0) > 8)
             {
-                rd.Append("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
+                mergeXml.Append("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
             }
-            rd.Append("</ListMergeRq></QBXMLMsgsRq></QBXML>");
-            request.SetValue("rawxml", rd.ToString());
+            mergeXml.Append("</ListMergeRq></QBXMLMsgsRq></QBXML>");
+            request.SetValue("rawxml", mergeXml.ToString());
 
             results.Clear();
             try
             {
-                (a as ScriptRunner).RunOperation(new FmP(), request, this);
-                a.SetOutput("success", "True");
+                (scriptContext as ScriptRunner).RunOperation(new FmP(), request, this);
+                scriptContext.SetOutput("success", "True");
             }
-            catch (Exception e3)
+            catch (Exception ex)
             {
-                a.SetOutput("success", "False");
-                a.SetOutput("errormessage", e3.GetBaseException().Message);
+                scriptContext.SetOutput("success", "False");
+                scriptContext.SetOutput("errormessage", ex.GetBaseException().Message);
             }
 
-            a.EmitRow();
+            scriptContext.EmitRow();
         }
         private UntypedMap setListType(string tabletype, string id, string name)
         {
             UntypedMap type = new UntypedMap();
-            AttributeItem t = context.NewItem();
-            InputHelper.CopyAttributes(request, t, false);
+            AttributeItem searchRequest = context.NewItem();
+            InputHelper.CopyAttributes(request, searchRequest, false);
             if (!InputHelper.IsEmpty(id))
             {
-                t.SetValue("id", id);
+                searchRequest.SetValue("id", id);
             }
             if (!InputHelper.IsEmpty(name))
             {
-                t.SetValue("name", name);
+                searchRequest.SetValue("name", name);
             }
             string listid = "";
             string editsequence = "";
-            AttributeItem[] accts = null;
+            AttributeItem[] matches = null;
             if (tabletype.ToLower().Equals("account"))
             {
-                accts = (context as ScriptRunner).RunOperationForRows(new Fmo(), t);
+                matches = (context as ScriptRunner).RunOperationForRows(new Fmo(), searchRequest);
             }
             else if (tabletype.ToLower().Equals("customer"))
             {
-                accts = (context as ScriptRunner).RunOperationForRows(new FEv(), t);
+                matches = (context as ScriptRunner).RunOperationForRows(new FEv(), searchRequest);
             }
             else if (tabletype.ToLower().Equals("vendor"))
             {
-                accts = (context as ScriptRunner).RunOperationForRows(new Fvk(), t);
+                matches = (context as ScriptRunner).RunOperationForRows(new Fvk(), searchRequest);
             }
-            if (accts == null || accts.Length == 0)
+            if (matches == null || matches.Length == 0)
             {
                 throw new QBOperationException("Could not find " + tabletype + " with " + (InputHelper.IsEmpty(id) ? "Name \'" + name + "\'." : "Id \'" + id + "\'."));
             }
-            foreach (AttributeItem u in accts)
+            foreach (AttributeItem match in matches)
             {
-                listid = u.GetValue("qb:id");
-                editsequence = u.GetValue("qb:editsequence");
+                listid = match.GetValue("qb:id");
+                editsequence = match.GetValue("qb:editsequence");
             }
             type.Put("id", listid);
             type.Put("editsequence", editsequence);
@@ -124,11 +124,11 @@ namespace rqo150v
             return sb.ToString();
         }
 
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            AttributeList temp = ((OpenAttributeItem)a).GetAttributes();
+            AttributeList attributes = ((OpenAttributeItem)row).GetAttributes();
 
-            results.Add(temp);
+            results.Add(attributes);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace rqo150v
 	/// </summary>
 	internal interface IQBOperation
 	{
-		void Run(IScriptContext a);
+		void Run(IScriptContext context);
 
 		string GetDescription();
 	}

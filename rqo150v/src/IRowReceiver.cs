@@ -7,6 +7,6 @@ namespace rqo150v
 	/// </summary>
 	internal interface IRowReceiver
 	{
-		void ReceiveRow(AttributeItem a);
+		void ReceiveRow(AttributeItem row);
 	}
 }

@@ -18,15 +18,15 @@ namespace rqo150v
 
 		public InputDate Parse(string s)
 		{
-			DateTime r;
+			DateTime parsed;
 			s = (s ?? "").Trim();
-			if (!DateTime.TryParseExact(s, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out r))
+			if (!DateTime.TryParseExact(s, formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed))
 			{
-				r = DateTime.Parse(s, CultureInfo.InvariantCulture);
+				parsed = DateTime.Parse(s, CultureInfo.InvariantCulture);
 			}
-			InputDate x = new InputDate();
-			x.date = r;
-			return x;
+			InputDate result = new InputDate();
+			result.date = parsed;
+			return result;
 		}
 
 		// "" gives the date with its time of day

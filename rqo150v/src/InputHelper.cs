@@ -13,11 +13,11 @@ namespace rqo150v
 			return s == null || s.Length == 0;
 		}
 
-		public static bool ParseBool(string s, bool def)
+		public static bool ParseBool(string s, bool defaultValue)
 		{
 			if (IsEmpty(s))
 			{
-				return def;
+				return defaultValue;
 			}
 			s = s.Trim().ToLowerInvariant();
 			if (s == "true" || s == "1" || s == "yes" || s == "on")
@@ -28,19 +28,19 @@ namespace rqo150v
 			{
 				return false;
 			}
-			return def;
+			return defaultValue;
 		}
 
-		public static int ParseInt(string s, int def)
+		public static int ParseInt(string s, int defaultValue)
 		{
-			int r;
-			return int.TryParse((s ?? "").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : def;
+			int value;
+			return int.TryParse((s ?? "").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
 		}
 
-		public static double ParseDouble(string s, double def)
+		public static double ParseDouble(string s, double defaultValue)
 		{
-			double r;
-			return double.TryParse((s ?? "").Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : def;
+			double value;
+			return double.TryParse((s ?? "").Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
 		}
 
 		public static int ParseIntOrZero(string s)
@@ -48,9 +48,9 @@ namespace rqo150v
 			return ParseInt(s, 0);
 		}
 
-		public static string FormatBool(bool b)
+		public static string FormatBool(bool value)
 		{
-			return b ? "True" : "False";
+			return value ? "True" : "False";
 		}
 
 		// XML escape
@@ -73,9 +73,9 @@ namespace rqo150v
 			return s.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'").Replace("&amp;", "&");
 		}
 
-		public static string TypeName(object o)
+		public static string TypeName(object instance)
 		{
-			return o.GetType().Name;
+			return instance.GetType().Name;
 		}
 
 		public static string[] Split(string s, string separator)

@@ -31,18 +31,18 @@ namespace rqo150v
 		} // HR
 
 		///	Connect with QuickBooks
-		public void OpenConnection(string a, string b)
+		public void OpenConnection(string appId, string appName)
 		{
-			FPX mySessionObj;
+			FPX processor;
 			try
 			{
 				// try to make a new COM instance
-				mySessionObj = new FPX();
+				processor = new FPX();
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				return;
 			}
 			// if COM wasn't working the constructor will catch that here
@@ -54,7 +54,7 @@ namespace rqo150v
 			// if it went well cast the object
 			try
 			{
-				requestProcessor = mySessionObj;
+				requestProcessor = processor;
 			}
 				// if it didn't leave
 			catch (InvalidCastException)
@@ -67,16 +67,16 @@ namespace rqo150v
 			{
 				//And instantiate our transaction processor, passing in our App ID
 				//and App name. This is required to identify our app to QuickBooks.
-				requestProcessor.G(a, b);
+				requestProcessor.G(appId, appName);
 			}
 			catch (InvalidCastException)
 			{
 				errorCode = -2;
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 			}
 			catch (Exception)
 			{
@@ -86,7 +86,7 @@ namespace rqo150v
 		} // OpenConnection
 
 		///	Open a session with QuickBooks
-		public string BeginSession(string a, int b)
+		public string BeginSession(string companyFile, int openMode)
 		{
 			string result;
 			try
@@ -108,52 +108,52 @@ namespace rqo150v
 				// Practice mode adds ";Practice=Yes" to the end of the string.
 				if (this.practice) 
 				{
-					result = string.Format("Computer Name={0};Company Data={1};Version={2};Practice=Yes", computerName, a, version);
+					result = string.Format("Computer Name={0};Company Data={1};Version={2};Practice=Yes", computerName, companyFile, version);
 				}
 				else
 				{
-					result = string.Format("Computer Name={0};Company Data={1};Version={2}", computerName, a, version);
+					result = string.Format("Computer Name={0};Company Data={1};Version={2}", computerName, companyFile, version);
 				}
 				
 				result = requestProcessor.c(result);
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				result = "";
 			}
 			return result;
 		} // BeginSession
 
 		///	Process the request
-		public string ProcessRequest(string a, string b)
+		public string ProcessRequest(string ticket, string request)
 		{
 			string result;
 			try
 			{
-				result = requestProcessor.l(a, b);
+				result = requestProcessor.l(ticket, request);
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				result = "";
 			}
 			return result;
 		}// ProcessRequest
 
 		///	Close the session with QuickBooks
-		public void EndSession(string a)
+		public void EndSession(string ticket)
 		{
 			try
 			{
-				requestProcessor.e(a);
+				requestProcessor.e(ticket);
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 			}
 		} // EndSession
 
@@ -164,25 +164,25 @@ namespace rqo150v
 			{
 				requestProcessor.F();
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 			}
 		}// EndConnection
 
 		///	Convert the session ticket to a file path
-		public string GetCurrentCompanyFileName(string a)
+		public string GetCurrentCompanyFileName(string ticket)
 		{
 			string result;
 			try
 			{
-				result = requestProcessor.S(a);
+				result = requestProcessor.S(ticket);
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				result = "";
 			}
 			return result;
@@ -199,10 +199,10 @@ namespace rqo150v
 				result = requestProcessor.g();
 				return result;
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				result = -1;
 			}
 			return result;
@@ -216,45 +216,45 @@ namespace rqo150v
 				result = requestProcessor.t();
 				return result;
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				result = -1;
 			}
 			return result;
 		} // GetResponseCount
 
 		///	Returns the names of all the open companies as a newline-separated string.
-		public string GetOpenCompanyNames(string a)
+		public string GetOpenCompanyNames(string ticket)
 		{
-			string str = "";
+			string names = "";
 			string[] array = null;
 			try
 			{
-				array = requestProcessor.u(a);
+				array = requestProcessor.u(ticket);
 			}
-			catch (System.Runtime.InteropServices.COMException Error)
+			catch (System.Runtime.InteropServices.COMException error)
 			{
-				errorCode = Error.ErrorCode;
-				errorMessage = Error.Message;
+				errorCode = error.ErrorCode;
+				errorMessage = error.Message;
 				return "";
 			}
 			if (array != null)
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
-					object obj = str;
-					string msg1;
-					msg1 = System.Convert.ToString(obj) + array[i] + '\n';
-					str = msg1;
+					object namesSoFar = names;
+					string extended;
+					extended = System.Convert.ToString(namesSoFar) + array[i] + '\n';
+					names = extended;
 				}
 			}
-			return str;
+			return names;
 		} // GetOpenCompanyNames
 
 		///	Setting a default timeout is not supported.
-		public void SetDefaultTimeout(int a)
+		public void SetDefaultTimeout(int timeout)
 		{
 			;
 		}
@@ -274,7 +274,7 @@ namespace rqo150v
 		///	Query if the authenticated user wants to
 		///	log into their company file using SQL authentication instead of Windows 
 		///	authentication. 
-		public void xz(bool a)
+		public void SetSqlAuthentication(bool a)
 		{
 			;
 		}
@@ -282,24 +282,24 @@ namespace rqo150v
 		///	Query if the authenticated user wants to
 		///	log into their company file using SQL authentication instead of Windows 
 		///	authentication. 
-		public int HI()
+		public int GetSqlAuthentication()
 		{
 			return 2;
 		}
 
 		///	Set whether the server should give the user a chance to open a new company
-		public void Hv(int a)
+		public void SetOpenNewCompany(int a)
 		{ }	//SetMaximumRequestsPerConnection
 
 		///	Query whether the server should give the user
 		///	a chance to open a new company
-		public int Hj()
+		public int GetOpenNewCompany()
 		{
 			return 2;
 		}
 
 		///	Query if the server should always make the application close the session
-		public void Hs(int a)
+		public void SetAlwaysCloseSession(int a)
 		{}
 
 		public bool HE()
@@ -310,9 +310,9 @@ namespace rqo150v
 		public void HK(bool a)
 		{}
 
-		public void SetComputerName(string a)
+		public void SetComputerName(string name)
 		{
-			computerName = a;
+			computerName = name;
 		}
 		
 		public string GetComputerName()
@@ -320,9 +320,9 @@ namespace rqo150v
 			return computerName;
 		}
 
-		public void SetPointOfSaleVersion(string a)
+		public void SetPointOfSaleVersion(string pointOfSaleVersion)
 		{
-			version = a;
+			version = pointOfSaleVersion;
 		}
 
 		public string GetPointOfSaleVersion()
@@ -335,9 +335,9 @@ namespace rqo150v
 			return this.practice;
 		}
 
-		public void SetPractice(bool a)
+		public void SetPractice(bool practice)
 		{
-			this.practice = a;
+			this.practice = practice;
 		}
 
 		///	Returns the last COM error message

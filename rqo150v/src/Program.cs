@@ -59,7 +59,7 @@ namespace rqo150v
 
 		public void Run(string[] args)
 		{
-			IQBOperation op = QBEntityBase.operations.CreateOperation(args[0]);
+			IQBOperation operation = QBEntityBase.operations.CreateOperation(args[0]);
 			AttributeItem input = new OpenAttributeItem();
 			SharedItems items = new SharedItems();
 			AttributeItem connection = items.GetItem("_connection");
@@ -77,7 +77,7 @@ namespace rqo150v
 				{
 					connection.SetValue(name, value);
 				}
-				else if (!Regex.IsMatch(op.GetDescription(), "name\\s*=\\s*['\"]" + Regex.Escape(name.Split('#')[0]) + "#?['\"]", RegexOptions.IgnoreCase))
+				else if (!Regex.IsMatch(operation.GetDescription(), "name\\s*=\\s*['\"]" + Regex.Escape(name.Split('#')[0]) + "#?['\"]", RegexOptions.IgnoreCase))
 				{
 					// an input the operation does not take itself: a column of the table it runs on
 					query.SetValue("column#", name.Split('#')[0]);
@@ -95,7 +95,7 @@ namespace rqo150v
 			query.SetValue("_hashcode", string.Join(" ", args).GetHashCode().ToString());
 			// and the table the run is on
 			query.SetValue("table", input.GetValue("tablename") ?? input.GetValue("entityname"));
-			op.Run(new ScriptRunner(input, items, this));
+			operation.Run(new ScriptRunner(input, items, this));
 		}
 
 		public void ReceiveRow(AttributeItem row)

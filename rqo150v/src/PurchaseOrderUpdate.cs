@@ -22,7 +22,7 @@ namespace rqo150v
 				}
 				entity.Read(request.GetInput("id"));
 				entity.SetVendorAddress(MergeAddress(request, "vendor", entity.GetVendorAddress()));
-				h(request, entity, "update");
+				ApplyShipTo(request, entity, "update");
 				SetHeader(request, entity);
 				SetLines(request, entity);
 				LogRequest(request, entity);

@@ -12,44 +12,44 @@ namespace rqo150v
 	/// </summary>
 	internal class QBAddEntity : IQBOperation
 	{
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
-			string kind = a.GetInput("objectname");
-			XmlDocument d = new XmlDocument();
-			XmlElement add = d.CreateElement(kind + "Add");
+			string kind = context.GetInput("objectname");
+			XmlDocument document = new XmlDocument();
+			XmlElement add = document.CreateElement(kind + "Add");
 			Dictionary<string, XmlElement> aggregates = new Dictionary<string, XmlElement>();
-			for (int i = 0; i < a.GetInputCount("property"); i++)
+			for (int i = 0; i < context.GetInputCount("property"); i++)
 			{
-				string[] path = a.GetInputAt("property", i).Split('/');
-				XmlElement e = add;
+				string[] path = context.GetInputAt("property", i).Split('/');
+				XmlElement element = add;
 				string key = "";
-				for (int p = 0; p < path.Length; p++)
+				for (int partIndex = 0; partIndex < path.Length; partIndex++)
 				{
-					key += "/" + path[p];
-					XmlElement c;
-					if (p == path.Length - 1 || !aggregates.TryGetValue(key, out c))
+					key += "/" + path[partIndex];
+					XmlElement child;
+					if (partIndex == path.Length - 1 || !aggregates.TryGetValue(key, out child))
 					{
-						c = d.CreateElement(path[p].Split('#')[0]);
-						e.AppendChild(c);
-						aggregates[key] = c;
+						child = document.CreateElement(path[partIndex].Split('#')[0]);
+						element.AppendChild(child);
+						aggregates[key] = child;
 					}
-					e = c;
+					element = child;
 				}
-				if ("aggregate".Equals(a.GetInputAt("propertytype", i)))
+				if ("aggregate".Equals(context.GetInputAt("propertytype", i)))
 				{
-					e.InnerXml = a.GetInputAt("propertyvalue", i);
+					element.InnerXml = context.GetInputAt("propertyvalue", i);
 				}
 				else
 				{
-					e.InnerText = a.GetInputAt("propertyvalue", i);
+					element.InnerText = context.GetInputAt("propertyvalue", i);
 				}
 			}
 			QBConnection connection = new QBConnection(null);
-			connection.ApplyConnectionSettings(a.GetInputs());
-			AttributeItem input = a.NewItem();
-			InputHelper.CopyAttributes(a.GetInputs(), input, false);
+			connection.ApplyConnectionSettings(context.GetInputs());
+			AttributeItem input = context.NewItem();
+			InputHelper.CopyAttributes(context.GetInputs(), input, false);
 			input.SetValue("rawxml", connection.EnvelopeStart(3) + "<" + kind + "AddRq>" + add.OuterXml + "</" + kind + "AddRq>" + connection.EnvelopeEnd());
-			(a as ScriptRunner).RunOperationInline(new FmP(), input);
+			(context as ScriptRunner).RunOperationInline(new FmP(), input);
 		}
 
 		public string GetDescription()

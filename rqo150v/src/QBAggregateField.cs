@@ -75,10 +75,10 @@ namespace rqo150v
 			return false;
 		}
 
-		internal override string RequestXml(int L)
+		internal override string RequestXml(int kind)
 		{
-			this.requestKind = L;
-			return base.RequestXml(L);
+			this.requestKind = kind;
+			return base.RequestXml(kind);
 		}
 
 		internal override string ElementXml()

@@ -30,13 +30,13 @@ namespace rqo150v
 			return false;
 		}
 
-		internal override string RequestXml(int L)
+		internal override string RequestXml(int kind)
 		{
-			if (Mode(L) == 2)
+			if (Mode(kind) == 2)
 			{
 				return "";
 			}
-			string wrapper = L == 1 ? modElement : lineElement;
+			string wrapper = kind == 1 ? modElement : lineElement;
 			string xml = "";
 			foreach (string entry in Entries())
 			{

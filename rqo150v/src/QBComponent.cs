@@ -15,7 +15,7 @@ namespace rqo150v
 			this.entity = entity;
 		}
 
-		protected string C(string setting)
+		protected string EntitySetting(string setting)
 		{
 			return entity.HandleSetting(new ConfigSetting(setting));
 		}
@@ -74,8 +74,8 @@ namespace rqo150v
 		{
 			bool list = entity.slots[0].element == "ListID";
 			string target = list
-				? "<ListDataExtType>" + entity.EntityName() + "</ListDataExtType><ListObjRef><ListID>" + XmlPathDocument.Escape(C("Id")) + "</ListID></ListObjRef>"
-				: "<TxnDataExtType>" + entity.EntityName() + "</TxnDataExtType><TxnID>" + XmlPathDocument.Escape(C("Id")) + "</TxnID>";
+				? "<ListDataExtType>" + entity.EntityName() + "</ListDataExtType><ListObjRef><ListID>" + XmlPathDocument.Escape(EntitySetting("Id")) + "</ListID></ListObjRef>"
+				: "<TxnDataExtType>" + entity.EntityName() + "</TxnDataExtType><TxnID>" + XmlPathDocument.Escape(EntitySetting("Id")) + "</TxnID>";
 			entity.Send(entity.EnvelopeStart(3) + "<DataExtModRq><DataExtMod><OwnerID>0</OwnerID><DataExtName>" + XmlPathDocument.Escape(name) + "</DataExtName>" + target + "<DataExtValue>" + XmlPathDocument.Escape(value) + "</DataExtValue></DataExtMod></DataExtModRq>" + entity.EnvelopeEnd(), 3);
 		}
 	}

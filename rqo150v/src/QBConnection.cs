@@ -112,16 +112,16 @@ namespace rqo150v
 		// whether version is at least min; a regional prefix ("CA2.0") must be the same
 		public static bool IsAtLeast(string version, string min)
 		{
-			string vp = VersionPrefix(version);
-			string mp = VersionPrefix(min);
-			if (!vp.Equals(mp, StringComparison.OrdinalIgnoreCase) && mp.Length > 0)
+			string versionPrefix = VersionPrefix(version);
+			string minPrefix = VersionPrefix(min);
+			if (!versionPrefix.Equals(minPrefix, StringComparison.OrdinalIgnoreCase) && minPrefix.Length > 0)
 			{
 				return false;
 			}
-			double v, m;
-			double.TryParse(version.Substring(vp.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v);
-			double.TryParse(min.Substring(mp.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out m);
-			return v >= m;
+			double versionNumber, minNumber;
+			double.TryParse(version.Substring(versionPrefix.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out versionNumber);
+			double.TryParse(min.Substring(minPrefix.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out minNumber);
+			return versionNumber >= minNumber;
 		}
 
 		private static string VersionPrefix(string version)

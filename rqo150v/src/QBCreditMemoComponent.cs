@@ -26,7 +26,7 @@ namespace rqo150v
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public void SetLineQuantity(int index, string value)
@@ -46,37 +46,37 @@ namespace rqo150v
 
 		public void SetShipMethodName(string value)
 		{
-			C("ShipMethodName=" + value);
+			EntitySetting("ShipMethodName=" + value);
 		}
 
 		public void SetPONumber(string value)
 		{
-			C("PONumber=" + value);
+			EntitySetting("PONumber=" + value);
 		}
 
 		public void SetShipMethodId(string value)
 		{
-			C("ShipMethodId=" + value);
+			EntitySetting("ShipMethodId=" + value);
 		}
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public void SetSalesRepId(string value)
 		{
-			C("SalesRepId=" + value);
+			EntitySetting("SalesRepId=" + value);
 		}
 
 		public void SetItemSalesTaxId(string value)
 		{
-			C("ItemSalesTaxId=" + value);
+			EntitySetting("ItemSalesTaxId=" + value);
 		}
 
 		public void SetShipDate(string value)
 		{
-			C("ShipDate=" + value);
+			EntitySetting("ShipDate=" + value);
 		}
 
 		public string GetLinkedTxnType(int index)
@@ -86,17 +86,17 @@ namespace rqo150v
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public void Read(string value)
@@ -106,37 +106,37 @@ namespace rqo150v
 
 		public void SetShippingAddress(string value)
 		{
-			C("ShippingAddress=" + value);
+			EntitySetting("ShippingAddress=" + value);
 		}
 
 		public void SetItemSalesTaxName(string value)
 		{
-			C("ItemSalesTaxName=" + value);
+			EntitySetting("ItemSalesTaxName=" + value);
 		}
 
 		public void SetSalesRepName(string value)
 		{
-			C("SalesRepName=" + value);
+			EntitySetting("SalesRepName=" + value);
 		}
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetCustomerMessageId()
 		{
-			return C("CustomerMessageId");
+			return EntitySetting("CustomerMessageId");
 		}
 
 		public void SetBillingAddress(string value)
 		{
-			C("BillingAddress=" + value);
+			EntitySetting("BillingAddress=" + value);
 		}
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetLineServiceDate(int index, string value)
@@ -146,7 +146,7 @@ namespace rqo150v
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetLineLineId(int index, string value)
@@ -156,7 +156,7 @@ namespace rqo150v
 
 		public void SetCustomerMessageId(string value)
 		{
-			C("CustomerMessageId=" + value);
+			EntitySetting("CustomerMessageId=" + value);
 		}
 
 		public void SetLineUnitOfMeasure(int index, string value)
@@ -171,12 +171,12 @@ namespace rqo150v
 
 		public void SetCustomerName(string value)
 		{
-			C("CustomerName=" + value);
+			EntitySetting("CustomerName=" + value);
 		}
 
 		public void SetCustomerMessageName(string value)
 		{
-			C("CustomerMessageName=" + value);
+			EntitySetting("CustomerMessageName=" + value);
 		}
 
 		public void SetLineXml(int index, string value)
@@ -186,7 +186,7 @@ namespace rqo150v
 
 		public bool GetIsPending()
 		{
-			return C("IsPending") == "true";
+			return EntitySetting("IsPending") == "true";
 		}
 
 		public void ClearLines()
@@ -206,12 +206,12 @@ namespace rqo150v
 
 		public string GetCustomerMessageName()
 		{
-			return C("CustomerMessageName");
+			return EntitySetting("CustomerMessageName");
 		}
 
 		public void SetARAccountId(string value)
 		{
-			C("ARAccountId=" + value);
+			EntitySetting("ARAccountId=" + value);
 		}
 
 		public void SetLinePriceLevelName(int index, string value)
@@ -221,27 +221,27 @@ namespace rqo150v
 
 		public bool GetIsToBePrinted()
 		{
-			return C("IsToBePrinted") == "true";
+			return EntitySetting("IsToBePrinted") == "true";
 		}
 
 		public void SetIsPending(bool value)
 		{
-			C("IsPending=" + (value ? "true" : "false"));
+			EntitySetting("IsPending=" + (value ? "true" : "false"));
 		}
 
 		public string GetARAccountId()
 		{
-			return C("ARAccountId");
+			return EntitySetting("ARAccountId");
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public string GetShipMethodId()
 		{
-			return C("ShipMethodId");
+			return EntitySetting("ShipMethodId");
 		}
 
 		public void AppendLine()
@@ -251,52 +251,52 @@ namespace rqo150v
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public string GetItemSalesTaxId()
 		{
-			return C("ItemSalesTaxId");
+			return EntitySetting("ItemSalesTaxId");
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public string GetShipMethodName()
 		{
-			return C("ShipMethodName");
+			return EntitySetting("ShipMethodName");
 		}
 
 		public string GetSubtotal()
 		{
-			return C("Subtotal");
+			return EntitySetting("Subtotal");
 		}
 
 		public string GetShipDate()
 		{
-			return C("ShipDate");
+			return EntitySetting("ShipDate");
 		}
 
 		public string GetTotalAmount()
 		{
-			return C("TotalAmount");
+			return EntitySetting("TotalAmount");
 		}
 
 		public string GetSalesTaxTotal()
 		{
-			return C("SalesTaxTotal");
+			return EntitySetting("SalesTaxTotal");
 		}
 
 		public string GetRequestText()
@@ -316,17 +316,17 @@ namespace rqo150v
 
 		public string GetItemSalesTaxName()
 		{
-			return C("ItemSalesTaxName");
+			return EntitySetting("ItemSalesTaxName");
 		}
 
 		public string GetSalesRepId()
 		{
-			return C("SalesRepId");
+			return EntitySetting("SalesRepId");
 		}
 
 		public string GetSalesRepName()
 		{
-			return C("SalesRepName");
+			return EntitySetting("SalesRepName");
 		}
 
 		public int GetLinkedTxnCount()
@@ -336,12 +336,12 @@ namespace rqo150v
 
 		public string GetPONumber()
 		{
-			return C("PONumber");
+			return EntitySetting("PONumber");
 		}
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public string GetResponse()
@@ -351,7 +351,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetLineRate(int index, string value)
@@ -361,17 +361,17 @@ namespace rqo150v
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetIsToBePrinted(bool value)
 		{
-			C("IsToBePrinted=" + (value ? "true" : "false"));
+			EntitySetting("IsToBePrinted=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIncludeLinkedTxns()
@@ -391,7 +391,7 @@ namespace rqo150v
 
 		public void SetARAccountName(string value)
 		{
-			C("ARAccountName=" + value);
+			EntitySetting("ARAccountName=" + value);
 		}
 
 		public void SetLineDescription(int index, string value)
@@ -536,12 +536,12 @@ namespace rqo150v
 
 		public string GetARAccountName()
 		{
-			return C("ARAccountName");
+			return EntitySetting("ARAccountName");
 		}
 
 		public void SetCustomerId(string value)
 		{
-			C("CustomerId=" + value);
+			EntitySetting("CustomerId=" + value);
 		}
 
 		public void SetLineRatePercent(int index, string value)

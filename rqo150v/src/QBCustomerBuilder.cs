@@ -531,10 +531,10 @@ namespace rqo150v
                             for (int j = 0; j < shipToAggs.Size(); j++)
                             {
                                 rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs.ItemAt(j);
-                                string aggS = aggVal.ToXml();
+                                string aggregateXml = aggVal.ToXml();
                                 // Only the first ship-to whose Name equals the input is removed. A
                                 // name with no match removes nothing.
-                                if(userNameDelete.Equals(this.GetTagValue(aggS,"Name")))
+                                if(userNameDelete.Equals(this.GetTagValue(aggregateXml,"Name")))
                                 {
                                     shipToAggs.RemoveItemAt(j);
                                     break;
@@ -549,11 +549,11 @@ namespace rqo150v
                             for (int j = 0; j < shipToAggs.Size(); j++)
                             {
                                 rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs.ItemAt(j);
-                                string aggS = aggVal.ToXml();
+                                string aggregateXml = aggVal.ToXml();
                                 // Matching is by exact, case-sensitive Name. Only non-empty inputs
                                 // overwrite the stored parts, so a blank column keeps the current
                                 // value.
-                                if(userName.Equals(this.GetTagValue(aggS,"Name")))
+                                if(userName.Equals(this.GetTagValue(aggregateXml,"Name")))
                                 {
                                     if (!rqo150v.InputHelper.IsEmpty(aUserInputs.GetInputAt("shiptoaddr1", i))) { aggVal.SetAddr1(aUserInputs.GetInputAt("shiptoaddr1", i)); }
                                     if (!rqo150v.InputHelper.IsEmpty(aUserInputs.GetInputAt("shiptoaddr2", i))) { aggVal.SetAddr2(aUserInputs.GetInputAt("shiptoaddr2", i)); }
@@ -613,8 +613,8 @@ namespace rqo150v
                                     {
                                         for (int j = 0; j < int.Parse(aCustomer.Option("ShipToAddressCount")); j++)
                                         {
-                                            string aggS=aCustomer.Option("ShipToAddressAggregate[" + j + "]");
-                                            if(name.Equals(this.GetTagValue(aggS,"Name")))
+                                            string aggregateXml=aCustomer.Option("ShipToAddressAggregate[" + j + "]");
+                                            if(name.Equals(this.GetTagValue(aggregateXml,"Name")))
                                             {
                                                 // A ship-to of the record that the request does not
                                                 // name is taken out of the list written back below.
@@ -743,14 +743,14 @@ namespace rqo150v
             {
                 // The response is logged before any row is built.
                 this.LogResponse(aRow, aCustomer);
-                string outD = aRow.GetInput("outputitem");
+                string outputItem = aRow.GetInput("outputitem");
                 //If only Shipto Return shiptos in a pipeline
-                if (!rqo150v.InputHelper.IsEmpty(outD) && outD.Equals("shipto"))
+                if (!rqo150v.InputHelper.IsEmpty(outputItem) && outputItem.Equals("shipto"))
                 {
                     this.OutputShipTos(aRow, aCustomer, true, aLastRow);
                 }
                 //If only Note return note in a pipeline
-                else if (!rqo150v.InputHelper.IsEmpty(outD) && outD.Equals("note"))
+                else if (!rqo150v.InputHelper.IsEmpty(outputItem) && outputItem.Equals("note"))
                 {
                    this.OutputNotes(aRow, aCustomer, true, aLastRow);
                 }
@@ -831,8 +831,8 @@ namespace rqo150v
             for (int i = 0; i < addNotes; i++)
             {
                 string addNoteAgg = aCustomer.Option("AdditionalNotesAggregate[" + i + "]");
-                string d = this.GetTagValue(addNoteAgg, "Date");
-                string nd = this.GetTagValue(addNoteAgg, "Note");
+                string date = this.GetTagValue(addNoteAgg, "Date");
+                string note = this.GetTagValue(addNoteAgg, "Note");
                 // Notes are joined only in the full-record path with simplifyaggregates on.
                 // Entries are separated by a blank line, so notes "A" dated D1 and "B" dated D2
                 // give "D1: A\r\n\r\nD2: B".
@@ -842,12 +842,12 @@ namespace rqo150v
                     {
                         sb2.Append("\r\n\r\n");
                     }
-                    sb2.Append(d + ": " + nd);
+                    sb2.Append(date + ": " + note);
                 }
                 //Individual aggregate outputs.
                 aRow.SetOutput("noteid#",this.GetTagValue(addNoteAgg,"NoteID"));
-                aRow.SetOutput("date#",d);
-                aRow.SetOutput("note#",nd);
+                aRow.SetOutput("date#",date);
+                aRow.SetOutput("note#",note);
                 if (outputOnly)
                 {
                     this.WriteCustomer(aRow, aCustomer);
@@ -867,9 +867,9 @@ namespace rqo150v
         /// <summary>
         /// Helper method that extracts data from aggregates.
         /// </summary>
-        /// <param name="aSrc">The source string to search in.</param>
-        /// <param name="aTargStr">The target tag to search for.</param>
-        private string GetTagValue(string aSrc, string aTargStr)
+        /// <param name="xml">The source string to search in.</param>
+        /// <param name="tagName">The target tag to search for.</param>
+        private string GetTagValue(string xml, string tagName)
         {
             string result = "";
             // Start is the index just past the opening tag and end is the index of the closing
@@ -878,11 +878,11 @@ namespace rqo150v
             // leaves the result empty. The angle brackets are part of the search, so "Note" never
             // matches inside "<NoteID>" and "Name" never matches "<FullName>". Only the first
             // occurrence is read.
-            int lastIXST = aSrc.IndexOf("<" + aTargStr + ">") + ("<" + aTargStr + ">").Length;
-            int lastIXEnd = aSrc.IndexOf("</" + aTargStr + ">");
-            if (lastIXEnd>lastIXST)
+            int start = xml.IndexOf("<" + tagName + ">") + ("<" + tagName + ">").Length;
+            int end = xml.IndexOf("</" + tagName + ">");
+            if (end>start)
             {
-                result = rqo150v.SubstringHelper.Between(aSrc, lastIXST, lastIXEnd);
+                result = rqo150v.SubstringHelper.Between(xml, start, end);
             }
             result = rqo150v.InputHelper.XmlUnescape(result);
             return result;

@@ -42,7 +42,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -67,277 +67,277 @@ namespace rqo150v
 
 		public void SetName(string value)
 		{
-			C("Name=" + value);
+			EntitySetting("Name=" + value);
 		}
 
 		public string GetName()
 		{
-			return C("Name");
+			return EntitySetting("Name");
 		}
 
 		public void SetAccountNumber(string value)
 		{
-			C("AccountNumber=" + value);
+			EntitySetting("AccountNumber=" + value);
 		}
 
 		public string GetAccountNumber()
 		{
-			return C("AccountNumber");
+			return EntitySetting("AccountNumber");
 		}
 
 		public void SetCompany(string value)
 		{
-			C("Company=" + value);
+			EntitySetting("Company=" + value);
 		}
 
 		public string GetCompany()
 		{
-			return C("Company");
+			return EntitySetting("Company");
 		}
 
 		public void SetContact(string value)
 		{
-			C("Contact=" + value);
+			EntitySetting("Contact=" + value);
 		}
 
 		public string GetContact()
 		{
-			return C("Contact");
+			return EntitySetting("Contact");
 		}
 
 		public void SetAlternateContact(string value)
 		{
-			C("AlternateContact=" + value);
+			EntitySetting("AlternateContact=" + value);
 		}
 
 		public string GetAlternateContact()
 		{
-			return C("AlternateContact");
+			return EntitySetting("AlternateContact");
 		}
 
 		public void SetPhone(string value)
 		{
-			C("Phone=" + value);
+			EntitySetting("Phone=" + value);
 		}
 
 		public string GetPhone()
 		{
-			return C("Phone");
+			return EntitySetting("Phone");
 		}
 
 		public void SetAlternatePhone(string value)
 		{
-			C("AlternatePhone=" + value);
+			EntitySetting("AlternatePhone=" + value);
 		}
 
 		public string GetAlternatePhone()
 		{
-			return C("AlternatePhone");
+			return EntitySetting("AlternatePhone");
 		}
 
 		public void SetFax(string value)
 		{
-			C("Fax=" + value);
+			EntitySetting("Fax=" + value);
 		}
 
 		public string GetFax()
 		{
-			return C("Fax");
+			return EntitySetting("Fax");
 		}
 
 		public void SetEmail(string value)
 		{
-			C("Email=" + value);
+			EntitySetting("Email=" + value);
 		}
 
 		public string GetEmail()
 		{
-			return C("Email");
+			return EntitySetting("Email");
 		}
 
 		public void SetCreditLimit(string value)
 		{
-			C("CreditLimit=" + value);
+			EntitySetting("CreditLimit=" + value);
 		}
 
 		public string GetCreditLimit()
 		{
-			return C("CreditLimit");
+			return EntitySetting("CreditLimit");
 		}
 
 		public void SetTypeName(string value)
 		{
-			C("TypeName=" + value);
+			EntitySetting("TypeName=" + value);
 		}
 
 		public string GetTypeName()
 		{
-			return C("TypeName");
+			return EntitySetting("TypeName");
 		}
 
 		public void SetTypeId(string value)
 		{
-			C("TypeId=" + value);
+			EntitySetting("TypeId=" + value);
 		}
 
 		public string GetTypeId()
 		{
-			return C("TypeId");
+			return EntitySetting("TypeId");
 		}
 
 		public void SetResaleNumber(string value)
 		{
-			C("ResaleNumber=" + value);
+			EntitySetting("ResaleNumber=" + value);
 		}
 
 		public string GetResaleNumber()
 		{
-			return C("ResaleNumber");
+			return EntitySetting("ResaleNumber");
 		}
 
 		public void SetSalesRepName(string value)
 		{
-			C("SalesRepName=" + value);
+			EntitySetting("SalesRepName=" + value);
 		}
 
 		public string GetSalesRepName()
 		{
-			return C("SalesRepName");
+			return EntitySetting("SalesRepName");
 		}
 
 		public void SetSalesRepId(string value)
 		{
-			C("SalesRepId=" + value);
+			EntitySetting("SalesRepId=" + value);
 		}
 
 		public string GetSalesRepId()
 		{
-			return C("SalesRepId");
+			return EntitySetting("SalesRepId");
 		}
 
 		public void SetParentName(string value)
 		{
-			C("ParentName=" + value);
+			EntitySetting("ParentName=" + value);
 		}
 
 		public string GetParentName()
 		{
-			return C("ParentName");
+			return EntitySetting("ParentName");
 		}
 
 		public void SetParentId(string value)
 		{
-			C("ParentId=" + value);
+			EntitySetting("ParentId=" + value);
 		}
 
 		public string GetParentId()
 		{
-			return C("ParentId");
+			return EntitySetting("ParentId");
 		}
 
 		public void SetTaxCodeName(string value)
 		{
-			C("TaxCodeName=" + value);
+			EntitySetting("TaxCodeName=" + value);
 		}
 
 		public string GetTaxCodeName()
 		{
-			return C("TaxCodeName");
+			return EntitySetting("TaxCodeName");
 		}
 
 		public void SetTaxCodeId(string value)
 		{
-			C("TaxCodeId=" + value);
+			EntitySetting("TaxCodeId=" + value);
 		}
 
 		public string GetTaxCodeId()
 		{
-			return C("TaxCodeId");
+			return EntitySetting("TaxCodeId");
 		}
 
 		public void SetTaxItemName(string value)
 		{
-			C("TaxItemName=" + value);
+			EntitySetting("TaxItemName=" + value);
 		}
 
 		public string GetTaxItemName()
 		{
-			return C("TaxItemName");
+			return EntitySetting("TaxItemName");
 		}
 
 		public void SetTaxItemId(string value)
 		{
-			C("TaxItemId=" + value);
+			EntitySetting("TaxItemId=" + value);
 		}
 
 		public string GetTaxItemId()
 		{
-			return C("TaxItemId");
+			return EntitySetting("TaxItemId");
 		}
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public void SetIsActive(bool value)
 		{
-			C("IsActive=" + (value ? "true" : "false"));
+			EntitySetting("IsActive=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIsActive()
 		{
-			return C("IsActive") == "true";
+			return EntitySetting("IsActive") == "true";
 		}
 
 		public void SetNotes(string value)
 		{
-			C("Notes=" + value);
+			EntitySetting("Notes=" + value);
 		}
 
 		public string GetNotes()
 		{
-			return C("Notes");
+			return EntitySetting("Notes");
 		}
 
 		public void SetBillingAddress(string value)
 		{
-			C("BillingAddress=" + value);
+			EntitySetting("BillingAddress=" + value);
 		}
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public void SetShippingAddress(string value)
 		{
-			C("ShippingAddress=" + value);
+			EntitySetting("ShippingAddress=" + value);
 		}
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		public string GetBalance()
 		{
-			return C("Balance");
+			return EntitySetting("Balance");
 		}
 
 		public void SetCreditCardAddress(string value)

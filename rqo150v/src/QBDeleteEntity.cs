@@ -17,11 +17,11 @@ namespace rqo150v
 			this.entity = entity;
 		}
 
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
-			string kind = entity ?? a.GetInput("objectname");
-			string type = a.GetInput("objecttype") ?? "";
-			string id = a.GetInput("id");
+			string kind = entity ?? context.GetInput("objectname");
+			string type = context.GetInput("objecttype") ?? "";
+			string id = context.GetInput("id");
 			if (InputHelper.IsEmpty(kind) || InputHelper.IsEmpty(id))
 			{
 				throw new QBOperationException("The entity and the Id must be specified to perform a delete.");
@@ -39,11 +39,11 @@ namespace rqo150v
 				throw new QBOperationException("The object type " + type + " is neither a list nor a transaction.");
 			}
 			QBConnection connection = new QBConnection(null);
-			connection.ApplyConnectionSettings(a.GetInputs());
-			AttributeItem input = a.NewItem();
-			InputHelper.CopyAttributes(a.GetInputs(), input, false);
+			connection.ApplyConnectionSettings(context.GetInputs());
+			AttributeItem input = context.NewItem();
+			InputHelper.CopyAttributes(context.GetInputs(), input, false);
 			input.SetValue("rawxml", connection.EnvelopeStart(3) + "<" + type + "DelRq><" + type + "DelType>" + XmlPathDocument.Escape(kind) + "</" + type + "DelType><" + type + "ID>" + XmlPathDocument.Escape(id) + "</" + type + "ID></" + type + "DelRq>" + connection.EnvelopeEnd());
-			(a as ScriptRunner).RunOperationInline(new FmP(), input);
+			(context as ScriptRunner).RunOperationInline(new FmP(), input);
 		}
 
 		public string GetDescription()

@@ -34,7 +34,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -133,47 +133,47 @@ namespace rqo150v
 
 		public void SetDepositToAccountName(string value)
 		{
-			C("DepositToAccountName=" + value);
+			EntitySetting("DepositToAccountName=" + value);
 		}
 
 		public string GetDepositToAccountName()
 		{
-			return C("DepositToAccountName");
+			return EntitySetting("DepositToAccountName");
 		}
 
 		public void SetDepositToAccountId(string value)
 		{
-			C("DepositToAccountId=" + value);
+			EntitySetting("DepositToAccountId=" + value);
 		}
 
 		public string GetDepositToAccountId()
 		{
-			return C("DepositToAccountId");
+			return EntitySetting("DepositToAccountId");
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public string GetTotal()
 		{
-			return C("Total");
+			return EntitySetting("Total");
 		}
 
 		public void SetLineAccountName(int index, string value)

@@ -427,51 +427,51 @@ namespace rqo150v
 		/// carries an earningsbehavior of ADD, DELETE or UPDATE and addresses an existing entry by
 		/// index. In add mode (Mode() == 0) the earnings list is rebuilt from scratch.
 		/// </summary>
-		private void SetEarnings(IScriptContext dt, QBEmployeeComponent rq)
+		private void SetEarnings(IScriptContext request, QBEmployeeComponent employee)
 		{
 			// 1. Lets see how many earnings entries the user has defined.
-			int iCnt = 0;
+			int earningCount = 0;
 			if (Mode() == BuilderMode.Update)
 			{
 				// In update mode the number of earningsbehavior values sets how many entries are
 				// processed, so an entry without a behavior is never reached.
-				iCnt = dt.GetInputCount("earningsbehavior");
+				earningCount = request.GetInputCount("earningsbehavior");
 			}
 			else if (Mode() == BuilderMode.Add)
 			{
 				// In add mode an entry may name its wage by name, by id or by both, so the longer
 				// of the two lists sets the count. For example, 2 wage names and 3 wage ids give 3
 				// entries.
-				int iwagenamecount = dt.GetInputCount("earningswagename");
-				int iwageidcount = dt.GetInputCount("earningswageid");
-				iCnt = (iwagenamecount > iwageidcount) ? iwagenamecount : iwageidcount;
+				int wageNameCount = request.GetInputCount("earningswagename");
+				int wageIdCount = request.GetInputCount("earningswageid");
+				earningCount = (wageNameCount > wageIdCount) ? wageNameCount : wageIdCount;
 
 				// Earnings already on the request are dropped before the loop, so entries are
 				// appended from index 0 and the entry order matches the input order.
-				rq.ClearEarnings(); // need to clear earnings out
+				employee.ClearEarnings(); // need to clear earnings out
 			}
 
 			// The ids (the positions as read) of the entries, kept in step with the edits below.
 			System.Collections.Generic.List<string> ids = new System.Collections.Generic.List<string>();
-			for (int n = 0; n < rq.GetEarningCount(); n++)
+			for (int n = 0; n < employee.GetEarningCount(); n++)
 			{
 				ids.Add(n.ToString());
 			}
 
 			// 2. Loop through the corresponding fields and call the Employeerq method.
-			for (int ii = 0; ii < iCnt; ii++)
+			for (int inputIndex = 0; inputIndex < earningCount; inputIndex++)
 			{
-				string earningsid = dt.GetInputAt("earningsid", ii);
-				string earningswagename = dt.GetInputAt("earningswagename", ii);
-				string earningswageid = dt.GetInputAt("earningswageid", ii);
-				string earningsratepercent = dt.GetInputAt("earningsratepercent", ii);
-				string earningsrate = dt.GetInputAt("earningsrate", ii);
-				string earningsbehavior = dt.GetInputAt("earningsbehavior", ii);
+				string earningsid = request.GetInputAt("earningsid", inputIndex);
+				string earningswagename = request.GetInputAt("earningswagename", inputIndex);
+				string earningswageid = request.GetInputAt("earningswageid", inputIndex);
+				string earningsratepercent = request.GetInputAt("earningsratepercent", inputIndex);
+				string earningsrate = request.GetInputAt("earningsrate", inputIndex);
+				string earningsbehavior = request.GetInputAt("earningsbehavior", inputIndex);
 
 				// The entry index defaults to the loop position. ADD replaces it with the index of
 				// the newly appended entry, and UPDATE or DELETE replace it with the index of the
 				// entry of that earningsid.
-				int ieid = ii;
+				int earningIndex = inputIndex;
 				if (Mode() == BuilderMode.Update)
 				{
 					// In update mode every entry needs a behavior. Without one the intended
@@ -487,16 +487,16 @@ namespace rqo150v
 					// Reversing these two calls would make the index point one past the new entry.
 					if (earningsbehavior.ToUpper().Equals("ADD"))
 					{
-						ieid = rq.GetEarningCount();
-						rq.AppendEarning();
+						earningIndex = employee.GetEarningCount();
+						employee.AppendEarning();
 						ids.Add(null);
 					}
 					else if (!InputHelper.IsEmpty(earningsid))
 					{
 						// Only the ids of the entries as read that are still there are accepted.
 						// With 3 entries, ids 0 to 2 pass and 3 is rejected.
-						ieid = Find(ids.Count, n => ids[n], earningsid);
-						if (ieid < 0)
+						earningIndex = Find(ids.Count, n => ids[n], earningsid);
+						if (earningIndex < 0)
 						{
 							throw new QBOperationException("The earningsid " + earningsid +
 								" is not a proper id.");
@@ -512,8 +512,8 @@ namespace rqo150v
 					// loop body is skipped.
 					if (earningsbehavior.ToUpper().Equals("DELETE"))
 					{
-						rq.RemoveEarning(ieid);
-						ids.RemoveAt(ieid);
+						employee.RemoveEarning(earningIndex);
+						ids.RemoveAt(earningIndex);
 						continue;
 					}
 				}
@@ -527,38 +527,38 @@ namespace rqo150v
 							"Either the earningswagename or the earningswageid " +
 							"must be provided.");
 					}
-					rq.AppendEarning();
+					employee.AppendEarning();
 				}
 
 				// Rate, percent, wage id and wage name are each set only when given. In update
 				// mode an omitted value leaves the existing one untouched.
 				if (IsGiven(earningsrate))
 				{
-					rq.SetEarningRate(ieid, earningsrate);
+					employee.SetEarningRate(earningIndex, earningsrate);
 				}
 
 				if (IsGiven(earningsratepercent))
 				{
-					rq.SetEarningRatePercent(ieid, earningsratepercent);
+					employee.SetEarningRatePercent(earningIndex, earningsratepercent);
 				}
 
 				if (!InputHelper.IsEmpty(earningswageid))
 				{
-					rq.SetEarningWageId(ieid, earningswageid);
+					employee.SetEarningWageId(earningIndex, earningswageid);
 				}
 
 				if (!InputHelper.IsEmpty(earningswagename))
 				{
-					rq.SetEarningWageName(ieid, earningswagename);
+					employee.SetEarningWageName(earningIndex, earningswagename);
 				}
 			}
 
 			// If update entries were given and every earnings entry ends up deleted, the request
 			// carries an explicit clear flag. An empty earnings list alone would not express
 			// "remove all".
-			if (Mode() == BuilderMode.Update && iCnt > 0 && rq.GetEarningCount() == 0)
+			if (Mode() == BuilderMode.Update && earningCount > 0 && employee.GetEarningCount() == 0)
 			{
-				rq.Option("ClearEarningsFlag=True");
+				employee.Option("ClearEarningsFlag=True");
 			}
 		}
 
@@ -567,107 +567,107 @@ namespace rqo150v
 		/// Copies the employee columns of the input row into the request. Optional text fields are
 		/// sent only when p() accepts them. The earnings entries are handled last by f().
 		/// </summary>
-		protected internal void SetFields(IScriptContext dt, QBEmployeeComponent rq)
+		protected internal void SetFields(IScriptContext request, QBEmployeeComponent employee)
 		{
 			// The name is checked with InputHelper.IsEmpty rather than p(), unlike most fields that follow.
-			if (!InputHelper.IsEmpty(dt.GetInput("name")))
+			if (!InputHelper.IsEmpty(request.GetInput("name")))
 			{
-				rq.SetName(dt.GetInput("name"));
+				employee.SetName(request.GetInput("name"));
 			}
 
-			if (IsGiven(dt.GetInput("accountnumber")))
+			if (IsGiven(request.GetInput("accountnumber")))
 			{
-				rq.SetAccountNumber(dt.GetInput("accountnumber"));
+				employee.SetAccountNumber(request.GetInput("accountnumber"));
 			}
 
 			// The address-like block for the empty prefix is built by the shared helper R, from
 			// the request's current value for that block.
-			rq.SetAddress(MergeAddress(dt, "", rq.GetAddress()));
+			employee.SetAddress(MergeAddress(request, "", employee.GetAddress()));
 
-			if (IsGiven(dt.GetInput("alternatephone")))
+			if (IsGiven(request.GetInput("alternatephone")))
 			{
-				rq.SetAlternatePhone(dt.GetInput("alternatephone"));
+				employee.SetAlternatePhone(request.GetInput("alternatephone"));
 			}
 
-			if (IsGiven(dt.GetInput("email")))
+			if (IsGiven(request.GetInput("email")))
 			{
-				rq.SetEmail(dt.GetInput("email"));
+				employee.SetEmail(request.GetInput("email"));
 			}
 
 			// These fields are set through generic "Name=Value" properties rather than dedicated
 			// setters. The names must match the ones read back in Q, such as "Salutation" and
 			// "FirstName".
-			if (IsGiven(dt.GetInput("salutation")))
+			if (IsGiven(request.GetInput("salutation")))
 			{
-				rq.Option("Salutation=" + dt.GetInput("salutation"));
+				employee.Option("Salutation=" + request.GetInput("salutation"));
 			}
 
-			if (IsGiven(dt.GetInput("firstname")))
+			if (IsGiven(request.GetInput("firstname")))
 			{
-				rq.Option("FirstName=" + dt.GetInput("firstname"));
+				employee.Option("FirstName=" + request.GetInput("firstname"));
 			}
 
-			if (IsGiven(dt.GetInput("middleinitial")))
+			if (IsGiven(request.GetInput("middleinitial")))
 			{
-				rq.Option("MiddleInitial=" + dt.GetInput("middleinitial"));
+				employee.Option("MiddleInitial=" + request.GetInput("middleinitial"));
 			}
 
-			if (IsGiven(dt.GetInput("lastname")))
+			if (IsGiven(request.GetInput("lastname")))
 			{
-				rq.Option("LastName=" + dt.GetInput("lastname"));
+				employee.Option("LastName=" + request.GetInput("lastname"));
 			}
 
-			if (IsGiven(dt.GetInput("jobtitle")))
+			if (IsGiven(request.GetInput("jobtitle")))
 			{
-				rq.Option("JobTitle=" + dt.GetInput("jobtitle"));
+				employee.Option("JobTitle=" + request.GetInput("jobtitle"));
 			}
 
 			// Matching ignores case, since the value is lowercased first, and accepts both the
 			// plain name and the "et"-prefixed name. For example, "Regular" and "etRegular" both
 			// map to 1. Any other text rejects the request.
-			if (!InputHelper.IsEmpty(dt.GetInput("employeetype")))
+			if (!InputHelper.IsEmpty(request.GetInput("employeetype")))
 			{
-				string smyValue = dt.GetInput("employeetype").ToLower();
+				string choice = request.GetInput("employeetype").ToLower();
 
-				if (smyValue.Equals("unspecified"))
+				if (choice.Equals("unspecified"))
 				{
-					rq.SetEmployeeType(0);
+					employee.SetEmployeeType(0);
 				}
-				else if (smyValue.Equals("regular"))
+				else if (choice.Equals("regular"))
 				{
-					rq.SetEmployeeType(1);
+					employee.SetEmployeeType(1);
 				}
-				else if (smyValue.Equals("officer"))
+				else if (choice.Equals("officer"))
 				{
-					rq.SetEmployeeType(2);
+					employee.SetEmployeeType(2);
 				}
-				else if (smyValue.Equals("statutory"))
+				else if (choice.Equals("statutory"))
 				{
-					rq.SetEmployeeType(3);
+					employee.SetEmployeeType(3);
 				}
-				else if (smyValue.Equals("owner"))
+				else if (choice.Equals("owner"))
 				{
-					rq.SetEmployeeType(4);
+					employee.SetEmployeeType(4);
 				}
-				else if (smyValue.Equals("etunspecified"))
+				else if (choice.Equals("etunspecified"))
 				{
-					rq.SetEmployeeType(0);
+					employee.SetEmployeeType(0);
 				}
-				else if (smyValue.Equals("etregular"))
+				else if (choice.Equals("etregular"))
 				{
-					rq.SetEmployeeType(1);
+					employee.SetEmployeeType(1);
 				}
-				else if (smyValue.Equals("etofficer"))
+				else if (choice.Equals("etofficer"))
 				{
-					rq.SetEmployeeType(2);
+					employee.SetEmployeeType(2);
 				}
-				else if (smyValue.Equals("etstatutory"))
+				else if (choice.Equals("etstatutory"))
 				{
-					rq.SetEmployeeType(3);
+					employee.SetEmployeeType(3);
 				}
-				else if (smyValue.Equals("etowner"))
+				else if (choice.Equals("etowner"))
 				{
-					rq.SetEmployeeType(4);
+					employee.SetEmployeeType(4);
 				}
 				else
 				{
@@ -679,33 +679,33 @@ namespace rqo150v
 
 			// Same scheme as the employee type: plain or "g"-prefixed names, any case, mapped to 0
 			// to 2. Anything else is an error.
-			if (!InputHelper.IsEmpty(dt.GetInput("gender")))
+			if (!InputHelper.IsEmpty(request.GetInput("gender")))
 			{
-				string smyValue = dt.GetInput("gender").ToLower();
+				string choice = request.GetInput("gender").ToLower();
 
-				if (smyValue.Equals("unspecified"))
+				if (choice.Equals("unspecified"))
 				{
-					rq.SetGender(0);
+					employee.SetGender(0);
 				}
-				else if (smyValue.Equals("male"))
+				else if (choice.Equals("male"))
 				{
-					rq.SetGender(1);
+					employee.SetGender(1);
 				}
-				else if (smyValue.Equals("female"))
+				else if (choice.Equals("female"))
 				{
-					rq.SetGender(2);
+					employee.SetGender(2);
 				}
-				else if (smyValue.Equals("gunspecified"))
+				else if (choice.Equals("gunspecified"))
 				{
-					rq.SetGender(0);
+					employee.SetGender(0);
 				}
-				else if (smyValue.Equals("gmale"))
+				else if (choice.Equals("gmale"))
 				{
-					rq.SetGender(1);
+					employee.SetGender(1);
 				}
-				else if (smyValue.Equals("gfemale"))
+				else if (choice.Equals("gfemale"))
 				{
-					rq.SetGender(2);
+					employee.SetGender(2);
 				}
 				else
 				{
@@ -716,85 +716,85 @@ namespace rqo150v
 
 			// Dates go through n() before being set. Birth date also goes through n(), although it
 			// is sent as a generic property.
-			if (IsGiven(dt.GetInput("hireddate")))
+			if (IsGiven(request.GetInput("hireddate")))
 			{
-				rq.SetHiredDate(FormatDate(dt.GetInput("hireddate")));
+				employee.SetHiredDate(FormatDate(request.GetInput("hireddate")));
 			}
 
 			// isactive is converted to a boolean by TextConverter.IsTrue whenever it is non-empty, even where p()
 			// would skip it.
-			if (!InputHelper.IsEmpty(dt.GetInput("isactive")))
+			if (!InputHelper.IsEmpty(request.GetInput("isactive")))
 			{
-				rq.SetIsActive(TextConverter.IsTrue(dt.GetInput("isactive")));
+				employee.SetIsActive(TextConverter.IsTrue(request.GetInput("isactive")));
 			}
 
-			if (IsGiven(dt.GetInput("notes")))
+			if (IsGiven(request.GetInput("notes")))
 			{
-				rq.SetNotes(dt.GetInput("notes"));
+				employee.SetNotes(request.GetInput("notes"));
 			}
 
 			// Plain or "pp"-prefixed period names, any case, map to 1 to 7. For example,
 			// "biweekly" and "ppBiweekly" both map to 3. The read side maps 0 back to "NotSet",
 			// which is not accepted here.
-			if (!InputHelper.IsEmpty(dt.GetInput("payperiod")))
+			if (!InputHelper.IsEmpty(request.GetInput("payperiod")))
 			{
-				string smyValue = dt.GetInput("payperiod").ToLower();
+				string choice = request.GetInput("payperiod").ToLower();
 
-				if (smyValue.Equals("daily"))
+				if (choice.Equals("daily"))
 				{
-					rq.SetPayPeriod(1);
+					employee.SetPayPeriod(1);
 				}
-				else if (smyValue.Equals("weekly"))
+				else if (choice.Equals("weekly"))
 				{
-					rq.SetPayPeriod(2);
+					employee.SetPayPeriod(2);
 				}
-				else if (smyValue.Equals("biweekly"))
+				else if (choice.Equals("biweekly"))
 				{
-					rq.SetPayPeriod(3);
+					employee.SetPayPeriod(3);
 				}
-				else if (smyValue.Equals("semimonthly"))
+				else if (choice.Equals("semimonthly"))
 				{
-					rq.SetPayPeriod(4);
+					employee.SetPayPeriod(4);
 				}
-				else if (smyValue.Equals("monthly"))
+				else if (choice.Equals("monthly"))
 				{
-					rq.SetPayPeriod(5);
+					employee.SetPayPeriod(5);
 				}
-				else if (smyValue.Equals("quarterly"))
+				else if (choice.Equals("quarterly"))
 				{
-					rq.SetPayPeriod(6);
+					employee.SetPayPeriod(6);
 				}
-				else if (smyValue.Equals("yearly"))
+				else if (choice.Equals("yearly"))
 				{
-					rq.SetPayPeriod(7);
+					employee.SetPayPeriod(7);
 				}
-				else if (smyValue.Equals("ppdaily"))
+				else if (choice.Equals("ppdaily"))
 				{
-					rq.SetPayPeriod(1);
+					employee.SetPayPeriod(1);
 				}
-				else if (smyValue.Equals("ppweekly"))
+				else if (choice.Equals("ppweekly"))
 				{
-					rq.SetPayPeriod(2);
+					employee.SetPayPeriod(2);
 				}
-				else if (smyValue.Equals("ppbiweekly"))
+				else if (choice.Equals("ppbiweekly"))
 				{
-					rq.SetPayPeriod(3);
+					employee.SetPayPeriod(3);
 				}
-				else if (smyValue.Equals("ppsemimonthly"))
+				else if (choice.Equals("ppsemimonthly"))
 				{
-					rq.SetPayPeriod(4);
+					employee.SetPayPeriod(4);
 				}
-				else if (smyValue.Equals("ppmonthly"))
+				else if (choice.Equals("ppmonthly"))
 				{
-					rq.SetPayPeriod(5);
+					employee.SetPayPeriod(5);
 				}
-				else if (smyValue.Equals("ppquarterly"))
+				else if (choice.Equals("ppquarterly"))
 				{
-					rq.SetPayPeriod(6);
+					employee.SetPayPeriod(6);
 				}
-				else if (smyValue.Equals("ppyearly"))
+				else if (choice.Equals("ppyearly"))
 				{
-					rq.SetPayPeriod(7);
+					employee.SetPayPeriod(7);
 				}
 				else
 				{
@@ -804,83 +804,83 @@ namespace rqo150v
 				}
 			}
 
-			if (IsGiven(dt.GetInput("payrollclassid")))
+			if (IsGiven(request.GetInput("payrollclassid")))
 			{
-				rq.SetPayrollClassId(dt.GetInput("payrollclassid"));
+				employee.SetPayrollClassId(request.GetInput("payrollclassid"));
 			}
 
-			if (IsGiven(dt.GetInput("payrollclassname")))
+			if (IsGiven(request.GetInput("payrollclassname")))
 			{
-				rq.SetPayrollClassName(dt.GetInput("payrollclassname"));
+				employee.SetPayrollClassName(request.GetInput("payrollclassname"));
 			}
 
-			if (IsGiven(dt.GetInput("phone")))
+			if (IsGiven(request.GetInput("phone")))
 			{
-				rq.SetPhone(dt.GetInput("phone"));
+				employee.SetPhone(request.GetInput("phone"));
 			}
 
-			if (IsGiven(dt.GetInput("releaseddate")))
+			if (IsGiven(request.GetInput("releaseddate")))
 			{
-				rq.SetReleasedDate(FormatDate(dt.GetInput("releaseddate")));
+				employee.SetReleasedDate(FormatDate(request.GetInput("releaseddate")));
 			}
 
-			if (IsGiven(dt.GetInput("ssn")))
+			if (IsGiven(request.GetInput("ssn")))
 			{
-				rq.SetSSN(dt.GetInput("ssn"));
+				employee.SetSSN(request.GetInput("ssn"));
 			}
 
-			if (IsGiven(dt.GetInput("printas")))
+			if (IsGiven(request.GetInput("printas")))
 			{
-				rq.Option("PrintAs=" + dt.GetInput("printas"));
+				employee.Option("PrintAs=" + request.GetInput("printas"));
 			}
 
-			if (IsGiven(dt.GetInput("mobilephone")))
+			if (IsGiven(request.GetInput("mobilephone")))
 			{
-				rq.Option("Mobile=" + dt.GetInput("mobilephone"));
+				employee.Option("Mobile=" + request.GetInput("mobilephone"));
 			}
 
-			if (IsGiven(dt.GetInput("pager")))
+			if (IsGiven(request.GetInput("pager")))
 			{
-				rq.Option("Pager=" + dt.GetInput("pager"));
+				employee.Option("Pager=" + request.GetInput("pager"));
 			}
 
-			if (IsGiven(dt.GetInput("pagerpin")))
+			if (IsGiven(request.GetInput("pagerpin")))
 			{
-				rq.Option("PagerPIN=" + dt.GetInput("pagerpin"));
+				employee.Option("PagerPIN=" + request.GetInput("pagerpin"));
 			}
 
-			if (IsGiven(dt.GetInput("fax")))
+			if (IsGiven(request.GetInput("fax")))
 			{
-				rq.Option("Fax=" + dt.GetInput("fax"));
+				employee.Option("Fax=" + request.GetInput("fax"));
 			}
 
-			if (IsGiven(dt.GetInput("birthdate")))
+			if (IsGiven(request.GetInput("birthdate")))
 			{
-				rq.Option("BirthDate=" + FormatDate(dt.GetInput("birthdate")));
+				employee.Option("BirthDate=" + FormatDate(request.GetInput("birthdate")));
 			}
 
 
 			// Plain or "td"-prefixed names, any case, map to 1 or 2. Unknown text rejects the
 			// request.
-			if (!InputHelper.IsEmpty(dt.GetInput("timedataforpaychecks")))
+			if (!InputHelper.IsEmpty(request.GetInput("timedataforpaychecks")))
 			{
-				string smyValue = dt.GetInput("timedataforpaychecks").ToLower();
+				string choice = request.GetInput("timedataforpaychecks").ToLower();
 
-				if (smyValue.Equals("usetimedata"))
+				if (choice.Equals("usetimedata"))
 				{
-					rq.SetUseTimeDataToCreatePaychecks(1);
+					employee.SetUseTimeDataToCreatePaychecks(1);
 				}
-				else if (smyValue.Equals("donotusetimedata"))
+				else if (choice.Equals("donotusetimedata"))
 				{
-					rq.SetUseTimeDataToCreatePaychecks(2);
+					employee.SetUseTimeDataToCreatePaychecks(2);
 				}
-				else if (smyValue.Equals("tdusetimedata"))
+				else if (choice.Equals("tdusetimedata"))
 				{
-					rq.SetUseTimeDataToCreatePaychecks(1);
+					employee.SetUseTimeDataToCreatePaychecks(1);
 				}
-				else if (smyValue.Equals("tddonotusetimedata"))
+				else if (choice.Equals("tddonotusetimedata"))
 				{
-					rq.SetUseTimeDataToCreatePaychecks(2);
+					employee.SetUseTimeDataToCreatePaychecks(2);
 				}
 				else
 				{
@@ -892,129 +892,129 @@ namespace rqo150v
 			// The sick time block is filled only if at least one of these six fields is present.
 			// The yearly reset flag is read inside the block, so a reset value given on its own is
 			// not sent.
-			if (IsGiven(dt.GetInput("sicktimeaccrualperiod")) ||
-				IsGiven(dt.GetInput("sicktimeaccrualstartdate")) ||
-				IsGiven(dt.GetInput("sicktimeaccrued")) ||
-				IsGiven(dt.GetInput("sicktimemaximum")) ||
-				IsGiven(dt.GetInput("sicktimeavailable")) ||
-				IsGiven(dt.GetInput("sicktimeused"))
+			if (IsGiven(request.GetInput("sicktimeaccrualperiod")) ||
+				IsGiven(request.GetInput("sicktimeaccrualstartdate")) ||
+				IsGiven(request.GetInput("sicktimeaccrued")) ||
+				IsGiven(request.GetInput("sicktimemaximum")) ||
+				IsGiven(request.GetInput("sicktimeavailable")) ||
+				IsGiven(request.GetInput("sicktimeused"))
 				)
 			{
-				string smyValue = dt.GetInput("sicktimeaccrualperiod");
+				string choice = request.GetInput("sicktimeaccrualperiod");
 
-				if (!InputHelper.IsEmpty(smyValue))
+				if (!InputHelper.IsEmpty(choice))
 				{
 					// The accrual period comparison is exact and case-sensitive, unlike the enums
 					// above. A value other than these three sets nothing and raises no error.
-					if (smyValue.Equals("BeginningOfYear"))
+					if (choice.Equals("BeginningOfYear"))
 					{
-						rq.SetSickAccrualPeriod(1);
+						employee.SetSickAccrualPeriod(1);
 					}
-					else if (smyValue.Equals("EveryHourOnPaycheck"))
+					else if (choice.Equals("EveryHourOnPaycheck"))
 					{
-						rq.SetSickAccrualPeriod(2);
+						employee.SetSickAccrualPeriod(2);
 					}
-					else if (smyValue.Equals("EveryPaycheck"))
+					else if (choice.Equals("EveryPaycheck"))
 					{
-						rq.SetSickAccrualPeriod(3);
+						employee.SetSickAccrualPeriod(3);
 					}
 				}
 
-				if (IsGiven(dt.GetInput("sicktimeaccrualstartdate")))
+				if (IsGiven(request.GetInput("sicktimeaccrualstartdate")))
 				{
-					rq.SetSickAccrualStartDate(FormatDate(dt.GetInput("sicktimeaccrualstartdate")));
+					employee.SetSickAccrualStartDate(FormatDate(request.GetInput("sicktimeaccrualstartdate")));
 				}
-				if (IsGiven(dt.GetInput("sicktimeaccrued")))
+				if (IsGiven(request.GetInput("sicktimeaccrued")))
 				{
-					rq.SetSickHoursAccrued(dt.GetInput("sicktimeaccrued"));
-				}
-
-				if (IsGiven(dt.GetInput("sicktimemaximum")))
-				{
-					rq.SetSickMaximumHours(dt.GetInput("sicktimemaximum"));
+					employee.SetSickHoursAccrued(request.GetInput("sicktimeaccrued"));
 				}
 
-				if (IsGiven(dt.GetInput("sicktimeavailable")))
+				if (IsGiven(request.GetInput("sicktimemaximum")))
 				{
-					rq.SetSickHoursAvailable(dt.GetInput("sicktimeavailable"));
+					employee.SetSickMaximumHours(request.GetInput("sicktimemaximum"));
 				}
 
-				if (IsGiven(dt.GetInput("sicktimeused")))
+				if (IsGiven(request.GetInput("sicktimeavailable")))
 				{
-					rq.SetSickHoursUsed(dt.GetInput("sicktimeused"));
+					employee.SetSickHoursAvailable(request.GetInput("sicktimeavailable"));
 				}
 
-				string sickflag = dt.GetInput("sicktimeyearlyreset");
+				if (IsGiven(request.GetInput("sicktimeused")))
+				{
+					employee.SetSickHoursUsed(request.GetInput("sicktimeused"));
+				}
+
+				string sickflag = request.GetInput("sicktimeyearlyreset");
 				if (!InputHelper.IsEmpty(sickflag))
 				{
-					rq.SetSickIsResettingHoursEachNewYear(TextConverter.IsTrue(sickflag));
+					employee.SetSickIsResettingHoursEachNewYear(TextConverter.IsTrue(sickflag));
 				}
 
 			}
 
 			// Same rule as the sick time block: the vacation yearly reset flag is sent only
 			// alongside one of these six fields.
-			if (IsGiven(dt.GetInput("vacationtimeaccrualperiod")) ||
-				IsGiven(dt.GetInput("vacationtimeaccrualstartdate")) ||
-				IsGiven(dt.GetInput("vacationtimeaccrued")) ||
-				IsGiven(dt.GetInput("vacationtimemaximum")) ||
-				IsGiven(dt.GetInput("vacationtimeavailable")) ||
-				IsGiven(dt.GetInput("vacationtimeused"))
+			if (IsGiven(request.GetInput("vacationtimeaccrualperiod")) ||
+				IsGiven(request.GetInput("vacationtimeaccrualstartdate")) ||
+				IsGiven(request.GetInput("vacationtimeaccrued")) ||
+				IsGiven(request.GetInput("vacationtimemaximum")) ||
+				IsGiven(request.GetInput("vacationtimeavailable")) ||
+				IsGiven(request.GetInput("vacationtimeused"))
 				)
 			{
-				string smyValue = dt.GetInput("vacationtimeaccrualperiod");
+				string choice = request.GetInput("vacationtimeaccrualperiod");
 
-				if (!InputHelper.IsEmpty(smyValue))
+				if (!InputHelper.IsEmpty(choice))
 				{
 					// Exact, case-sensitive match. Other values are silently ignored.
-					if (smyValue.Equals("BeginningOfYear"))
+					if (choice.Equals("BeginningOfYear"))
 					{
-						rq.SetVacationAccrualPeriod(1);
+						employee.SetVacationAccrualPeriod(1);
 					}
-					else if (smyValue.Equals("EveryHourOnPaycheck"))
+					else if (choice.Equals("EveryHourOnPaycheck"))
 					{
-						rq.SetVacationAccrualPeriod(2);
+						employee.SetVacationAccrualPeriod(2);
 					}
-					else if (smyValue.Equals("EveryPaycheck"))
+					else if (choice.Equals("EveryPaycheck"))
 					{
-						rq.SetVacationAccrualPeriod(3);
+						employee.SetVacationAccrualPeriod(3);
 					}
 				}
 
-				if (IsGiven(dt.GetInput("vacationtimeaccrualstartdate")))
+				if (IsGiven(request.GetInput("vacationtimeaccrualstartdate")))
 				{
-					rq.SetVacationAccrualStartDate(FormatDate(dt.GetInput("vacationtimeaccrualstartdate")));
+					employee.SetVacationAccrualStartDate(FormatDate(request.GetInput("vacationtimeaccrualstartdate")));
 				}
 
-				if (IsGiven(dt.GetInput("vacationtimeaccrued")))
+				if (IsGiven(request.GetInput("vacationtimeaccrued")))
 				{
-					rq.SetVacationHoursAccrued(dt.GetInput("vacationtimeaccrued"));
+					employee.SetVacationHoursAccrued(request.GetInput("vacationtimeaccrued"));
 				}
 
-				if (IsGiven(dt.GetInput("vacationtimemaximum")))
+				if (IsGiven(request.GetInput("vacationtimemaximum")))
 				{
-					rq.SetVacationMaximumHours(dt.GetInput("vacationtimemaximum"));
+					employee.SetVacationMaximumHours(request.GetInput("vacationtimemaximum"));
 				}
 
-				if (IsGiven(dt.GetInput("vacationtimeavailable")))
+				if (IsGiven(request.GetInput("vacationtimeavailable")))
 				{
-					rq.SetVacationHoursAvailable(dt.GetInput("vacationtimeavailable"));
+					employee.SetVacationHoursAvailable(request.GetInput("vacationtimeavailable"));
 				}
 
-				if (IsGiven(dt.GetInput("vacationtimeused")))
+				if (IsGiven(request.GetInput("vacationtimeused")))
 				{
-					rq.@or(dt.GetInput("vacationtimeused"));
+					employee.@or(request.GetInput("vacationtimeused"));
 				}
 
-				string vacationflag = dt.GetInput("vacationtimeyearlyreset");
+				string vacationflag = request.GetInput("vacationtimeyearlyreset");
 				if (!InputHelper.IsEmpty(vacationflag))
 				{
-					rq.SetVacationIsResettingHoursEachNewYear(TextConverter.IsTrue(vacationflag));
+					employee.SetVacationIsResettingHoursEachNewYear(TextConverter.IsTrue(vacationflag));
 				}
 			}
 
 			// Earnings run last, after all employee fields are on the request.
-			SetEarnings(dt, rq);
+			SetEarnings(request, employee);
 		}
 
 
@@ -1022,56 +1022,56 @@ namespace rqo150v
 		/// Adds custom fields given as parallel customfield_name and customfield_value lists. A
 		/// missing value is sent as an empty string, and an entry with an empty name is skipped.
 		/// </summary>
-		protected internal void SetCustomFields(IScriptContext dt, QBEmployeeComponent rq)
+		protected internal void SetCustomFields(IScriptContext request, QBEmployeeComponent employee)
 		{
 			// Handle custom fields.
-			int customCount = dt.GetInputCount("customfield_name");
-			bool useroptions = false;
+			int customCount = request.GetInputCount("customfield_name");
+			bool customFieldSet = false;
 
 			if (customCount > 0)
 			{
 				// rq.oZ is called with the request's id before any custom field is written, and
 				// again afterwards only if at least one field was actually added.
-				rq.Read(rq.GetId());
+				employee.Read(employee.GetId());
 			}
 
-			for (int ii = 0; ii < customCount; ii++)
+			for (int i = 0; i < customCount; i++)
 			{
-				string cfName = dt.GetInputAt("customfield_name", ii);
+				string cfName = request.GetInputAt("customfield_name", i);
 				if (!InputHelper.IsEmpty(cfName))
 				{
-					string cfValue = dt.GetInputAt("customfield_value", ii);
+					string cfValue = request.GetInputAt("customfield_value", i);
 					cfValue = (cfValue == null ? "" : cfValue);
-					rq.SetCustomField(cfName, cfValue);
-					useroptions = true;
+					employee.SetCustomField(cfName, cfValue);
+					customFieldSet = true;
 				}
 			}
 
-			if (useroptions)
+			if (customFieldSet)
 			{
-				rq.Read(rq.GetId());
+				employee.Read(employee.GetId());
 			}
 		}
 
 
 		// Process the response retrieved by the provider
 		// into rows that the driver can build a recordset with.
-		protected internal void ReturnResult(IScriptContext dt, QBEmployeeComponent rq)
+		protected internal void ReturnResult(IScriptContext request, QBEmployeeComponent employee)
 		{
-			LogResponse(dt, rq);
+			LogResponse(request, employee);
 
-			string outputItem = dt.GetInput("outputitem");
+			string outputItem = request.GetInput("outputitem");
 			if (InputHelper.IsEmpty(outputItem) || !outputItem.Equals("earnings"))
 			{
 				// Employee columns first, then the earnings columns without emitting rows. EmitRow()
 				// then emits the single combined row.
-				WriteEmployee(dt, rq);
-				WriteEarnings(dt, rq, false);
-				dt.EmitRow();
+				WriteEmployee(request, employee);
+				WriteEarnings(request, employee, false);
+				request.EmitRow();
 			}
 			else
 			{
-				WriteEarnings(dt, rq, true);
+				WriteEarnings(request, employee, true);
 			}
 		}
 
@@ -1081,205 +1081,205 @@ namespace rqo150v
 		/// to the same names that m() accepts, without their prefixes. A code outside the listed
 		/// cases leaves that column unset.
 		/// </summary>
-		private void WriteEmployee(IScriptContext tr, QBEmployeeComponent rs)
+		private void WriteEmployee(IScriptContext request, QBEmployeeComponent employee)
 		{
-			tr.SetOutput("accountnumber", rs.GetAccountNumber());
+			request.SetOutput("accountnumber", employee.GetAccountNumber());
 
-			if (!InputHelper.IsEmpty(rs.GetName()))
+			if (!InputHelper.IsEmpty(employee.GetName()))
 			{
-				tr.SetOutput("name", rs.GetName());
+				request.SetOutput("name", employee.GetName());
 			}
 
-			tr.SetOutput("salutation", rs.Option("Salutation"));
-			tr.SetOutput("firstname", rs.Option("FirstName"));
-			tr.SetOutput("middleinitial", rs.Option("MiddleInitial"));
-			tr.SetOutput("lastname", rs.Option("LastName"));
-			tr.SetOutput("jobtitle", rs.Option("JobTitle"));
+			request.SetOutput("salutation", employee.Option("Salutation"));
+			request.SetOutput("firstname", employee.Option("FirstName"));
+			request.SetOutput("middleinitial", employee.Option("MiddleInitial"));
+			request.SetOutput("lastname", employee.Option("LastName"));
+			request.SetOutput("jobtitle", employee.Option("JobTitle"));
 			// Fills the address-like block for the empty prefix, the counterpart of R() in m().
-			WriteAddress(tr, "", rs.GetAddress());
-			tr.SetOutput("alternatephone", rs.GetAlternatePhone());
-			tr.SetOutput("email", rs.GetEmail());
+			WriteAddress(request, "", employee.GetAddress());
+			request.SetOutput("alternatephone", employee.GetAlternatePhone());
+			request.SetOutput("email", employee.GetEmail());
 
-			switch (rs.GetEmployeeType())
+			switch (employee.GetEmployeeType())
 			{
 				case 0:
-					tr.SetOutput("employeetype", "Unspecified");
+					request.SetOutput("employeetype", "Unspecified");
 					break;
 				case 1:
-					tr.SetOutput("employeetype", "Regular");
+					request.SetOutput("employeetype", "Regular");
 					break;
 				case 2:
-					tr.SetOutput("employeetype", "Officer");
+					request.SetOutput("employeetype", "Officer");
 					break;
 				case 3:
-					tr.SetOutput("employeetype", "Statutory");
+					request.SetOutput("employeetype", "Statutory");
 					break;
 				case 4:
-					tr.SetOutput("employeetype", "Owner");
+					request.SetOutput("employeetype", "Owner");
 					break;
 			}
 
-			switch (rs.GetGender())
+			switch (employee.GetGender())
 			{
 				case 0:
-					tr.SetOutput("gender", "Unspecified");
+					request.SetOutput("gender", "Unspecified");
 					break;
 				case 1:
-					tr.SetOutput("gender", "Male");
+					request.SetOutput("gender", "Male");
 					break;
 				case 2:
-					tr.SetOutput("gender", "Female");
+					request.SetOutput("gender", "Female");
 					break;
 			}
 
-			if (!InputHelper.IsEmpty(rs.GetHiredDate()))
+			if (!InputHelper.IsEmpty(employee.GetHiredDate()))
 			{
-				tr.SetOutput("hireddate", rs.GetHiredDate());
+				request.SetOutput("hireddate", employee.GetHiredDate());
 			}
 
-			tr.SetOutput("isactive", rs.GetIsActive().ToString());
-			tr.SetOutput("notes", rs.GetNotes());
+			request.SetOutput("isactive", employee.GetIsActive().ToString());
+			request.SetOutput("notes", employee.GetNotes());
 
-			switch (rs.GetPayPeriod())
+			switch (employee.GetPayPeriod())
 			{
 				case 0:
-					tr.SetOutput("payperiod", "NotSet");
+					request.SetOutput("payperiod", "NotSet");
 					break;
 				case 1:
-					tr.SetOutput("payperiod", "Daily");
+					request.SetOutput("payperiod", "Daily");
 					break;
 				case 2:
-					tr.SetOutput("payperiod", "Weekly");
+					request.SetOutput("payperiod", "Weekly");
 					break;
 				case 3:
-					tr.SetOutput("payperiod", "Biweekly");
+					request.SetOutput("payperiod", "Biweekly");
 					break;
 				case 4:
-					tr.SetOutput("payperiod", "Semimonthly");
+					request.SetOutput("payperiod", "Semimonthly");
 					break;
 				case 5:
-					tr.SetOutput("payperiod", "Monthly");
+					request.SetOutput("payperiod", "Monthly");
 					break;
 				case 6:
-					tr.SetOutput("payperiod", "Quarterly");
+					request.SetOutput("payperiod", "Quarterly");
 					break;
 				case 7:
-					tr.SetOutput("payperiod", "Yearly");
+					request.SetOutput("payperiod", "Yearly");
 					break;
 			}
 
-			tr.SetOutput("payrollclassid", rs.GetPayrollClassId());
-			tr.SetOutput("payrollclassname", rs.GetPayrollClassName());
-			tr.SetOutput("phone", rs.GetPhone());
-			tr.SetOutput("ssn", rs.GetSSN());
-			tr.SetOutput("id", rs.GetId());
+			request.SetOutput("payrollclassid", employee.GetPayrollClassId());
+			request.SetOutput("payrollclassname", employee.GetPayrollClassName());
+			request.SetOutput("phone", employee.GetPhone());
+			request.SetOutput("ssn", employee.GetSSN());
+			request.SetOutput("id", employee.GetId());
 
-			if (!InputHelper.IsEmpty(rs.GetReleasedDate()))
+			if (!InputHelper.IsEmpty(employee.GetReleasedDate()))
 			{
-				tr.SetOutput("releaseddate", rs.GetReleasedDate());
+				request.SetOutput("releaseddate", employee.GetReleasedDate());
 			}
 
-			tr.SetOutput("printas", rs.Option("PrintAs"));
-			tr.SetOutput("mobilephone", rs.Option("Mobile"));
-			tr.SetOutput("pager", rs.Option("Pager"));
-			tr.SetOutput("pagerpin", rs.Option("PagerPIN"));
-			tr.SetOutput("fax", rs.Option("Fax"));
+			request.SetOutput("printas", employee.Option("PrintAs"));
+			request.SetOutput("mobilephone", employee.Option("Mobile"));
+			request.SetOutput("pager", employee.Option("Pager"));
+			request.SetOutput("pagerpin", employee.Option("PagerPIN"));
+			request.SetOutput("fax", employee.Option("Fax"));
 
-			if (!InputHelper.IsEmpty(rs.Option("BirthDate")))
+			if (!InputHelper.IsEmpty(employee.Option("BirthDate")))
 			{
-				tr.SetOutput("birthdate", rs.Option("BirthDate"));
+				request.SetOutput("birthdate", employee.Option("BirthDate"));
 			}
 
-			switch (rs.GetUseTimeDataToCreatePaychecks())
+			switch (employee.GetUseTimeDataToCreatePaychecks())
 			{
 				case 0:
-					tr.SetOutput("timedataforpaychecks", "NotSet");
+					request.SetOutput("timedataforpaychecks", "NotSet");
 					break;
 				case 1:
-					tr.SetOutput("timedataforpaychecks", "UseTimeData");
+					request.SetOutput("timedataforpaychecks", "UseTimeData");
 					break;
 				case 2:
-					tr.SetOutput("timedataforpaychecks", "DoNotUseTimeData");
+					request.SetOutput("timedataforpaychecks", "DoNotUseTimeData");
 					break;
 			}
 
-			if (!InputHelper.IsEmpty(rs.Option("TimeCreated")))
+			if (!InputHelper.IsEmpty(employee.Option("TimeCreated")))
 			{
-				tr.SetOutput("timecreated", rs.Option("TimeCreated"));
+				request.SetOutput("timecreated", employee.Option("TimeCreated"));
 			}
 
-			if (!InputHelper.IsEmpty(rs.Option("TimeModified")))
+			if (!InputHelper.IsEmpty(employee.Option("TimeModified")))
 			{
-				tr.SetOutput("timemodified", rs.Option("TimeModified"));
+				request.SetOutput("timemodified", employee.Option("TimeModified"));
 			}
 
-			tr.SetOutput("editsequence", rs.Option("EditSequence"));
+			request.SetOutput("editsequence", employee.Option("EditSequence"));
 
 			// An accrual period code of 0 becomes an empty string, not "NotSet", so the value can
 			// be written back unchanged without matching a period.
-			if (rs.GetSickAccrualPeriod() == 0)
+			if (employee.GetSickAccrualPeriod() == 0)
 			{
-				tr.SetOutput("sicktimeaccrualperiod", "");
+				request.SetOutput("sicktimeaccrualperiod", "");
 			}
-			else if (rs.GetSickAccrualPeriod() == 1)
+			else if (employee.GetSickAccrualPeriod() == 1)
 			{
-				tr.SetOutput("sicktimeaccrualperiod", "BeginningOfYear");
+				request.SetOutput("sicktimeaccrualperiod", "BeginningOfYear");
 			}
-			else if (rs.GetSickAccrualPeriod() == 2)
+			else if (employee.GetSickAccrualPeriod() == 2)
 			{
-				tr.SetOutput("sicktimeaccrualperiod", "EveryHourOnPaycheck");
+				request.SetOutput("sicktimeaccrualperiod", "EveryHourOnPaycheck");
 			}
-			else if (rs.GetSickAccrualPeriod() == 3)
+			else if (employee.GetSickAccrualPeriod() == 3)
 			{
-				tr.SetOutput("sicktimeaccrualperiod", "EveryPaycheck");
+				request.SetOutput("sicktimeaccrualperiod", "EveryPaycheck");
 			}
 
-			tr.SetOutput("sicktimeaccrued", rs.GetSickHoursAccrued());
-			tr.SetOutput("sicktimeavailable", rs.GetSickHoursAvailable());
-			tr.SetOutput("sicktimeused", rs.GetSickHoursUsed());
-			tr.SetOutput("sicktimemaximum", rs.GetSickMaximumHours());
+			request.SetOutput("sicktimeaccrued", employee.GetSickHoursAccrued());
+			request.SetOutput("sicktimeavailable", employee.GetSickHoursAvailable());
+			request.SetOutput("sicktimeused", employee.GetSickHoursUsed());
+			request.SetOutput("sicktimemaximum", employee.GetSickMaximumHours());
 
-			if (!InputHelper.IsEmpty(rs.GetSickAccrualStartDate()))
+			if (!InputHelper.IsEmpty(employee.GetSickAccrualStartDate()))
 			{
-				tr.SetOutput("sicktimeaccrualstartdate", rs.GetSickAccrualStartDate());
+				request.SetOutput("sicktimeaccrualstartdate", employee.GetSickAccrualStartDate());
 			}
 
 			// The yearly reset flags are always written as lowercase "true"/"false", matching the
 			// values the input columns list.
-			tr.SetOutput("sicktimeyearlyreset", rs.GetSickIsResettingHoursEachNewYear() ? "true" : "false");
+			request.SetOutput("sicktimeyearlyreset", employee.GetSickIsResettingHoursEachNewYear() ? "true" : "false");
 
-			if (rs.GetVacationAccrualPeriod() == 0)
+			if (employee.GetVacationAccrualPeriod() == 0)
 			{
-				tr.SetOutput("vacationtimeaccrualperiod", "");
+				request.SetOutput("vacationtimeaccrualperiod", "");
 			}
-			else if (rs.GetVacationAccrualPeriod() == 1)
+			else if (employee.GetVacationAccrualPeriod() == 1)
 			{
-				tr.SetOutput("vacationtimeaccrualperiod", "BeginningOfYear");
+				request.SetOutput("vacationtimeaccrualperiod", "BeginningOfYear");
 			}
-			else if (rs.GetVacationAccrualPeriod() == 2)
+			else if (employee.GetVacationAccrualPeriod() == 2)
 			{
-				tr.SetOutput("vacationtimeaccrualperiod", "EveryHourOnPaycheck");
+				request.SetOutput("vacationtimeaccrualperiod", "EveryHourOnPaycheck");
 			}
-			else if (rs.GetVacationAccrualPeriod() == 3)
+			else if (employee.GetVacationAccrualPeriod() == 3)
 			{
-				tr.SetOutput("vacationtimeaccrualperiod", "EveryPaycheck");
-			}
-
-			tr.SetOutput("vacationtimeaccrued", rs.GetVacationHoursAccrued());
-			tr.SetOutput("vacationtimeavailable", rs.GetVacationHoursAvailable());
-			tr.SetOutput("vacationtimeused", rs.GetVacationHoursUsed());
-			tr.SetOutput("vacationtimemaximum", rs.GetVacationMaximumHours());
-
-			if (!InputHelper.IsEmpty(rs.GetVacationAccrualStartDate()))
-			{
-				tr.SetOutput("vacationtimeaccrualstartdate", rs.GetVacationAccrualStartDate());
+				request.SetOutput("vacationtimeaccrualperiod", "EveryPaycheck");
 			}
 
-			tr.SetOutput("vacationtimeyearlyreset", rs.GetVacationIsResettingHoursEachNewYear() ? "true" : "false");
+			request.SetOutput("vacationtimeaccrued", employee.GetVacationHoursAccrued());
+			request.SetOutput("vacationtimeavailable", employee.GetVacationHoursAvailable());
+			request.SetOutput("vacationtimeused", employee.GetVacationHoursUsed());
+			request.SetOutput("vacationtimemaximum", employee.GetVacationMaximumHours());
+
+			if (!InputHelper.IsEmpty(employee.GetVacationAccrualStartDate()))
+			{
+				request.SetOutput("vacationtimeaccrualstartdate", employee.GetVacationAccrualStartDate());
+			}
+
+			request.SetOutput("vacationtimeyearlyreset", employee.GetVacationIsResettingHoursEachNewYear() ? "true" : "false");
 
 			// f here is a different overload that takes the raw response text from rs.hY(); its
 			// effect on the row is not shown.
-			WriteCustomFields(tr, rs.GetResponse());
+			WriteCustomFields(request, employee.GetResponse());
 		}
 
 
@@ -1287,33 +1287,33 @@ namespace rqo150v
 		/// Writes the "#" earnings columns for each entry. Each entry's index is its position, and
 		/// this is the value that update requests must pass back as earningsid.
 		/// </summary>
-		private void WriteEarnings(IScriptContext tr, QBEmployeeComponent rs, bool ea)
+		private void WriteEarnings(IScriptContext request, QBEmployeeComponent employee, bool rowPerEarning)
 		{
-			int iCnt = rs.GetEarningCount();
-			for (int ii = 0; ii < iCnt; ii++)
+			int earningCount = employee.GetEarningCount();
+			for (int i = 0; i < earningCount; i++)
 			{
-				tr.SetOutput("earningsid#", ii.ToString());
-				tr.SetOutput("earningsrate#", rs.GetEarningRate(ii));
-				tr.SetOutput("earningsratepercent#", rs.GetEarningRatePercent(ii));
-				tr.SetOutput("earningswageid#", rs.GetEarningWageId(ii));
-				tr.SetOutput("earningswagename#", rs.GetEarningWageName(ii));
+				request.SetOutput("earningsid#", i.ToString());
+				request.SetOutput("earningsrate#", employee.GetEarningRate(i));
+				request.SetOutput("earningsratepercent#", employee.GetEarningRatePercent(i));
+				request.SetOutput("earningswageid#", employee.GetEarningWageId(i));
+				request.SetOutput("earningswagename#", employee.GetEarningWageName(i));
 
 				// In earnings mode each entry becomes its own row: the employee columns are added
 				// after the entry's values, and EmitRow() emits the row before the next entry.
-				if (ea)
+				if (rowPerEarning)
 				{
-					WriteEmployee(tr, rs);
-					tr.EmitRow();
+					WriteEmployee(request, employee);
+					request.EmitRow();
 				}
 			}
 		}
 
 
 		// Log the qbXML sent to QuickBooks.
-		protected internal void LogRequest(IScriptContext dt, QBEmployeeComponent rq)
+		protected internal void LogRequest(IScriptContext request, QBEmployeeComponent employee)
 		{
 			// Open the log file if specified, and log QBXML regardless of verbosity.
-			string logFile = dt.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 			if (!InputHelper.IsEmpty(logFile))
 			{
 				string logdata = "";
@@ -1322,11 +1322,11 @@ namespace rqo150v
 				// mode logs only the class name, without the XML.
 				if (Mode() == BuilderMode.Update)
 				{
-					logdata += "Update request:\r\n" + rq.GetRequestText() + "\r\n";
+					logdata += "Update request:\r\n" + employee.GetRequestText() + "\r\n";
 				}
 				else if (Mode() == BuilderMode.Add)
 				{
-					logdata += "Add request:\r\n" + rq.GetRequestText() + "\r\n";
+					logdata += "Add request:\r\n" + employee.GetRequestText() + "\r\n";
 				}
 				else
 				{
@@ -1341,16 +1341,16 @@ namespace rqo150v
 
 
 		// Log the qbXML received back from QuickBooks.
-		protected internal void LogResponse(IScriptContext dt, QBEmployeeComponent rq)
+		protected internal void LogResponse(IScriptContext request, QBEmployeeComponent employee)
 		{
 			// Open the log file if specified, and log QBXML regardless of verbosity.
-			string logFile = dt.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 			if (!InputHelper.IsEmpty(logFile))
 			{
 				// Logs the raw response text; this runs at the start of a() before any row is
 				// built.
 				FileLog.Open(logFile).Write(2,
-					"\r\nResponse:\r\n" + rq.GetResponse());
+					"\r\nResponse:\r\n" + employee.GetResponse());
 			}
 		}
 

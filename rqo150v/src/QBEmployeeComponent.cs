@@ -46,7 +46,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -105,52 +105,52 @@ namespace rqo150v
 
 		public void SetName(string value)
 		{
-			C("Name=" + value);
+			EntitySetting("Name=" + value);
 		}
 
 		public string GetName()
 		{
-			return C("Name");
+			return EntitySetting("Name");
 		}
 
 		public void SetAccountNumber(string value)
 		{
-			C("AccountNumber=" + value);
+			EntitySetting("AccountNumber=" + value);
 		}
 
 		public string GetAccountNumber()
 		{
-			return C("AccountNumber");
+			return EntitySetting("AccountNumber");
 		}
 
 		public void SetAddress(string value)
 		{
-			C("Address=" + value);
+			EntitySetting("Address=" + value);
 		}
 
 		public string GetAddress()
 		{
-			return C("Address");
+			return EntitySetting("Address");
 		}
 
 		public void SetAlternatePhone(string value)
 		{
-			C("AlternatePhone=" + value);
+			EntitySetting("AlternatePhone=" + value);
 		}
 
 		public string GetAlternatePhone()
 		{
-			return C("AlternatePhone");
+			return EntitySetting("AlternatePhone");
 		}
 
 		public void SetEmail(string value)
 		{
-			C("Email=" + value);
+			EntitySetting("Email=" + value);
 		}
 
 		public string GetEmail()
 		{
-			return C("Email");
+			return EntitySetting("Email");
 		}
 
 		public void SetEmployeeType(int value)
@@ -175,62 +175,62 @@ namespace rqo150v
 
 		public void SetHiredDate(string value)
 		{
-			C("HiredDate=" + value);
+			EntitySetting("HiredDate=" + value);
 		}
 
 		public string GetHiredDate()
 		{
-			return C("HiredDate");
+			return EntitySetting("HiredDate");
 		}
 
 		public void SetReleasedDate(string value)
 		{
-			C("ReleasedDate=" + value);
+			EntitySetting("ReleasedDate=" + value);
 		}
 
 		public string GetReleasedDate()
 		{
-			return C("ReleasedDate");
+			return EntitySetting("ReleasedDate");
 		}
 
 		public void SetIsActive(bool value)
 		{
-			C("IsActive=" + (value ? "true" : "false"));
+			EntitySetting("IsActive=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIsActive()
 		{
-			return C("IsActive") == "true";
+			return EntitySetting("IsActive") == "true";
 		}
 
 		public void SetNotes(string value)
 		{
-			C("Notes=" + value);
+			EntitySetting("Notes=" + value);
 		}
 
 		public string GetNotes()
 		{
-			return C("Notes");
+			return EntitySetting("Notes");
 		}
 
 		public void SetPhone(string value)
 		{
-			C("Phone=" + value);
+			EntitySetting("Phone=" + value);
 		}
 
 		public string GetPhone()
 		{
-			return C("Phone");
+			return EntitySetting("Phone");
 		}
 
 		public void SetSSN(string value)
 		{
-			C("SSN=" + value);
+			EntitySetting("SSN=" + value);
 		}
 
 		public string GetSSN()
 		{
-			return C("SSN");
+			return EntitySetting("SSN");
 		}
 
 		public void SetPayPeriod(int value)

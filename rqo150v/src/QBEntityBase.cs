@@ -242,10 +242,10 @@ namespace rqo150v
 						context.SetOutput("qb:id", txnId);
 					}
 				}
-				int r;
-				for (r = 0; r < renames.Length; r += 2)
+				int renameIndex;
+				for (renameIndex = 0; renameIndex < renames.Length; renameIndex += 2)
 				{
-					context.SetOutput(renames[r + 1], context.GetCurrentRow().GetValue(renames[r]));
+					context.SetOutput(renames[renameIndex + 1], context.GetCurrentRow().GetValue(renames[renameIndex]));
 				}
 				context.EmitRow();
 			}
@@ -300,9 +300,9 @@ namespace rqo150v
 								string column = SubstringHelper.From(name, prefixLength);
 								bool handled = false;
 								int childCount = childTables.Size();
-								for (int c = 0; c < childCount; c++)
+								for (int childIndex = 0; childIndex < childCount; childIndex++)
 								{
-									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
+									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
 									if (child.listColumns.ContainsKey(column))
 									{
 										column = (string) child.listColumns.Get(column);
@@ -322,9 +322,9 @@ namespace rqo150v
 							context.SetOutput(SubstringHelper.From(name, prefixLength), result.GetValueAt(name, 1));
 						}
 					}
-					for (int c = 0; c < childTables.Size(); c++)
+					for (int childIndex = 0; childIndex < childTables.Size(); childIndex++)
 					{
-						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
+						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
 						WrapRow(child.rowBuffer);
 						if (child.rowBuffer.GetLength() > 0)
 						{
@@ -333,9 +333,9 @@ namespace rqo150v
 						}
 					}
 				}
-				for (int c = 0; c < childTables.Size(); c++)
+				for (int childIndex = 0; childIndex < childTables.Size(); childIndex++)
 				{
-					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(c);
+					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
 					if (child.tableBuffer.GetLength() > 0)
 					{
 						child.tableBuffer.Insert(0, "<" + child.tableName + ">\r\n");
@@ -518,9 +518,9 @@ namespace rqo150v
 						metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
 						((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, callback);
 						UntypedList columns = results;
-						for (int c = 0; c < columns.Size(); c++)
+						for (int columnIndex = 0; columnIndex < columns.Size(); columnIndex++)
 						{
-							AttributeList column = (AttributeList) columns.Get(c);
+							AttributeList column = (AttributeList) columns.Get(columnIndex);
 							string columnName = column.GetValue("columnname");
 							string isList = column.GetValue("islist");
 							if (!InputHelper.IsEmpty(isList) && isList.Equals("true"))

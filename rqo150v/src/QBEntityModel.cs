@@ -139,7 +139,7 @@ namespace rqo150v
 		/// The fields for a request of kind L (0 add, 1 modify) in slot order. A field the request's
 		/// version does not know is left out; a version-conditional one that has a value is refused.
 		/// </summary>
-		internal string Body(int L)
+		internal string Body(int kind)
 		{
 			StringBuffer builder = new StringBuffer();
 			string version = QBXMLVersion();
@@ -158,12 +158,12 @@ namespace rqo150v
 					}
 					continue;
 				}
-				int mode = SlotMode(index, field.Mode(L));
+				int mode = SlotMode(index, field.Mode(kind));
 				if (field is QBAggregateField)
 				{
-					((QBAggregateField) field).requestKind = L;
+					((QBAggregateField) field).requestKind = kind;
 				}
-				builder.Append(field is QBLineList ? field.RequestXml(L) : field.Emit(mode == 3 ? 1 : mode));
+				builder.Append(field is QBLineList ? field.RequestXml(kind) : field.Emit(mode == 3 ? 1 : mode));
 			}
 			return builder.ToString();
 		}
@@ -171,18 +171,18 @@ namespace rqo150v
 		/// <summary>
 		/// The whole request of kind L, as it would be sent.
 		/// </summary>
-		internal string Request(int L)
+		internal string Request(int kind)
 		{
-			string element = L == 1 ? ModElement() : AddElement();
+			string element = kind == 1 ? ModElement() : AddElement();
 			if (element.Length == 0)
 			{
-				throw new RequestException(421, (L == 1 ? "Modifying " : "Adding ") + EntityName() + " is not supported.");
+				throw new RequestException(421, (kind == 1 ? "Modifying " : "Adding ") + EntityName() + " is not supported.");
 			}
-			if (L == 1)
+			if (kind == 1)
 			{
 				CheckModify();
 			}
-			return EnvelopeStart(3) + "<" + element + "Rq><" + element + ">" + Body(L) + "</" + element + "></" + element + "Rq>" + EnvelopeEnd();
+			return EnvelopeStart(3) + "<" + element + "Rq><" + element + ">" + Body(kind) + "</" + element + "></" + element + "Rq>" + EnvelopeEnd();
 		}
 
 		/// <summary>

@@ -109,7 +109,7 @@ namespace rqo150v
 
 		public string GetPONumber()
 		{
-			return C("PONumber");
+			return EntitySetting("PONumber");
 		}
 
 		public string GetResponse()
@@ -119,27 +119,27 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public string GetItemSalesTaxId()
 		{
-			return C("ItemSalesTaxId");
+			return EntitySetting("ItemSalesTaxId");
 		}
 
 		public string GetSubtotal()
 		{
-			return C("Subtotal");
+			return EntitySetting("Subtotal");
 		}
 
 		public string GetSalesRepId()
 		{
-			return C("SalesRepId");
+			return EntitySetting("SalesRepId");
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public string GetRequestText()
@@ -149,12 +149,12 @@ namespace rqo150v
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public string GetSalesTaxTotal()
 		{
-			return C("SalesTaxTotal");
+			return EntitySetting("SalesTaxTotal");
 		}
 
 		public string GetVersion()
@@ -164,7 +164,7 @@ namespace rqo150v
 
 		public string GetSalesRepName()
 		{
-			return C("SalesRepName");
+			return EntitySetting("SalesRepName");
 		}
 
 		public void SetLineClassId(int index, string value)
@@ -174,7 +174,7 @@ namespace rqo150v
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public void SetLineDescription(int index, string value)
@@ -184,22 +184,22 @@ namespace rqo150v
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public void SetItemSalesTaxId(string value)
 		{
-			C("ItemSalesTaxId=" + value);
+			EntitySetting("ItemSalesTaxId=" + value);
 		}
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public void SetPONumber(string value)
 		{
-			C("PONumber=" + value);
+			EntitySetting("PONumber=" + value);
 		}
 
 		public string GetLinkedRefNumber(int index)
@@ -209,27 +209,27 @@ namespace rqo150v
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public void SetItemSalesTaxName(string value)
 		{
-			C("ItemSalesTaxName=" + value);
+			EntitySetting("ItemSalesTaxName=" + value);
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public void SetSalesRepId(string value)
 		{
-			C("SalesRepId=" + value);
+			EntitySetting("SalesRepId=" + value);
 		}
 
 		public void SetSalesRepName(string value)
 		{
-			C("SalesRepName=" + value);
+			EntitySetting("SalesRepName=" + value);
 		}
 
 		public string GetLinkedTxnType(int index)
@@ -239,7 +239,7 @@ namespace rqo150v
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetLinkedTxnDate(int index)
@@ -264,7 +264,7 @@ namespace rqo150v
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetLinkedLinkType(int index)
@@ -274,7 +274,7 @@ namespace rqo150v
 
 		public void SetIsActive(bool value)
 		{
-			C("IsActive=" + (value ? "true" : "false"));
+			EntitySetting("IsActive=" + (value ? "true" : "false"));
 		}
 
 		public void SetLineAmount(int index, string value)
@@ -284,12 +284,12 @@ namespace rqo150v
 
 		public string GetCustomerMessageId()
 		{
-			return C("CustomerMessageId");
+			return EntitySetting("CustomerMessageId");
 		}
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void RemoveLine(int index)
@@ -329,7 +329,7 @@ namespace rqo150v
 
 		public bool GetIsActive()
 		{
-			return C("IsActive") == "true";
+			return EntitySetting("IsActive") == "true";
 		}
 
 		public void SetLineItemName(int index, string value)
@@ -339,12 +339,12 @@ namespace rqo150v
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetCustomerMessageName(string value)
 		{
-			C("CustomerMessageName=" + value);
+			EntitySetting("CustomerMessageName=" + value);
 		}
 
 		public string GetLineQuantity(int index)
@@ -354,7 +354,7 @@ namespace rqo150v
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetLineXml(int index, string value)
@@ -369,7 +369,7 @@ namespace rqo150v
 
 		public string GetTotalAmount()
 		{
-			return C("TotalAmount");
+			return EntitySetting("TotalAmount");
 		}
 
 		public void AppendLine()
@@ -389,7 +389,7 @@ namespace rqo150v
 
 		public string GetCustomerMessageName()
 		{
-			return C("CustomerMessageName");
+			return EntitySetting("CustomerMessageName");
 		}
 
 		public void ClearLines()
@@ -399,7 +399,7 @@ namespace rqo150v
 
 		public void SetCustomerMessageId(string value)
 		{
-			C("CustomerMessageId=" + value);
+			EntitySetting("CustomerMessageId=" + value);
 		}
 
 		public string GetLineXml(int index)
@@ -409,22 +409,22 @@ namespace rqo150v
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public string GetItemSalesTaxName()
 		{
-			return C("ItemSalesTaxName");
+			return EntitySetting("ItemSalesTaxName");
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public string GetLineItemGroupName(int index)

@@ -108,17 +108,17 @@ namespace rqo150v
 		/// <summary>
 		/// The mode for L (0 add, 1 modify, 2 query).
 		/// </summary>
-		internal int Mode(int L)
+		internal int Mode(int kind)
 		{
-			return L == 1 ? modMode : (L == 2 ? queryMode : addMode);
+			return kind == 1 ? modMode : (kind == 2 ? queryMode : addMode);
 		}
 
 		/// <summary>
 		/// The element for a request of kind L: nothing when not sent, error 201 when required and unset.
 		/// </summary>
-		internal virtual string RequestXml(int L)
+		internal virtual string RequestXml(int kind)
 		{
-			return Emit(Mode(L));
+			return Emit(Mode(kind));
 		}
 
 		internal string Emit(int mode)

@@ -19,201 +19,201 @@ namespace rqo150v
             return sFields;
         }
         
-        protected internal void SetHeader(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void SetHeader(IScriptContext request, QBInvoiceComponent arInvoice)
         {
             int iLinkToTxnIdCount;
             int i;
             string sIsFinanceCharge;
 
-            if (!(yVar.GetInput("referencenumber") == null))
+            if (!(request.GetInput("referencenumber") == null))
             {
-                arInvoice.SetRefNumber(yVar.GetInput("referencenumber"));
+                arInvoice.SetRefNumber(request.GetInput("referencenumber"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("ispending")))
+            if (!InputHelper.IsEmpty(request.GetInput("ispending")))
             {
-                arInvoice.SetIsPending(TextConverter.IsTrue(yVar.GetInput("ispending")));
+                arInvoice.SetIsPending(TextConverter.IsTrue(request.GetInput("ispending")));
             }
 
-            if (!(yVar.GetInput("date") == null))
+            if (!(request.GetInput("date") == null))
             {
-                arInvoice.SetTransactionDate(FormatDate(yVar.GetInput("date")));
+                arInvoice.SetTransactionDate(FormatDate(request.GetInput("date")));
             }
 
-            if (!(yVar.GetInput("shipdate") == null))
+            if (!(request.GetInput("shipdate") == null))
             {
-                arInvoice.SetShipDate(FormatDate(yVar.GetInput("shipdate")));
+                arInvoice.SetShipDate(FormatDate(request.GetInput("shipdate")));
             }
 
-            if (!(yVar.GetInput("duedate") == null))
+            if (!(request.GetInput("duedate") == null))
             {
-                arInvoice.SetDueDate(FormatDate(yVar.GetInput("duedate")));
+                arInvoice.SetDueDate(FormatDate(request.GetInput("duedate")));
             }
 
-            if (!(yVar.GetInput("shipmethod") == null))
+            if (!(request.GetInput("shipmethod") == null))
             {
-                arInvoice.SetShipMethodName(yVar.GetInput("shipmethod"));
+                arInvoice.SetShipMethodName(request.GetInput("shipmethod"));
             }
 
-            if (!(yVar.GetInput("shipmethodid") == null))
+            if (!(request.GetInput("shipmethodid") == null))
             {
-                arInvoice.SetShipMethodId(yVar.GetInput("shipmethodid"));
+                arInvoice.SetShipMethodId(request.GetInput("shipmethodid"));
             }
 
-            if (!(yVar.GetInput("terms") == null))
+            if (!(request.GetInput("terms") == null))
             {
-                arInvoice.SetTermsName(yVar.GetInput("terms"));
+                arInvoice.SetTermsName(request.GetInput("terms"));
             }
 
-            if (!(yVar.GetInput("termsid") == null))
+            if (!(request.GetInput("termsid") == null))
             {
-                arInvoice.SetTermsId(yVar.GetInput("termsid"));
+                arInvoice.SetTermsId(request.GetInput("termsid"));
             }
 
-            if (!(yVar.GetInput("memo") == null))
+            if (!(request.GetInput("memo") == null))
             {
-                arInvoice.SetMemo(yVar.GetInput("memo"));
+                arInvoice.SetMemo(request.GetInput("memo"));
             }
 
-            if (!(yVar.GetInput("ponumber") == null))
+            if (!(request.GetInput("ponumber") == null))
             {
-                arInvoice.SetPONumber(yVar.GetInput("ponumber"));
+                arInvoice.SetPONumber(request.GetInput("ponumber"));
             }
 
-            if (!(yVar.GetInput("fob") == null))
+            if (!(request.GetInput("fob") == null))
             {
-                arInvoice.Option("FOB=" + yVar.GetInput("fob"));
+                arInvoice.Option("FOB=" + request.GetInput("fob"));
             }
 
-            if (!(yVar.GetInput("message") == null))
+            if (!(request.GetInput("message") == null))
             {
-                arInvoice.SetCustomerMessageName(yVar.GetInput("message"));
+                arInvoice.SetCustomerMessageName(request.GetInput("message"));
             }
 
-            if (!(yVar.GetInput("messageid") == null))
+            if (!(request.GetInput("messageid") == null))
             {
-                arInvoice.SetCustomerMessageId(yVar.GetInput("messageid"));
+                arInvoice.SetCustomerMessageId(request.GetInput("messageid"));
             }
 
-            if (!(yVar.GetInput("salesrep") == null))
+            if (!(request.GetInput("salesrep") == null))
             {
-                arInvoice.SetSalesRepName(yVar.GetInput("salesrep"));
+                arInvoice.SetSalesRepName(request.GetInput("salesrep"));
             }
 
-            if (!(yVar.GetInput("salesrepid") == null))
+            if (!(request.GetInput("salesrepid") == null))
             {
-                arInvoice.SetSalesRepId(yVar.GetInput("salesrepid"));
+                arInvoice.SetSalesRepId(request.GetInput("salesrepid"));
             }
 
-            if (!(yVar.GetInput("class") == null))
+            if (!(request.GetInput("class") == null))
             {
-                arInvoice.Option("ClassName=" + yVar.GetInput("class"));
+                arInvoice.Option("ClassName=" + request.GetInput("class"));
             }
 
-            if (!(yVar.GetInput("classid") == null))
+            if (!(request.GetInput("classid") == null))
             {
-                arInvoice.Option("ClassId=" + yVar.GetInput("classid"));
+                arInvoice.Option("ClassId=" + request.GetInput("classid"));
             }
 
-            if (!(yVar.GetInput("taxitem") == null))
+            if (!(request.GetInput("taxitem") == null))
             {
-                arInvoice.SetItemSalesTaxName(yVar.GetInput("taxitem"));
+                arInvoice.SetItemSalesTaxName(request.GetInput("taxitem"));
             }
 
-            if (!(yVar.GetInput("taxitemid") == null))
+            if (!(request.GetInput("taxitemid") == null))
             {
-                arInvoice.SetItemSalesTaxId(yVar.GetInput("taxitemid"));
+                arInvoice.SetItemSalesTaxId(request.GetInput("taxitemid"));
             }
 
-            if (!(yVar.GetInput("customertaxcode") == null))
+            if (!(request.GetInput("customertaxcode") == null))
             {
-                arInvoice.Option("CustomerSalesTaxName=" + yVar.GetInput("customertaxcode"));
+                arInvoice.Option("CustomerSalesTaxName=" + request.GetInput("customertaxcode"));
             }
 
-            if (!(yVar.GetInput("customertaxcodeid") == null))
+            if (!(request.GetInput("customertaxcodeid") == null))
             {
-                arInvoice.Option("CustomerSalesTaxId=" + yVar.GetInput("customertaxcodeid"));
+                arInvoice.Option("CustomerSalesTaxId=" + request.GetInput("customertaxcodeid"));
             }
 
-            iLinkToTxnIdCount = yVar.GetInputCount("linktotxnid");
+            iLinkToTxnIdCount = request.GetInputCount("linktotxnid");
             if (iLinkToTxnIdCount > 0)
             {
                 arInvoice.Option("LinkToTxnIdCount=" + iLinkToTxnIdCount);
                 for (i = 0; i < iLinkToTxnIdCount; i++)
                 {
                     arInvoice.Option("LinkToTxnIdIndex=" + i);
-                    arInvoice.SetLinkToTxnId(yVar.GetInputAt("linktotxnid", i));
+                    arInvoice.SetLinkToTxnId(request.GetInputAt("linktotxnid", i));
                 }
             }
 
-            if (!(yVar.GetInput("account") == null))
+            if (!(request.GetInput("account") == null))
             {
-                arInvoice.SetARAccountName(yVar.GetInput("account"));
+                arInvoice.SetARAccountName(request.GetInput("account"));
             }
 
-            if (!(yVar.GetInput("accountid") == null))
+            if (!(request.GetInput("accountid") == null))
             {
-                arInvoice.SetARAccountId(yVar.GetInput("accountid"));
+                arInvoice.SetARAccountId(request.GetInput("accountid"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("includelinkedtxns")))
+            if (!InputHelper.IsEmpty(request.GetInput("includelinkedtxns")))
             {
-                arInvoice.SetIncludeLinkedTxns(TextConverter.IsTrue(yVar.GetInput("includelinkedtxns")));
+                arInvoice.SetIncludeLinkedTxns(TextConverter.IsTrue(request.GetInput("includelinkedtxns")));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("istobeemailed")))
+            if (!InputHelper.IsEmpty(request.GetInput("istobeemailed")))
             {
-                arInvoice.Option("IsToBeEmailed=" + InputHelper.ParseBool(yVar.GetInput("istobeemailed"), false));
+                arInvoice.Option("IsToBeEmailed=" + InputHelper.ParseBool(request.GetInput("istobeemailed"), false));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("istobeprinted")))
+            if (!InputHelper.IsEmpty(request.GetInput("istobeprinted")))
             {
-                arInvoice.SetIsToBePrinted(TextConverter.IsTrue(yVar.GetInput("istobeprinted")));
+                arInvoice.SetIsToBePrinted(TextConverter.IsTrue(request.GetInput("istobeprinted")));
             }
 
-            if (IsGiven(yVar.GetInput("template")))
+            if (IsGiven(request.GetInput("template")))
             {
-                arInvoice.SetTemplateName(yVar.GetInput("template"));
+                arInvoice.SetTemplateName(request.GetInput("template"));
             }
 
-            if (IsGiven(yVar.GetInput("templateid")))
+            if (IsGiven(request.GetInput("templateid")))
             {
-                arInvoice.SetTemplateId(yVar.GetInput("templateid"));
+                arInvoice.SetTemplateId(request.GetInput("templateid"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("istaxincluded")))
+            if (!InputHelper.IsEmpty(request.GetInput("istaxincluded")))
             {
-                arInvoice.Option("IsTaxIncluded=" + yVar.GetInput("istaxincluded"));
+                arInvoice.Option("IsTaxIncluded=" + request.GetInput("istaxincluded"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("exchangerate")))
+            if (!InputHelper.IsEmpty(request.GetInput("exchangerate")))
             {
-                arInvoice.Option("ExchangeRate=" + yVar.GetInput("exchangerate"));
+                arInvoice.Option("ExchangeRate=" + request.GetInput("exchangerate"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("balanceinhomecurrency")))
+            if (!InputHelper.IsEmpty(request.GetInput("balanceinhomecurrency")))
             {
-                arInvoice.Option("BalanceInHomeCurrency=" + yVar.GetInput("balanceinhomecurrency"));
+                arInvoice.Option("BalanceInHomeCurrency=" + request.GetInput("balanceinhomecurrency"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("currencyname")))
+            if (!InputHelper.IsEmpty(request.GetInput("currencyname")))
             {
-                arInvoice.Option("CurrencyName=" + yVar.GetInput("currencyname"));
+                arInvoice.Option("CurrencyName=" + request.GetInput("currencyname"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("currencyid")))
+            if (!InputHelper.IsEmpty(request.GetInput("currencyid")))
             {
-                arInvoice.Option("CurrencyId=" + yVar.GetInput("currencyid"));
+                arInvoice.Option("CurrencyId=" + request.GetInput("currencyid"));
             }
 
-            if (!InputHelper.IsEmpty(yVar.GetInput("other")))
+            if (!InputHelper.IsEmpty(request.GetInput("other")))
             {
-                arInvoice.Option("Other=" + yVar.GetInput("other"));
+                arInvoice.Option("Other=" + request.GetInput("other"));
             }
 
-            if (!(yVar.GetInput("isfinancecharge") == null))
+            if (!(request.GetInput("isfinancecharge") == null))
             {
-                sIsFinanceCharge = yVar.GetInput("isfinancecharge");
+                sIsFinanceCharge = request.GetInput("isfinancecharge");
                 if (sIsFinanceCharge.Equals("NotSet"))
                 {
                     arInvoice.SetIsFinanceCharge(0);
@@ -229,14 +229,14 @@ namespace rqo150v
             }
         }
         
-        protected internal void SetLines(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void SetLines(IScriptContext request, QBInvoiceComponent arInvoice)
         {
             string[] arrLineItemIds = null;
             UntypedList arrItemSD = new UntypedList();
             int qboItemLineCount = 0;
             int i;
             ItemGroupLineEditor item;
-            AttributeItem tri;
+            AttributeItem inputs;
             string[] arrFields;
             List<string> existingItemLineIds;
 
@@ -295,17 +295,17 @@ namespace rqo150v
                         arrItemSD.Add(item);
                     }
                 }
-                qboItemLineCount = yVar.GetInputCount("item_behavior");
+                qboItemLineCount = request.GetInputCount("item_behavior");
             }
             else if (Mode() == BuilderMode.Add)
             {
-                tri = yVar.GetInputs();
-                arrFields = tri.FindNames("item*");
+                inputs = request.GetInputs();
+                arrFields = inputs.FindNames("item*");
                 qboItemLineCount = 0;
                 for (int li = 0; li < arrFields.Length; li++)
                 {
-                    if (tri.CountValues(arrFields[li]) > qboItemLineCount)
-                        qboItemLineCount = tri.CountValues(arrFields[li]);
+                    if (inputs.CountValues(arrFields[li]) > qboItemLineCount)
+                        qboItemLineCount = inputs.CountValues(arrFields[li]);
                 }
                 arInvoice.ClearLines();
             }
@@ -314,40 +314,40 @@ namespace rqo150v
             sLineItemIdToDel = "";
             for (i = 0; i < qboItemLineCount; i++)
             {
-                sName = yVar.GetInputAt("itemname", i);
-                sId = yVar.GetInputAt("itemid", i);
-                sItemLineId = yVar.GetInputAt("itemlineid", i);
-                sUnitOfMeasure = yVar.GetInputAt("itemunitofmeasure", i);
-                sClass = yVar.GetInputAt("itemclass", i);
-                sClassId = yVar.GetInputAt("itemclassid", i);
-                sLinkToTxnId = yVar.GetInputAt("itemlinktotxnid", i);
-                sLinkToTxnLineId = yVar.GetInputAt("itemlinktotxnlineid", i);
-                sOverrideAccount = yVar.GetInputAt("itemoverrideaccount", i);
-                sOverrideAccountId = yVar.GetInputAt("itemoverrideaccountid", i);
-                sServiceDate = yVar.GetInputAt("itemservicedate", i);
-                sRatePercent = yVar.GetInputAt("itemratepercent", i);
-                sPriceLevel = yVar.GetInputAt("itempricelevel", i);
-                sPriceLevelId = yVar.GetInputAt("itempricelevelid", i);
-                sGroup = yVar.GetInputAt("itemgroup", i);
-                sGroupId = yVar.GetInputAt("itemgroupid", i);
-                sDescription = yVar.GetInputAt("itemdescription", i);
-                sQuantity = yVar.GetInputAt("itemquantity", i);
-                sRate = yVar.GetInputAt("itemrate", i);
+                sName = request.GetInputAt("itemname", i);
+                sId = request.GetInputAt("itemid", i);
+                sItemLineId = request.GetInputAt("itemlineid", i);
+                sUnitOfMeasure = request.GetInputAt("itemunitofmeasure", i);
+                sClass = request.GetInputAt("itemclass", i);
+                sClassId = request.GetInputAt("itemclassid", i);
+                sLinkToTxnId = request.GetInputAt("itemlinktotxnid", i);
+                sLinkToTxnLineId = request.GetInputAt("itemlinktotxnlineid", i);
+                sOverrideAccount = request.GetInputAt("itemoverrideaccount", i);
+                sOverrideAccountId = request.GetInputAt("itemoverrideaccountid", i);
+                sServiceDate = request.GetInputAt("itemservicedate", i);
+                sRatePercent = request.GetInputAt("itemratepercent", i);
+                sPriceLevel = request.GetInputAt("itempricelevel", i);
+                sPriceLevelId = request.GetInputAt("itempricelevelid", i);
+                sGroup = request.GetInputAt("itemgroup", i);
+                sGroupId = request.GetInputAt("itemgroupid", i);
+                sDescription = request.GetInputAt("itemdescription", i);
+                sQuantity = request.GetInputAt("itemquantity", i);
+                sRate = request.GetInputAt("itemrate", i);
                 if (!InputHelper.IsEmpty(sRate) && sRate.EndsWith("%"))
                 {
                     sRate = SubstringHelper.Between(sRate, 0, sRate.Length - 1);
                 }
                 
-                sTaxCode = yVar.GetInputAt("itemtaxcode", i);
-                sTaxCodeId = yVar.GetInputAt("itemtaxcodeid", i);
-                sAmount = yVar.GetInputAt("itemamount", i);
-                sOther1 = yVar.GetInputAt("itemother1", i);
-                sOther2 = yVar.GetInputAt("itemother2", i);
-                sInventorySiteId = yVar.GetInputAt("iteminventorysiteid", i);
-                sInventorySiteName = yVar.GetInputAt("iteminventorysitename", i);
-                sSerialNumber = yVar.GetInputAt("itemserialnumber", i);
-                sLotNumber = yVar.GetInputAt("itemlotnumber", i);
-                sBehavior = yVar.GetInputAt("item_behavior", i);
+                sTaxCode = request.GetInputAt("itemtaxcode", i);
+                sTaxCodeId = request.GetInputAt("itemtaxcodeid", i);
+                sAmount = request.GetInputAt("itemamount", i);
+                sOther1 = request.GetInputAt("itemother1", i);
+                sOther2 = request.GetInputAt("itemother2", i);
+                sInventorySiteId = request.GetInputAt("iteminventorysiteid", i);
+                sInventorySiteName = request.GetInputAt("iteminventorysitename", i);
+                sSerialNumber = request.GetInputAt("itemserialnumber", i);
+                sLotNumber = request.GetInputAt("itemlotnumber", i);
+                sBehavior = request.GetInputAt("item_behavior", i);
                 if (!existingItemLineIds.Contains(sItemLineId))
                     existingItemLineIds.Add(sItemLineId);
                 nLineItemId = i;
@@ -357,7 +357,7 @@ namespace rqo150v
                         throw new QBOperationException("The item_behavior must be specified for Update items.");
 
                     if (!(InputHelper.IsEmpty(sGroup) && InputHelper.IsEmpty(sGroupId) && InputHelper.IsEmpty(sItemLineId)))
-                        if (ApplyGroupLine(arrItemSD, 3, yVar, i))
+                        if (ApplyGroupLine(arrItemSD, 3, request, i))
                             continue;
 
                     if (sBehavior.ToUpper().Equals("ADD"))
@@ -536,9 +536,9 @@ namespace rqo150v
                     }
                 }
 
-                if (Mode() == BuilderMode.Update && !InputHelper.IsEmpty(yVar.GetInput("deleteabsentlines")))
+                if (Mode() == BuilderMode.Update && !InputHelper.IsEmpty(request.GetInput("deleteabsentlines")))
                 {
-                    sDeleteAbsentLines = yVar.GetInput("deleteabsentlines").ToLower();
+                    sDeleteAbsentLines = request.GetInput("deleteabsentlines").ToLower();
                     if (sDeleteAbsentLines.Contains("invoicelineitems"))
                     {
                         for (index = 0; index < arrLineItemIds.Length; index++)
@@ -561,9 +561,9 @@ namespace rqo150v
             }
          }
 
-        protected internal void SetCustomFields(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void SetCustomFields(IScriptContext request, QBInvoiceComponent arInvoice)
         {
-            int numCustomField = yVar.GetInputCount("customfield_name");
+            int numCustomField = request.GetInputCount("customfield_name");
             bool isSucceed = false;
             int i;
             string name;
@@ -575,10 +575,10 @@ namespace rqo150v
             }
             for (i = 0; i < numCustomField; i++)
             {
-                name = yVar.GetInputAt("customfield_name", i);
+                name = request.GetInputAt("customfield_name", i);
                 if (!InputHelper.IsEmpty(name))
                 {
-                    value = yVar.GetInputAt("customfield_value", i);
+                    value = request.GetInputAt("customfield_value", i);
                     value = (value != null) ? value : "";
                     arInvoice.SetCustomField(name, value);
                     isSucceed = true;
@@ -591,32 +591,32 @@ namespace rqo150v
             }
         }
 
-        protected internal void ReturnResult(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void ReturnResult(IScriptContext request, QBInvoiceComponent arInvoice)
         {
-            ReturnResultWithNext(yVar, arInvoice, "");
+            ReturnResultWithNext(request, arInvoice, "");
         }
 
-        protected internal void ReturnResultWithNext(IScriptContext yVar, QBInvoiceComponent arInvoice, string qualifier)
+        protected internal void ReturnResultWithNext(IScriptContext request, QBInvoiceComponent arInvoice, string qualifier)
         {
             try
             {
-                LogResponse(yVar, arInvoice);
-                string outputitem = yVar.GetInput("outputitem");
+                LogResponse(request, arInvoice);
+                string outputitem = request.GetInput("outputitem");
                 if (!InputHelper.IsEmpty(outputitem) && outputitem.Equals("lineitem"))
                 {
-                    OutputLineItems(yVar, arInvoice, true, qualifier);
+                    OutputLineItems(request, arInvoice, true, qualifier);
                 }
                 else if (!InputHelper.IsEmpty(outputitem) && outputitem.Equals("linkedtxn"))
                 {
-                    OutputLinkedTransactions(yVar, arInvoice, true, qualifier);
+                    OutputLinkedTransactions(request, arInvoice, true, qualifier);
                 }
                 else
                 {
-                    OutputInvoice(yVar, arInvoice);
-                    OutputLinkedTransactions(yVar, arInvoice, false, qualifier);
-                    OutputLineItems(yVar, arInvoice, false, qualifier);
-                    yVar.SetOutput("rows@next", qualifier);
-                    yVar.EmitRow();
+                    OutputInvoice(request, arInvoice);
+                    OutputLinkedTransactions(request, arInvoice, false, qualifier);
+                    OutputLineItems(request, arInvoice, false, qualifier);
+                    request.SetOutput("rows@next", qualifier);
+                    request.EmitRow();
                 }
             }
             catch (System.Exception e)
@@ -625,62 +625,62 @@ namespace rqo150v
             }
         }
 
-        private void OutputInvoice(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        private void OutputInvoice(IScriptContext request, QBInvoiceComponent arInvoice)
         {
-            yVar.SetOutput("id", arInvoice.GetId());
-            yVar.SetOutput("referencenumber", arInvoice.GetRefNumber());
-            yVar.SetOutput("customername", arInvoice.GetCustomerName());
-            yVar.SetOutput("customerid", arInvoice.GetCustomerId());
+            request.SetOutput("id", arInvoice.GetId());
+            request.SetOutput("referencenumber", arInvoice.GetRefNumber());
+            request.SetOutput("customername", arInvoice.GetCustomerName());
+            request.SetOutput("customerid", arInvoice.GetCustomerId());
 
             if (!InputHelper.IsEmpty(arInvoice.GetTransactionDate()))
-                    yVar.SetOutput("date", arInvoice.GetTransactionDate());
+                    request.SetOutput("date", arInvoice.GetTransactionDate());
             if (!InputHelper.IsEmpty(arInvoice.GetShipDate()))
-                    yVar.SetOutput("shipdate", arInvoice.GetShipDate());
+                    request.SetOutput("shipdate", arInvoice.GetShipDate());
             if (!InputHelper.IsEmpty(arInvoice.GetDueDate()))
-                    yVar.SetOutput("duedate", arInvoice.GetDueDate());
-            yVar.SetOutput("shipmethod", arInvoice.GetShipMethodName());
-            yVar.SetOutput("shipmethodid", arInvoice.GetShipMethodId());
-            yVar.SetOutput("terms", arInvoice.GetTermsName());
-            yVar.SetOutput("termsid", arInvoice.GetTermsId());
-            yVar.SetOutput("memo", arInvoice.GetMemo());
-            yVar.SetOutput("salesrep", arInvoice.GetSalesRepName());
-            yVar.SetOutput("salesrepid", arInvoice.GetSalesRepId());
-            yVar.SetOutput("class", arInvoice.Option("ClassName"));
-            yVar.SetOutput("classid", arInvoice.Option("ClassId"));
-            yVar.SetOutput("ponumber", arInvoice.GetPONumber());
-            yVar.SetOutput("ispending", "" + arInvoice.GetIsPending());
-            yVar.SetOutput("ispaid", "" + arInvoice.GetIsPaid());
-            yVar.SetOutput("account", arInvoice.GetARAccountName());
-            yVar.SetOutput("accountid", arInvoice.GetARAccountId());
-            yVar.SetOutput("istaxincluded", arInvoice.Option("IsTaxIncluded"));
-            yVar.SetOutput("suggesteddiscountamount", arInvoice.Option("SuggestedDiscountAmount"));
+                    request.SetOutput("duedate", arInvoice.GetDueDate());
+            request.SetOutput("shipmethod", arInvoice.GetShipMethodName());
+            request.SetOutput("shipmethodid", arInvoice.GetShipMethodId());
+            request.SetOutput("terms", arInvoice.GetTermsName());
+            request.SetOutput("termsid", arInvoice.GetTermsId());
+            request.SetOutput("memo", arInvoice.GetMemo());
+            request.SetOutput("salesrep", arInvoice.GetSalesRepName());
+            request.SetOutput("salesrepid", arInvoice.GetSalesRepId());
+            request.SetOutput("class", arInvoice.Option("ClassName"));
+            request.SetOutput("classid", arInvoice.Option("ClassId"));
+            request.SetOutput("ponumber", arInvoice.GetPONumber());
+            request.SetOutput("ispending", "" + arInvoice.GetIsPending());
+            request.SetOutput("ispaid", "" + arInvoice.GetIsPaid());
+            request.SetOutput("account", arInvoice.GetARAccountName());
+            request.SetOutput("accountid", arInvoice.GetARAccountId());
+            request.SetOutput("istaxincluded", arInvoice.Option("IsTaxIncluded"));
+            request.SetOutput("suggesteddiscountamount", arInvoice.Option("SuggestedDiscountAmount"));
             if (!InputHelper.IsEmpty(arInvoice.Option("SuggestedDiscountDate")))
-                    yVar.SetOutput("suggesteddiscountdate", arInvoice.Option("SuggestedDiscountDate"));
+                    request.SetOutput("suggesteddiscountdate", arInvoice.Option("SuggestedDiscountDate"));
 
-            yVar.SetOutput("exchangerate", arInvoice.Option("ExchangeRate"));
-            yVar.SetOutput("balanceinhomecurrency", arInvoice.Option("BalanceInHomeCurrency"));
-            yVar.SetOutput("currencyname", arInvoice.Option("CurrencyName"));
-            yVar.SetOutput("currencyid", arInvoice.Option("CurrencyId"));
-            yVar.SetOutput("fob", arInvoice.Option("FOB"));
-            yVar.SetOutput("linktotxnid", arInvoice.GetLinkToTxnIds());
-            yVar.SetOutput("includelinkedtxns", "" + arInvoice.GetIncludeLinkedTxns());
+            request.SetOutput("exchangerate", arInvoice.Option("ExchangeRate"));
+            request.SetOutput("balanceinhomecurrency", arInvoice.Option("BalanceInHomeCurrency"));
+            request.SetOutput("currencyname", arInvoice.Option("CurrencyName"));
+            request.SetOutput("currencyid", arInvoice.Option("CurrencyId"));
+            request.SetOutput("fob", arInvoice.Option("FOB"));
+            request.SetOutput("linktotxnid", arInvoice.GetLinkToTxnIds());
+            request.SetOutput("includelinkedtxns", "" + arInvoice.GetIncludeLinkedTxns());
             if (!InputHelper.IsEmpty(arInvoice.Option("other")))
-                    yVar.SetOutput("other", arInvoice.Option("other"));
+                    request.SetOutput("other", arInvoice.Option("other"));
             if (arInvoice.GetIsFinanceCharge() == 0)
             {
-                yVar.SetOutput("isfinancecharge", "NotSet");
+                request.SetOutput("isfinancecharge", "NotSet");
             }
             else if (arInvoice.GetIsFinanceCharge() == 1)
             {
-                yVar.SetOutput("isfinancecharge", "IsFinanceCharge");
+                request.SetOutput("isfinancecharge", "IsFinanceCharge");
             }
             else if (arInvoice.GetIsFinanceCharge() == 2)
             {
-                yVar.SetOutput("isfinancecharge", "NotFinanceCharge");
+                request.SetOutput("isfinancecharge", "NotFinanceCharge");
             }
             
-            WriteAddress(yVar, "billing", arInvoice.GetBillingAddress());
-            WriteAddress(yVar, "shipping", arInvoice.GetShippingAddress());
+            WriteAddress(request, "billing", arInvoice.GetBillingAddress());
+            WriteAddress(request, "shipping", arInvoice.GetShippingAddress());
 
             double subTotal;
             double tax;
@@ -693,96 +693,96 @@ namespace rqo150v
             if (!arInvoice.GetSalesTaxTotal().Equals(""))
                 tax = InputHelper.ParseDouble(arInvoice.GetSalesTaxTotal(), 0.0);
 
-            yVar.SetOutput("amount", "" + (subTotal + tax));
+            request.SetOutput("amount", "" + (subTotal + tax));
 
-            yVar.SetOutput("message", arInvoice.GetCustomerMessageName());
-            yVar.SetOutput("messageid", arInvoice.GetCustomerMessageId());
-            yVar.SetOutput("subtotal", arInvoice.GetSubtotal());
-            yVar.SetOutput("balance", arInvoice.GetBalanceRemaining());
-            yVar.SetOutput("tax", arInvoice.GetSalesTaxTotal());
-            yVar.SetOutput("taxitem", arInvoice.GetItemSalesTaxName());
-            yVar.SetOutput("taxitemid", arInvoice.GetItemSalesTaxId());
-            yVar.SetOutput("taxpercent", arInvoice.Option("SalesTaxPercentage"));
-            yVar.SetOutput("template", arInvoice.GetTemplateName());
-            yVar.SetOutput("templateid", arInvoice.GetTemplateId());
-            yVar.SetOutput("istobeprinted", "" + arInvoice.GetIsToBePrinted());
-            yVar.SetOutput("appliedamount", arInvoice.GetAppliedAmount());
-            yVar.SetOutput("customertaxcode", arInvoice.Option("CustomerSalesTaxName"));
-            yVar.SetOutput("customertaxcodeid", arInvoice.Option("CustomerSalesTaxId"));
-            yVar.SetOutput("txnnumber", arInvoice.Option("TransactionNumber"));
+            request.SetOutput("message", arInvoice.GetCustomerMessageName());
+            request.SetOutput("messageid", arInvoice.GetCustomerMessageId());
+            request.SetOutput("subtotal", arInvoice.GetSubtotal());
+            request.SetOutput("balance", arInvoice.GetBalanceRemaining());
+            request.SetOutput("tax", arInvoice.GetSalesTaxTotal());
+            request.SetOutput("taxitem", arInvoice.GetItemSalesTaxName());
+            request.SetOutput("taxitemid", arInvoice.GetItemSalesTaxId());
+            request.SetOutput("taxpercent", arInvoice.Option("SalesTaxPercentage"));
+            request.SetOutput("template", arInvoice.GetTemplateName());
+            request.SetOutput("templateid", arInvoice.GetTemplateId());
+            request.SetOutput("istobeprinted", "" + arInvoice.GetIsToBePrinted());
+            request.SetOutput("appliedamount", arInvoice.GetAppliedAmount());
+            request.SetOutput("customertaxcode", arInvoice.Option("CustomerSalesTaxName"));
+            request.SetOutput("customertaxcodeid", arInvoice.Option("CustomerSalesTaxId"));
+            request.SetOutput("txnnumber", arInvoice.Option("TransactionNumber"));
             if (!InputHelper.IsEmpty(arInvoice.Option("TimeCreated")))
-                    yVar.SetOutput("timecreated", arInvoice.Option("TimeCreated"));
+                    request.SetOutput("timecreated", arInvoice.Option("TimeCreated"));
             if (!InputHelper.IsEmpty(arInvoice.Option("TimeModified")))
-                    yVar.SetOutput("timemodified", arInvoice.Option("TimeModified"));
-            yVar.SetOutput("istobeemailed", "" + InputHelper.ParseBool(arInvoice.Option("IsToBeEmailed"), false));
-            yVar.SetOutput("editsequence", arInvoice.Option("EditSequence"));
+                    request.SetOutput("timemodified", arInvoice.Option("TimeModified"));
+            request.SetOutput("istobeemailed", "" + InputHelper.ParseBool(arInvoice.Option("IsToBeEmailed"), false));
+            request.SetOutput("editsequence", arInvoice.Option("EditSequence"));
 
             int txnCount;
             int itemCount;
             txnCount = arInvoice.GetLinkedTxnCount();
-            yVar.SetOutput("transactioncount", "" + txnCount);
+            request.SetOutput("transactioncount", "" + txnCount);
 
             itemCount = arInvoice.GetLineCount();
-            yVar.SetOutput("itemcount", "" + itemCount);
+            request.SetOutput("itemcount", "" + itemCount);
 
-            WriteCustomFields(yVar, arInvoice.GetResponse());
+            WriteCustomFields(request, arInvoice.GetResponse());
         }
 
-        private void OutputLinkedTransactions(IScriptContext yVar, QBInvoiceComponent arInvoice, bool isAddId, string qualifier)
+        private void OutputLinkedTransactions(IScriptContext request, QBInvoiceComponent arInvoice, bool isAddId, string qualifier)
         {
             for (int i = 0; i < arInvoice.GetLinkedTxnCount(); i++)
             {
-                yVar.SetOutput("transactionid#", arInvoice.GetLinkedTxnID(i));
-                yVar.SetOutput("transactiondate#", arInvoice.GetLinkedTxnDate(i));
-                yVar.SetOutput("transactionlinktype#", arInvoice.GetLinkedLinkType(i));
-                yVar.SetOutput("transactionreferencenumber#", arInvoice.GetLinkedRefNumber(i) ?? "");
-                yVar.SetOutput("transactiontype#", arInvoice.GetLinkedTxnType(i) ?? "");
-                yVar.SetOutput("transactionamount#", arInvoice.GetLinkedAmount(i));
+                request.SetOutput("transactionid#", arInvoice.GetLinkedTxnID(i));
+                request.SetOutput("transactiondate#", arInvoice.GetLinkedTxnDate(i));
+                request.SetOutput("transactionlinktype#", arInvoice.GetLinkedLinkType(i));
+                request.SetOutput("transactionreferencenumber#", arInvoice.GetLinkedRefNumber(i) ?? "");
+                request.SetOutput("transactiontype#", arInvoice.GetLinkedTxnType(i) ?? "");
+                request.SetOutput("transactionamount#", arInvoice.GetLinkedAmount(i));
                 if (isAddId)
                 {
-                    OutputInvoice(yVar, arInvoice);
-                    yVar.SetOutput("rows@next", qualifier);
-                    yVar.EmitRow();
+                    OutputInvoice(request, arInvoice);
+                    request.SetOutput("rows@next", qualifier);
+                    request.EmitRow();
                 }
             }
         }
 
-        private void OutputLineItems(IScriptContext yVar, QBInvoiceComponent arInvoice, bool isAddId, string qualifier)
+        private void OutputLineItems(IScriptContext request, QBInvoiceComponent arInvoice, bool isAddId, string qualifier)
         {
             for (int i = 0; i < arInvoice.GetLineCount(); i++)
             {
-                yVar.SetOutput("itemid#", arInvoice.GetLineItemId(i));
-                yVar.SetOutput("itemlineid#", arInvoice.GetLineLineId(i));
-                yVar.SetOutput("itemname#", arInvoice.GetLineItemName(i));
-                yVar.SetOutput("itemgroup#", arInvoice.GetLineItemGroupName(i));
-                yVar.SetOutput("itemgroupid#", arInvoice.GetLineItemGroupId(i));
-                yVar.SetOutput("itemquantity#", arInvoice.GetLineQuantity(i));
+                request.SetOutput("itemid#", arInvoice.GetLineItemId(i));
+                request.SetOutput("itemlineid#", arInvoice.GetLineLineId(i));
+                request.SetOutput("itemname#", arInvoice.GetLineItemName(i));
+                request.SetOutput("itemgroup#", arInvoice.GetLineItemGroupName(i));
+                request.SetOutput("itemgroupid#", arInvoice.GetLineItemGroupId(i));
+                request.SetOutput("itemquantity#", arInvoice.GetLineQuantity(i));
                 string rate = arInvoice.GetLineRate(i);
                 if (!InputHelper.IsEmpty(rate) && rate.EndsWith("%"))
                 {
                     rate = SubstringHelper.Between(rate, 0, rate.Length - 1);
                 }
-                yVar.SetOutput("itemrate#", rate);
-                yVar.SetOutput("itemdescription#", arInvoice.GetLineDescription(i));
-                yVar.SetOutput("itemtaxcode#", arInvoice.GetLineSalesTaxCodeName(i));
-                yVar.SetOutput("itemtaxcodeid#", arInvoice.GetLineSalesTaxCodeId(i));
-                yVar.SetOutput("itemunitofmeasure#", arInvoice.GetLineUnitOfMeasure(i));
-                yVar.SetOutput("itemratepercent#", arInvoice.GetLineRatePercent(i));
-                yVar.SetOutput("itemclass#", arInvoice.GetLineClassName(i));
-                yVar.SetOutput("itemclassid#", arInvoice.GetLineClassId(i));
+                request.SetOutput("itemrate#", rate);
+                request.SetOutput("itemdescription#", arInvoice.GetLineDescription(i));
+                request.SetOutput("itemtaxcode#", arInvoice.GetLineSalesTaxCodeName(i));
+                request.SetOutput("itemtaxcodeid#", arInvoice.GetLineSalesTaxCodeId(i));
+                request.SetOutput("itemunitofmeasure#", arInvoice.GetLineUnitOfMeasure(i));
+                request.SetOutput("itemratepercent#", arInvoice.GetLineRatePercent(i));
+                request.SetOutput("itemclass#", arInvoice.GetLineClassName(i));
+                request.SetOutput("itemclassid#", arInvoice.GetLineClassId(i));
                 if (!InputHelper.IsEmpty(arInvoice.GetLineServiceDate(i)))
-                    yVar.SetOutput("itemservicedate#", arInvoice.GetLineServiceDate(i));
-                yVar.SetOutput("itemoverrideaccount#", arInvoice.GetLineOverrideItemAccountName(i));
-                yVar.SetOutput("itemoverrideaccountid#", arInvoice.GetLineOverrideItemAccountId(i));
-                yVar.SetOutput("itemlinktotxnid#", arInvoice.GetLineLinkToTxnId(i));
-                yVar.SetOutput("itemlinktotxnlineid#", arInvoice.GetLineLinkToTxnLineId(i));
-                yVar.SetOutput("itemother1#", arInvoice.GetLineOther1(i));
-                yVar.SetOutput("itemother2#", arInvoice.GetLineOther2(i));
+                    request.SetOutput("itemservicedate#", arInvoice.GetLineServiceDate(i));
+                request.SetOutput("itemoverrideaccount#", arInvoice.GetLineOverrideItemAccountName(i));
+                request.SetOutput("itemoverrideaccountid#", arInvoice.GetLineOverrideItemAccountId(i));
+                request.SetOutput("itemlinktotxnid#", arInvoice.GetLineLinkToTxnId(i));
+                request.SetOutput("itemlinktotxnlineid#", arInvoice.GetLineLinkToTxnLineId(i));
+                request.SetOutput("itemother1#", arInvoice.GetLineOther1(i));
+                request.SetOutput("itemother2#", arInvoice.GetLineOther2(i));
 
-                yVar.SetOutput("iteminventorysiteid#", arInvoice.Option("LineItems[" + i + "].InventorySiteId"));
-                yVar.SetOutput("iteminventorysitename#", arInvoice.Option("LineItems[" + i + "].InventorySiteName"));
-                yVar.SetOutput("itemserialnumber#", arInvoice.Option("LineItems[" + i + "].SerialNumber"));
-                yVar.SetOutput("itemlotnumber#", arInvoice.Option("LineItems[" + i + "].LotNumber"));
+                request.SetOutput("iteminventorysiteid#", arInvoice.Option("LineItems[" + i + "].InventorySiteId"));
+                request.SetOutput("iteminventorysitename#", arInvoice.Option("LineItems[" + i + "].InventorySiteName"));
+                request.SetOutput("itemserialnumber#", arInvoice.Option("LineItems[" + i + "].SerialNumber"));
+                request.SetOutput("itemlotnumber#", arInvoice.Option("LineItems[" + i + "].LotNumber"));
 
                 string itemgroup = arInvoice.GetLineItemGroupName(i);
                 ItemGroupLineEditor item;
@@ -792,68 +792,68 @@ namespace rqo150v
                     item.SetKind(3);
                     item.SetVersion(arInvoice.GetVersion());
                     item.Load(arInvoice.GetLineXml(i));
-                    yVar.SetOutput("itemamount#", item.TotalAmount());
-                    yVar.SetOutput("itemcustomfields#", CustomFieldsXml(yVar, arInvoice.GetLineXml(i), true));
+                    request.SetOutput("itemamount#", item.TotalAmount());
+                    request.SetOutput("itemcustomfields#", CustomFieldsXml(request, arInvoice.GetLineXml(i), true));
                     if (isAddId)
                     {
-                        OutputInvoice(yVar, arInvoice);
-                        yVar.SetOutput("rows@next", qualifier);
-                        yVar.EmitRow();
+                        OutputInvoice(request, arInvoice);
+                        request.SetOutput("rows@next", qualifier);
+                        request.EmitRow();
                     }
                     for (int j = 0; j < item.MemberCount(); j++)
                     {
-                        yVar.SetOutput("itemamount#", item.Amount(j));
-                        yVar.SetOutput("itemid#", item.ItemId(j));
-                        yVar.SetOutput("itemlineid#", item.MemberLineId(j));
-                        yVar.SetOutput("itemname#", item.ItemName(j));
-                        yVar.SetOutput("itemgroup#", item.ItemGroupName());
-                        yVar.SetOutput("itemgroupid#", item.ItemGroupId());
-                        yVar.SetOutput("itemquantity#", item.Quantity(j));
+                        request.SetOutput("itemamount#", item.Amount(j));
+                        request.SetOutput("itemid#", item.ItemId(j));
+                        request.SetOutput("itemlineid#", item.MemberLineId(j));
+                        request.SetOutput("itemname#", item.ItemName(j));
+                        request.SetOutput("itemgroup#", item.ItemGroupName());
+                        request.SetOutput("itemgroupid#", item.ItemGroupId());
+                        request.SetOutput("itemquantity#", item.Quantity(j));
                         rate = item.Rate(j);
                         if (!InputHelper.IsEmpty(rate) && rate.EndsWith("%"))
                         {
                             rate = SubstringHelper.Between(rate, 0, rate.Length - 1);
                         }
-                        yVar.SetOutput("itemrate#", rate);
-                        yVar.SetOutput("itemdescription#", item.Description(j));
-                        yVar.SetOutput("itemtaxcode#", item.SalesTaxCodeName(j));
-                        yVar.SetOutput("itemunitofmeasure#", item.UnitOfMeasure(j));
-                        yVar.SetOutput("itemratepercent#", item.RatePercent(j));
-                        yVar.SetOutput("itemclass#", item.ClassName(j));
-                        yVar.SetOutput("itemclassid#", item.ClassId(j));
-                        yVar.SetOutput("itemservicedate#", item.ServiceDate(j));
-                        yVar.SetOutput("itemoverrideaccount#", item.OverrideItemAccountName(j));
-                        yVar.SetOutput("itemoverrideaccountid#", item.OverrideItemAccountId(j));
-                        yVar.SetOutput("itemlinktotxnid#", arInvoice.GetLineLinkToTxnId(i));
-                        yVar.SetOutput("itemlinktotxnlineid#", arInvoice.GetLineLinkToTxnLineId(i));
-                        yVar.SetOutput("itemother1#", item.Other1(j));
-                        yVar.SetOutput("itemother2#", item.Other2(j));
-                        yVar.SetOutput("itemcustomfields#", LineCustomFieldsXml(yVar, item.MemberXml(j)));
+                        request.SetOutput("itemrate#", rate);
+                        request.SetOutput("itemdescription#", item.Description(j));
+                        request.SetOutput("itemtaxcode#", item.SalesTaxCodeName(j));
+                        request.SetOutput("itemunitofmeasure#", item.UnitOfMeasure(j));
+                        request.SetOutput("itemratepercent#", item.RatePercent(j));
+                        request.SetOutput("itemclass#", item.ClassName(j));
+                        request.SetOutput("itemclassid#", item.ClassId(j));
+                        request.SetOutput("itemservicedate#", item.ServiceDate(j));
+                        request.SetOutput("itemoverrideaccount#", item.OverrideItemAccountName(j));
+                        request.SetOutput("itemoverrideaccountid#", item.OverrideItemAccountId(j));
+                        request.SetOutput("itemlinktotxnid#", arInvoice.GetLineLinkToTxnId(i));
+                        request.SetOutput("itemlinktotxnlineid#", arInvoice.GetLineLinkToTxnLineId(i));
+                        request.SetOutput("itemother1#", item.Other1(j));
+                        request.SetOutput("itemother2#", item.Other2(j));
+                        request.SetOutput("itemcustomfields#", LineCustomFieldsXml(request, item.MemberXml(j)));
                         if (isAddId)
                         {
-                            OutputInvoice(yVar, arInvoice);
-                            yVar.SetOutput("rows@next", qualifier);
-                            yVar.EmitRow();
+                            OutputInvoice(request, arInvoice);
+                            request.SetOutput("rows@next", qualifier);
+                            request.EmitRow();
                         }
                     }
                 }
                 else
                 {
-                    yVar.SetOutput("itemcustomfields#", LineCustomFieldsXml(yVar, arInvoice.GetLineXml(i)));
-                    yVar.SetOutput("itemamount#", arInvoice.GetLineAmount(i));
+                    request.SetOutput("itemcustomfields#", LineCustomFieldsXml(request, arInvoice.GetLineXml(i)));
+                    request.SetOutput("itemamount#", arInvoice.GetLineAmount(i));
                     if (isAddId)
                     {
-                        OutputInvoice(yVar, arInvoice);
-                        yVar.SetOutput("rows@next", qualifier);
-                        yVar.EmitRow();
+                        OutputInvoice(request, arInvoice);
+                        request.SetOutput("rows@next", qualifier);
+                        request.EmitRow();
                     }
                 }
             }
         }
 
-        protected internal void LogRequest(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void LogRequest(IScriptContext request, QBInvoiceComponent arInvoice)
         {
-            string logFile = yVar.GetInput("logfile");
+            string logFile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logFile))
             {
                 string sLog = "";
@@ -872,9 +872,9 @@ namespace rqo150v
             }
         }
 
-        protected internal void LogResponse(IScriptContext yVar, QBInvoiceComponent arInvoice)
+        protected internal void LogResponse(IScriptContext request, QBInvoiceComponent arInvoice)
         {
-            string logFile = yVar.GetInput("logfile");
+            string logFile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logFile))
             {
                 FileLog.Open(logFile).Write(2, "\r\n" + "Response:" + "\r\n" + arInvoice.GetResponse());

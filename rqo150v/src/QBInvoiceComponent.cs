@@ -166,7 +166,7 @@ namespace rqo150v
 
 		public void SetCustomerMessageName(string value)
 		{
-			C("CustomerMessageName=" + value);
+			EntitySetting("CustomerMessageName=" + value);
 		}
 
 		public void SetLineClassName(int index, string value)
@@ -176,7 +176,7 @@ namespace rqo150v
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetLineItemName(int index, string value)
@@ -186,17 +186,17 @@ namespace rqo150v
 
 		public void SetARAccountId(string value)
 		{
-			C("ARAccountId=" + value);
+			EntitySetting("ARAccountId=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetTemplateName(string value)
 		{
-			C("TemplateName=" + value);
+			EntitySetting("TemplateName=" + value);
 		}
 
 		public void SetLinkToTxnId(string value)
@@ -216,52 +216,52 @@ namespace rqo150v
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public void SetShipDate(string value)
 		{
-			C("ShipDate=" + value);
+			EntitySetting("ShipDate=" + value);
 		}
 
 		public void SetItemSalesTaxName(string value)
 		{
-			C("ItemSalesTaxName=" + value);
+			EntitySetting("ItemSalesTaxName=" + value);
 		}
 
 		public void SetPONumber(string value)
 		{
-			C("PONumber=" + value);
+			EntitySetting("PONumber=" + value);
 		}
 
 		public void SetShipMethodName(string value)
 		{
-			C("ShipMethodName=" + value);
+			EntitySetting("ShipMethodName=" + value);
 		}
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public void SetSalesRepName(string value)
 		{
-			C("SalesRepName=" + value);
+			EntitySetting("SalesRepName=" + value);
 		}
 
 		public string Option(string value)
@@ -271,22 +271,22 @@ namespace rqo150v
 
 		public void SetItemSalesTaxId(string value)
 		{
-			C("ItemSalesTaxId=" + value);
+			EntitySetting("ItemSalesTaxId=" + value);
 		}
 
 		public void SetSalesRepId(string value)
 		{
-			C("SalesRepId=" + value);
+			EntitySetting("SalesRepId=" + value);
 		}
 
 		public void SetTemplateId(string value)
 		{
-			C("TemplateId=" + value);
+			EntitySetting("TemplateId=" + value);
 		}
 
 		public void SetShipMethodId(string value)
 		{
-			C("ShipMethodId=" + value);
+			EntitySetting("ShipMethodId=" + value);
 		}
 
 		public void SetLineUnitOfMeasure(int index, string value)
@@ -296,27 +296,27 @@ namespace rqo150v
 
 		public string GetARAccountName()
 		{
-			return C("ARAccountName");
+			return EntitySetting("ARAccountName");
 		}
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public string GetCustomerMessageId()
 		{
-			return C("CustomerMessageId");
+			return EntitySetting("CustomerMessageId");
 		}
 
 		public void SetARAccountName(string value)
 		{
-			C("ARAccountName=" + value);
+			EntitySetting("ARAccountName=" + value);
 		}
 
 		public int GetIsFinanceCharge()
 		{
-			return C("IsFinanceCharge") == "true" ? 1 : C("IsFinanceCharge") == "false" ? 2 : 0;
+			return EntitySetting("IsFinanceCharge") == "true" ? 1 : EntitySetting("IsFinanceCharge") == "false" ? 2 : 0;
 		}
 
 		public void SetLineAmount(int index, string value)
@@ -326,7 +326,7 @@ namespace rqo150v
 
 		public bool GetIsPending()
 		{
-			return C("IsPending") == "true";
+			return EntitySetting("IsPending") == "true";
 		}
 
 		public void SetLineClassId(int index, string value)
@@ -336,7 +336,7 @@ namespace rqo150v
 
 		public void SetCustomerMessageId(string value)
 		{
-			C("CustomerMessageId=" + value);
+			EntitySetting("CustomerMessageId=" + value);
 		}
 
 		public string GetLineXml(int index)
@@ -351,57 +351,57 @@ namespace rqo150v
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetIsFinanceCharge(int value)
 		{
-			C("IsFinanceCharge=" + (value == 1 ? "true" : value == 2 ? "false" : ""));
+			EntitySetting("IsFinanceCharge=" + (value == 1 ? "true" : value == 2 ? "false" : ""));
 		}
 
 		public string GetAppliedAmount()
 		{
-			return C("AppliedAmount");
+			return EntitySetting("AppliedAmount");
 		}
 
 		public string GetItemSalesTaxId()
 		{
-			return C("ItemSalesTaxId");
+			return EntitySetting("ItemSalesTaxId");
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public string GetPONumber()
 		{
-			return C("PONumber");
+			return EntitySetting("PONumber");
 		}
 
 		public string GetSalesRepName()
 		{
-			return C("SalesRepName");
+			return EntitySetting("SalesRepName");
 		}
 
 		public string GetSalesTaxTotal()
 		{
-			return C("SalesTaxTotal");
+			return EntitySetting("SalesTaxTotal");
 		}
 
 		public bool GetIsToBePrinted()
 		{
-			return C("IsToBePrinted") == "true";
+			return EntitySetting("IsToBePrinted") == "true";
 		}
 
 		public string GetShipDate()
 		{
-			return C("ShipDate");
+			return EntitySetting("ShipDate");
 		}
 
 		public string GetShipMethodName()
 		{
-			return C("ShipMethodName");
+			return EntitySetting("ShipMethodName");
 		}
 
 		public string GetResponse()
@@ -421,17 +421,17 @@ namespace rqo150v
 
 		public string GetSubtotal()
 		{
-			return C("Subtotal");
+			return EntitySetting("Subtotal");
 		}
 
 		public string GetTemplateName()
 		{
-			return C("TemplateName");
+			return EntitySetting("TemplateName");
 		}
 
 		public string GetSalesRepId()
 		{
-			return C("SalesRepId");
+			return EntitySetting("SalesRepId");
 		}
 
 		public void ClearLines()
@@ -441,7 +441,7 @@ namespace rqo150v
 
 		public string GetTemplateId()
 		{
-			return C("TemplateId");
+			return EntitySetting("TemplateId");
 		}
 
 		public string GetRequestText()
@@ -451,7 +451,7 @@ namespace rqo150v
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		public string GetLinkToTxnIds()
@@ -461,7 +461,7 @@ namespace rqo150v
 
 		public string GetItemSalesTaxName()
 		{
-			return C("ItemSalesTaxName");
+			return EntitySetting("ItemSalesTaxName");
 		}
 
 		public void AppendLine()
@@ -476,27 +476,27 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public string GetShipMethodId()
 		{
-			return C("ShipMethodId");
+			return EntitySetting("ShipMethodId");
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public void SetIsToBePrinted(bool value)
 		{
-			C("IsToBePrinted=" + (value ? "true" : "false"));
+			EntitySetting("IsToBePrinted=" + (value ? "true" : "false"));
 		}
 
 		public void SetLineXml(int index, string value)
@@ -511,7 +511,7 @@ namespace rqo150v
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public void SetLineQuantity(int index, string value)
@@ -536,7 +536,7 @@ namespace rqo150v
 
 		public string GetBalanceRemaining()
 		{
-			return C("BalanceRemaining");
+			return EntitySetting("BalanceRemaining");
 		}
 
 		public void SetLineLineId(int index, string value)
@@ -546,7 +546,7 @@ namespace rqo150v
 
 		public bool GetIsPaid()
 		{
-			return C("IsPaid") == "true";
+			return EntitySetting("IsPaid") == "true";
 		}
 
 		public void SetIncludeLinkedTxns(bool value)
@@ -556,22 +556,22 @@ namespace rqo150v
 
 		public void SetIsPending(bool value)
 		{
-			C("IsPending=" + (value ? "true" : "false"));
+			EntitySetting("IsPending=" + (value ? "true" : "false"));
 		}
 
 		public string GetARAccountId()
 		{
-			return C("ARAccountId");
+			return EntitySetting("ARAccountId");
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public void SetLineRate(int index, string value)
@@ -581,7 +581,7 @@ namespace rqo150v
 
 		public string GetCustomerMessageName()
 		{
-			return C("CustomerMessageName");
+			return EntitySetting("CustomerMessageName");
 		}
 
 		public void SetLineItemGroupId(int index, string value)

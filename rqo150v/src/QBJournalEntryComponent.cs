@@ -34,7 +34,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -125,22 +125,22 @@ namespace rqo150v
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public void SetLineLineId(int index, string value)

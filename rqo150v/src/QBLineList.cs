@@ -38,9 +38,9 @@ namespace rqo150v
 			return Entries().Count > 0;
 		}
 
-		internal override string RequestXml(int L)
+		internal override string RequestXml(int kind)
 		{
-			int mode = Mode(L);
+			int mode = Mode(kind);
 			if (mode == 2)
 			{
 				return "";
@@ -58,7 +58,7 @@ namespace rqo150v
 				}
 				if (line is QBField)
 				{
-					builder.Append(((QBField) line).RequestXml(L));
+					builder.Append(((QBField) line).RequestXml(kind));
 				}
 			}
 			return builder.ToString();

@@ -57,17 +57,17 @@ namespace rqo150v
 			{
 				return entityOp;
 			}
-			string cls;
-			if (name == null || !names.TryGetValue(name, out cls))
+			string className;
+			if (name == null || !names.TryGetValue(name, out className))
 			{
-				cls = name;
+				className = name;
 			}
-			Type t = cls == null ? null : typeof(QBOperationRegistry).Assembly.GetType("rqo150v." + cls, false, false);
-			if (t == null || !typeof(IQBOperation).IsAssignableFrom(t) || t.IsAbstract || t.GetConstructor(Type.EmptyTypes) == null)
+			Type type = className == null ? null : typeof(QBOperationRegistry).Assembly.GetType("rqo150v." + className, false, false);
+			if (type == null || !typeof(IQBOperation).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
 			{
 				throw new QBOperationException("The operation " + name + " does not exist.");
 			}
-			return (IQBOperation)Activator.CreateInstance(t);
+			return (IQBOperation)Activator.CreateInstance(type);
 		}
 
 		// the search, get and delete operations of an entity (qbSearch<Entity>, qbGet<Entity>,

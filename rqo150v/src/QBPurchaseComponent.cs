@@ -22,17 +22,17 @@ namespace rqo150v
 
 		internal string Id()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		internal string Field(string name)
 		{
-			return C(name);
+			return EntitySetting(name);
 		}
 
 		internal void Field(string name, string value)
 		{
-			C(name + "=" + value);
+			EntitySetting(name + "=" + value);
 		}
 
 		internal void Custom(string name, string value)

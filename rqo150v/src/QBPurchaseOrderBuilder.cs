@@ -20,7 +20,7 @@ namespace rqo150v
 
 		}
 
-		protected internal string t(IScriptContext request, string entityName, string address)
+		protected internal string ShipToAddress(IScriptContext request, string entityName, string address)
 		{
 
 			AddressAggregate parser;
@@ -58,7 +58,7 @@ namespace rqo150v
 			return result;
 		}
 
-		protected internal void h(IScriptContext request, QBPurchaseOrderComponent order, string action)
+		protected internal void ApplyShipTo(IScriptContext request, QBPurchaseOrderComponent order, string action)
 		{	
 			QBVendorComponent vendor;
 
@@ -129,7 +129,7 @@ namespace rqo150v
 								else
 								{
 									employee.Load(query.RecordXml(0));
-									order.SetShippingAddress(this.t(request, employee.GetName(), employee.GetAddress()));
+									order.SetShippingAddress(this.ShipToAddress(request, employee.GetName(), employee.GetAddress()));
 								}
 							}
 							else
@@ -159,7 +159,7 @@ namespace rqo150v
 							company.Config("AuthFlags=15");
 							company.Config("EnforceMaxLength=False");
 							company.ReadCompany();
-							order.SetShippingAddress(this.t(request, company.CompanyName(), company.Address()));
+							order.SetShippingAddress(this.ShipToAddress(request, company.CompanyName(), company.Address()));
 						}
 						else
 						{

@@ -38,7 +38,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -76,12 +76,12 @@ namespace rqo150v
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public void SetVendorName(string value)
@@ -106,42 +106,42 @@ namespace rqo150v
 
 		public void SetVendorMessage(string value)
 		{
-			C("VendorMessage=" + value);
+			EntitySetting("VendorMessage=" + value);
 		}
 
 		public string GetVendorMessage()
 		{
-			return C("VendorMessage");
+			return EntitySetting("VendorMessage");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetExpectedDate(string value)
 		{
-			C("ExpectedDate=" + value);
+			EntitySetting("ExpectedDate=" + value);
 		}
 
 		public string GetExpectedDate()
 		{
-			return C("ExpectedDate");
+			return EntitySetting("ExpectedDate");
 		}
 
 		public void SetShipMethodName(string value)
@@ -206,42 +206,42 @@ namespace rqo150v
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public void SetOther1(string value)
 		{
-			C("Other1=" + value);
+			EntitySetting("Other1=" + value);
 		}
 
 		public string GetOther1()
 		{
-			return C("Other1");
+			return EntitySetting("Other1");
 		}
 
 		public void SetOther2(string value)
 		{
-			C("Other2=" + value);
+			EntitySetting("Other2=" + value);
 		}
 
 		public string GetOther2()
 		{
-			return C("Other2");
+			return EntitySetting("Other2");
 		}
 
 		public void SetIsToBePrinted(bool value)
 		{
-			C("IsToBePrinted=" + (value ? "true" : "false"));
+			EntitySetting("IsToBePrinted=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIsToBePrinted()
 		{
-			return C("IsToBePrinted") == "true";
+			return EntitySetting("IsToBePrinted") == "true";
 		}
 
 		/// <summary>
@@ -259,42 +259,42 @@ namespace rqo150v
 
 		public bool GetIsFullyReceived()
 		{
-			return C("IsFullyReceived") == "true";
+			return EntitySetting("IsFullyReceived") == "true";
 		}
 
 		public void SetIsManuallyClosed(int value)
 		{
-			C("IsManuallyClosed=" + Closed(value));
+			EntitySetting("IsManuallyClosed=" + Closed(value));
 		}
 
 		public int GetIsManuallyClosed()
 		{
-			return Closed(C("IsManuallyClosed"));
+			return Closed(EntitySetting("IsManuallyClosed"));
 		}
 
 		public string GetTotalAmount()
 		{
-			return C("TotalAmount");
+			return EntitySetting("TotalAmount");
 		}
 
 		public void SetVendorAddress(string value)
 		{
-			C("VendorAddress=" + value);
+			EntitySetting("VendorAddress=" + value);
 		}
 
 		public string GetVendorAddress()
 		{
-			return C("VendorAddress");
+			return EntitySetting("VendorAddress");
 		}
 
 		public void SetShippingAddress(string value)
 		{
-			C("ShippingAddress=" + value);
+			EntitySetting("ShippingAddress=" + value);
 		}
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -95,127 +95,127 @@ namespace rqo150v
 
 		public void SetCustomerName(string value)
 		{
-			C("CustomerName=" + value);
+			EntitySetting("CustomerName=" + value);
 		}
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetCustomerId(string value)
 		{
-			C("CustomerId=" + value);
+			EntitySetting("CustomerId=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetAmount(string value)
 		{
-			C("Amount=" + value);
+			EntitySetting("Amount=" + value);
 		}
 
 		public string GetAmount()
 		{
-			return C("Amount");
+			return EntitySetting("Amount");
 		}
 
 		public void SetARAccountId(string value)
 		{
-			C("ARAccountId=" + value);
+			EntitySetting("ARAccountId=" + value);
 		}
 
 		public string GetARAccountId()
 		{
-			return C("ARAccountId");
+			return EntitySetting("ARAccountId");
 		}
 
 		public void SetARAccountName(string value)
 		{
-			C("ARAccountName=" + value);
+			EntitySetting("ARAccountName=" + value);
 		}
 
 		public string GetARAccountName()
 		{
-			return C("ARAccountName");
+			return EntitySetting("ARAccountName");
 		}
 
 		public void SetDepositToAccountId(string value)
 		{
-			C("DepositToAccountId=" + value);
+			EntitySetting("DepositToAccountId=" + value);
 		}
 
 		public string GetDepositToAccountId()
 		{
-			return C("DepositToAccountId");
+			return EntitySetting("DepositToAccountId");
 		}
 
 		public void SetDepositToAccountName(string value)
 		{
-			C("DepositToAccountName=" + value);
+			EntitySetting("DepositToAccountName=" + value);
 		}
 
 		public string GetDepositToAccountName()
 		{
-			return C("DepositToAccountName");
+			return EntitySetting("DepositToAccountName");
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public void SetPaymentMethodName(string value)
 		{
-			C("PaymentMethodName=" + value);
+			EntitySetting("PaymentMethodName=" + value);
 		}
 
 		public string GetPaymentMethodName()
 		{
-			return C("PaymentMethodName");
+			return EntitySetting("PaymentMethodName");
 		}
 
 		public void SetPaymentMethodId(string value)
 		{
-			C("PaymentMethodId=" + value);
+			EntitySetting("PaymentMethodId=" + value);
 		}
 
 		public string GetPaymentMethodId()
 		{
-			return C("PaymentMethodId");
+			return EntitySetting("PaymentMethodId");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public string GetUnusedPayment()
 		{
-			return C("UnusedPayment");
+			return EntitySetting("UnusedPayment");
 		}
 
 		public void SetLineTxnId(int index, string value)

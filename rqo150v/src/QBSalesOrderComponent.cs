@@ -35,7 +35,7 @@ namespace rqo150v
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetLineRatePercent(int index, string value)
@@ -60,7 +60,7 @@ namespace rqo150v
 
 		public bool GetIsFullyInvoiced()
 		{
-			return C("IsFullyInvoiced") == "true";
+			return EntitySetting("IsFullyInvoiced") == "true";
 		}
 
 		public string GetLineClassId(int index)
@@ -95,7 +95,7 @@ namespace rqo150v
 
 		public void SetIsManuallyClosed(int value)
 		{
-			C("IsManuallyClosed=" + (value == 1 ? "true" : value == 2 ? "false" : ""));
+			EntitySetting("IsManuallyClosed=" + (value == 1 ? "true" : value == 2 ? "false" : ""));
 		}
 
 		public string GetLineUnitOfMeasure(int index)
@@ -115,12 +115,12 @@ namespace rqo150v
 
 		public void SetOther(string value)
 		{
-			C("Other=" + value);
+			EntitySetting("Other=" + value);
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetLineItemGroupName(int index)
@@ -205,7 +205,7 @@ namespace rqo150v
 
 		public bool GetIsToBePrinted()
 		{
-			return C("IsToBePrinted") == "true";
+			return EntitySetting("IsToBePrinted") == "true";
 		}
 
 		public void SetLineItemName(int index, string value)
@@ -215,7 +215,7 @@ namespace rqo150v
 
 		public void SetShipDate(string value)
 		{
-			C("ShipDate=" + value);
+			EntitySetting("ShipDate=" + value);
 		}
 
 		public void Read(string value)
@@ -225,27 +225,27 @@ namespace rqo150v
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public void SetShipMethodName(string value)
 		{
-			C("ShipMethodName=" + value);
+			EntitySetting("ShipMethodName=" + value);
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public void SetSalesRepName(string value)
 		{
-			C("SalesRepName=" + value);
+			EntitySetting("SalesRepName=" + value);
 		}
 
 		public void SetItemSalesTaxName(string value)
 		{
-			C("ItemSalesTaxName=" + value);
+			EntitySetting("ItemSalesTaxName=" + value);
 		}
 
 		public string Option(string value)
@@ -255,42 +255,42 @@ namespace rqo150v
 
 		public void SetPONumber(string value)
 		{
-			C("PONumber=" + value);
+			EntitySetting("PONumber=" + value);
 		}
 
 		public void SetItemSalesTaxId(string value)
 		{
-			C("ItemSalesTaxId=" + value);
+			EntitySetting("ItemSalesTaxId=" + value);
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public void SetSalesRepId(string value)
 		{
-			C("SalesRepId=" + value);
+			EntitySetting("SalesRepId=" + value);
 		}
 
 		public void SetShipMethodId(string value)
 		{
-			C("ShipMethodId=" + value);
+			EntitySetting("ShipMethodId=" + value);
 		}
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetCustomerMessageId(string value)
 		{
-			C("CustomerMessageId=" + value);
+			EntitySetting("CustomerMessageId=" + value);
 		}
 
 		public void SetLineLineId(int index, string value)
@@ -340,7 +340,7 @@ namespace rqo150v
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetLineDescription(int index, string value)
@@ -350,7 +350,7 @@ namespace rqo150v
 
 		public string GetCustomerMessageName()
 		{
-			return C("CustomerMessageName");
+			return EntitySetting("CustomerMessageName");
 		}
 
 		public string GetLineItemName(int index)
@@ -365,7 +365,7 @@ namespace rqo150v
 
 		public int GetIsManuallyClosed()
 		{
-			return C("IsManuallyClosed") == "true" ? 1 : C("IsManuallyClosed") == "false" ? 2 : 0;
+			return EntitySetting("IsManuallyClosed") == "true" ? 1 : EntitySetting("IsManuallyClosed") == "false" ? 2 : 0;
 		}
 
 		public void SetLineClassId(int index, string value)
@@ -375,7 +375,7 @@ namespace rqo150v
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public void SetLinePriceLevelName(int index, string value)
@@ -395,7 +395,7 @@ namespace rqo150v
 
 		public void SetIsToBePrinted(bool value)
 		{
-			C("IsToBePrinted=" + (value ? "true" : "false"));
+			EntitySetting("IsToBePrinted=" + (value ? "true" : "false"));
 		}
 
 		public void AppendLine()
@@ -410,22 +410,22 @@ namespace rqo150v
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public string GetAmount()
 		{
-			return C("Amount");
+			return EntitySetting("Amount");
 		}
 
 		public void SetCustomerMessageName(string value)
 		{
-			C("CustomerMessageName=" + value);
+			EntitySetting("CustomerMessageName=" + value);
 		}
 
 		public string GetVersion()
@@ -435,67 +435,67 @@ namespace rqo150v
 
 		public string GetShipDate()
 		{
-			return C("ShipDate");
+			return EntitySetting("ShipDate");
 		}
 
 		public string GetItemSalesTaxName()
 		{
-			return C("ItemSalesTaxName");
+			return EntitySetting("ItemSalesTaxName");
 		}
 
 		public string GetShipMethodName()
 		{
-			return C("ShipMethodName");
+			return EntitySetting("ShipMethodName");
 		}
 
 		public string GetItemSalesTaxId()
 		{
-			return C("ItemSalesTaxId");
+			return EntitySetting("ItemSalesTaxId");
 		}
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		public string GetSalesRepId()
 		{
-			return C("SalesRepId");
+			return EntitySetting("SalesRepId");
 		}
 
 		public string GetSubtotal()
 		{
-			return C("Subtotal");
+			return EntitySetting("Subtotal");
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public string GetShipMethodId()
 		{
-			return C("ShipMethodId");
+			return EntitySetting("ShipMethodId");
 		}
 
 		public string GetSalesTaxTotal()
 		{
-			return C("SalesTaxTotal");
+			return EntitySetting("SalesTaxTotal");
 		}
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public string GetResponse()
@@ -505,22 +505,22 @@ namespace rqo150v
 
 		public string GetPONumber()
 		{
-			return C("PONumber");
+			return EntitySetting("PONumber");
 		}
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public string GetSalesRepName()
 		{
-			return C("SalesRepName");
+			return EntitySetting("SalesRepName");
 		}
 
 		public string GetOther()
 		{
-			return C("Other");
+			return EntitySetting("Other");
 		}
 
 		public string GetRequestText()
@@ -545,7 +545,7 @@ namespace rqo150v
 
 		public string GetCustomerMessageId()
 		{
-			return C("CustomerMessageId");
+			return EntitySetting("CustomerMessageId");
 		}
 
 		public void SetLineItemId(int index, string value)

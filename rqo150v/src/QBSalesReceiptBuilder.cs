@@ -9,17 +9,17 @@ namespace rqo150v
 		
 		protected internal virtual string InputInfo()
 		{
-			string T;
+			string info;
 			
 			// The itemlineid# and item_behavior# inputs are only advertised when Mode() returns 1,
 			// which is the same case in which h() requires them.
-			T = "<input name=paymentmethod                   desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=paymentmethodid                 desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=checknumber               desc='Check number if payment is made by a check.'/><input name=depositaccount                 desc='Account name where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=depositaccountid               desc='Account id where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=duedate                   desc='Appears in a variety of transactions. The date when payment is due.'/><input name=istobeprinted             desc='Indicates whether or not the transaction is to be printed. If set to true, the \"To Be Printed\" box in the QuickBooks user interface will be checked.'/><input name=istobeemailed             desc='Whether this invoice is to be emailed.'/><input name=ispending                 desc='Transaction status (whether this transaction has been completed or it is still pending). True or False.'/><input name=istaxincluded             desc='Determines if tax is included in the transaction amount. Only available in international editions of QuickBooks.'/><input name=date                      desc='Transaction date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/><input name=shipmethod                   desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipmethodid                 desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipdate                  desc='Shipping date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/>" + QBBuilderBase.AddressInputInfo("billing", "SalesReceipt", "billing ") + QBBuilderBase.AddressInputInfo("shipping", "SalesReceipt", "shipping ") + "<input name=memo                      desc='Memo regarding this transaction.'/><input name=taxitem                   desc='The agency or group sales tax is paid to.'/><input name=taxitemid                 desc='The agency or group sales tax is paid to.'/><input name=fob                       desc='Freight on board.'/><input name=message                   desc='Message to vendor/customer to appear in the invoice/salesreceipt/creditmemo. This must exist in QuickBooks (in Customer Message list).'/><input name=salesrep              desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=salesrepid                desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=class                     desc='A reference to the class of transaction.'/><input name=classid                   desc='A reference to the class of transaction.'/><input name=itemname#                desc='The name of the item. The item must exist in QuickBooks and it should be entered exactly as it shows in Item list.'/>" + (Mode () == 1?"<input name=itemlineid#                       desc='The line id of the item. This lineId used to update this item.' />":"") + (Mode () == 1?"<input name=item_behavior#  desc='The behavior for the item. This is required for updating items. There are three behaviors: Add, Delete and Update.' values='ADD,DELETE,UPDATE'/>":"") + "<input name=itemgroup#           desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemgroupid#             desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemdescription#         desc='Item description.'/><input name=itemother1#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemother2#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemrate#                desc='Item rate. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=itemratepercent#         desc='Line item field: A markup or discount percentage. If RatePercent is specified instead of Rate, then this line item represents a percentage markup or discount, to be applied to the previous Item or Item group.'/><input name=itemamount#              desc='Item amount. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=iteminventorysiteid#     desc='The inventory site id of this item. This needs QBXML version at least 10.0.'/><input name=iteminventorysitename#   desc='The inventory site name of this item. This needs QBXML version at least 10.0.'/><input name=itemserialnumber#        desc='The serial number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemlotnumber#           desc='The lot number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemservicedate#         desc='For Items that represent a service, ServiceDate refers to the date of service.'/><input name=itemunitofmeasure#       desc='Unit of measure describing the Quantity. Requires QBXML Version to be 7.0 or higher.'/><input name=itemclass#               desc='Line item field: Reference to the class of the item.'/><input name=itemclassid#             desc='Line item field: Reference to the class of the item.'/><input name=itemoverrideaccount#     desc='An account which will override the default account for the line item.'/><input name=itemtaxcode#             desc='Item tax code name (TAX or NON or any other custom tax code the user has defined in QuickBooks).'/><input name=itemtaxcodeid#           desc='Item tax code name.'/><input name=itempricelevel#          desc='Item price level name. This must exist in QuickBooks (Price Level list).'/><input name=itemquantity#            desc='Item quantity.'/>";
-			return T;
+			info = "<input name=paymentmethod                   desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=paymentmethodid                 desc='Payment method, predefined within QuickBooks (Payment Method List).'/><input name=checknumber               desc='Check number if payment is made by a check.'/><input name=depositaccount                 desc='Account name where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=depositaccountid               desc='Account id where money will be deposited to. This account must exist in QuickBooks (in Chart of Accounts).'/><input name=duedate                   desc='Appears in a variety of transactions. The date when payment is due.'/><input name=istobeprinted             desc='Indicates whether or not the transaction is to be printed. If set to true, the \"To Be Printed\" box in the QuickBooks user interface will be checked.'/><input name=istobeemailed             desc='Whether this invoice is to be emailed.'/><input name=ispending                 desc='Transaction status (whether this transaction has been completed or it is still pending). True or False.'/><input name=istaxincluded             desc='Determines if tax is included in the transaction amount. Only available in international editions of QuickBooks.'/><input name=date                      desc='Transaction date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/><input name=shipmethod                   desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipmethodid                 desc='Shipping method. This must exist in QuickBooks (in Ship Via List).'/><input name=shipdate                  desc='Shipping date (in yyyy-MM-dd, MM-dd-yy, MM-dd-yyyy, MM/dd/yy, or MM/dd/yyyy format).'/>" + QBBuilderBase.AddressInputInfo("billing", "SalesReceipt", "billing ") + QBBuilderBase.AddressInputInfo("shipping", "SalesReceipt", "shipping ") + "<input name=memo                      desc='Memo regarding this transaction.'/><input name=taxitem                   desc='The agency or group sales tax is paid to.'/><input name=taxitemid                 desc='The agency or group sales tax is paid to.'/><input name=fob                       desc='Freight on board.'/><input name=message                   desc='Message to vendor/customer to appear in the invoice/salesreceipt/creditmemo. This must exist in QuickBooks (in Customer Message list).'/><input name=salesrep              desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=salesrepid                desc='Reference to (initials of) sales rep. This must exist in QuickBooks (in Sales Rep List).'/><input name=class                     desc='A reference to the class of transaction.'/><input name=classid                   desc='A reference to the class of transaction.'/><input name=itemname#                desc='The name of the item. The item must exist in QuickBooks and it should be entered exactly as it shows in Item list.'/>" + (Mode () == 1?"<input name=itemlineid#                       desc='The line id of the item. This lineId used to update this item.' />":"") + (Mode () == 1?"<input name=item_behavior#  desc='The behavior for the item. This is required for updating items. There are three behaviors: Add, Delete and Update.' values='ADD,DELETE,UPDATE'/>":"") + "<input name=itemgroup#           desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemgroupid#             desc='Item group name. Reference to a group of line items this item is part of. This must exist in QuickBooks.'/><input name=itemdescription#         desc='Item description.'/><input name=itemother1#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemother2#              desc='Standard QuickBooks Custom Field available for transaction line items. Requires QBXML Version to be 6.0 or higher.'/><input name=itemrate#                desc='Item rate. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=itemratepercent#         desc='Line item field: A markup or discount percentage. If RatePercent is specified instead of Rate, then this line item represents a percentage markup or discount, to be applied to the previous Item or Item group.'/><input name=itemamount#              desc='Item amount. Enter in the form of dollars and cents (i.e. 1.00).'/><input name=iteminventorysiteid#     desc='The inventory site id of this item. This needs QBXML version at least 10.0.'/><input name=iteminventorysitename#   desc='The inventory site name of this item. This needs QBXML version at least 10.0.'/><input name=itemserialnumber#        desc='The serial number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemlotnumber#           desc='The lot number of this item. This needs QBXML version at least 11.0. You can specify either itemserialnumber or itemlotnumber.'/><input name=itemservicedate#         desc='For Items that represent a service, ServiceDate refers to the date of service.'/><input name=itemunitofmeasure#       desc='Unit of measure describing the Quantity. Requires QBXML Version to be 7.0 or higher.'/><input name=itemclass#               desc='Line item field: Reference to the class of the item.'/><input name=itemclassid#             desc='Line item field: Reference to the class of the item.'/><input name=itemoverrideaccount#     desc='An account which will override the default account for the line item.'/><input name=itemtaxcode#             desc='Item tax code name (TAX or NON or any other custom tax code the user has defined in QuickBooks).'/><input name=itemtaxcodeid#           desc='Item tax code name.'/><input name=itempricelevel#          desc='Item price level name. This must exist in QuickBooks (Price Level list).'/><input name=itemquantity#            desc='Item quantity.'/>";
+			return info;
 		}
 		
-		protected internal void SetCustomFields(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void SetCustomFields(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
-			var count = op.GetInputCount("customfield_name");
+			var count = request.GetInputCount("customfield_name");
 			var hasFields = false;
 			// Custom fields are only handled when at least one customfield_name is given.
 			// receipt.Jh(receipt.nf()) runs once before the loop, and again after it only if a
@@ -30,12 +30,12 @@ namespace rqo150v
 			}
 			for (int i = 0; i < count; i++)
 			{
-				var name = op.GetInputAt("customfield_name", i);
+				var name = request.GetInputAt("customfield_name", i);
 				// Entries with a blank name are skipped, and a missing value is stored as an empty
 				// string. Names and values are paired by the same index.
 				if (!InputHelper.IsEmpty(name))
 				{
-					var value = op.GetInputAt("customfield_value", i);
+					var value = request.GetInputAt("customfield_value", i);
 					value = (value != null) ? value : "";
 					receipt.SetCustomField(name, value);
 					hasFields = true;
@@ -47,34 +47,34 @@ namespace rqo150v
 			}
 		}
 		
-		protected internal void ReturnResult(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void ReturnResult(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
-			this.ReturnResultWithNext(op, receipt, "");
+			this.ReturnResultWithNext(request, receipt, "");
 		}
 		
-		protected internal void ReturnResultWithNext(IScriptContext op, QBSalesReceiptComponent receipt, string nextRow)
+		protected internal void ReturnResultWithNext(IScriptContext request, QBSalesReceiptComponent receipt, string nextRow)
 		{
 			try
 			{
 				// The response is logged before any output is produced, so it is recorded even if
 				// mapping then fails.
-				this.LogResponse(op, receipt);
-				var outputItem = op.GetInput("outputitem");
+				this.LogResponse(request, receipt);
+				var outputItem = request.GetInput("outputitem");
 				// Unless outputitem is exactly "lineitem", a single row is emitted that holds the
 				// header and all lines. With "lineitem", one row is emitted per line, and each row
 				// repeats the header.
 				if (InputHelper.IsEmpty(outputItem) || !outputItem.Equals("lineitem"))
 				{
-					this.WriteHeader(op, receipt);
-					this.WriteLines(op, receipt, false, nextRow);
+					this.WriteHeader(request, receipt);
+					this.WriteLines(request, receipt, false, nextRow);
 					// The rows@next value is set on every row that is emitted, including the
 					// single-row case.
-					op.SetOutput("rows@next", nextRow);
-					op.EmitRow();
+					request.SetOutput("rows@next", nextRow);
+					request.EmitRow();
 				}
 				else
 				{
-					this.WriteLines(op, receipt, true, nextRow);
+					this.WriteLines(request, receipt, true, nextRow);
 				}
 			}
 			catch (System.Exception ex)
@@ -84,92 +84,92 @@ namespace rqo150v
 			}
 		}
 		
-		private void WriteHeader(IScriptContext op, QBSalesReceiptComponent receipt)
+		private void WriteHeader(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
-			op.SetOutput("id", receipt.GetId());
-			op.SetOutput("referencenumber", receipt.GetRefNumber());
-			op.SetOutput("customername", receipt.GetCustomerName());
-			op.SetOutput("customerid", receipt.GetCustomerId());
+			request.SetOutput("id", receipt.GetId());
+			request.SetOutput("referencenumber", receipt.GetRefNumber());
+			request.SetOutput("customername", receipt.GetCustomerName());
+			request.SetOutput("customerid", receipt.GetCustomerId());
 			// The date fields are only written when the receipt has a value. Most other fields are
 			// written even when empty.
 			if (!InputHelper.IsEmpty(receipt.GetTransactionDate()))
 			{
-				op.SetOutput("date", receipt.GetTransactionDate());
+				request.SetOutput("date", receipt.GetTransactionDate());
 			}
 			if (!InputHelper.IsEmpty(receipt.GetDueDate()))
 			{
-				op.SetOutput("duedate", receipt.GetDueDate());
+				request.SetOutput("duedate", receipt.GetDueDate());
 			}
 			if (!InputHelper.IsEmpty(receipt.GetShipDate()))
 			{
-				op.SetOutput("shipdate", receipt.GetShipDate());
+				request.SetOutput("shipdate", receipt.GetShipDate());
 			}
-			WriteAddress(op, "billing", receipt.GetBillingAddress());
-			WriteAddress(op, "shipping", receipt.GetShippingAddress());
-			op.SetOutput("memo", receipt.GetMemo());
-			op.SetOutput("fob", receipt.Option("FOB"));
-			op.SetOutput("ispending", "" + (receipt.GetIsPending()));
-			op.SetOutput("shipmethod", receipt.GetShipMethodName());
-			op.SetOutput("shipmethodid", receipt.GetShipMethodId());
-			op.SetOutput("paymentmethod", receipt.GetPaymentMethodName());
-			op.SetOutput("paymentmethodid", receipt.GetPaymentMethodId());
-			op.SetOutput("depositaccount", receipt.GetDepositToAccountName());
-			op.SetOutput("depositaccountid", receipt.GetDepositToAccountId());
-			op.SetOutput("checknumber", receipt.GetCheckNumber());
-			op.SetOutput("message", receipt.GetCustomerMessageName());
-			op.SetOutput("messageid", receipt.GetCustomerMessageId());
-			op.SetOutput("salesrep", receipt.GetSalesRepName());
-			op.SetOutput("salesrepid", receipt.GetSalesRepId());
-			op.SetOutput("class", receipt.Option("ClassName"));
-			op.SetOutput("classid", receipt.Option("ClassId"));
-			op.SetOutput("exchangerate", receipt.Option("ExchangeRate"));
-			op.SetOutput("istobeemailed", receipt.Option("IsToBeEmailed"));
-			op.SetOutput("istaxincluded", receipt.Option("IsTaxIncluded"));
-			op.SetOutput("itemcount", "" + (receipt.GetLineCount()));
-			op.SetOutput("tax", receipt.GetSalesTaxTotal());
-			op.SetOutput("taxitem", receipt.GetItemSalesTaxName());
-			op.SetOutput("taxitemid", receipt.GetItemSalesTaxId());
-			op.SetOutput("taxpercent", receipt.Option("SalesTaxPercentage"));
-			op.SetOutput("totalamount", receipt.GetTotalAmount() ?? "");
-			op.SetOutput("subtotal", receipt.GetSubtotal() ?? "");
-			op.SetOutput("template", receipt.Option("TemplateName"));
-			op.SetOutput("templateid", receipt.Option("TemplateId"));
+			WriteAddress(request, "billing", receipt.GetBillingAddress());
+			WriteAddress(request, "shipping", receipt.GetShippingAddress());
+			request.SetOutput("memo", receipt.GetMemo());
+			request.SetOutput("fob", receipt.Option("FOB"));
+			request.SetOutput("ispending", "" + (receipt.GetIsPending()));
+			request.SetOutput("shipmethod", receipt.GetShipMethodName());
+			request.SetOutput("shipmethodid", receipt.GetShipMethodId());
+			request.SetOutput("paymentmethod", receipt.GetPaymentMethodName());
+			request.SetOutput("paymentmethodid", receipt.GetPaymentMethodId());
+			request.SetOutput("depositaccount", receipt.GetDepositToAccountName());
+			request.SetOutput("depositaccountid", receipt.GetDepositToAccountId());
+			request.SetOutput("checknumber", receipt.GetCheckNumber());
+			request.SetOutput("message", receipt.GetCustomerMessageName());
+			request.SetOutput("messageid", receipt.GetCustomerMessageId());
+			request.SetOutput("salesrep", receipt.GetSalesRepName());
+			request.SetOutput("salesrepid", receipt.GetSalesRepId());
+			request.SetOutput("class", receipt.Option("ClassName"));
+			request.SetOutput("classid", receipt.Option("ClassId"));
+			request.SetOutput("exchangerate", receipt.Option("ExchangeRate"));
+			request.SetOutput("istobeemailed", receipt.Option("IsToBeEmailed"));
+			request.SetOutput("istaxincluded", receipt.Option("IsTaxIncluded"));
+			request.SetOutput("itemcount", "" + (receipt.GetLineCount()));
+			request.SetOutput("tax", receipt.GetSalesTaxTotal());
+			request.SetOutput("taxitem", receipt.GetItemSalesTaxName());
+			request.SetOutput("taxitemid", receipt.GetItemSalesTaxId());
+			request.SetOutput("taxpercent", receipt.Option("SalesTaxPercentage"));
+			request.SetOutput("totalamount", receipt.GetTotalAmount() ?? "");
+			request.SetOutput("subtotal", receipt.GetSubtotal() ?? "");
+			request.SetOutput("template", receipt.Option("TemplateName"));
+			request.SetOutput("templateid", receipt.Option("TemplateId"));
 			if (!InputHelper.IsEmpty(receipt.Option("TimeCreated")))
 			{
-				op.SetOutput("timecreated", receipt.Option("TimeCreated"));
+				request.SetOutput("timecreated", receipt.Option("TimeCreated"));
 			}
 			if (!InputHelper.IsEmpty(receipt.Option("TimeModified")))
 			{
-				op.SetOutput("timemodified", receipt.Option("TimeModified"));
+				request.SetOutput("timemodified", receipt.Option("TimeModified"));
 			}
-			op.SetOutput("txnnumber", receipt.Option("TransactionNumber"));
-			op.SetOutput("customertaxcode", receipt.Option("CustomerSalesTaxName"));
-			op.SetOutput("customertaxcodeid", receipt.Option("CustomerSalesTaxId"));
-			op.SetOutput("istobeprinted", "" + (receipt.GetIsToBePrinted()));
+			request.SetOutput("txnnumber", receipt.Option("TransactionNumber"));
+			request.SetOutput("customertaxcode", receipt.Option("CustomerSalesTaxName"));
+			request.SetOutput("customertaxcodeid", receipt.Option("CustomerSalesTaxId"));
+			request.SetOutput("istobeprinted", "" + (receipt.GetIsToBePrinted()));
 			var parser = new RecordValueReader();
 			// EnforceMaxLength is switched off before the raw response is parsed. The
 			// IsToBeEmailed value read from it then replaces the one set earlier from Option.
 			parser.Config("EnforceMaxLength=False");
 			parser.Load(receipt.GetResponse());
-			op.SetOutput("istobeemailed", parser.Value("IsToBeEmailed"));
-			op.SetOutput("editsequence", receipt.Option("EditSequence"));
+			request.SetOutput("istobeemailed", parser.Value("IsToBeEmailed"));
+			request.SetOutput("editsequence", receipt.Option("EditSequence"));
 			// itemcount is written again from O() after the fields above, and that value is the
 			// one the row carries.
 			var itemCount = receipt.GetLineCount();
-			op.SetOutput("itemcount", "" + (itemCount));
-			WriteCustomFields(op, receipt.GetResponse());
+			request.SetOutput("itemcount", "" + (itemCount));
+			WriteCustomFields(request, receipt.GetResponse());
 		}
 		
-		private void WriteLines(IScriptContext op, QBSalesReceiptComponent receipt, bool rowPerItem, string nextRow)
+		private void WriteLines(IScriptContext request, QBSalesReceiptComponent receipt, bool rowPerItem, string nextRow)
 		{
 			for (int i = 0; i < receipt.GetLineCount(); i++)
 			{
-				op.SetOutput("itemid#", receipt.GetLineItemId(i));
-				op.SetOutput("itemname#", receipt.GetLineItemName(i));
-				op.SetOutput("itemlineid#", receipt.GetLineLineId(i));
-				op.SetOutput("itemgroup#", receipt.GetLineItemGroupName(i));
-				op.SetOutput("itemgroupid#", receipt.GetLineItemGroupId(i));
-				op.SetOutput("itemquantity#", receipt.GetLineQuantity(i));
+				request.SetOutput("itemid#", receipt.GetLineItemId(i));
+				request.SetOutput("itemname#", receipt.GetLineItemName(i));
+				request.SetOutput("itemlineid#", receipt.GetLineLineId(i));
+				request.SetOutput("itemgroup#", receipt.GetLineItemGroupName(i));
+				request.SetOutput("itemgroupid#", receipt.GetLineItemGroupId(i));
+				request.SetOutput("itemquantity#", receipt.GetLineQuantity(i));
 				var rate = receipt.GetLineRate(i);
 				// A rate read back with a trailing "%" is output without the sign, matching the
 				// form accepted on input.
@@ -177,23 +177,23 @@ namespace rqo150v
 				{
 					rate = SubstringHelper.Between(rate, 0, rate.Length - 1);
 				}
-				op.SetOutput("itemrate#", rate);
-				op.SetOutput("itemratepercent#", receipt.GetLineRatePercent(i));
-				op.SetOutput("itemunitofmeasure#", receipt.GetLineUnitOfMeasure(i));
-				op.SetOutput("itemclass#", receipt.GetLineClassName(i));
-				op.SetOutput("itemclassid#", receipt.GetLineClassId(i));
-				op.SetOutput("itemservicedate#", receipt.GetLineServiceDate(i));
-				op.SetOutput("itemoverrideaccount#", receipt.GetLineOverrideItemAccountName(i));
-				op.SetOutput("itemoverrideaccountid#", receipt.GetLineOverrideItemAccountId(i));
-				op.SetOutput("itemdescription#", receipt.GetLineDescription(i));
-				op.SetOutput("itemtaxcode#", receipt.GetLineSalesTaxCodeName(i));
-				op.SetOutput("itemtaxcodeid#", receipt.GetLineSalesTaxCodeId(i));
-				op.SetOutput("itemother1#", receipt.GetLineOther1(i));
-				op.SetOutput("itemother2#", receipt.GetLineOther2(i));
-				op.SetOutput("iteminventorysiteid#", receipt.Option("LineItems[" + (i) + "].InventorySiteId"));
-				op.SetOutput("iteminventorysitename#", receipt.Option("LineItems[" + (i) + "].InventorySiteName"));
-				op.SetOutput("itemserialnumber#", receipt.Option("LineItems[" + (i) + "].SerialNumber"));
-				op.SetOutput("itemlotnumber#", receipt.Option("LineItems[" + (i) + "].LotNumber"));
+				request.SetOutput("itemrate#", rate);
+				request.SetOutput("itemratepercent#", receipt.GetLineRatePercent(i));
+				request.SetOutput("itemunitofmeasure#", receipt.GetLineUnitOfMeasure(i));
+				request.SetOutput("itemclass#", receipt.GetLineClassName(i));
+				request.SetOutput("itemclassid#", receipt.GetLineClassId(i));
+				request.SetOutput("itemservicedate#", receipt.GetLineServiceDate(i));
+				request.SetOutput("itemoverrideaccount#", receipt.GetLineOverrideItemAccountName(i));
+				request.SetOutput("itemoverrideaccountid#", receipt.GetLineOverrideItemAccountId(i));
+				request.SetOutput("itemdescription#", receipt.GetLineDescription(i));
+				request.SetOutput("itemtaxcode#", receipt.GetLineSalesTaxCodeName(i));
+				request.SetOutput("itemtaxcodeid#", receipt.GetLineSalesTaxCodeId(i));
+				request.SetOutput("itemother1#", receipt.GetLineOther1(i));
+				request.SetOutput("itemother2#", receipt.GetLineOther2(i));
+				request.SetOutput("iteminventorysiteid#", receipt.Option("LineItems[" + (i) + "].InventorySiteId"));
+				request.SetOutput("iteminventorysitename#", receipt.Option("LineItems[" + (i) + "].InventorySiteName"));
+				request.SetOutput("itemserialnumber#", receipt.Option("LineItems[" + (i) + "].SerialNumber"));
+				request.SetOutput("itemlotnumber#", receipt.Option("LineItems[" + (i) + "].LotNumber"));
 				// A grouped line expands into its member lines. The group's own amount is written
 				// first, and under rowPerItem it gets its own row before the members' rows.
 				string group = receipt.GetLineItemGroupName(i);
@@ -205,184 +205,184 @@ namespace rqo150v
 					groupItems.SetKind(6);
 					groupItems.SetVersion(receipt.GetVersion());
 					groupItems.Load(receipt.GetLineXml(i));
-					op.SetOutput("itemamount#", groupItems.TotalAmount());
+					request.SetOutput("itemamount#", groupItems.TotalAmount());
 					// In row-per-item mode the header fields are written again before each row, so
 					// every row carries the full receipt header next to one line.
 					if (rowPerItem)
 					{
-						this.WriteHeader(op, receipt);
-						op.SetOutput("rows@next", nextRow);
-						op.EmitRow();
+						this.WriteHeader(request, receipt);
+						request.SetOutput("rows@next", nextRow);
+						request.EmitRow();
 					}
 					for (int j = 0; j < groupItems.MemberCount(); j++)
 					{
-						op.SetOutput("itemamount#", groupItems.Amount(j));
-						op.SetOutput("itemid#", groupItems.ItemId(j));
-						op.SetOutput("itemname#", groupItems.ItemName(j));
-						op.SetOutput("itemlineid#", groupItems.MemberLineId(j));
-						op.SetOutput("itemgroup#", groupItems.ItemGroupName());
-						op.SetOutput("itemgroupid#", groupItems.ItemGroupId());
-						op.SetOutput("itemquantity#", groupItems.Quantity(j));
+						request.SetOutput("itemamount#", groupItems.Amount(j));
+						request.SetOutput("itemid#", groupItems.ItemId(j));
+						request.SetOutput("itemname#", groupItems.ItemName(j));
+						request.SetOutput("itemlineid#", groupItems.MemberLineId(j));
+						request.SetOutput("itemgroup#", groupItems.ItemGroupName());
+						request.SetOutput("itemgroupid#", groupItems.ItemGroupId());
+						request.SetOutput("itemquantity#", groupItems.Quantity(j));
 						rate = groupItems.Rate(j);
 						if (!InputHelper.IsEmpty(rate) && rate.EndsWith("%"))
 						{
 							rate = SubstringHelper.Between(rate, 0, rate.Length - 1);
 						}
-						op.SetOutput("itemrate#", rate);
-						op.SetOutput("itemratepercent#", groupItems.RatePercent(j));
-						op.SetOutput("itemunitofmeasure#", groupItems.UnitOfMeasure(j));
-						op.SetOutput("itemclass#", groupItems.ClassName(j));
-						op.SetOutput("itemclassid#", groupItems.ClassId(j));
-						op.SetOutput("itemservicedate#", groupItems.ServiceDate(j));
-						op.SetOutput("itemoverrideaccount#", groupItems.OverrideItemAccountName(j));
-						op.SetOutput("itemoverrideaccountid#", groupItems.OverrideItemAccountId(j));
-						op.SetOutput("itemdescription#", groupItems.Description(j));
-						op.SetOutput("itemtaxcode#", groupItems.SalesTaxCodeName(j));
-						op.SetOutput("itemtaxcodeid#", groupItems.SalesTaxCodeId(j));
-						op.SetOutput("itemother1#", groupItems.Other1(j));
-						op.SetOutput("itemother2#", groupItems.Other2(j));
+						request.SetOutput("itemrate#", rate);
+						request.SetOutput("itemratepercent#", groupItems.RatePercent(j));
+						request.SetOutput("itemunitofmeasure#", groupItems.UnitOfMeasure(j));
+						request.SetOutput("itemclass#", groupItems.ClassName(j));
+						request.SetOutput("itemclassid#", groupItems.ClassId(j));
+						request.SetOutput("itemservicedate#", groupItems.ServiceDate(j));
+						request.SetOutput("itemoverrideaccount#", groupItems.OverrideItemAccountName(j));
+						request.SetOutput("itemoverrideaccountid#", groupItems.OverrideItemAccountId(j));
+						request.SetOutput("itemdescription#", groupItems.Description(j));
+						request.SetOutput("itemtaxcode#", groupItems.SalesTaxCodeName(j));
+						request.SetOutput("itemtaxcodeid#", groupItems.SalesTaxCodeId(j));
+						request.SetOutput("itemother1#", groupItems.Other1(j));
+						request.SetOutput("itemother2#", groupItems.Other2(j));
 						// Member lines get their custom fields from the member data. Ungrouped
 						// lines below take theirs from receipt.aa(i).
-						op.SetOutput("itemcustomfields#", LineCustomFieldsXml(op, groupItems.MemberXml(j)));
+						request.SetOutput("itemcustomfields#", LineCustomFieldsXml(request, groupItems.MemberXml(j)));
 						if (rowPerItem)
 						{
-							this.WriteHeader(op, receipt);
-							op.SetOutput("rows@next", nextRow);
-							op.EmitRow();
+							this.WriteHeader(request, receipt);
+							request.SetOutput("rows@next", nextRow);
+							request.EmitRow();
 						}
 					}
 				}
 				else
 				{
-					op.SetOutput("itemcustomfields#", LineCustomFieldsXml(op, receipt.GetLineXml(i)));
-					op.SetOutput("itemamount#", receipt.GetLineAmount(i));
+					request.SetOutput("itemcustomfields#", LineCustomFieldsXml(request, receipt.GetLineXml(i)));
+					request.SetOutput("itemamount#", receipt.GetLineAmount(i));
 					if (rowPerItem)
 					{
-						this.WriteHeader(op, receipt);
-						op.SetOutput("rows@next", nextRow);
-						op.EmitRow();
+						this.WriteHeader(request, receipt);
+						request.SetOutput("rows@next", nextRow);
+						request.EmitRow();
 					}
 				}
 			}
 		}
 		
-		protected internal void SetHeader(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void SetHeader(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
 			try
 			{
 				// Most header inputs are copied whenever they are present, even when empty.
 				// ispending and istobeprinted are only parsed by TextConverter.IsTrue when InputHelper.IsEmpty rejects them.
-				if (op.GetInput("referencenumber") != null)
+				if (request.GetInput("referencenumber") != null)
 				{
-					receipt.SetRefNumber(op.GetInput("referencenumber"));
+					receipt.SetRefNumber(request.GetInput("referencenumber"));
 				}
-				if (!InputHelper.IsEmpty(op.GetInput("ispending")))
+				if (!InputHelper.IsEmpty(request.GetInput("ispending")))
 				{
-					receipt.SetIsPending(TextConverter.IsTrue(op.GetInput("ispending")));
+					receipt.SetIsPending(TextConverter.IsTrue(request.GetInput("ispending")));
 				}
-				if (!InputHelper.IsEmpty(op.GetInput("istobeprinted")))
+				if (!InputHelper.IsEmpty(request.GetInput("istobeprinted")))
 				{
-					receipt.SetIsToBePrinted(TextConverter.IsTrue(op.GetInput("istobeprinted")));
+					receipt.SetIsToBePrinted(TextConverter.IsTrue(request.GetInput("istobeprinted")));
 				}
-				if (op.GetInput("date") != null)
+				if (request.GetInput("date") != null)
 				{
-					receipt.SetTransactionDate(this.FormatDate(op.GetInput("date")));
+					receipt.SetTransactionDate(this.FormatDate(request.GetInput("date")));
 				}
-				if (op.GetInput("duedate") != null)
+				if (request.GetInput("duedate") != null)
 				{
-					receipt.SetDueDate(this.FormatDate(op.GetInput("duedate")));
+					receipt.SetDueDate(this.FormatDate(request.GetInput("duedate")));
 				}
-				if (op.GetInput("shipdate") != null)
+				if (request.GetInput("shipdate") != null)
 				{
-					receipt.SetShipDate(this.FormatDate(op.GetInput("shipdate")));
+					receipt.SetShipDate(this.FormatDate(request.GetInput("shipdate")));
 				}
-				if (op.GetInput("shipmethod") != null)
+				if (request.GetInput("shipmethod") != null)
 				{
-					receipt.SetShipMethodName(op.GetInput("shipmethod"));
+					receipt.SetShipMethodName(request.GetInput("shipmethod"));
 				}
-				if (op.GetInput("memo") != null)
+				if (request.GetInput("memo") != null)
 				{
-					receipt.SetMemo(op.GetInput("memo"));
+					receipt.SetMemo(request.GetInput("memo"));
 				}
-				if (op.GetInput("fob") != null)
+				if (request.GetInput("fob") != null)
 				{
 					// Fields without a dedicated setter are set through Option using the "Name=value"
 					// form, and they are read back in Q through Option("Name").
-					receipt.Option("FOB=" + (op.GetInput("fob")));
+					receipt.Option("FOB=" + (request.GetInput("fob")));
 				}
-				if (op.GetInput("checknumber") != null)
+				if (request.GetInput("checknumber") != null)
 				{
-					receipt.SetCheckNumber(op.GetInput("checknumber"));
+					receipt.SetCheckNumber(request.GetInput("checknumber"));
 				}
-				if (op.GetInput("paymentmethod") != null)
+				if (request.GetInput("paymentmethod") != null)
 				{
-					receipt.@as(op.GetInput("paymentmethod"));
+					receipt.@as(request.GetInput("paymentmethod"));
 				}
-				if (op.GetInput("paymentmethodid") != null)
+				if (request.GetInput("paymentmethodid") != null)
 				{
-					receipt.SetPaymentMethodId(op.GetInput("paymentmethodid"));
+					receipt.SetPaymentMethodId(request.GetInput("paymentmethodid"));
 				}
-				if (op.GetInput("depositaccount") != null)
+				if (request.GetInput("depositaccount") != null)
 				{
-					receipt.SetDepositToAccountName(op.GetInput("depositaccount"));
+					receipt.SetDepositToAccountName(request.GetInput("depositaccount"));
 				}
-				if (op.GetInput("depositaccountid") != null)
+				if (request.GetInput("depositaccountid") != null)
 				{
-					receipt.SetDepositToAccountId(op.GetInput("depositaccountid"));
+					receipt.SetDepositToAccountId(request.GetInput("depositaccountid"));
 				}
-				if (op.GetInput("message") != null)
+				if (request.GetInput("message") != null)
 				{
-					receipt.SetCustomerMessageName(op.GetInput("message"));
+					receipt.SetCustomerMessageName(request.GetInput("message"));
 				}
-				if (op.GetInput("messageid") != null)
+				if (request.GetInput("messageid") != null)
 				{
-					receipt.SetCustomerMessageId(op.GetInput("messageid"));
+					receipt.SetCustomerMessageId(request.GetInput("messageid"));
 				}
-				if (op.GetInput("salesrep") != null)
+				if (request.GetInput("salesrep") != null)
 				{
-					receipt.SetSalesRepName(op.GetInput("salesrep"));
+					receipt.SetSalesRepName(request.GetInput("salesrep"));
 				}
-				if (op.GetInput("salesrepid") != null)
+				if (request.GetInput("salesrepid") != null)
 				{
-					receipt.SetSalesRepId(op.GetInput("salesrepid"));
+					receipt.SetSalesRepId(request.GetInput("salesrepid"));
 				}
-				if (op.GetInput("class") != null)
+				if (request.GetInput("class") != null)
 				{
-					receipt.Option("ClassName=" + (op.GetInput("class")));
+					receipt.Option("ClassName=" + (request.GetInput("class")));
 				}
-				if (op.GetInput("classid") != null)
+				if (request.GetInput("classid") != null)
 				{
-					receipt.Option("ClassId=" + (op.GetInput("classid")));
+					receipt.Option("ClassId=" + (request.GetInput("classid")));
 				}
-				if (op.GetInput("exchangerate") != null)
+				if (request.GetInput("exchangerate") != null)
 				{
-					receipt.Option("ExchangeRate=" + (op.GetInput("exchangerate")));
+					receipt.Option("ExchangeRate=" + (request.GetInput("exchangerate")));
 				}
-				if (op.GetInput("templateid") != null)
+				if (request.GetInput("templateid") != null)
 				{
-					receipt.Option("TemplateId=" + (op.GetInput("templateid")));
+					receipt.Option("TemplateId=" + (request.GetInput("templateid")));
 				}
-				if (op.GetInput("templatename") != null)
+				if (request.GetInput("templatename") != null)
 				{
-					receipt.Option("TemplateName=" + (op.GetInput("templatename")));
+					receipt.Option("TemplateName=" + (request.GetInput("templatename")));
 				}
-				if (op.GetInput("istobeemailed") != null)
+				if (request.GetInput("istobeemailed") != null)
 				{
 					// istobeemailed is passed through InputHelper.ParseBool with false as the fallback before it is
 					// stored. istaxincluded, by contrast, is stored as given.
-					receipt.Option("IsToBeEmailed=" + (InputHelper.ParseBool(op.GetInput("istobeemailed"), false)));
+					receipt.Option("IsToBeEmailed=" + (InputHelper.ParseBool(request.GetInput("istobeemailed"), false)));
 				}
-				if (op.GetInput("istaxincluded") != null)
+				if (request.GetInput("istaxincluded") != null)
 				{
-					receipt.Option("IsTaxIncluded=" + (op.GetInput("istaxincluded")));
+					receipt.Option("IsTaxIncluded=" + (request.GetInput("istaxincluded")));
 				}
-				if (op.GetInput("taxitem") != null)
+				if (request.GetInput("taxitem") != null)
 				{
-					receipt.SetItemSalesTaxName(op.GetInput("taxitem"));
+					receipt.SetItemSalesTaxName(request.GetInput("taxitem"));
 				}
-				if (op.GetInput("taxitemid") != null)
+				if (request.GetInput("taxitemid") != null)
 				{
-					receipt.SetItemSalesTaxId(op.GetInput("taxitemid"));
+					receipt.SetItemSalesTaxId(request.GetInput("taxitemid"));
 				}
 			}
 			catch (System.Exception ex)
@@ -391,7 +391,7 @@ namespace rqo150v
 			}
 		}
 		
-		protected internal void SetLines(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void SetLines(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
 			string[] lineIds = null;
 			// groups collects one entry for each existing line that carries a group id. This
@@ -416,11 +416,11 @@ namespace rqo150v
 						groups.Add(group);
 					}
 				}
-				itemCount = op.GetInputCount("item_behavior");
+				itemCount = request.GetInputCount("item_behavior");
 			}
 			else if (this.Mode() == BuilderMode.Add)
 			{
-				AttributeItem inputs = op.GetInputs();
+				AttributeItem inputs = request.GetInputs();
 				string[] itemKeys = inputs.FindNames("item*");
 				// The line count under Mode() == 0 is the largest index count among all inputs
 				// starting with "item". For example, 3 itemname values and 5 itemamount values
@@ -441,38 +441,38 @@ namespace rqo150v
 			string updatedLineIds = "";
 			for (int i = 0; i < itemCount; i++)
 			{
-				string itemName = op.GetInputAt("itemname", i);
-				string itemId = op.GetInputAt("itemid", i);
-				string lineId = op.GetInputAt("itemlineid", i);
-				string groupName = op.GetInputAt("itemgroup", i);
-				string groupId = op.GetInputAt("itemgroupid", i);
-				string description = op.GetInputAt("itemdescription", i);
-				string quantity = op.GetInputAt("itemquantity", i);
-				string other1 = op.GetInputAt("itemother1", i);
-				string other2 = op.GetInputAt("itemother2", i);
-				string rate = op.GetInputAt("itemrate", i);
+				string itemName = request.GetInputAt("itemname", i);
+				string itemId = request.GetInputAt("itemid", i);
+				string lineId = request.GetInputAt("itemlineid", i);
+				string groupName = request.GetInputAt("itemgroup", i);
+				string groupId = request.GetInputAt("itemgroupid", i);
+				string description = request.GetInputAt("itemdescription", i);
+				string quantity = request.GetInputAt("itemquantity", i);
+				string other1 = request.GetInputAt("itemother1", i);
+				string other2 = request.GetInputAt("itemother2", i);
+				string rate = request.GetInputAt("itemrate", i);
 				// A trailing percent sign is stripped from the rate, so "10%" is stored as "10".
 				if (!InputHelper.IsEmpty(rate) && rate.EndsWith("%"))
 				{
 					rate = SubstringHelper.Between(rate, 0, rate.Length - 1);
 				}
-				string ratePercent = op.GetInputAt("itemratepercent", i);
-				string priceLevel = op.GetInputAt("itempricelevel", i);
-				string priceLevelId = op.GetInputAt("itempricelevelid", i);
-				string taxCode = op.GetInputAt("itemtaxcode", i);
-				string taxCodeId = op.GetInputAt("itemtaxcodeid", i);
-				string amount = op.GetInputAt("itemamount", i);
-				string serviceDate = op.GetInputAt("itemservicedate", i);
-				string unitOfMeasure = op.GetInputAt("itemunitofmeasure", i);
-				string itemClass = op.GetInputAt("itemclass", i);
-				string classId = op.GetInputAt("itemclassid", i);
-				string overrideAccount = op.GetInputAt("itemoverrideaccount", i);
-				string overrideAccountId = op.GetInputAt("itemoverrideaccountid", i);
-				string siteId = op.GetInputAt("iteminventorysiteid", i);
-				string siteName = op.GetInputAt("iteminventorysitename", i);
-				string serialNumber = op.GetInputAt("itemserialnumber", i);
-				string lotNumber = op.GetInputAt("itemlotnumber", i);
-				string behavior = op.GetInputAt("item_behavior", i);
+				string ratePercent = request.GetInputAt("itemratepercent", i);
+				string priceLevel = request.GetInputAt("itempricelevel", i);
+				string priceLevelId = request.GetInputAt("itempricelevelid", i);
+				string taxCode = request.GetInputAt("itemtaxcode", i);
+				string taxCodeId = request.GetInputAt("itemtaxcodeid", i);
+				string amount = request.GetInputAt("itemamount", i);
+				string serviceDate = request.GetInputAt("itemservicedate", i);
+				string unitOfMeasure = request.GetInputAt("itemunitofmeasure", i);
+				string itemClass = request.GetInputAt("itemclass", i);
+				string classId = request.GetInputAt("itemclassid", i);
+				string overrideAccount = request.GetInputAt("itemoverrideaccount", i);
+				string overrideAccountId = request.GetInputAt("itemoverrideaccountid", i);
+				string siteId = request.GetInputAt("iteminventorysiteid", i);
+				string siteName = request.GetInputAt("iteminventorysitename", i);
+				string serialNumber = request.GetInputAt("itemserialnumber", i);
+				string lotNumber = request.GetInputAt("itemlotnumber", i);
+				string behavior = request.GetInputAt("item_behavior", i);
 				// Every input line id is recorded, including null and "-1". Groups are later
 				// matched against this set to decide whether they were touched.
 				if (!seenLineIds.Contains(lineId))
@@ -493,7 +493,7 @@ namespace rqo150v
 					// per-line processing is skipped.
 					if (!(InputHelper.IsEmpty(groupName) && InputHelper.IsEmpty(groupId) && InputHelper.IsEmpty(lineId)))
 					{
-						if (this.ApplyGroupLine(groups, 6, op, i))
+						if (this.ApplyGroupLine(groups, 6, request, i))
 						{
 							continue;
 						}
@@ -734,9 +734,9 @@ namespace rqo150v
 				// Lines are removed only when deleteabsentlines mentions "salesreceiptlineitems",
 				// compared case-insensitively. A line that existed before is deleted if its id was
 				// never recorded as updated.
-				if (this.Mode() == BuilderMode.Update && !InputHelper.IsEmpty(op.GetInput("deleteabsentlines")))
+				if (this.Mode() == BuilderMode.Update && !InputHelper.IsEmpty(request.GetInput("deleteabsentlines")))
 				{
-					string deleteAbsent = op.GetInput("deleteabsentlines").ToLower();
+					string deleteAbsent = request.GetInput("deleteabsentlines").ToLower();
 					if (deleteAbsent.Contains("salesreceiptlineitems"))
 					{
 						for (int i = 0; i < lineIds.Length; i++)
@@ -768,9 +768,9 @@ namespace rqo150v
 			}
 		}
 		
-		protected internal void LogRequest(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void LogRequest(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
-			string logFile = op.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 			// Nothing is logged unless a logfile input is given. The request text depends on Mode():
 			// 1 logs an update request, 0 logs an add request, and any other value logs only the
 			// class name.
@@ -793,9 +793,9 @@ namespace rqo150v
 			}
 		}
 		
-		protected internal void LogResponse(IScriptContext op, QBSalesReceiptComponent receipt)
+		protected internal void LogResponse(IScriptContext request, QBSalesReceiptComponent receipt)
 		{
-			string logFile = op.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 			if (!InputHelper.IsEmpty(logFile))
 			{
 				// The raw response text from GetResponse() is appended to the same log as the request.

@@ -49,7 +49,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -77,12 +77,12 @@ namespace rqo150v
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public void SetCustomerName(string value)
@@ -107,62 +107,62 @@ namespace rqo150v
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 
 		public void SetShipDate(string value)
 		{
-			C("ShipDate=" + value);
+			EntitySetting("ShipDate=" + value);
 		}
 
 		public string GetShipDate()
 		{
-			return C("ShipDate");
+			return EntitySetting("ShipDate");
 		}
 
 		public void SetBillingAddress(string value)
 		{
-			C("BillingAddress=" + value);
+			EntitySetting("BillingAddress=" + value);
 		}
 
 		public string GetBillingAddress()
 		{
-			return C("BillingAddress");
+			return EntitySetting("BillingAddress");
 		}
 
 		public void SetShippingAddress(string value)
 		{
-			C("ShippingAddress=" + value);
+			EntitySetting("ShippingAddress=" + value);
 		}
 
 		public string GetShippingAddress()
 		{
-			return C("ShippingAddress");
+			return EntitySetting("ShippingAddress");
 		}
 
 		public void SetMemo(string value)
 		{
-			C("Memo=" + value);
+			EntitySetting("Memo=" + value);
 		}
 
 		public string GetMemo()
 		{
-			return C("Memo");
+			return EntitySetting("Memo");
 		}
 
 		public void SetIsPending(bool value)
@@ -177,12 +177,12 @@ namespace rqo150v
 
 		public void SetIsToBePrinted(bool value)
 		{
-			C("IsToBePrinted=" + (value ? "true" : "false"));
+			EntitySetting("IsToBePrinted=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIsToBePrinted()
 		{
-			return C("IsToBePrinted") == "true";
+			return EntitySetting("IsToBePrinted") == "true";
 		}
 
 		public void SetShipMethodName(string value)
@@ -312,7 +312,7 @@ namespace rqo150v
 
 		public string GetSalesTaxTotal()
 		{
-			return C("SalesTaxTotal");
+			return EntitySetting("SalesTaxTotal");
 		}
 
 		public string GetTotalAmount()
@@ -322,7 +322,7 @@ namespace rqo150v
 
 		public string GetSubtotal()
 		{
-			return C("Subtotal");
+			return EntitySetting("Subtotal");
 		}
 
 		/// <summary>

@@ -78,9 +78,9 @@ namespace rqo150v
 					for (int i = 0; i < rows.Length; i++)
 					{
 						AttributeItem row = rows[i];
-						for (int c = 0; c < columnNames.Length; c++)
+						for (int columnIndex = 0; columnIndex < columnNames.Length; columnIndex++)
 						{
-							string columnName = columnNames[c];
+							string columnName = columnNames[columnIndex];
 							if (!listColumns.Contains(columnName))
 							{
 								if (singleValues.ContainsKey(columnName))

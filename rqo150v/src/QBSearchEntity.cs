@@ -26,58 +26,58 @@ namespace rqo150v
 			this.entity = entity;
 		}
 
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
-			string next = a.GetInput("rows@next");
-			QBQuery q;
+			string next = context.GetInput("rows@next");
+			QBQuery query;
 			if (!InputHelper.IsEmpty(next))
 			{
-				if (!pages.TryGetValue(next, out q))
+				if (!pages.TryGetValue(next, out query))
 				{
 					throw new QBOperationException("The page " + next + " is not available.");
 				}
 				pages.Remove(next);
-				q.ContinueSearch();
+				query.ContinueSearch();
 			}
 			else
 			{
-				if (!InputHelper.IsEmpty(a.GetInput("rawxml")))
+				if (!InputHelper.IsEmpty(context.GetInput("rawxml")))
 				{
-					(a as ScriptRunner).RunOperationInline(new FmP(), a.GetInputs());
+					(context as ScriptRunner).RunOperationInline(new FmP(), context.GetInputs());
 					return;
 				}
-				q = new QBQuery(null, null);
-				q.ApplyConnectionSettings(a.GetInputs());
-				c(a, q);
-				if (q.MaxReturned() > 0)
+				query = new QBQuery(null, null);
+				query.ApplyConnectionSettings(context.GetInputs());
+				SetCriteria(context, query);
+				if (query.MaxReturned() > 0)
 				{
-					q.OpenConnection();
+					query.OpenConnection();
 				}
-				q.Search();
+				query.Search();
 			}
-			bool lines = "LineItem".Equals(a.GetInput("objecttype")) && !InputHelper.IsEmpty(a.GetInput("linekey")) && q.queryType != 34 && q.queryType != 38;
-			foreach (SearchRecord record in q.Results())
+			bool lines = "LineItem".Equals(context.GetInput("objecttype")) && !InputHelper.IsEmpty(context.GetInput("linekey")) && query.queryType != 34 && query.queryType != 38;
+			foreach (SearchRecord record in query.Results())
 			{
-				XmlDocument d = new XmlDocument();
-				d.LoadXml(record.xml);
-				e(a, d.DocumentElement, record.id, lines);
+				XmlDocument document = new XmlDocument();
+				document.LoadXml(record.xml);
+				EmitRecord(context, document.DocumentElement, record.id, lines);
 			}
-			if (q.IteratorRemainingCount() > 0)
+			if (query.IteratorRemainingCount() > 0)
 			{
-				pages[q.IteratorId()] = q;
-				a.SetOutput("rows@next", q.IteratorId());
-				a.EmitRow();
+				pages[query.IteratorId()] = query;
+				context.SetOutput("rows@next", query.IteratorId());
+				context.EmitRow();
 			}
-			else if (q.MaxReturned() > 0)
+			else if (query.MaxReturned() > 0)
 			{
-				q.CloseConnection();
+				query.CloseConnection();
 			}
 		}
 
 		// the query: its kind and the filters the inputs give
-		private void c(IScriptContext a, QBQuery q)
+		private void SetCriteria(IScriptContext context, QBQuery query)
 		{
-			string kind = entity ?? a.GetInput("querytype");
+			string kind = entity ?? context.GetInput("querytype");
 			if (InputHelper.IsEmpty(kind))
 			{
 				throw new QBOperationException("A query type must be specified.");
@@ -86,150 +86,150 @@ namespace rqo150v
 			if (code < 0 && Array.IndexOf(items, kind) >= 0)
 			{
 				code = 18;
-				q.Criteria().SetItemType(Array.IndexOf(items, kind));
+				query.Criteria().SetItemType(Array.IndexOf(items, kind));
 			}
 			if (code < 0)
 			{
-				string type = a.GetInput("objecttype") ?? "";
+				string type = context.GetInput("objecttype") ?? "";
 				code = type.EndsWith("List") ? 101 : 100;
-				q.SetQueryTypeName(kind);
+				query.SetQueryTypeName(kind);
 			}
-			q.SetQueryType(code);
-			QBSearchCriteria p = q.Criteria();
-			string id = a.GetInput("id");
+			query.SetQueryType(code);
+			QBSearchCriteria criteria = query.Criteria();
+			string id = context.GetInput("id");
 			if (code == 34 || code == 38)
 			{
-				q.HandleSetting(new ConfigSetting("DeletionType=" + a.GetInput("querytype")));
-				if (!InputHelper.IsEmpty(a.GetInput("startmodifieddate")))
+				query.HandleSetting(new ConfigSetting("DeletionType=" + context.GetInput("querytype")));
+				if (!InputHelper.IsEmpty(context.GetInput("startmodifieddate")))
 				{
-					p.SetFromTxnDateAsGiven(a.GetInput("startmodifieddate"));
+					criteria.SetFromTxnDateAsGiven(context.GetInput("startmodifieddate"));
 				}
-				if (!InputHelper.IsEmpty(a.GetInput("endmodifieddate")))
+				if (!InputHelper.IsEmpty(context.GetInput("endmodifieddate")))
 				{
-					p.SetToTxnDateAsGiven(a.GetInput("endmodifieddate"));
+					criteria.SetToTxnDateAsGiven(context.GetInput("endmodifieddate"));
 				}
 				return;
 			}
 			if (!InputHelper.IsEmpty(id))
 			{
-				string idName = q.IsListQuery() ? "ListID" : "TxnID";
-				q.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<" + idName + ">" + XmlPathDocument.Escape(id) + "</" + idName + ">" + (q.IsTransactionQuery() ? "<IncludeLineItems>true</IncludeLineItems>" : "")));
+				string idName = query.IsListQuery() ? "ListID" : "TxnID";
+				query.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<" + idName + ">" + XmlPathDocument.Escape(id) + "</" + idName + ">" + (query.IsTransactionQuery() ? "<IncludeLineItems>true</IncludeLineItems>" : "")));
 				return;
 			}
-			q.SetMaxReturned(InputHelper.ParseInt(a.GetInput("pagesize"), 0));
-			string name = a.GetInput("name");
-			if (!InputHelper.IsEmpty(name) && q.IsListQuery())
+			query.SetMaxReturned(InputHelper.ParseInt(context.GetInput("pagesize"), 0));
+			string name = context.GetInput("name");
+			if (!InputHelper.IsEmpty(name) && query.IsListQuery())
 			{
-				switch ((a.GetInput("namematchtype") ?? "").ToLower())
+				switch ((context.GetInput("namematchtype") ?? "").ToLower())
 				{
-					case "contains": p.SetNameContains(name); break;
-					case "startswith": p.SetNameStartsWith(name); break;
-					case "endswith": p.SetNameEndsWith(name); break;
-					default: q.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<FullName>" + XmlPathDocument.Escape(name) + "</FullName>")); return;
+					case "contains": criteria.SetNameContains(name); break;
+					case "startswith": criteria.SetNameStartsWith(name); break;
+					case "endswith": criteria.SetNameEndsWith(name); break;
+					default: query.HandleSetting(new ConfigSetting("RawSearchCriteriaXML=<FullName>" + XmlPathDocument.Escape(name) + "</FullName>")); return;
 				}
 			}
-			string reference = a.GetInput("referencenumber");
+			string reference = context.GetInput("referencenumber");
 			if (!InputHelper.IsEmpty(reference))
 			{
-				switch ((a.GetInput("referencenumbermatchtype") ?? "").ToLower())
+				switch ((context.GetInput("referencenumbermatchtype") ?? "").ToLower())
 				{
-					case "contains": p.SetRefNumberContains(reference); break;
-					case "startswith": p.SetRefNumberStartsWith(reference); break;
-					case "endswith": p.SetRefNumberEndsWith(reference); break;
-					default: p.SetRefNumber(reference); break;
+					case "contains": criteria.SetRefNumberContains(reference); break;
+					case "startswith": criteria.SetRefNumberStartsWith(reference); break;
+					case "endswith": criteria.SetRefNumberEndsWith(reference); break;
+					default: criteria.SetRefNumber(reference); break;
 				}
 			}
-			if (!InputHelper.IsEmpty(a.GetInput("entity")))
+			if (!InputHelper.IsEmpty(context.GetInput("entity")))
 			{
-				if (b(a.GetInput("entitytype"))) p.SetEntityListId(a.GetInput("entity"));
-				else p.SetEntityFullName(a.GetInput("entity"));
+				if (NamesId(context.GetInput("entitytype"))) criteria.SetEntityListId(context.GetInput("entity"));
+				else criteria.SetEntityFullName(context.GetInput("entity"));
 			}
-			if (!InputHelper.IsEmpty(a.GetInput("account")))
+			if (!InputHelper.IsEmpty(context.GetInput("account")))
 			{
-				if (b(a.GetInput("accounttype"))) p.SetAccountListId(a.GetInput("account"));
-				else p.SetAccountFullName(a.GetInput("account"));
+				if (NamesId(context.GetInput("accounttype"))) criteria.SetAccountListId(context.GetInput("account"));
+				else criteria.SetAccountFullName(context.GetInput("account"));
 			}
-			if (!InputHelper.IsEmpty(a.GetInput("startmodifieddate"))) p.SetFromModifiedDate(a.GetInput("startmodifieddate"));
-			if (!InputHelper.IsEmpty(a.GetInput("endmodifieddate"))) p.SetToModifiedDate(a.GetInput("endmodifieddate"));
-			if (!InputHelper.IsEmpty(a.GetInput("starttxndate"))) p.SetFromTxnDate(a.GetInput("starttxndate"));
-			if (!InputHelper.IsEmpty(a.GetInput("endtxndate"))) p.SetToTxnDate(a.GetInput("endtxndate"));
-			if (!InputHelper.IsEmpty(a.GetInput("totalbalance"))) p.SetTotalBalance(a.GetInput("totalbalance"));
-			if (!InputHelper.IsEmpty(a.GetInput("maxbalance"))) p.SetMaxTotalBalance(a.GetInput("maxbalance"));
-			if (!InputHelper.IsEmpty(a.GetInput("minbalance"))) p.SetMinTotalBalance(a.GetInput("minbalance"));
-			switch ((a.GetInput("PaidStatus") ?? "").ToUpper())
+			if (!InputHelper.IsEmpty(context.GetInput("startmodifieddate"))) criteria.SetFromModifiedDate(context.GetInput("startmodifieddate"));
+			if (!InputHelper.IsEmpty(context.GetInput("endmodifieddate"))) criteria.SetToModifiedDate(context.GetInput("endmodifieddate"));
+			if (!InputHelper.IsEmpty(context.GetInput("starttxndate"))) criteria.SetFromTxnDate(context.GetInput("starttxndate"));
+			if (!InputHelper.IsEmpty(context.GetInput("endtxndate"))) criteria.SetToTxnDate(context.GetInput("endtxndate"));
+			if (!InputHelper.IsEmpty(context.GetInput("totalbalance"))) criteria.SetTotalBalance(context.GetInput("totalbalance"));
+			if (!InputHelper.IsEmpty(context.GetInput("maxbalance"))) criteria.SetMaxTotalBalance(context.GetInput("maxbalance"));
+			if (!InputHelper.IsEmpty(context.GetInput("minbalance"))) criteria.SetMinTotalBalance(context.GetInput("minbalance"));
+			switch ((context.GetInput("PaidStatus") ?? "").ToUpper())
 			{
-				case "PAID": p.SetPaidStatus(2); break;
-				case "UNPAID": p.SetPaidStatus(3); break;
+				case "PAID": criteria.SetPaidStatus(2); break;
+				case "UNPAID": criteria.SetPaidStatus(3); break;
 			}
-			switch ((a.GetInput("ActiveStatus") ?? "").ToUpper())
+			switch ((context.GetInput("ActiveStatus") ?? "").ToUpper())
 			{
-				case "ACTIVE": p.SetActiveStatus(1); break;
-				case "INACTIVE": p.SetActiveStatus(2); break;
-				case "ALL": p.SetActiveStatus(3); break;
+				case "ACTIVE": criteria.SetActiveStatus(1); break;
+				case "INACTIVE": criteria.SetActiveStatus(2); break;
+				case "ALL": criteria.SetActiveStatus(3); break;
 			}
-			if (!InputHelper.IsEmpty(a.GetInput("includeretelements")))
+			if (!InputHelper.IsEmpty(context.GetInput("includeretelements")))
 			{
-				q.HandleSetting(new ConfigSetting("IncludeRetElements=" + a.GetInput("includeretelements")));
+				query.HandleSetting(new ConfigSetting("IncludeRetElements=" + context.GetInput("includeretelements")));
 			}
 		}
 
 		// a match type that names the id rather than the full name
-		private static bool b(string matchType)
+		private static bool NamesId(string matchType)
 		{
 			return matchType != null && (matchType.Equals("id", StringComparison.OrdinalIgnoreCase) || matchType.Equals("listid", StringComparison.OrdinalIgnoreCase));
 		}
 
 		// the rows of one record: one, or one per line
-		private static void e(IScriptContext a, XmlElement record, string id, bool lines)
+		private static void EmitRecord(IScriptContext context, XmlElement record, string id, bool lines)
 		{
 			if (!lines)
 			{
-				f(a, record, false);
-				a.SetOutput("qb:id", id);
-				a.EmitRow();
+				SetRecordOutputs(context, record, false);
+				context.SetOutput("qb:id", id);
+				context.EmitRow();
 				return;
 			}
 			foreach (XmlNode line in record.ChildNodes)
 			{
 				if (line is XmlElement && line.Name.EndsWith("LineRet"))
 				{
-					f(a, record, true);
-					foreach (XmlNode c in line.ChildNodes)
+					SetRecordOutputs(context, record, true);
+					foreach (XmlNode child in line.ChildNodes)
 					{
-						if (c is XmlElement)
+						if (child is XmlElement)
 						{
-							a.SetOutput("qb:" + c.Name.ToLower(), g((XmlElement)c));
+							context.SetOutput("qb:" + child.Name.ToLower(), ElementValue((XmlElement)child));
 						}
 					}
-					a.SetOutput("qb:id", id);
-					a.EmitRow();
+					context.SetOutput("qb:id", id);
+					context.EmitRow();
 				}
 			}
 		}
 
 		// the elements of a record, a repeated one as several values; without its lines
-		private static void f(IScriptContext a, XmlElement record, bool noLines)
+		private static void SetRecordOutputs(IScriptContext context, XmlElement record, bool noLines)
 		{
-			foreach (XmlNode c in record.ChildNodes)
+			foreach (XmlNode child in record.ChildNodes)
 			{
-				if (c is XmlElement && !(noLines && c.Name.EndsWith("LineRet")))
+				if (child is XmlElement && !(noLines && child.Name.EndsWith("LineRet")))
 				{
-					a.SetOutput("qb:" + c.Name.ToLower() + "#", g((XmlElement)c));
+					context.SetOutput("qb:" + child.Name.ToLower() + "#", ElementValue((XmlElement)child));
 				}
 			}
 		}
 
 		// a leaf's text, an aggregate's XML
-		private static string g(XmlElement e)
+		private static string ElementValue(XmlElement element)
 		{
-			foreach (XmlNode c in e.ChildNodes)
+			foreach (XmlNode child in element.ChildNodes)
 			{
-				if (c is XmlElement)
+				if (child is XmlElement)
 				{
-					return e.InnerXml;
+					return element.InnerXml;
 				}
 			}
-			return e.InnerText;
+			return element.InnerText;
 		}
 
 		public string GetDescription()

@@ -26,7 +26,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -46,172 +46,172 @@ namespace rqo150v
 
 		public bool GetIsPaid()
 		{
-			return C("IsPaid") == "true";
+			return EntitySetting("IsPaid") == "true";
 		}
 
 		public void SetRefNumber(string value)
 		{
-			C("RefNumber=" + value);
+			EntitySetting("RefNumber=" + value);
 		}
 
 		public string GetRefNumber()
 		{
-			return C("RefNumber");
+			return EntitySetting("RefNumber");
 		}
 
 		public void SetCustomerName(string value)
 		{
-			C("CustomerName=" + value);
+			EntitySetting("CustomerName=" + value);
 		}
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetCustomerId(string value)
 		{
-			C("CustomerId=" + value);
+			EntitySetting("CustomerId=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 
 		public void SetItemName(string value)
 		{
-			C("ItemName=" + value);
+			EntitySetting("ItemName=" + value);
 		}
 
 		public string GetItemName()
 		{
-			return C("ItemName");
+			return EntitySetting("ItemName");
 		}
 
 		public void SetItemId(string value)
 		{
-			C("ItemId=" + value);
+			EntitySetting("ItemId=" + value);
 		}
 
 		public string GetItemId()
 		{
-			return C("ItemId");
+			return EntitySetting("ItemId");
 		}
 
 		public void SetQuantity(string value)
 		{
-			C("Quantity=" + value);
+			EntitySetting("Quantity=" + value);
 		}
 
 		public string GetQuantity()
 		{
-			return C("Quantity");
+			return EntitySetting("Quantity");
 		}
 
 		public void SetRate(string value)
 		{
-			C("Rate=" + value);
+			EntitySetting("Rate=" + value);
 		}
 
 		public string GetRate()
 		{
-			return C("Rate");
+			return EntitySetting("Rate");
 		}
 
 		public void SetAmount(string value)
 		{
-			C("Amount=" + value);
+			EntitySetting("Amount=" + value);
 		}
 
 		public string GetAmount()
 		{
-			return C("Amount");
+			return EntitySetting("Amount");
 		}
 
 		public string GetBalance()
 		{
-			return C("Balance");
+			return EntitySetting("Balance");
 		}
 
 		public void SetDescription(string value)
 		{
-			C("Description=" + value);
+			EntitySetting("Description=" + value);
 		}
 
 		public string GetDescription()
 		{
-			return C("Description");
+			return EntitySetting("Description");
 		}
 
 		public void SetARAccountName(string value)
 		{
-			C("ARAccountName=" + value);
+			EntitySetting("ARAccountName=" + value);
 		}
 
 		public string GetARAccountName()
 		{
-			return C("ARAccountName");
+			return EntitySetting("ARAccountName");
 		}
 
 		public void SetARAccountId(string value)
 		{
-			C("ARAccountId=" + value);
+			EntitySetting("ARAccountId=" + value);
 		}
 
 		public string GetARAccountId()
 		{
-			return C("ARAccountId");
+			return EntitySetting("ARAccountId");
 		}
 
 		public void SetClassName(string value)
 		{
-			C("ClassName=" + value);
+			EntitySetting("ClassName=" + value);
 		}
 
 		public string GetClassName()
 		{
-			return C("ClassName");
+			return EntitySetting("ClassName");
 		}
 
 		public void SetClassId(string value)
 		{
-			C("ClassId=" + value);
+			EntitySetting("ClassId=" + value);
 		}
 
 		public string GetClassId()
 		{
-			return C("ClassId");
+			return EntitySetting("ClassId");
 		}
 
 		public void SetBilledDate(string value)
 		{
-			C("BilledDate=" + value);
+			EntitySetting("BilledDate=" + value);
 		}
 
 		public string GetBilledDate()
 		{
-			return C("BilledDate");
+			return EntitySetting("BilledDate");
 		}
 
 		public void SetDueDate(string value)
 		{
-			C("DueDate=" + value);
+			EntitySetting("DueDate=" + value);
 		}
 
 		public string GetDueDate()
 		{
-			return C("DueDate");
+			return EntitySetting("DueDate");
 		}
 	}
 }

@@ -32,7 +32,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -52,33 +52,33 @@ namespace rqo150v
 
 		public void SetBillableStatus(int status)
 		{
-			C("BillableStatus=" + statuses[status]);
+			EntitySetting("BillableStatus=" + statuses[status]);
 		}
 
 		public int GetBillableStatus()
 		{
-			int status = System.Array.IndexOf(statuses, C("BillableStatus"));
+			int status = System.Array.IndexOf(statuses, EntitySetting("BillableStatus"));
 			return status < 0 ? 0 : status;
 		}
 
 		public void SetCustomerName(string value)
 		{
-			C("CustomerName=" + value);
+			EntitySetting("CustomerName=" + value);
 		}
 
 		public string GetCustomerName()
 		{
-			return C("CustomerName");
+			return EntitySetting("CustomerName");
 		}
 
 		public void SetCustomerId(string value)
 		{
-			C("CustomerId=" + value);
+			EntitySetting("CustomerId=" + value);
 		}
 
 		public string GetCustomerId()
 		{
-			return C("CustomerId");
+			return EntitySetting("CustomerId");
 		}
 
 		/// <summary>
@@ -87,12 +87,12 @@ namespace rqo150v
 		public void SetDuration(string value)
 		{
 			Match time = Regex.Match(value.Trim(), "^(\\d+)(?::(\\d+))?$");
-			C("Duration=" + (time.Success ? "PT" + time.Groups[1].Value + "H" + (time.Groups[2].Success ? time.Groups[2].Value : "0") + "M" : value.Trim()));
+			EntitySetting("Duration=" + (time.Success ? "PT" + time.Groups[1].Value + "H" + (time.Groups[2].Success ? time.Groups[2].Value : "0") + "M" : value.Trim()));
 		}
 
 		public string GetDuration()
 		{
-			string value = C("Duration");
+			string value = EntitySetting("Duration");
 			Match duration = Regex.Match(value, "^PT(?:(\\d+)H)?(?:(\\d+)M)?");
 			if (!duration.Success || value.Length == 0)
 			{
@@ -104,82 +104,82 @@ namespace rqo150v
 
 		public void SetEmployeeId(string value)
 		{
-			C("EmployeeId=" + value);
+			EntitySetting("EmployeeId=" + value);
 		}
 
 		public string GetEmployeeId()
 		{
-			return C("EmployeeId");
+			return EntitySetting("EmployeeId");
 		}
 
 		public void SetEmployeeName(string value)
 		{
-			C("EmployeeName=" + value);
+			EntitySetting("EmployeeName=" + value);
 		}
 
 		public string GetEmployeeName()
 		{
-			return C("EmployeeName");
+			return EntitySetting("EmployeeName");
 		}
 
 		public void SetNotes(string value)
 		{
-			C("Notes=" + value);
+			EntitySetting("Notes=" + value);
 		}
 
 		public string GetNotes()
 		{
-			return C("Notes");
+			return EntitySetting("Notes");
 		}
 
 		public void SetPayrollWageItemId(string value)
 		{
-			C("PayrollWageItemId=" + value);
+			EntitySetting("PayrollWageItemId=" + value);
 		}
 
 		public string GetPayrollWageItemId()
 		{
-			return C("PayrollWageItemId");
+			return EntitySetting("PayrollWageItemId");
 		}
 
 		public void SetPayrollWageItemName(string value)
 		{
-			C("PayrollWageItemName=" + value);
+			EntitySetting("PayrollWageItemName=" + value);
 		}
 
 		public string GetPayrollWageItemName()
 		{
-			return C("PayrollWageItemName");
+			return EntitySetting("PayrollWageItemName");
 		}
 
 		public void SetServiceItemId(string value)
 		{
-			C("ServiceItemId=" + value);
+			EntitySetting("ServiceItemId=" + value);
 		}
 
 		public string GetServiceItemId()
 		{
-			return C("ServiceItemId");
+			return EntitySetting("ServiceItemId");
 		}
 
 		public void SetServiceItemName(string value)
 		{
-			C("ServiceItemName=" + value);
+			EntitySetting("ServiceItemName=" + value);
 		}
 
 		public string GetServiceItemName()
 		{
-			return C("ServiceItemName");
+			return EntitySetting("ServiceItemName");
 		}
 
 		public void SetTransactionDate(string value)
 		{
-			C("TransactionDate=" + value);
+			EntitySetting("TransactionDate=" + value);
 		}
 
 		public string GetTransactionDate()
 		{
-			return C("TransactionDate");
+			return EntitySetting("TransactionDate");
 		}
 	}
 }

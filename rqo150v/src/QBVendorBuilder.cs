@@ -75,145 +75,145 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
         /// Copies each supplied input onto the request. A null value leaves its property untouched.
         /// Note that an empty string is still copied for most fields.
         /// </summary>
-        protected internal void SetFields(IScriptContext dy, QBVendorComponent rt)
+        protected internal void SetFields(IScriptContext request, QBVendorComponent vendor)
         {
 
 
             try
             {
 
-                if (dy.GetInput("name") != null)
+                if (request.GetInput("name") != null)
                 {
-                    rt.SetName(dy.GetInput("name"));
+                    vendor.SetName(request.GetInput("name"));
                 }
-                if (dy.GetInput("accountnumber") != null)
+                if (request.GetInput("accountnumber") != null)
                 {
-                    rt.SetAccountNumber(dy.GetInput("accountnumber"));
+                    vendor.SetAccountNumber(request.GetInput("accountnumber"));
                 }
-                if (dy.GetInput("company") != null)
+                if (request.GetInput("company") != null)
                 {
-                    rt.SetCompany(dy.GetInput("company"));
+                    vendor.SetCompany(request.GetInput("company"));
                 }
-                if (dy.GetInput("contact") != null)
+                if (request.GetInput("contact") != null)
                 {
-                    rt.SetContact(dy.GetInput("contact"));
+                    vendor.SetContact(request.GetInput("contact"));
                 }
-                if (dy.GetInput("creditlimit") != null)
+                if (request.GetInput("creditlimit") != null)
                 {
-                    rt.SetCreditLimit(dy.GetInput("creditlimit"));
+                    vendor.SetCreditLimit(request.GetInput("creditlimit"));
                 }
-                if (dy.GetInput("alternatecontact") != null)
+                if (request.GetInput("alternatecontact") != null)
                 {
-                    rt.SetAlternateContact(dy.GetInput("alternatecontact"));
+                    vendor.SetAlternateContact(request.GetInput("alternatecontact"));
                 }
-                if (dy.GetInput("phone") != null)
+                if (request.GetInput("phone") != null)
                 {
-                    rt.SetPhone(dy.GetInput("phone"));
+                    vendor.SetPhone(request.GetInput("phone"));
                 }
-                if (dy.GetInput("alternatephone") != null)
+                if (request.GetInput("alternatephone") != null)
                 {
-                    rt.SetAlternatePhone(dy.GetInput("alternatephone"));
+                    vendor.SetAlternatePhone(request.GetInput("alternatephone"));
                 }
 
 
                 // These fields have no typed setter and go through the generic Option property bag as
                 // "Key=value" strings. S reads them back by the same keys.
-                if (dy.GetInput("firstname") != null)
+                if (request.GetInput("firstname") != null)
                 {
-                    rt.Option("FirstName=" + dy.GetInput("firstname"));
+                    vendor.Option("FirstName=" + request.GetInput("firstname"));
                 }
-                if (dy.GetInput("middleinitial") != null)
+                if (request.GetInput("middleinitial") != null)
                 {
-                    rt.Option("MiddleInitial=" + dy.GetInput("middleinitial"));
+                    vendor.Option("MiddleInitial=" + request.GetInput("middleinitial"));
                 }
-                if (dy.GetInput("lastname") != null)
+                if (request.GetInput("lastname") != null)
                 {
-                    rt.Option("LastName=" + dy.GetInput("lastname"));
+                    vendor.Option("LastName=" + request.GetInput("lastname"));
                 }
-                if (dy.GetInput("salutation") != null)
+                if (request.GetInput("salutation") != null)
                 {
-                    rt.Option("Salutation=" + dy.GetInput("salutation"));
+                    vendor.Option("Salutation=" + request.GetInput("salutation"));
                 }
 
 
 
-                if (dy.GetInput("fax") != null)
+                if (request.GetInput("fax") != null)
                 {
-                    rt.SetFax(dy.GetInput("fax"));
+                    vendor.SetFax(request.GetInput("fax"));
                 }
                 // Boolean inputs are skipped when empty as well as when null, so an empty value
                 // never reaches the TextConverter.IsTrue conversion.
-                if (!InputHelper.IsEmpty(dy.GetInput("isactive")))
+                if (!InputHelper.IsEmpty(request.GetInput("isactive")))
                 {
-                    rt.SetIsActive(TextConverter.IsTrue(dy.GetInput("isactive")));
+                    vendor.SetIsActive(TextConverter.IsTrue(request.GetInput("isactive")));
                 }
-                if (dy.GetInput("email") != null)
+                if (request.GetInput("email") != null)
                 {
-                    rt.SetEmail(dy.GetInput("email"));
+                    vendor.SetEmail(request.GetInput("email"));
                 }
-                if (dy.GetInput("Cc") != null)
+                if (request.GetInput("Cc") != null)
                 {
-                    rt.Option("Cc=" + dy.GetInput("Cc"));
+                    vendor.Option("Cc=" + request.GetInput("Cc"));
                 }
-                if (dy.GetInput("notes") != null)
+                if (request.GetInput("notes") != null)
                 {
-                    rt.SetNotes(dy.GetInput("notes"));
+                    vendor.SetNotes(request.GetInput("notes"));
                 }
-                if (!InputHelper.IsEmpty(dy.GetInput("eligiblefor1099")))
+                if (!InputHelper.IsEmpty(request.GetInput("eligiblefor1099")))
                 {
-                    rt.SetEligibleFor1099(TextConverter.IsTrue(dy.GetInput("eligiblefor1099")));
+                    vendor.SetEligibleFor1099(TextConverter.IsTrue(request.GetInput("eligiblefor1099")));
                 }
-                if (dy.GetInput("type") != null)
+                if (request.GetInput("type") != null)
                 {
-                    rt.SetTypeName(dy.GetInput("type"));
+                    vendor.SetTypeName(request.GetInput("type"));
                 }
 
-                if (dy.GetInput("typeid") != null)
+                if (request.GetInput("typeid") != null)
                 {
-                    rt.SetTypeId(dy.GetInput("typeid"));
+                    vendor.SetTypeId(request.GetInput("typeid"));
                 }
-                if (dy.GetInput("taxidentity") != null)
+                if (request.GetInput("taxidentity") != null)
                 {
-                    rt.SetTaxIdentity(dy.GetInput("taxidentity"));
+                    vendor.SetTaxIdentity(request.GetInput("taxidentity"));
                 }
-                if (dy.GetInput("salestaxcountry") != null)
+                if (request.GetInput("salestaxcountry") != null)
                 {
-                    rt.Option("SalesTaxCountry=" + dy.GetInput("salestaxcountry"));
+                    vendor.Option("SalesTaxCountry=" + request.GetInput("salestaxcountry"));
                 }
-                if (dy.GetInput("terms") != null)
+                if (request.GetInput("terms") != null)
                 {
-                    rt.SetTermsName(dy.GetInput("terms"));
+                    vendor.SetTermsName(request.GetInput("terms"));
                 }
                 // termsid is read here but is not declared among the inputs in l.
-                if (dy.GetInput("termsid") != null)
+                if (request.GetInput("termsid") != null)
                 {
-                    rt.SetTermsId(dy.GetInput("termsid"));
+                    vendor.SetTermsId(request.GetInput("termsid"));
                 }
-                if (dy.GetInput("nameoncheck") != null)
+                if (request.GetInput("nameoncheck") != null)
                 {
-                    rt.SetNameOnCheck(dy.GetInput("nameoncheck"));
+                    vendor.SetNameOnCheck(request.GetInput("nameoncheck"));
                 }
                 // Currency fields are skipped when empty, not just when null, unlike most text
                 // fields above.
-                if (!InputHelper.IsEmpty(dy.GetInput("currencyname")))
+                if (!InputHelper.IsEmpty(request.GetInput("currencyname")))
                 {
-                    rt.Option("CurrencyName=" + dy.GetInput("currencyname"));
+                    vendor.Option("CurrencyName=" + request.GetInput("currencyname"));
                 }
-                if (!InputHelper.IsEmpty(dy.GetInput("currencyid")))
+                if (!InputHelper.IsEmpty(request.GetInput("currencyid")))
                 {
-                    rt.Option("CurrencyId=" + dy.GetInput("currencyid"));
+                    vendor.Option("CurrencyId=" + request.GetInput("currencyid"));
                 }
                 // Both addresses are always rebuilt from the current request value, even when no
                 // address inputs were given. R merges the prefixed inputs, with "" for the billing
                 // address and "Shipping" for the ship address.
-                rt.SetAddress(MergeAddress(dy, "", rt.GetAddress()));
-                rt.Option("ShipAddress=" + MergeAddress(dy, "Shipping", rt.Option("ShipAddress")));
+                vendor.SetAddress(MergeAddress(request, "", vendor.GetAddress()));
+                vendor.Option("ShipAddress=" + MergeAddress(request, "Shipping", vendor.Option("ShipAddress")));
 
 
             }
-            catch (System.Exception eh)
+            catch (System.Exception ex)
             {
-                throw new QBOperationException(eh);
+                throw new QBOperationException(ex);
             }
         }
 
@@ -221,28 +221,28 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
         /// Sets custom fields only after the record exists. rt.Do() runs first in K, and rt.Dy()
         /// supplies the record id.
         /// </summary>
-        protected internal void SetCustomFields(IScriptContext dy, QBVendorComponent rt)
+        protected internal void SetCustomFields(IScriptContext request, QBVendorComponent vendor)
         {
             // The count of customfield_name entries drives the loop. The values are looked up by
             // the same index, so the names and values must line up position by position.
-            int lastSet = dy.GetInputCount("customfield_name");
+            int customCount = request.GetInputCount("customfield_name");
             bool setCustomField = false;
-            if (lastSet > 0)
+            if (customCount > 0)
             {
                 // When any custom names are supplied, Read is called with the id before the values
                 // are set.
-                rt.Read(rt.GetId());
+                vendor.Read(vendor.GetId());
             }
-            for (int i = 0; i < lastSet; i++)
+            for (int i = 0; i < customCount; i++)
             {
-                String custom_name = dy.GetInputAt("customfield_name", i);
+                String custom_name = request.GetInputAt("customfield_name", i);
                 // Unnamed entries are skipped, and their values are ignored even if present.
                 if (!InputHelper.IsEmpty(custom_name))
                 {
-                    String custom_value = dy.GetInputAt("customfield_value", i);
+                    String custom_value = request.GetInputAt("customfield_value", i);
                     // A missing value is sent as an empty string, which still sets the field.
                     custom_value = custom_value == null ? "" : custom_value;
-                    rt.SetCustomField(custom_name, custom_value);
+                    vendor.SetCustomField(custom_name, custom_value);
                     setCustomField = true;
                 }
             }
@@ -250,7 +250,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
             // names give one call, not two.
             if (setCustomField)
             {
-                rt.Read(rt.GetId());
+                vendor.Read(vendor.GetId());
             }
         }
 
@@ -258,74 +258,74 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
         /// Logs the response, then copies the stored record back into the outputs and commits a
         /// single output row with EmitRow. Runs only after rt.Do() and the custom-field step.
         /// </summary>
-        protected internal void ReturnResult(IScriptContext dy, QBVendorComponent rt)
+        protected internal void ReturnResult(IScriptContext request, QBVendorComponent vendor)
         {
 
 
-            LogResponse(dy, rt);
+            LogResponse(request, vendor);
 
-            dy.SetOutput("id", rt.GetId());
-            dy.SetOutput("accountnumber", rt.GetAccountNumber());
-            dy.SetOutput("company", rt.GetCompany());
-            dy.SetOutput("contact", rt.GetContact());
-            dy.SetOutput("creditlimit", rt.GetCreditLimit());
-            dy.SetOutput("alternatecontact", rt.GetAlternateContact());
-            dy.SetOutput("phone", rt.GetPhone());
-            dy.SetOutput("fax", rt.GetFax());
-            dy.SetOutput("isactive", InputHelper.FormatBool(rt.GetIsActive()));
-            dy.SetOutput("alternatephone", rt.GetAlternatePhone());
-            dy.SetOutput("firstname", rt.Option("FirstName"));
-            dy.SetOutput("middleinitial", rt.Option("MiddleInitial"));
-            dy.SetOutput("lastname", rt.Option("LastName"));
-            dy.SetOutput("salutation", rt.Option("Salutation"));
-            dy.SetOutput("notes", rt.GetNotes());
-            dy.SetOutput("email", rt.GetEmail());
+            request.SetOutput("id", vendor.GetId());
+            request.SetOutput("accountnumber", vendor.GetAccountNumber());
+            request.SetOutput("company", vendor.GetCompany());
+            request.SetOutput("contact", vendor.GetContact());
+            request.SetOutput("creditlimit", vendor.GetCreditLimit());
+            request.SetOutput("alternatecontact", vendor.GetAlternateContact());
+            request.SetOutput("phone", vendor.GetPhone());
+            request.SetOutput("fax", vendor.GetFax());
+            request.SetOutput("isactive", InputHelper.FormatBool(vendor.GetIsActive()));
+            request.SetOutput("alternatephone", vendor.GetAlternatePhone());
+            request.SetOutput("firstname", vendor.Option("FirstName"));
+            request.SetOutput("middleinitial", vendor.Option("MiddleInitial"));
+            request.SetOutput("lastname", vendor.Option("LastName"));
+            request.SetOutput("salutation", vendor.Option("Salutation"));
+            request.SetOutput("notes", vendor.GetNotes());
+            request.SetOutput("email", vendor.GetEmail());
 
             // The output key is lowercase "cc", while the input key is "Cc".
-            dy.SetOutput("cc", rt.Option("Cc"));
+            request.SetOutput("cc", vendor.Option("Cc"));
             // eligiblefor1099 is always output, as "True" or "False", even when the input was
             // never given.
-            if (rt.GetEligibleFor1099())
+            if (vendor.GetEligibleFor1099())
             {
-                dy.SetOutput("eligiblefor1099", "True");
+                request.SetOutput("eligiblefor1099", "True");
             }
             else
             {
-                dy.SetOutput("eligiblefor1099", "False");
+                request.SetOutput("eligiblefor1099", "False");
             }
             // A null balance is output as an empty string rather than omitted.
-            dy.SetOutput("balance", rt.GetBalance() ?? "");
-            dy.SetOutput("nameoncheck", rt.GetNameOnCheck());
-            dy.SetOutput("type", rt.GetTypeName());
-            dy.SetOutput("typeid", rt.GetTypeId());
-            dy.SetOutput("terms", rt.GetTermsName());
-            dy.SetOutput("termsid", rt.GetTermsId());
-            dy.SetOutput("taxidentity", rt.GetTaxIdentity());
-            dy.SetOutput("salestaxcountry", rt.Option("SalesTaxCountry"));
-            dy.SetOutput("currencyname", rt.Option("CurrencyName"));
-            dy.SetOutput("currencyid", rt.Option("CurrencyId"));
+            request.SetOutput("balance", vendor.GetBalance() ?? "");
+            request.SetOutput("nameoncheck", vendor.GetNameOnCheck());
+            request.SetOutput("type", vendor.GetTypeName());
+            request.SetOutput("typeid", vendor.GetTypeId());
+            request.SetOutput("terms", vendor.GetTermsName());
+            request.SetOutput("termsid", vendor.GetTermsId());
+            request.SetOutput("taxidentity", vendor.GetTaxIdentity());
+            request.SetOutput("salestaxcountry", vendor.Option("SalesTaxCountry"));
+            request.SetOutput("currencyname", vendor.Option("CurrencyName"));
+            request.SetOutput("currencyid", vendor.Option("CurrencyId"));
 
-            WriteAddress(dy, "", rt.GetAddress());
-            WriteAddress(dy, "Shipping", rt.Option("ShipAddress"));
+            WriteAddress(request, "", vendor.GetAddress());
+            WriteAddress(request, "Shipping", vendor.Option("ShipAddress"));
 
             // The name is taken from the stored record, not from the input, so the output shows
             // the name as it was saved.
-            dy.SetOutput("name", rt.GetName());
-            dy.SetOutput("editsequence", rt.Option("EditSequence"));
+            request.SetOutput("name", vendor.GetName());
+            request.SetOutput("editsequence", vendor.Option("EditSequence"));
             // Time stamps are output only when present, so empty values do not overwrite the
             // output.
-            if (!InputHelper.IsEmpty(rt.Option("TimeCreated")))
+            if (!InputHelper.IsEmpty(vendor.Option("TimeCreated")))
             {
-                dy.SetOutput("timecreated", rt.Option("TimeCreated"));
+                request.SetOutput("timecreated", vendor.Option("TimeCreated"));
             }
-            if (!InputHelper.IsEmpty(rt.Option("TimeModified")))
+            if (!InputHelper.IsEmpty(vendor.Option("TimeModified")))
             {
-                dy.SetOutput("timemodified", rt.Option("TimeModified"));
+                request.SetOutput("timemodified", vendor.Option("TimeModified"));
             }
             // Custom fields are read back from the raw response text, not from the request.
-            WriteCustomFields(dy, rt.GetResponse());
+            WriteCustomFields(request, vendor.GetResponse());
 
-            dy.EmitRow();
+            request.EmitRow();
 
 
         } // S
@@ -336,42 +336,42 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
         /// Logs only when a logfile input is present. The label depends on Mode(): 1 means update and
         /// 0 means add. Any other value logs just the class name, without the request body.
         /// </summary>
-        protected internal void LogRequest(IScriptContext dy, QBVendorComponent rt)
+        protected internal void LogRequest(IScriptContext request, QBVendorComponent vendor)
         {
 
 
-            String logfile = dy.GetInput("logfile");
+            String logfile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logfile))
             {
-                String rp = "";
+                String message = "";
                 if (Mode() == BuilderMode.Update)
                 {
-                    rp = rp + "Update request:\r\n" + rt.GetRequestText() + "\r\n";
+                    message = message + "Update request:\r\n" + vendor.GetRequestText() + "\r\n";
                 }
                 else if (Mode() == BuilderMode.Add)
                 {
-                    rp = rp + "Add request:\r\n" + rt.GetRequestText() + "\r\n";
+                    message = message + "Add request:\r\n" + vendor.GetRequestText() + "\r\n";
                 }
                 else
                 {
-                    rp = rp + InputHelper.TypeName(this) + " request sent\r\n";
+                    message = message + InputHelper.TypeName(this) + " request sent\r\n";
                 }
                 // The line starts with CRLF so that successive entries in the shared log file stay
                 // separated.
-                FileLog.Open(logfile).Write(2, "\r\n" + rp);
+                FileLog.Open(logfile).Write(2, "\r\n" + message);
             }
         }
 
         /// <summary>
         /// Writes the raw response to the same logfile used by Q, under a "Response:" header.
         /// </summary>
-        protected internal void LogResponse(IScriptContext dy, QBVendorComponent rt)
+        protected internal void LogResponse(IScriptContext request, QBVendorComponent vendor)
         {
 
-            String logfile = dy.GetInput("logfile");
+            String logfile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logfile))
             {
-                FileLog.Open(logfile).Write(2, "\r\nResponse:\r\n" + rt.GetResponse());
+                FileLog.Open(logfile).Write(2, "\r\nResponse:\r\n" + vendor.GetResponse());
             }
 
         }

@@ -42,7 +42,7 @@ namespace rqo150v
 
 		public string GetId()
 		{
-			return C("Id");
+			return EntitySetting("Id");
 		}
 
 		public void SetCustomField(string name, string value)
@@ -62,207 +62,207 @@ namespace rqo150v
 
 		public void SetIsActive(bool value)
 		{
-			C("IsActive=" + (value ? "true" : "false"));
+			EntitySetting("IsActive=" + (value ? "true" : "false"));
 		}
 
 		public bool GetIsActive()
 		{
-			return C("IsActive") != "false";
+			return EntitySetting("IsActive") != "false";
 		}
 
 		public void SetEligibleFor1099(bool value)
 		{
-			C("EligibleFor1099=" + (value ? "true" : "false"));
+			EntitySetting("EligibleFor1099=" + (value ? "true" : "false"));
 		}
 
 		public bool GetEligibleFor1099()
 		{
-			return C("EligibleFor1099") == "true";
+			return EntitySetting("EligibleFor1099") == "true";
 		}
 
 		public void SetName(string value)
 		{
-			C("Name=" + value);
+			EntitySetting("Name=" + value);
 		}
 
 		public string GetName()
 		{
-			return C("Name");
+			return EntitySetting("Name");
 		}
 
 		public void SetAccountNumber(string value)
 		{
-			C("AccountNumber=" + value);
+			EntitySetting("AccountNumber=" + value);
 		}
 
 		public string GetAccountNumber()
 		{
-			return C("AccountNumber");
+			return EntitySetting("AccountNumber");
 		}
 
 		public void SetCompany(string value)
 		{
-			C("Company=" + value);
+			EntitySetting("Company=" + value);
 		}
 
 		public string GetCompany()
 		{
-			return C("Company");
+			return EntitySetting("Company");
 		}
 
 		public void SetContact(string value)
 		{
-			C("Contact=" + value);
+			EntitySetting("Contact=" + value);
 		}
 
 		public string GetContact()
 		{
-			return C("Contact");
+			return EntitySetting("Contact");
 		}
 
 		public void SetCreditLimit(string value)
 		{
-			C("CreditLimit=" + value);
+			EntitySetting("CreditLimit=" + value);
 		}
 
 		public string GetCreditLimit()
 		{
-			return C("CreditLimit");
+			return EntitySetting("CreditLimit");
 		}
 
 		public void SetAlternateContact(string value)
 		{
-			C("AlternateContact=" + value);
+			EntitySetting("AlternateContact=" + value);
 		}
 
 		public string GetAlternateContact()
 		{
-			return C("AlternateContact");
+			return EntitySetting("AlternateContact");
 		}
 
 		public void SetPhone(string value)
 		{
-			C("Phone=" + value);
+			EntitySetting("Phone=" + value);
 		}
 
 		public string GetPhone()
 		{
-			return C("Phone");
+			return EntitySetting("Phone");
 		}
 
 		public void SetAlternatePhone(string value)
 		{
-			C("AlternatePhone=" + value);
+			EntitySetting("AlternatePhone=" + value);
 		}
 
 		public string GetAlternatePhone()
 		{
-			return C("AlternatePhone");
+			return EntitySetting("AlternatePhone");
 		}
 
 		public void SetFax(string value)
 		{
-			C("Fax=" + value);
+			EntitySetting("Fax=" + value);
 		}
 
 		public string GetFax()
 		{
-			return C("Fax");
+			return EntitySetting("Fax");
 		}
 
 		public void SetEmail(string value)
 		{
-			C("Email=" + value);
+			EntitySetting("Email=" + value);
 		}
 
 		public string GetEmail()
 		{
-			return C("Email");
+			return EntitySetting("Email");
 		}
 
 		public void SetNotes(string value)
 		{
-			C("Notes=" + value);
+			EntitySetting("Notes=" + value);
 		}
 
 		public string GetNotes()
 		{
-			return C("Notes");
+			return EntitySetting("Notes");
 		}
 
 		public void SetTypeName(string value)
 		{
-			C("TypeName=" + value);
+			EntitySetting("TypeName=" + value);
 		}
 
 		public string GetTypeName()
 		{
-			return C("TypeName");
+			return EntitySetting("TypeName");
 		}
 
 		public void SetTypeId(string value)
 		{
-			C("TypeId=" + value);
+			EntitySetting("TypeId=" + value);
 		}
 
 		public string GetTypeId()
 		{
-			return C("TypeId");
+			return EntitySetting("TypeId");
 		}
 
 		public void SetTaxIdentity(string value)
 		{
-			C("TaxIdentity=" + value);
+			EntitySetting("TaxIdentity=" + value);
 		}
 
 		public string GetTaxIdentity()
 		{
-			return C("TaxIdentity");
+			return EntitySetting("TaxIdentity");
 		}
 
 		public void SetTermsName(string value)
 		{
-			C("TermsName=" + value);
+			EntitySetting("TermsName=" + value);
 		}
 
 		public string GetTermsName()
 		{
-			return C("TermsName");
+			return EntitySetting("TermsName");
 		}
 
 		public void SetTermsId(string value)
 		{
-			C("TermsId=" + value);
+			EntitySetting("TermsId=" + value);
 		}
 
 		public string GetTermsId()
 		{
-			return C("TermsId");
+			return EntitySetting("TermsId");
 		}
 
 		public void SetNameOnCheck(string value)
 		{
-			C("NameOnCheck=" + value);
+			EntitySetting("NameOnCheck=" + value);
 		}
 
 		public string GetNameOnCheck()
 		{
-			return C("NameOnCheck");
+			return EntitySetting("NameOnCheck");
 		}
 
 		public void SetAddress(string value)
 		{
-			C("Address=" + value);
+			EntitySetting("Address=" + value);
 		}
 
 		public string GetAddress()
 		{
-			return C("Address");
+			return EntitySetting("Address");
 		}
 
 		public string GetBalance()
 		{
-			return C("Balance");
+			return EntitySetting("Balance");
 		}
 	}
 }

@@ -6,10 +6,10 @@ namespace rqo150v
     {
         private UntypedList rows = new UntypedList();
 
-        public string GetSupportedVersion(IScriptContext a, AttributeItem c)
+        public string GetSupportedVersion(IScriptContext context, AttributeItem request)
         {
-            string maxresults = c.GetValue("maxresults");
-            c.SetValue("maxresults", "");
+            string maxresults = request.GetValue("maxresults");
+            request.SetValue("maxresults", "");
 
             string qbxml = "<?xml version=\"1.0\" ?>" +
                             "<?qbxml version=\"6.0\"?>" +
@@ -19,32 +19,32 @@ namespace rqo150v
                             "</QBXMLMsgsRq>" +
                             "</QBXML>";
 
-            string prevtemplate = c.GetValue("rawxml");
-            string prevoperation = c.GetValue("objecttype");
-            c.SetValue("rawxml", qbxml);
-            c.SetValue("objecttype", "List");
+            string prevtemplate = request.GetValue("rawxml");
+            string prevoperation = request.GetValue("objecttype");
+            request.SetValue("rawxml", qbxml);
+            request.SetValue("objecttype", "List");
 
-            (a as ScriptRunner).RunOperation(new FmP(), c, this);
+            (context as ScriptRunner).RunOperation(new FmP(), request, this);
 
-            c.SetValue("rawxml", prevtemplate);
-            c.SetValue("objecttype", prevoperation);
-            c.SetValue("maxresults", maxresults);
+            request.SetValue("rawxml", prevtemplate);
+            request.SetValue("objecttype", prevoperation);
+            request.SetValue("maxresults", maxresults);
 
             if (rows.Size() > 0)
             {
-                AttributeItem t = (AttributeItem)rows.Get(0);
-                int idx = t.CountValues("qb:supportedqbxmlversion");
-                if (idx > 0)
+                AttributeItem hostRow = (AttributeItem)rows.Get(0);
+                int versionCount = hostRow.CountValues("qb:supportedqbxmlversion");
+                if (versionCount > 0)
                 {
-                    return t.GetValueAt("qb:supportedqbxmlversion", idx - 1);
+                    return hostRow.GetValueAt("qb:supportedqbxmlversion", versionCount - 1);
                 }
             }
 
             return "8.0";
         }
-        public void ReceiveRow(AttributeItem a)
+        public void ReceiveRow(AttributeItem row)
         {
-            rows.Add(a);
+            rows.Add(row);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace rqo150v
 		{
 			// These input descriptions are shared by add operations built on this class; the names
 			// match the keys read back in S.
-			string k = "<input name=referencenumber             desc='The transaction reference number.'/>"+
+			string info = "<input name=referencenumber             desc='The transaction reference number.'/>"+
 				"<input name=customername                desc='The name of the customer on the statement charge.'/>"+
 				"<input name=customerid                  desc='The id of the customer on the statement charge.'/>"+
 				"<input name=date                        desc='The date of the transaction.'/>"+
@@ -33,110 +33,110 @@ namespace rqo150v
 				"<input name=classid                     desc='A reference to the class of transaction.'/>"+
 				"<input name=billeddate                  desc='Date when the customer was billed.'/>"+
 				"<input name=duedate                     desc='Date when the payment is due.'/>";
-			return k;
+			return info;
 		}
         //
-        protected internal void SetFields(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+        protected internal void SetFields(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{	
             try
 			{
 				// Only inputs that are present are copied, so an absent value leaves the request
 				// field unset rather than blank.
-				if (item.GetInput("referencenumber") != null)
+				if (request.GetInput("referencenumber") != null)
                 {
-					yn.SetRefNumber(item.GetInput("referencenumber"));
+					charge.SetRefNumber(request.GetInput("referencenumber"));
                 }
-                if (item.GetInput("customername") != null)
+                if (request.GetInput("customername") != null)
                 {
-					yn.SetCustomerName(item.GetInput("customername"));
+					charge.SetCustomerName(request.GetInput("customername"));
                 }
-                if (item.GetInput("customerid") != null)
+                if (request.GetInput("customerid") != null)
                 {
-					yn.SetCustomerId(item.GetInput("customerid"));
+					charge.SetCustomerId(request.GetInput("customerid"));
                 }
-                if (item.GetInput("date") != null)
+                if (request.GetInput("date") != null)
 				{
-					yn.SetTransactionDate(item.GetInput("date"));
+					charge.SetTransactionDate(request.GetInput("date"));
                 }
-                if (item.GetInput("itemname") != null)
+                if (request.GetInput("itemname") != null)
                 {
-					yn.SetItemName(item.GetInput("itemname"));
+					charge.SetItemName(request.GetInput("itemname"));
                 }
-                if (item.GetInput("itemid") != null)
+                if (request.GetInput("itemid") != null)
                 {
-					yn.SetItemId(item.GetInput("itemid"));
+					charge.SetItemId(request.GetInput("itemid"));
                 }
-                if (item.GetInput("quantity") != null)
+                if (request.GetInput("quantity") != null)
                 {
-					yn.SetQuantity(item.GetInput("quantity"));
+					charge.SetQuantity(request.GetInput("quantity"));
 				}
 				// This repeats the customerid step above and sets the same value a second time.
-				if (item.GetInput("customerid") != null)
+				if (request.GetInput("customerid") != null)
 				{
-					yn.SetCustomerId(item.GetInput("customerid"));
+					charge.SetCustomerId(request.GetInput("customerid"));
                 }
-                if (item.GetInput("unitofmeasure") != null)
+                if (request.GetInput("unitofmeasure") != null)
                 {
 					// Unit of measure goes through the generic setter as a Name=Value pair; Q
 					// reads it back by the bare name.
-					yn.Option("UnitOfMeasure="+item.GetInput("unitofmeasure"));
+					charge.Option("UnitOfMeasure="+request.GetInput("unitofmeasure"));
 				}
-                if (item.GetInput("rate") != null)
+                if (request.GetInput("rate") != null)
                 {
-					yn.SetRate(item.GetInput("rate"));
+					charge.SetRate(request.GetInput("rate"));
                 }
                 // The amount is padded to two decimals: "12" becomes "12.00", "12." becomes
                 // "12.00" and "12.5" becomes "12.50", with the later of '.' or ',' taken as the
                 // separator. Three or more digits after the separator are left untouched.
-                if (item.GetInput("amount") != null)
+                if (request.GetInput("amount") != null)
                 {
                     // Get string.
-                    string amt = item.GetInput("amount");
+                    string amount = request.GetInput("amount");
 
                     // Get index of last decimal char.
-                    int index = amt.LastIndexOf(".");
+                    int index = amount.LastIndexOf(".");
 
                     // Use the last comma instead if it comes after the last period.
-                    if(amt.LastIndexOf(",") > index)
-                        index = amt.LastIndexOf(",");
+                    if(amount.LastIndexOf(",") > index)
+                        index = amount.LastIndexOf(",");
 
                     // Format two-decimal string.
                     if(index == -1)
-                        amt = amt + ".00";
-                    else if(index == amt.Length-1)
-                        amt = amt + "00";
-                    else if(index == amt.Length-2)
-                        amt = amt + "0";
+                        amount = amount + ".00";
+                    else if(index == amount.Length-1)
+                        amount = amount + "00";
+                    else if(index == amount.Length-2)
+                        amount = amount + "0";
 
-					yn.SetAmount(amt);
+					charge.SetAmount(amount);
                 }
-                if (item.GetInput("description") != null)
+                if (request.GetInput("description") != null)
                 {
-					yn.SetDescription(item.GetInput("description"));
+					charge.SetDescription(request.GetInput("description"));
                 }
-                if (item.GetInput("accountsreceivable") != null)
+                if (request.GetInput("accountsreceivable") != null)
                 {
-					yn.SetARAccountName(item.GetInput("accountsreceivable"));
+					charge.SetARAccountName(request.GetInput("accountsreceivable"));
                 }
-                if (item.GetInput("accountsreceivableid") != null)
+                if (request.GetInput("accountsreceivableid") != null)
                 {
-					yn.SetARAccountId(item.GetInput("accountsreceivableid"));
+					charge.SetARAccountId(request.GetInput("accountsreceivableid"));
                 }
-                if (item.GetInput("class") != null)
+                if (request.GetInput("class") != null)
                 {
-					yn.SetClassName(item.GetInput("class"));
+					charge.SetClassName(request.GetInput("class"));
                 }
-                if (item.GetInput("classid") != null)
+                if (request.GetInput("classid") != null)
                 {
-					yn.SetClassId(item.GetInput("classid"));
+					charge.SetClassId(request.GetInput("classid"));
                 }
-                if (item.GetInput("billeddate") != null)
+                if (request.GetInput("billeddate") != null)
                 {
-					yn.SetBilledDate(item.GetInput("billeddate"));
+					charge.SetBilledDate(request.GetInput("billeddate"));
                 }
-                if (item.GetInput("duedate") != null)
+                if (request.GetInput("duedate") != null)
                 {
-					yn.SetDueDate(item.GetInput("duedate"));
+					charge.SetDueDate(request.GetInput("duedate"));
                 }
             }
 			catch(Exception e)
@@ -145,10 +145,10 @@ namespace rqo150v
 			}    
 		}
 		//
-		protected internal void SetCustomFields(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+		protected internal void SetCustomFields(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{
 			// process the CustomField_* inputs
-			int subCountCustomFields = item.GetInputCount("customfield_name");
+			int subCountCustomFields = request.GetInputCount("customfield_name");
 
 			bool custom = false;
 
@@ -156,47 +156,47 @@ namespace rqo150v
 			{
 				// The record id is pushed into the request before custom fields are added and
 				// again afterwards, but only if at least one field had a name.
-				yn.Read(yn.GetId()); 
+				charge.Read(charge.GetId()); 
 			}
 
 			for (int i=0; i<subCountCustomFields; i++)
 			{
 				// name of the custom field
-				string s1 = item.GetInputAt("customfield_name", i);
+				string fieldName = request.GetInputAt("customfield_name", i);
 				// Rows with an empty name are skipped; a missing value is sent as an empty string.
-				if (InputHelper.IsEmpty(s1) == false)
+				if (InputHelper.IsEmpty(fieldName) == false)
 				{
 					// value of the custom field
-					string s2 = item.GetInputAt("customfield_value", i);
-					if (s2==null) s2="";
+					string fieldValue = request.GetInputAt("customfield_value", i);
+					if (fieldValue==null) fieldValue="";
 
 					// add the name-value pair
-					yn.SetCustomField(s1, s2);
+					charge.SetCustomField(fieldName, fieldValue);
 					custom = true;
 				}
 			}
 
 			if (custom == true)
 			{
-				yn.Read(yn.GetId()); 
+				charge.Read(charge.GetId()); 
 			}
 		}
         //
-        protected internal void ReturnResult(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+        protected internal void ReturnResult(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{
-			ReturnResultWithNext(item, yn, "");
+			ReturnResultWithNext(request, charge, "");
 		}
-		protected internal void ReturnResultWithNext(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn, string next)
+		protected internal void ReturnResultWithNext(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge, string next)
 		{
 			try
 			{
-				string s = item.GetInput("outputitem");
+				string outputItem = request.GetInput("outputitem");
 
-				WriteResult(item, yn);
+				WriteResult(request, charge);
 				// The caller's next-page marker is copied onto the output row before it is
 				// emitted.
-				item.SetOutput("rows@next", next);
-				item.EmitRow();
+				request.SetOutput("rows@next", next);
+				request.EmitRow();
 			}
 			catch(Exception e)
 			{
@@ -204,79 +204,79 @@ namespace rqo150v
 			}
 		}
         //
-        protected internal void WriteResult(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+        protected internal void WriteResult(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{	
-			LogResponse(item, yn);
+			LogResponse(request, charge);
 			// Output keys mirror the descriptions in OutputInfo, so a field added here should be described
 			// there as well.
-			item.SetOutput("id", yn.GetId());
-			item.SetOutput("txnnumber", yn.Option("TransactionNumber"));
-			item.SetOutput("referencenumber", yn.GetRefNumber());
-			item.SetOutput("customername", yn.GetCustomerName());
-			item.SetOutput("customerid", yn.GetCustomerId());
-			item.SetOutput("date", yn.GetTransactionDate());
-			item.SetOutput("itemname", yn.GetItemName());
-			item.SetOutput("itemid", yn.GetItemId());
-			item.SetOutput("quantity", yn.GetQuantity());
-			item.SetOutput("unitofmeasure", yn.Option("UnitOfMeasure"));
-			item.SetOutput("rate", yn.GetRate());
-			item.SetOutput("amount", yn.GetAmount());
-			item.SetOutput("balance", yn.GetBalance());
-			item.SetOutput("description", yn.GetDescription());
-			item.SetOutput("accountsreceivable", yn.GetARAccountName());
-			item.SetOutput("accountsreceivableid", yn.GetARAccountId());
-			item.SetOutput("class", yn.GetClassName());
-			item.SetOutput("classid", yn.GetClassId());
-			item.SetOutput("billeddate", yn.GetBilledDate());
-			item.SetOutput("duedate", yn.GetDueDate());
+			request.SetOutput("id", charge.GetId());
+			request.SetOutput("txnnumber", charge.Option("TransactionNumber"));
+			request.SetOutput("referencenumber", charge.GetRefNumber());
+			request.SetOutput("customername", charge.GetCustomerName());
+			request.SetOutput("customerid", charge.GetCustomerId());
+			request.SetOutput("date", charge.GetTransactionDate());
+			request.SetOutput("itemname", charge.GetItemName());
+			request.SetOutput("itemid", charge.GetItemId());
+			request.SetOutput("quantity", charge.GetQuantity());
+			request.SetOutput("unitofmeasure", charge.Option("UnitOfMeasure"));
+			request.SetOutput("rate", charge.GetRate());
+			request.SetOutput("amount", charge.GetAmount());
+			request.SetOutput("balance", charge.GetBalance());
+			request.SetOutput("description", charge.GetDescription());
+			request.SetOutput("accountsreceivable", charge.GetARAccountName());
+			request.SetOutput("accountsreceivableid", charge.GetARAccountId());
+			request.SetOutput("class", charge.GetClassName());
+			request.SetOutput("classid", charge.GetClassId());
+			request.SetOutput("billeddate", charge.GetBilledDate());
+			request.SetOutput("duedate", charge.GetDueDate());
 			// Concat turns the paid flag into text.
-			item.SetOutput("ispaid", System.String.Concat(yn.GetIsPaid()));
-            item.SetOutput("editsequence", yn.Option("EditSequence"));
-            item.SetOutput("timecreated", yn.Option("TimeCreated"));
-            item.SetOutput("timemodified", yn.Option("TimeModified"));
+			request.SetOutput("ispaid", System.String.Concat(charge.GetIsPaid()));
+            request.SetOutput("editsequence", charge.Option("EditSequence"));
+            request.SetOutput("timecreated", charge.Option("TimeCreated"));
+            request.SetOutput("timemodified", charge.Option("TimeModified"));
 
-            WriteCustomFields(item, yn.GetResponse());
+            WriteCustomFields(request, charge.GetResponse());
         }
 		
-		protected internal void LogRequest(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+		protected internal void LogRequest(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{
-			string s = item.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 
-			if (InputHelper.IsEmpty(s) ==  false)
+			if (InputHelper.IsEmpty(logFile) ==  false)
 			{
-				string s2 = "";
+				string message = "";
 				// Mode picks the log heading: 1 for update, 0 for add, anything else logs only the
 				// type name.
 				if (this.Mode() == BuilderMode.Update)
 				{
-					s2 = s2 + "Update request:\r\n" + yn.GetRequestText() + "\r\n";
+					message = message + "Update request:\r\n" + charge.GetRequestText() + "\r\n";
                 }
 				else if (this.Mode() == BuilderMode.Add)
 				{
-					s2 = s2 + "Add request:\r\n" + yn.GetRequestText() + "\r\n";
+					message = message + "Add request:\r\n" + charge.GetRequestText() + "\r\n";
 				}
 				else
 				{
-					s2 = s2 + InputHelper.TypeName(this) + " request sent\r\n";
+					message = message + InputHelper.TypeName(this) + " request sent\r\n";
                 }
 
-				FileLog w = FileLog.Open(s);
+				FileLog log = FileLog.Open(logFile);
 
 				// Log entries are written at level 2 with a leading blank line.
-				w.Write(2, "\r\n" + s2);
+				log.Write(2, "\r\n" + message);
 			}
 		}
         //
-        protected internal void LogResponse(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+        protected internal void LogResponse(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{
             // Log the response.
-			string s = item.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 
-			if (InputHelper.IsEmpty(s) ==  false)
+			if (InputHelper.IsEmpty(logFile) ==  false)
 			{
-				FileLog w = FileLog.Open(s);
+				FileLog log = FileLog.Open(logFile);
 
-				w.Write(2, "\r\nResponse:\r\n" + yn.GetResponse());
+				log.Write(2, "\r\nResponse:\r\n" + charge.GetResponse());
 			}
 		}
 		
@@ -309,14 +309,14 @@ namespace rqo150v
     internal class Fut : rqo150v.QBStatementChargeBuilder, rqo150v.IQBOperation
 	{
         // Operations
-        public void Run(rqo150v.IScriptContext item)
+        public void Run(rqo150v.IScriptContext request)
 		{
-			rqo150v.QBStatementChargeComponent yn = new rqo150v.QBStatementChargeComponent();
+			rqo150v.QBStatementChargeComponent charge = new rqo150v.QBStatementChargeComponent();
 
 			try
 			{
-				ConnectStatementCharge(item, yn);
-                U(item, yn);
+				ConnectStatementCharge(request, charge);
+                AddStatementCharge(request, charge);
             }
 			catch(Exception e)
 			{
@@ -326,57 +326,57 @@ namespace rqo150v
 		//
 		public string GetDescription()
 		{
-			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
+			rqo150v.StringBuffer info = new rqo150v.StringBuffer();
 	
-			rd.Append("<rsb:info                   desc='Adds a StatementCharge in QuickBooks.'>");
-			rd.Append(QBBuilderBase.WriteToFileInputInfo);
-			rd.Append(QBBuilderBase.LogFileInputInfo);
-			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<rsb:info                   desc='Adds a StatementCharge in QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
 			
-			rd.Append(InputInfo());
+			info.Append(InputInfo());
 			
-			rd.Append(QBBuilderBase.CustomFieldInputInfo);
-			rd.Append(QBStatementChargeBuilder.OutputInfo);
-			rd.Append("</rsb:info>");
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBStatementChargeBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 
-			return rd.ToString();
+			return info.ToString();
 		}
 		//
-		private void U(rqo150v.IScriptContext item, rqo150v.QBStatementChargeComponent yn)
+		private void AddStatementCharge(rqo150v.IScriptContext request, rqo150v.QBStatementChargeComponent charge)
 		{	
 			try
 			{
-				string s1 = item.GetInput("customername");
-				string s2 = item.GetInput("customerid");
-				string s3 = item.GetInput("itemname");
-				string s4 = item.GetInput("itemid");
+				string customerName = request.GetInput("customername");
+				string customerId = request.GetInput("customerid");
+				string itemName = request.GetInput("itemname");
+				string itemId = request.GetInput("itemid");
 
 				// At least one customer identifier and one item identifier must be present before
 				// anything is sent or logged.
-				if (!IsGiven(s1) && !IsGiven(s2))
+				if (!IsGiven(customerName) && !IsGiven(customerId))
 				{
 					throw new QBOperationException("Customer name or id is missing.");
 				}
 
-				if (!IsGiven(s3) && !IsGiven(s4))
+				if (!IsGiven(itemName) && !IsGiven(itemId))
 				{
 					throw new QBOperationException("Item name or id is missing.");
 				}
 
 				// The request is filled before it is logged, so the log shows the full request.
-				SetFields(item, yn);
-				LogRequest(item, yn);
+				SetFields(request, charge);
+				LogRequest(request, charge);
 
-				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
-					yn.Add();
-					this.SetCustomFields(item, yn);
-                    ReturnResult(item, yn);
+					charge.Add();
+					this.SetCustomFields(request, charge);
+                    ReturnResult(request, charge);
 				}
 				else
                 {					
-                    yn.Option("FullRequest=True");
-                    WriteToFile(item, yn.GetRequestText());
+                    charge.Option("FullRequest=True");
+                    WriteToFile(request, charge.GetRequestText());
 				}
 			}
 			catch(Exception e)

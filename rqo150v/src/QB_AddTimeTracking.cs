@@ -12,210 +12,210 @@ namespace rqo150v
 {
 	internal class QBTimeTrackingBuilder : rqo150v.QBBuilderBase
 	{
-		protected internal void SetFields(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+		protected internal void SetFields(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{
-			if (InputHelper.IsEmpty(item.GetInput("billablestatus")) == false)
+			if (InputHelper.IsEmpty(request.GetInput("billablestatus")) == false)
 			{
-				string s1 = item.GetInput("billablestatus").ToLower();
+				string billableStatus = request.GetInput("billablestatus").ToLower();
 
 				// Both plain names and their "bs" prefixed forms are accepted, case-insensitive;
 				// "billable" and "bsbillable" both map to 1. Any other text stops the operation.
-				if (s1.Equals("empty"))
-					yn.SetBillableStatus(0);
-				else if (s1.Equals("billable"))
-					yn.SetBillableStatus(1);
-				else if (s1.Equals("notbillable"))
-					yn.SetBillableStatus(2);
-				else if (s1.Equals("hasbeenbilled"))
-					yn.SetBillableStatus(3);
+				if (billableStatus.Equals("empty"))
+					timeTracking.SetBillableStatus(0);
+				else if (billableStatus.Equals("billable"))
+					timeTracking.SetBillableStatus(1);
+				else if (billableStatus.Equals("notbillable"))
+					timeTracking.SetBillableStatus(2);
+				else if (billableStatus.Equals("hasbeenbilled"))
+					timeTracking.SetBillableStatus(3);
 
-				else if (s1.Equals("bsempty"))
-					yn.SetBillableStatus(0);
-				else if (s1.Equals("bsbillable"))
-					yn.SetBillableStatus(1);
-				else if (s1.Equals("bsnotbillable"))
-					yn.SetBillableStatus(2);
-				else if (s1.Equals("bshasbeenbilled"))
-					yn.SetBillableStatus(3);
+				else if (billableStatus.Equals("bsempty"))
+					timeTracking.SetBillableStatus(0);
+				else if (billableStatus.Equals("bsbillable"))
+					timeTracking.SetBillableStatus(1);
+				else if (billableStatus.Equals("bsnotbillable"))
+					timeTracking.SetBillableStatus(2);
+				else if (billableStatus.Equals("bshasbeenbilled"))
+					timeTracking.SetBillableStatus(3);
 
 				else
 					throw new QBOperationException("Unknown BillableStatus.  Please set one of the following: Empty, Billable, NotBillable, HasBeenBilled.");
 			}
 			
 			// Here p gates each field, so only inputs it accepts reach the request.
-			if (IsGiven(item.GetInput("customername")))
-				yn.SetCustomerName(item.GetInput("customername"));
+			if (IsGiven(request.GetInput("customername")))
+				timeTracking.SetCustomerName(request.GetInput("customername"));
 
 			// The key is read with a mixed-case name, "customerId", unlike the other lowercase
 			// keys.
-			if (IsGiven(item.GetInput("customerId")))
-				yn.SetCustomerId(item.GetInput("customerId"));
+			if (IsGiven(request.GetInput("customerId")))
+				timeTracking.SetCustomerId(request.GetInput("customerId"));
 
-			if (IsGiven(item.GetInput("duration")))
-				yn.SetDuration(item.GetInput("duration"));
+			if (IsGiven(request.GetInput("duration")))
+				timeTracking.SetDuration(request.GetInput("duration"));
 
-			if (IsGiven(item.GetInput("employeeid")))
-				yn.SetEmployeeId(item.GetInput("employeeid"));
+			if (IsGiven(request.GetInput("employeeid")))
+				timeTracking.SetEmployeeId(request.GetInput("employeeid"));
 
-			if (IsGiven(item.GetInput("employeename")))
-				yn.SetEmployeeName(item.GetInput("employeename"));
+			if (IsGiven(request.GetInput("employeename")))
+				timeTracking.SetEmployeeName(request.GetInput("employeename"));
 
-			if (IsGiven(item.GetInput("notes")))
-				yn.SetNotes(item.GetInput("notes"));
+			if (IsGiven(request.GetInput("notes")))
+				timeTracking.SetNotes(request.GetInput("notes"));
 			
 			// Class name and id both go through the generic setter as Name=Value pairs; k reads
 			// them back by name.
-			if (IsGiven(item.GetInput("class")))
-				yn.Option("ClassName="+item.GetInput("class"));
+			if (IsGiven(request.GetInput("class")))
+				timeTracking.Option("ClassName="+request.GetInput("class"));
 
-			if (IsGiven(item.GetInput("classid")))
-				yn.Option("ClassId="+item.GetInput("classid"));
+			if (IsGiven(request.GetInput("classid")))
+				timeTracking.Option("ClassId="+request.GetInput("classid"));
 
-			if (IsGiven(item.GetInput("payrollwageitemid")))
-				yn.SetPayrollWageItemId(item.GetInput("payrollwageitemid"));
+			if (IsGiven(request.GetInput("payrollwageitemid")))
+				timeTracking.SetPayrollWageItemId(request.GetInput("payrollwageitemid"));
 
-			if (IsGiven(item.GetInput("payrollwageitemname")))
-				yn.SetPayrollWageItemName(item.GetInput("payrollwageitemname"));
+			if (IsGiven(request.GetInput("payrollwageitemname")))
+				timeTracking.SetPayrollWageItemName(request.GetInput("payrollwageitemname"));
 
-			if (IsGiven(item.GetInput("serviceitemid")))
-				yn.SetServiceItemId(item.GetInput("serviceitemid"));
+			if (IsGiven(request.GetInput("serviceitemid")))
+				timeTracking.SetServiceItemId(request.GetInput("serviceitemid"));
 
-			if (IsGiven(item.GetInput("serviceitemname")))
-				yn.SetServiceItemName(item.GetInput("serviceitemname"));
+			if (IsGiven(request.GetInput("serviceitemname")))
+				timeTracking.SetServiceItemName(request.GetInput("serviceitemname"));
 
 			// The date is passed through n before it is set.
-			if (IsGiven(item.GetInput("date")))
-				yn.SetTransactionDate(FormatDate(item.GetInput("date")));
+			if (IsGiven(request.GetInput("date")))
+				timeTracking.SetTransactionDate(FormatDate(request.GetInput("date")));
 		}
         //
-        protected internal void SetCustomFields(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+        protected internal void SetCustomFields(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{
 
 			// process the CustomField_* inputs
-			int subCountCustomFields = item.GetInputCount("customfield_name");
+			int subCountCustomFields = request.GetInputCount("customfield_name");
 
 			bool custom = false;
 
 			// As in the statement charge path, the record id is set around the custom fields, the
 			// second time only when a named field was added.
 			if (subCountCustomFields > 0)
-				yn.Read(yn.GetId());
+				timeTracking.Read(timeTracking.GetId());
 
 			for (int i=0; i<subCountCustomFields; i++)
 			{
 				// name of the custom field
-				string s1 = item.GetInputAt("customfield_name", i);
-				if (InputHelper.IsEmpty(s1) == false)
+				string fieldName = request.GetInputAt("customfield_name", i);
+				if (InputHelper.IsEmpty(fieldName) == false)
 				{
 					// value of the custom field
-					string s2 = item.GetInputAt("customfield_value", i);
-					if (s2==null) s2="";
+					string fieldValue = request.GetInputAt("customfield_value", i);
+					if (fieldValue==null) fieldValue="";
 					
 					// add the name-value pair
-					yn.SetCustomField(s1, s2);
+					timeTracking.SetCustomField(fieldName, fieldValue);
 					custom = true;
 				}
 			}
 
 			if (custom == true)
-				yn.Read(yn.GetId());
+				timeTracking.Read(timeTracking.GetId());
 		}
-		protected internal void ReturnResult(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+		protected internal void ReturnResult(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{
 			// The response is logged before the output row is built.
-			this.LogResponse(item, yn);
-			int n = yn.GetBillableStatus();
+			this.LogResponse(request, timeTracking);
+			int billableStatus = timeTracking.GetBillableStatus();
 			
 			// Codes 0 to 3 match the input mapping in e; any other code leaves billablestatus
 			// unset.
-			switch(n)
+			switch(billableStatus)
 			{
 				case 0:
-					item.SetOutput("billablestatus", "Empty");
+					request.SetOutput("billablestatus", "Empty");
 					break;
 				case 1:
-					item.SetOutput("billablestatus", "Billable");
+					request.SetOutput("billablestatus", "Billable");
 					break;
 				case 2:
-					item.SetOutput("billablestatus", "NotBillable");
+					request.SetOutput("billablestatus", "NotBillable");
 					break;
 				case 3:
-					item.SetOutput("billablestatus", "HasBeenBilled");
+					request.SetOutput("billablestatus", "HasBeenBilled");
 					break;
 			}
 
-			item.SetOutput("customername", yn.GetCustomerName());
-			item.SetOutput("customerId", yn.GetCustomerId());
-			item.SetOutput("duration", yn.GetDuration());
-			item.SetOutput("employeeid", yn.GetEmployeeId());
-			item.SetOutput("employeename", yn.GetEmployeeName());
-			item.SetOutput("notes", yn.GetNotes());
+			request.SetOutput("customername", timeTracking.GetCustomerName());
+			request.SetOutput("customerId", timeTracking.GetCustomerId());
+			request.SetOutput("duration", timeTracking.GetDuration());
+			request.SetOutput("employeeid", timeTracking.GetEmployeeId());
+			request.SetOutput("employeename", timeTracking.GetEmployeeName());
+			request.SetOutput("notes", timeTracking.GetNotes());
 			
-			item.SetOutput("class", yn.Option("ClassName"));
-			item.SetOutput("classid", yn.Option("ClassId"));
+			request.SetOutput("class", timeTracking.Option("ClassName"));
+			request.SetOutput("classid", timeTracking.Option("ClassId"));
 			
-			item.SetOutput("payrollwageitemid", yn.GetPayrollWageItemId());
-			item.SetOutput("payrollwageitemname", yn.GetPayrollWageItemName());
-			item.SetOutput("id", yn.GetId());
-			item.SetOutput("serviceitemid", yn.GetServiceItemId());
-			item.SetOutput("serviceitemname", yn.GetServiceItemName());
+			request.SetOutput("payrollwageitemid", timeTracking.GetPayrollWageItemId());
+			request.SetOutput("payrollwageitemname", timeTracking.GetPayrollWageItemName());
+			request.SetOutput("id", timeTracking.GetId());
+			request.SetOutput("serviceitemid", timeTracking.GetServiceItemId());
+			request.SetOutput("serviceitemname", timeTracking.GetServiceItemName());
 
 			// Date and timestamps are emitted only when non-empty, so blank values never appear as
 			// output.
-			if (InputHelper.IsEmpty(yn.GetTransactionDate()) == false)
+			if (InputHelper.IsEmpty(timeTracking.GetTransactionDate()) == false)
 			{
-				item.SetOutput("date", yn.GetTransactionDate());
+				request.SetOutput("date", timeTracking.GetTransactionDate());
 			}
 
-            if (InputHelper.IsEmpty(yn.Option("TimeCreated")) == false)
+            if (InputHelper.IsEmpty(timeTracking.Option("TimeCreated")) == false)
             {
-                item.SetOutput("timecreated", yn.Option("TimeCreated"));
+                request.SetOutput("timecreated", timeTracking.Option("TimeCreated"));
             }
 
-            if (InputHelper.IsEmpty(yn.Option("TimeModified")) == false)
+            if (InputHelper.IsEmpty(timeTracking.Option("TimeModified")) == false)
             {
-                item.SetOutput("timemodified", yn.Option("TimeModified"));
+                request.SetOutput("timemodified", timeTracking.Option("TimeModified"));
             }
 
-			WriteCustomFields(item, yn.GetResponse());
+			WriteCustomFields(request, timeTracking.GetResponse());
 			// The row is emitted after the custom fields from the response have been added to it.
-			item.EmitRow();
+			request.EmitRow();
 		}
 		//
-		protected internal void LogRequest(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+		protected internal void LogRequest(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{
-			string s = item.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 
-			if (InputHelper.IsEmpty(s) ==  false)
+			if (InputHelper.IsEmpty(logFile) ==  false)
 			{
-				string s2 = "";
+				string message = "";
 				if (this.Mode() == BuilderMode.Update)
 				{
-					s2 = s2 + "Update request:\r\n" + yn.GetRequestText() + "\r\n";
+					message = message + "Update request:\r\n" + timeTracking.GetRequestText() + "\r\n";
 				}
 				else if (this.Mode() == BuilderMode.Add)
 				{
-					s2 = s2 + "Add request:\r\n" + yn.GetRequestText() + "\r\n";
+					message = message + "Add request:\r\n" + timeTracking.GetRequestText() + "\r\n";
 				}
 				else
 				{
-					s2 = s2 + InputHelper.TypeName(this) + " request sent\r\n";
+					message = message + InputHelper.TypeName(this) + " request sent\r\n";
 				}
 
-				FileLog w = FileLog.Open(s);
+				FileLog log = FileLog.Open(logFile);
 
-				w.Write(2, "\r\n" + s2);
+				log.Write(2, "\r\n" + message);
 			}
 		}
-		protected internal void LogResponse(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+		protected internal void LogResponse(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{
-			string s = item.GetInput("logfile");
+			string logFile = request.GetInput("logfile");
 
-			if (InputHelper.IsEmpty(s) ==  false)
+			if (InputHelper.IsEmpty(logFile) ==  false)
 			{
-				FileLog w = FileLog.Open(s);
+				FileLog log = FileLog.Open(logFile);
 
-				w.Write(2, "\r\nResponse:\r\n" + yn.GetResponse());
+				log.Write(2, "\r\nResponse:\r\n" + timeTracking.GetResponse());
 			}
 		}
 
@@ -262,14 +262,14 @@ namespace rqo150v
     }
     internal class Fuj : rqo150v.QBTimeTrackingBuilder, rqo150v.IQBOperation
     {
-		public void Run(rqo150v.IScriptContext item)
+		public void Run(rqo150v.IScriptContext request)
 		{
-			rqo150v.QBTimeTrackingComponent yn = new rqo150v.QBTimeTrackingComponent();
+			rqo150v.QBTimeTrackingComponent timeTracking = new rqo150v.QBTimeTrackingComponent();
 			
 			try
 			{
-				ConnectTimeTracking(item, yn);
-				Y(item, yn);
+				ConnectTimeTracking(request, timeTracking);
+				AddTimeTracking(request, timeTracking);
 			}
 			catch(Exception e)
 			{
@@ -283,48 +283,48 @@ namespace rqo150v
             // Information used to describe the inputs and outputs
             // of this operation.
 			
-			rqo150v.StringBuffer rd = new rqo150v.StringBuffer();
+			rqo150v.StringBuffer info = new rqo150v.StringBuffer();
 	
-			rd.Append("<rsb:info                   desc='Adds a TimeTracking record to QuickBooks.'>");
-			rd.Append(QBBuilderBase.WriteToFileInputInfo);
-			rd.Append(QBBuilderBase.LogFileInputInfo);
-			rd.Append(QBBuilderBase.QbxmlVersionInputInfo);
+			info.Append("<rsb:info                   desc='Adds a TimeTracking record to QuickBooks.'>");
+			info.Append(QBBuilderBase.WriteToFileInputInfo);
+			info.Append(QBBuilderBase.LogFileInputInfo);
+			info.Append(QBBuilderBase.QbxmlVersionInputInfo);
 
 			// Duration is the only input marked required, as hours and minutes such as "2:30".
-			rd.Append("<input name='duration'             desc='The duration of time being tracked. Time is represented in hours followed by minutes, with the character \":\" (colon) separating them. For instance, two hours and thirty minutes is represented as \"2:30\".' required='true' />");
+			info.Append("<input name='duration'             desc='The duration of time being tracked. Time is represented in hours followed by minutes, with the character \":\" (colon) separating them. For instance, two hours and thirty minutes is represented as \"2:30\".' required='true' />");
 
-			rd.Append("<input name='date'                 desc='The date of the transaction. The standard formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is formatted as 2002-09-02. When getting the value of a date property, the date will always be in this format.' />");
-			rd.Append(QBTimeTrackingBuilder.InputInfo);
+			info.Append("<input name='date'                 desc='The date of the transaction. The standard formatting for dates is YYYY-MM-DD; i.e., September 2, 2002 is formatted as 2002-09-02. When getting the value of a date property, the date will always be in this format.' />");
+			info.Append(QBTimeTrackingBuilder.InputInfo);
 
-			rd.Append(QBBuilderBase.CustomFieldInputInfo);
-			rd.Append(QBTimeTrackingBuilder.OutputInfo);
-			rd.Append("</rsb:info>");
+			info.Append(QBBuilderBase.CustomFieldInputInfo);
+			info.Append(QBTimeTrackingBuilder.OutputInfo);
+			info.Append("</rsb:info>");
 
-			return rd.ToString();
+			return info.ToString();
 		}
         //
         /// <summary>
 		/// Use this function to add time tracking items to QuickBooks.
         /// </summary>
-		private void Y(rqo150v.IScriptContext item, rqo150v.QBTimeTrackingComponent yn)
+		private void AddTimeTracking(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
 		{	
 			try
 			{
-				SetFields(item, yn);
+				SetFields(request, timeTracking);
                 // The request is logged before it is sent, and the response is logged later in k.
-                LogRequest(item, yn);
+                LogRequest(request, timeTracking);
 
-				if (InputHelper.IsEmpty(item.GetInput("writetofile")))
+				if (InputHelper.IsEmpty(request.GetInput("writetofile")))
 				{
-					yn.Add();
-					SetCustomFields(item, yn);
-                    ReturnResult(item, yn);
+					timeTracking.Add();
+					SetCustomFields(request, timeTracking);
+                    ReturnResult(request, timeTracking);
 				}
 				else
 				{
 					// FullRequest=True is set just before submitting the request.
-					yn.Option("FullRequest=True");
-                    WriteToFile(item, yn.GetRequestText());
+					timeTracking.Option("FullRequest=True");
+                    WriteToFile(request, timeTracking.GetRequestText());
 				}
 			}
 			catch(Exception e)

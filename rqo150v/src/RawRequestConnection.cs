@@ -60,13 +60,13 @@ namespace rqo150v
 			{
 				XmlDocument document = new XmlDocument();
 				document.LoadXml(response);
-				foreach (XmlElement rs in document.SelectNodes("/*/*/*"))
+				foreach (XmlElement responseElement in document.SelectNodes("/*/*/*"))
 				{
 					int status;
-					int.TryParse(rs.GetAttribute("statusCode"), out status);
+					int.TryParse(responseElement.GetAttribute("statusCode"), out status);
 					if (status > 1)
 					{
-						throw new RequestException(status, rs.GetAttribute("statusMessage"));
+						throw new RequestException(status, responseElement.GetAttribute("statusMessage"));
 					}
 				}
 			}

@@ -43,13 +43,13 @@ namespace rqo150v
 		/// connection is built here, before U() runs, because U() dereferences it; events are only raised
 		/// when w is a ConnectorOwner.
 		/// </summary>
-		public RemoteConnectorServer(object w, object aa) : base(w, aa)
+		public RemoteConnectorServer(object owner, object context) : base(owner, context)
 		{
-			if (w is ConnectorOwner)
+			if (owner is ConnectorOwner)
 			{
-				this.events = (ConnectorOwner)w;
+				this.events = (ConnectorOwner)owner;
 			}
-			connection = new RawRequestConnection(this, aa);
+			connection = new RawRequestConnection(this, context);
 			this.Reset();
 		}
 
@@ -81,16 +81,16 @@ namespace rqo150v
 		}
 
 		/// Change the timeout.
-		public void SetTimeout(int w)
+		public void SetTimeout(int seconds)
 		{
 			// A timeout of zero is rejected, so every connection keeps a positive action timeout.
-			if (w == 0)
+			if (seconds == 0)
 			{
 				throw new ComponentException(105, "Invalid timeout. "
 					+ "All connections must be synchronous.")
 					;
 			}
-			this.SetIdleTimeout(w);
+			this.SetIdleTimeout(seconds);
 		}
 
 		/// Make this a synchronous connection? (Default is asynchronous.)
@@ -99,9 +99,9 @@ namespace rqo150v
 		/// fired until some control calls Application.DoEvents(), so
 		/// DoEvents should be called frequently within an application
 		/// that uses a synchronous connector.
-		public void SetSynchronous(bool w)
+		public void SetSynchronous(bool synchronous)
 		{
-			if (w)
+			if (synchronous)
 			{
 				this.SetMode(1);
 			}
@@ -162,8 +162,8 @@ namespace rqo150v
 			// The idle-keeping thread starts only when a persistent idle timeout is set.
 			if (connection.session.IdleTimeout() != 0)
 			{
-				Thread w = new Thread(new ThreadStart(this.WatchIdleSession));
-				w.Start();
+				Thread idleWatcher = new Thread(new ThreadStart(this.WatchIdleSession));
+				idleWatcher.Start();
 			}
 			base.Startup();
 		} // Startup
@@ -208,17 +208,17 @@ namespace rqo150v
 			}
 		} // i
 
-		private void Log(string w, string aa)
+		private void Log(string id, string message)
 		{
-			string ab = DateHelper.Format(DateTime.Now, "MM/dd/yyyy HH:mm:ss");
-			string ac = ("[" + ab);
+			string timestamp = DateHelper.Format(DateTime.Now, "MM/dd/yyyy HH:mm:ss");
+			string entry = ("[" + timestamp);
 			// "-1" and an empty id mean a server-level message, so no client address is added.
-			if (!w.Equals("-1") && w.Length > 0)
+			if (!id.Equals("-1") && id.Length > 0)
 			{
-				ac = (ac + (" - " + this.GetLocalAddress(w)));
+				entry = (entry + (" - " + this.GetLocalAddress(id)));
 			}
-			ac = (ac + ("] " + aa));
-			this.FireStatus(w.Length > 0 ? w : "-1", ac);
+			entry = (entry + ("] " + message));
+			this.FireStatus(id.Length > 0 ? id : "-1", entry);
 		} // h
 
 		/// <summary>
@@ -226,25 +226,25 @@ namespace rqo150v
 		/// treated as 0), ac selects POS mode, ad and ae the POS practice flag and version, af the
 		/// delay after open.
 		/// </summary>
-		private string RunRequest(string w, string aa, int ab, bool ac, bool ad, string ae, int af)
+		private string RunRequest(string request, string connectionString, int interactionType, bool pointOfSale, bool practice, string pointOfSaleVersion, int delayAfterOpen)
 		{
-			string ag = "";
-			if (ab == -1)
+			string response = "";
+			if (interactionType == -1)
 			{
-				ab = 0;
+				interactionType = 0;
 			}
 			// Changing between the two modes drops the current connection, because a session
 			// opened for one mode is not reused for the other.
-			if (ac != connection.IsPointOfSale())
+			if (pointOfSale != connection.IsPointOfSale())
 			{
 				connection.CloseConnection();
 				connection.Reset();
 				connection.Config("ParseResponse=False");
 			}
-			if (this.IsConnectedToQuickBooks() && ac)
+			if (this.IsConnectedToQuickBooks() && pointOfSale)
 			{
 				// In POS mode, a different practice flag or version also forces a reconnect.
-				if (ad != connection.session.IsPractice() || !ae.Equals(connection.session.PointOfSaleVersion()))
+				if (practice != connection.session.IsPractice() || !pointOfSaleVersion.Equals(connection.session.PointOfSaleVersion()))
 				{
 					connection.CloseConnection();
 					connection.Reset();
@@ -255,7 +255,7 @@ namespace rqo150v
 			{
 				// A different connection string forces a reconnect; r holds the string of the open
 				// connection.
-				if (!openConnectionString.Equals(aa))
+				if (!openConnectionString.Equals(connectionString))
 				{
 					connection.CloseConnection();
 					connection.Reset();
@@ -266,42 +266,42 @@ namespace rqo150v
 			{
 				// Reconnects only when nothing is open, so requests with matching settings share
 				// one session.
-				connection.ApplyConnectionString(aa);
+				connection.ApplyConnectionString(connectionString);
 				connection.Config("ParseResponse=False");
-				openConnectionString = aa;
+				openConnectionString = connectionString;
 			}
 			connection.Config(("AuthFlags=" + authFlags));
-			connection.SetPointOfSale(ac);
-			connection.session.SetDelayAfterOpen(af);
-			if (ac)
+			connection.SetPointOfSale(pointOfSale);
+			connection.session.SetDelayAfterOpen(delayAfterOpen);
+			if (pointOfSale)
 			{
-				connection.session.SetPractice(ad);
-				connection.session.SetPointOfSaleVersion(ae);
+				connection.session.SetPractice(practice);
+				connection.session.SetPointOfSaleVersion(pointOfSaleVersion);
 			}
-			switch (ab)
+			switch (interactionType)
 			{
 				case 103:
-					ag = connection.OpenCompanyNames();
+					response = connection.OpenCompanyNames();
 				break;
 				case 104:
-					ag = connection.ResponseCount();
+					response = connection.ResponseCount();
 				break;
 				case 1:
-					ag = connection.CompanyFileName();
+					response = connection.CompanyFileName();
 				break;
 				// On a request error the persistent connection is closed before the exception is
 				// rethrown, so the next request reopens it.
 				case 0:
 					try
 					{
-						ag = connection.ProcessRequest(w);
+						response = connection.ProcessRequest(request);
 					}
-					catch (Exception ah)
+					catch (Exception error)
 					{
 						connection.CloseConnection();
-						this.Log("-1", ("QuickBooks Error: " + ah.Message));
+						this.Log("-1", ("QuickBooks Error: " + error.Message));
 						this.Log("", "Closed persistent connection to QuickBooks.");
-						throw ah;
+						throw error;
 					}
 				break;
 				case 101:
@@ -328,7 +328,7 @@ namespace rqo150v
 					}
 				break;
 			}
-			return ag;
+			return response;
 		} // v
 
 		/// <summary>
@@ -336,245 +336,245 @@ namespace rqo150v
 		/// header, builds the connection string, runs the request and sends the reply; the socket
 		/// is closed on every path.
 		/// </summary>
-		private void ProcessXmlRequest(string w)
+		private void ProcessXmlRequest(string id)
 		{
-			System.Exception ae;
-			string aa = "";
-			string ab = "";
-			string ac = "";
-			ConnectorRequestState ad = null;
+			System.Exception error;
+			string body = "";
+			string reply = "";
+			string response = "";
+			ConnectorRequestState state = null;
 			try
 			{
-				ad = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(w)));
+				state = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(id)));
 			}
-			catch (Exception ao)
+			catch (Exception e)
 			{
-				ae = ao;
-				Log(w, "No data at specified ConnectionId. (ProcessXMLRequest)");
+				error = e;
+				Log(id, "No data at specified ConnectionId. (ProcessXMLRequest)");
 				return;
 			}
-			aa = ad.body;
+			body = state.body;
 			try
 			{
-				MessageIntegrityCheck.Verify(aa, ad.messageIntegrityCode);
+				MessageIntegrityCheck.Verify(body, state.messageIntegrityCode);
 			}
 			catch (RequestException)
 			{
 				// Integrity failures get status 400 and no body.
-				ab = "HTTP/1.0 400 Bad Request\r\n";
-				ab = (ab + ("Connection: close\r\n"));
-				ab = (ab + ("\r\n"));
-				ab = (ab + "\r\n");
-				Send(w, TextHelper.ToUtf8(ab));
-				this.CloseConnection(w, false);
-				Log(w, "Integrity check failed, request was refused.");
+				reply = "HTTP/1.0 400 Bad Request\r\n";
+				reply = (reply + ("Connection: close\r\n"));
+				reply = (reply + ("\r\n"));
+				reply = (reply + "\r\n");
+				Send(id, TextHelper.ToUtf8(reply));
+				this.CloseConnection(id, false);
+				Log(id, "Integrity check failed, request was refused.");
 				return;
 			}
 
-			string ag = defaultConnectionString;
-			int ah = ad.applicationIndex;
+			string connectionString = defaultConnectionString;
+			int applicationIndex = state.applicationIndex;
 			// applicationIndex is -1 when the caller matched no application entry, and then the default
 			// connection string is used as is.
-			if (ah != -1)
+			if (applicationIndex != -1)
 			{
-				ConnectorApplication ai = (ConnectorApplication)(applications.ItemAt(ah));
-				ag = ai.ConnectionString();
+				ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(applicationIndex));
+				connectionString = application.ConnectionString();
 				// ApplicationName is our way of sending the connector's AppName/AppID to QuickBooks
 				// via a web connection. It is only added when the connection string doesn't
 				// already set one.
-				if (ag.ToLower().IndexOf("applicationname=") == -1 &&
-					ad.applicationName.Length > 0)
+				if (connectionString.ToLower().IndexOf("applicationname=") == -1 &&
+					state.applicationName.Length > 0)
 				{
-					if (ag.Length > 0)
+					if (connectionString.Length > 0)
 					{
-						ag += " ";
+						connectionString += " ";
 					}
 					// Quotes are stripped from the application name so they cannot end the quoted
 					// value early.
-					ag = (ag + ("ApplicationName=\"" + ad.applicationName.Replace("\"", "") + "\""));
+					connectionString = (connectionString + ("ApplicationName=\"" + state.applicationName.Replace("\"", "") + "\""));
 				}
 			}
 			try
 			{
-				ac = this.RunRequest(aa, ag, ad.interactionType, ad.pointOfSale, ad.practice, ad.pointOfSaleVersion, ad.delayAfterOpen);
+				response = this.RunRequest(body, connectionString, state.interactionType, state.pointOfSale, state.practice, state.pointOfSaleVersion, state.delayAfterOpen);
 			}
-			catch (Exception ar)
+			catch (Exception ex)
 			{
-				ae = ar;
-				string aj = ("Error: " + ae.Message);
-				Log(w, aj);
+				error = ex;
+				string message = ("Error: " + error.Message);
+				Log(id, message);
 				// Errors use the non-standard status 517 and repeat the message as the body.
-				ab = ("HTTP/1.0 517 Server " + aj + "\r\n");
-				ab = (ab + ("X-AcctSyncConnectorVersion: 2.0\r\n"));
-				ab = (ab + ("\r\n" + aj + "\r\n"));
-				Send(w, TextHelper.ToUtf8(ab));
-				CloseConnection(w, false);
+				reply = ("HTTP/1.0 517 Server " + message + "\r\n");
+				reply = (reply + ("X-AcctSyncConnectorVersion: 2.0\r\n"));
+				reply = (reply + ("\r\n" + message + "\r\n"));
+				Send(id, TextHelper.ToUtf8(reply));
+				CloseConnection(id, false);
 				return;
 			}
-			ab = ("HTTP/1.0 200 OK\r\n");
-			ab = (ab + ("Content-Type: text/plain\r\n"));
-			ab = (ab + ("X-AcctSyncConnectorVersion: 2.0\r\n"));
+			reply = ("HTTP/1.0 200 OK\r\n");
+			reply = (reply + ("Content-Type: text/plain\r\n"));
+			reply = (reply + ("X-AcctSyncConnectorVersion: 2.0\r\n"));
 			// Adds 2 for the trailing CRLF written after the body; for example, a 10-character
 			// reply declares 12.
-			ab = (ab + ("Content-Length: " + (ac.Length + 2) + "\r\n"));
-			ab = (ab + ("\r\n" + ac + "\r\n"));
+			reply = (reply + ("Content-Length: " + (response.Length + 2) + "\r\n"));
+			reply = (reply + ("\r\n" + response + "\r\n"));
 			try
 			{
-				Send(w, TextHelper.ToUtf8(ab));
+				Send(id, TextHelper.ToUtf8(reply));
 			}
-			catch (ComponentException aq)
+			catch (ComponentException sendError)
 			{
-				Log(w, ("Send Error: " + aq.Message));
-				CloseConnection(w, false);
+				Log(id, ("Send Error: " + sendError.Message));
+				CloseConnection(id, false);
 			}
 			// The response event still fires after a failed send; c is then called a second time.
-			FireResponse(w, ah, ac);
-			CloseConnection(w, false);
+			FireResponse(id, applicationIndex, response);
+			CloseConnection(id, false);
 		} // ProcessXMLRequest
 
-		private void CloseConnection(string w, bool aa)
+		private void CloseConnection(string id, bool abort)
 		{
-			this.GetConnection(w).Close(aa);
+			this.GetConnection(id).Close(abort);
 		} // CloseConnection
 
-		private void SetEndOfLine(string w, string aa, int ab)
+		private void SetEndOfLine(string id, string eol, int length)
 		{
-			this.GetConnection(w).SetEndOfLine(TextHelper.ToUtf8(aa), 0, ab);
+			this.GetConnection(id).SetEndOfLine(TextHelper.ToUtf8(eol), 0, length);
 		} // SetEOL
 
-		private string GetLocalAddress(string w)
+		private string GetLocalAddress(string id)
 		{
-			return this.GetConnection(w).LocalAddress();
+			return this.GetConnection(id).LocalAddress();
 		} // GetLocalIP
 
-		protected internal override void OnDataIn(string w, byte[] aa, bool ab)
+		protected internal override void OnDataIn(string id, byte[] data, bool eol)
 		{
-			ReceivedText ac = new ReceivedText();
-			ac.Load(aa);
-			ConnectorRequestState ad = null;
+			ReceivedText received = new ReceivedText();
+			received.Load(data);
+			ConnectorRequestState state = null;
 			try
 			{
-				ad = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(w)));
+				state = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(id)));
 			}
 			catch (Exception)
 			{
-				Log(w, "No data at specified ConnectionId (DataIn).");
+				Log(id, "No data at specified ConnectionId (DataIn).");
 				return;
 			}
 			// Dispatches on the connection state; each state reads one piece of incoming data.
-			switch (ad.state)
+			switch (state.state)
 			{
 				case 4:
 					// Only a POST to the root path is accepted; anything else gets 404 and the
 					// connection is marked refused (0).
-					if (ac.IndexOf("POST / HTTP") == -1)
+					if (received.IndexOf("POST / HTTP") == -1)
 					{
-						Log(w, "Invalid request refused: " + ac.Text());
-						Send(w, TextHelper.ToUtf8("HTTP/1.0 404 Not Found\r\nConnection: close\r\n\r\n\r\n"));
-						this.CloseConnection(w, false);
-						if (ad != null)
+						Log(id, "Invalid request refused: " + received.Text());
+						Send(id, TextHelper.ToUtf8("HTTP/1.0 404 Not Found\r\nConnection: close\r\n\r\n\r\n"));
+						this.CloseConnection(id, false);
+						if (state != null)
 						{
-							ad.state = 0;
+							state.state = 0;
 						}
 						break;
 					}
-					ad.state = 2;
+					state.state = 2;
 					break;
 				case 2:
-				string af = ColonPair.NamePart(ac.Text());
-				string ag = ColonPair.ValuePart(ac.Text());
-				FireHeader(w, af, ag);
-				if (af.Equals("Content-Length"))
+				string headerName = ColonPair.NamePart(received.Text());
+				string headerValue = ColonPair.ValuePart(received.Text());
+				FireHeader(id, headerName, headerValue);
+				if (headerName.Equals("Content-Length"))
 				{
-					ad.contentLength = this.ToNumber(ag.Trim());
+					state.contentLength = this.ToNumber(headerValue.Trim());
 				}
 				else
 				{
-					if (af.Equals("Authorization"))
+					if (headerName.Equals("Authorization"))
 					{
-						ad.authorization = ag.Trim();
+						state.authorization = headerValue.Trim();
 					}
 					else
 					{
-						if (af.Equals("X-QBXMLVersion"))
+						if (headerName.Equals("X-QBXMLVersion"))
 						{
-							ad.qbxmlVersion = ag.Trim();
+							state.qbxmlVersion = headerValue.Trim();
 						}
 						else
 						{
-							if (af.Equals("X-AcctSyncVersion"))
+							if (headerName.Equals("X-AcctSyncVersion"))
 							{
-								ad.syncVersion = ag.Trim();
+								state.syncVersion = headerValue.Trim();
 							}
 							else
 							{
-								if (af.Equals("X-AcctSyncInteractionType"))
+								if (headerName.Equals("X-AcctSyncInteractionType"))
 								{
-									ad.interactionType = this.ToNumber(ag.Trim());
+									state.interactionType = this.ToNumber(headerValue.Trim());
 								}
 								else
 								{
-									if (af.Equals("X-AcctSyncApplicationName"))
+									if (headerName.Equals("X-AcctSyncApplicationName"))
 									{
-										ad.applicationName = ag.Trim();
+										state.applicationName = headerValue.Trim();
 									}
 									else
 									{
-										if (af.Equals("X-AcctSyncCompanyFile"))
+										if (headerName.Equals("X-AcctSyncCompanyFile"))
 										{
-											ad.companyFile = ag.Trim();
+											state.companyFile = headerValue.Trim();
 										}
 										else
 										{
-											if (af.Equals("X-AcctSyncConnectionMode"))
+											if (headerName.Equals("X-AcctSyncConnectionMode"))
 											{
-												ad.connectionMode = this.ToNumber(ag.Trim());
+												state.connectionMode = this.ToNumber(headerValue.Trim());
 											}
 											else
 											{
-												if (af.Equals("X-AcctSyncMIC"))
+												if (headerName.Equals("X-AcctSyncMIC"))
 												{
-													ad.messageIntegrityCode = ag.Trim();
+													state.messageIntegrityCode = headerValue.Trim();
 												}
 												else
 												{
-													if (af.Equals("X-AcctSyncAuthFlags"))
+													if (headerName.Equals("X-AcctSyncAuthFlags"))
 													{
-														ad.authFlags = ag.Trim();
+														state.authFlags = headerValue.Trim();
 													}
 													else
 													{
-														if (af.Equals("X-QBPOS"))
+														if (headerName.Equals("X-QBPOS"))
 														{
-															ad.pointOfSale = ag.ToLower().Equals("true");
+															state.pointOfSale = headerValue.ToLower().Equals("true");
 														}
 														else
 														{
-															if (af.Equals("X-QBPOSPractice"))
+															if (headerName.Equals("X-QBPOSPractice"))
 															{
-																ad.practice = ag.ToLower().Equals("true");
+																state.practice = headerValue.ToLower().Equals("true");
 															}
 															else
 															{
-																if (af.Equals("X-QBPOSVersion"))
+																if (headerName.Equals("X-QBPOSVersion"))
 																{
-																	ad.pointOfSaleVersion = ag.Trim();
+																	state.pointOfSaleVersion = headerValue.Trim();
 																}
-																else if (af.Equals("X-DelayAfterOpen"))
+																else if (headerName.Equals("X-DelayAfterOpen"))
 																{
-																	ad.delayAfterOpen = this.ToNumber(ag.Trim());
+																	state.delayAfterOpen = this.ToNumber(headerValue.Trim());
 																}
-																else if (ac.Length() == 0)
+																else if (received.Length() == 0)
 																{
-																	if (ad.contentLength == 0)
+																	if (state.contentLength == 0)
 																	{
-																		ad.state = 4;
+																		state.state = 4;
 																	}
 																	else
 																	{
-																		ad.state = 3;
-																		SetEndOfLine(w, "", 0);
-																		ad.body = "";
+																		state.state = 3;
+																		SetEndOfLine(id, "", 0);
+																		state.body = "";
 																	}
 																}
 															}
@@ -593,15 +593,15 @@ namespace rqo150v
 				case 3:
 				// Every body chunk is authenticated again before it is appended, and a failure
 				// closes the connection.
-				if (Authenticate(w, ad))
+				if (Authenticate(id, state))
 				{
-					ad.body = (ad.body + (ac.Text()));
-					FireRequest(w, ad.applicationIndex, ac.Text());
+					state.body = (state.body + (received.Text()));
+					FireRequest(id, state.applicationIndex, received.Text());
 					// Processing starts as soon as the buffered length reaches the declared
 					// length; extra data is not trimmed.
-					if (ad.body.Length >= ad.contentLength)
+					if (state.body.Length >= state.contentLength)
 					{
-						ProcessXmlRequest(w);
+						ProcessXmlRequest(id);
 					}
 				}
 				break;
@@ -612,21 +612,21 @@ namespace rqo150v
 		/// Returns the index of the first application whose name matches according to TextHelper.EqualsIgnoreCase, or
 		/// -1.
 		/// </summary>
-		private int FindApplication(string w)
+		private int FindApplication(string name)
 		{
-			int aa = -1;
-			int ab = 0;
-			while (ab < applications.Size())
+			int result = -1;
+			int index = 0;
+			while (index < applications.Size())
 			{
-				ConnectorApplication ac = (ConnectorApplication)(applications.ItemAt(ab));
-				if (TextHelper.EqualsIgnoreCase(ac.Name(), w))
+				ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(index));
+				if (TextHelper.EqualsIgnoreCase(application.Name(), name))
 				{
-					aa = ab;
+					result = index;
 					break;
 				}
-				ab++;
+				index++;
 			}
-			return aa;
+			return result;
 		} // k
 
 		/// <summary>
@@ -634,227 +634,227 @@ namespace rqo150v
 		/// the check passes. For an entry of kind 1 the credentials are checked against Windows
 		/// with LogonUser; for any other kind the password must equal the stored one.
 		/// </summary>
-		private bool Authenticate(string w, ConnectorRequestState aa)
+		private bool Authenticate(string id, ConnectorRequestState state)
 		{
-			aa.applicationIndex = -1;
-			string ab = aa.authorization.Trim();
-			if (ab.StartsWith("Basic "))
+			state.applicationIndex = -1;
+			string credentials = state.authorization.Trim();
+			if (credentials.StartsWith("Basic "))
 			{
-				ab = ab.Substring(6).Trim();
+				credentials = credentials.Substring(6).Trim();
 			}
 			// Strips an optional "Basic " prefix and decodes the rest; ColonPair splits it into user and
 			// password.
-			ab = TextHelper.FromUtf8(TextHelper.FromBase64(TextHelper.ToUtf8(ab))).Trim();
-			string ac, ad;
-			ac = ColonPair.NamePart(ab);
-			ad = ColonPair.ValuePart(ab);
-			if (ac == null)
+			credentials = TextHelper.FromUtf8(TextHelper.FromBase64(TextHelper.ToUtf8(credentials))).Trim();
+			string user, password;
+			user = ColonPair.NamePart(credentials);
+			password = ColonPair.ValuePart(credentials);
+			if (user == null)
 			{
-				ac = "";
+				user = "";
 			}
-			if (ad == null)
+			if (password == null)
 			{
-				ad = "";
+				password = "";
 			}
-			bool[] ae = new bool[1];
-			ae[0] = false;
-			int af = -1;
+			bool[] accept = new bool[1];
+			accept[0] = false;
+			int applicationIndex = -1;
 			try
 			{
-				af = this.FindApplication(ac);
-				if (af != -1)
+				applicationIndex = this.FindApplication(user);
+				if (applicationIndex != -1)
 				{
-					ConnectorApplication ag = (ConnectorApplication)(applications.ItemAt(af));
-					if (ag.Kind() == 1)
+					ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(applicationIndex));
+					if (application.Kind() == 1)
 					{
-						string ah = "";
-						string ai = ac;
-						int aj = ai.IndexOf("\\");
-						if (aj > -1)
+						string domain = "";
+						string userName = user;
+						int backslash = userName.IndexOf("\\");
+						if (backslash > -1)
 						{
-							ah = ai.Substring(0, aj);
-							ai = ai.Substring(aj + 1);
+							domain = userName.Substring(0, backslash);
+							userName = userName.Substring(backslash + 1);
 						}
-						IntPtr ak = IntPtr.Zero;
+						IntPtr token = IntPtr.Zero;
 						LogonUser(
-							ai, // User name
-							ah, // Domain name
-							ad, // Password
+							userName, // User name
+							domain, // Domain name
+							password, // Password
 							this.interactiveLogon ? 2 : 3, // Logon type
 							0, // Default logon provider
-							out ak); // Return pointer to token
+							out token); // Return pointer to token
 						// A non-zero token means success; the token is closed immediately because
 						// only the check is needed.
-						if (ak != IntPtr.Zero)
+						if (token != IntPtr.Zero)
 						{
-							ae[0] = true;
-							CloseHandle(ak);
+							accept[0] = true;
+							CloseHandle(token);
 						}
 						else
 						{
 							ReportStatus(Win32Error.LastErrorMessage());
-							ae[0] = false;
+							accept[0] = false;
 						}
 					}
 					else
 					{
-						if (ad.Equals(ag.Password()))
+						if (password.Equals(application.Password()))
 						{
-							ae[0] = true;
+							accept[0] = true;
 						}
 					}
 				}
 			}
 			catch (Exception)
 			{
-				ae[0] = false;
+				accept[0] = false;
 			}
 			// The result is passed in a one-element array so an event handler can overrule it
 			// before it is used.
-			FireAuthorization(w, af, ac, ad, ae);
-			if (!ae[0])
+			FireAuthorization(id, applicationIndex, user, password, accept);
+			if (!accept[0])
 			{
-				string am = ("HTTP/1.0 401 Authorization Required\r\n");
-				am = (am + ("WWW-Authenticate: Basic realm=\"EvsaVelQB Remote Connector\"\r\n"));
-				am = (am + ("Connection: close\r\n"));
-				am = (am + ("\r\n"));
-				am = (am + "\r\n");
-				Send(w, TextHelper.ToUtf8(am));
-				CloseConnection(w, false);
-				Log(w, "Connection refused: " + ac);
+				string reply = ("HTTP/1.0 401 Authorization Required\r\n");
+				reply = (reply + ("WWW-Authenticate: Basic realm=\"EvsaVelQB Remote Connector\"\r\n"));
+				reply = (reply + ("Connection: close\r\n"));
+				reply = (reply + ("\r\n"));
+				reply = (reply + "\r\n");
+				Send(id, TextHelper.ToUtf8(reply));
+				CloseConnection(id, false);
+				Log(id, "Connection refused: " + user);
 				return false;
 			}
-			aa.applicationIndex = af;
+			state.applicationIndex = applicationIndex;
 			return true;
 		} // x
 
 		/// Add an authorized QuickBooks Connector Application?  The active list will be blank if
 		/// this is not done.
-		public void AddApplication(string w, string aa, string ab, int ac)
+		public void AddApplication(string name, string password, string connectionString, int kind)
 		{
-			applications.Add(new ConnectorApplication(w, aa, ab, ac));
+			applications.Add(new ConnectorApplication(name, password, connectionString, kind));
 		} // App
 
-		protected internal override void OnConnected(string w, int aa, string ab)
+		protected internal override void OnConnected(string id, int code, string text)
 		{
-			Log(w, "Client has connected.");
+			Log(id, "Client has connected.");
 			// Sets the end of line to CRLF so DataIn gets one line at a time (an empty one, once the
 			// headers end, hands on the body as it comes), then registers per-connection state 4 so
 			// the request line is expected next.
-			SetEndOfLine(w, "\r\n", 2);
+			SetEndOfLine(id, "\r\n", 2);
 			if (this.events != null)
 			{
-				this.events.FireConnected(w, aa, ab);
+				this.events.FireConnected(id, code, text);
 			}
-			requestStates.Append(new rqo150v.ConnectorRequestState(w, 4));
+			requestStates.Append(new rqo150v.ConnectorRequestState(id, 4));
 		} // FireConnected
 
-		protected internal override void OnDisconnected(string w, int aa, string ab)
+		protected internal override void OnDisconnected(string id, int code, string text)
 		{
-			Log(w, "Client has disconnected.");
+			Log(id, "Client has disconnected.");
 			try
 			{
 				// The connection state is removed before the disconnect event; the event still
 				// fires if removal throws.
-				requestStates.RemoveItemAt(requestStates.IndexOf(w));
+				requestStates.RemoveItemAt(requestStates.IndexOf(id));
 			}
 			finally
 			{
 				if (this.events != null)
 				{
-					this.events.FireDisconnected(w, aa, ab);
+					this.events.FireDisconnected(id, code, text);
 				}
 			}
 		} // FireDisconnected
 
-		protected internal void FireStatus(string w, string aa)
+		protected internal void FireStatus(string id, string message)
 		{
 			if (this.events != null)
 			{
-				this.events.FireStatus(w, aa);
+				this.events.FireStatus(id, message);
 			}
 		} // FireStatus
 
-		protected internal void FireAuthorization(string w, int aa, string ab, string ac, bool[] ad)
+		protected internal void FireAuthorization(string id, int application, string user, string password, bool[] accept)
 		{
 			if (this.events != null)
 			{
-				this.events.FireAuthorization(w, aa, ab, ac, ad);
+				this.events.FireAuthorization(id, application, user, password, accept);
 			}
 		} // FireAuthorization
 
-		protected internal void FireRequest(string w, int aa, string ab)
+		protected internal void FireRequest(string id, int application, string data)
 		{
 			if (this.events != null)
 			{
-				this.events.FireRequest(w, aa, ab);
+				this.events.FireRequest(id, application, data);
 			}
 		} // FireRequest
 
-		protected internal void FireResponse(string w, int aa, string ab)
+		protected internal void FireResponse(string id, int application, string data)
 		{
 			if (this.events != null)
 			{
-				this.events.FireResponse(w, aa, ab);
+				this.events.FireResponse(id, application, data);
 			}
 		} // FireResponse
 
-		protected internal void FireHeader(string w, string aa, string ab)
+		protected internal void FireHeader(string id, string name, string value)
 		{
 			if (this.events != null)
 			{
-				this.events.FireHeader(w, aa, ab);
+				this.events.FireHeader(id, name, value);
 			}
 		} // FireHeader
 
-		protected internal override string HandleSetting(ConfigSetting w)
+		protected internal override string HandleSetting(ConfigSetting option)
 		{
-			string aa;
+			string result;
 			// Configuration getters and setters: W() tells a read from a write. Names not handled
 			// here are passed to the base class.
-			if (w.IsNamed("DefaultAuthFlags") || w.IsNamed("AuthFlags"))
+			if (option.IsNamed("DefaultAuthFlags") || option.IsNamed("AuthFlags"))
 			{
-				if (w.IsRead())
+				if (option.IsRead())
 				{
-					aa = "" + authFlags;
+					result = "" + authFlags;
 				}
 				else
 				{
-					authFlags = w.IntValue();
-					aa = "";
+					authFlags = option.IntValue();
+					result = "";
 				}
 			}
 			else
 			{
-				if (w.IsNamed("DefaultConnectionString"))
+				if (option.IsNamed("DefaultConnectionString"))
 				{
-					if (w.IsRead())
+					if (option.IsRead())
 					{
-						aa = defaultConnectionString;
+						result = defaultConnectionString;
 					}
 					else
 					{
-						defaultConnectionString = w.Value();
-						aa = "";
+						defaultConnectionString = option.Value();
+						result = "";
 					}
 				}
 				else
 				{
-					if (w.IsNamed("ConnectedToQB"))
+					if (option.IsNamed("ConnectedToQB"))
 					{
-						if (w.IsRead())
+						if (option.IsRead())
 						{
-							aa = this.IsConnectedToQuickBooks() ? "True" : "False";
+							result = this.IsConnectedToQuickBooks() ? "True" : "False";
 						}
 						else
 						{
 							// Setting ConnectedToQB to false closes the connection; setting it to
 							// true opens one with the default connection string and fails if a
 							// connection is already open.
-							if (!w.BoolValue())
+							if (!option.BoolValue())
 							{
 								connection.CloseConnection();
-								aa = "";
+								result = "";
 							}
 							else
 							{
@@ -866,111 +866,111 @@ namespace rqo150v
 								connection.ApplyConnectionString(defaultConnectionString);
 								connection.OpenConnection();
 								Log("", "Opened persistent connection to QuickBooks.");
-								aa = "";
+								result = "";
 							}
 						}
 					}
 					else
 					{
-						if (w.IsNamed("UseInteractiveLogon"))
+						if (option.IsNamed("UseInteractiveLogon"))
 						{
-							if (w.IsRead())
+							if (option.IsRead())
 							{
-									aa = "" + interactiveLogon;
+									result = "" + interactiveLogon;
 							}
 							else
 							{
-								interactiveLogon = w.BoolValue();
-								aa = "";
+								interactiveLogon = option.BoolValue();
+								result = "";
 							}
 						}
 						else
 						{
-							if (w.IsNamed("PersistentIdleTimeout"))
+							if (option.IsNamed("PersistentIdleTimeout"))
 							{
-								if (w.IsRead())
+								if (option.IsRead())
 								{
-									aa = "" + connection.session.IdleTimeout();
+									result = "" + connection.session.IdleTimeout();
 								}
 								else
 								{
-									connection.session.SetIdleTimeout(w.IntValue());
-									aa = "";
+									connection.session.SetIdleTimeout(option.IntValue());
+									result = "";
 								}
 							}
 							else
 							{
-								if (w.IsNamed("QBPOS"))
+								if (option.IsNamed("QBPOS"))
 								{
-									if (w.IsRead())
+									if (option.IsRead())
 									{
-										aa = "" + connection.session.IsPointOfSale();
+										result = "" + connection.session.IsPointOfSale();
 									}
 									else
 									{
-										connection.session.SetPointOfSale(w.BoolValue());
-										aa = "";
+										connection.session.SetPointOfSale(option.BoolValue());
+										result = "";
 									}
 								}
 								else
 								{
-									if (w.IsNamed("QBPOSVersion"))
+									if (option.IsNamed("QBPOSVersion"))
 									{
-										if (w.IsRead())
+										if (option.IsRead())
 										{
-											aa = connection.session.PointOfSaleVersion();
+											result = connection.session.PointOfSaleVersion();
 										}
 										else
 										{
-											connection.session.SetPointOfSaleVersion(w.Value());
-											aa = "";
+											connection.session.SetPointOfSaleVersion(option.Value());
+											result = "";
 										}
 									}
 									else
 									{
-										if (w.IsNamed("QBPOSComputerName"))
+										if (option.IsNamed("QBPOSComputerName"))
 										{
-											if (w.IsRead())
+											if (option.IsRead())
 											{
-												aa = connection.session.ComputerName();
+												result = connection.session.ComputerName();
 											}
 											else
 											{
-												connection.session.SetComputerName(w.Value());
-												aa = "";
+												connection.session.SetComputerName(option.Value());
+												result = "";
 											}
 										}
 										else
 										{
-											if (w.IsNamed("QBPOSPractice"))
+											if (option.IsNamed("QBPOSPractice"))
 											{
-												if (w.IsRead())
+												if (option.IsRead())
 												{
-													aa = "" + connection.session.IsPractice();
+													result = "" + connection.session.IsPractice();
 												}
 												else
 												{
-													connection.session.SetPractice(w.BoolValue());
-													aa = "";
+													connection.session.SetPractice(option.BoolValue());
+													result = "";
 												}
 											}
 											else
 											{
-												if (w.IsNamed("DelayAfterOpen"))
+												if (option.IsNamed("DelayAfterOpen"))
 												{
-													if (w.IsRead())
+													if (option.IsRead())
 													{
-														aa = "" + connection.session.DelayAfterOpen();
+														result = "" + connection.session.DelayAfterOpen();
 													}
 													else
 													{
-														connection.session.SetDelayAfterOpen(w.IntValue());
-														aa = "";
+														connection.session.SetDelayAfterOpen(option.IntValue());
+														result = "";
 													}
 												}
 												else
 												{
-													aa = base.HandleSetting(w);
+													result = base.HandleSetting(option);
 												}
 											}
 										}
@@ -981,14 +981,14 @@ namespace rqo150v
 					}
 				}
 			}
-			return aa;
+			return result;
 		} // HandleSetting
-		public void Notify(int w, string aa)
+		public void Notify(int code, string text)
 		{}
 
-		public void ReportStatus(string w)
+		public void ReportStatus(string message)
 		{
-			this.FireStatus("-1", w);
+			this.FireStatus("-1", message);
 		}
 	} // QBXMLServer
 } // rqo150v

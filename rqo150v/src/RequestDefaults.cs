@@ -10,31 +10,31 @@ namespace rqo150v
 	internal static class RequestDefaults
 	{
 		// copies the connection settings (_connection) into the request, where it lacks them
-		public static void AddConnectionSettings(IScriptContext a, AttributeItem y)
+		public static void AddConnectionSettings(IScriptContext context, AttributeItem request)
 		{
-			AttributeItem conn = ((ScriptLanguageService)a.GetService("language.service")).GetItem("_connection");
+			AttributeItem conn = ((ScriptLanguageService)context.GetService("language.service")).GetItem("_connection");
 			foreach (string name in conn.GetNames())
 			{
-				if (y.CountValues(name) == 0)
+				if (request.CountValues(name) == 0)
 				{
-					y.SetValue(name, conn.GetValue(name));
+					request.SetValue(name, conn.GetValue(name));
 				}
 			}
 		}
 
 		// the qbXML version: as given, or the newest the accounting package supports
-		public static void AddQBXmlVersion(IScriptContext a, AttributeItem y)
+		public static void AddQBXmlVersion(IScriptContext context, AttributeItem request)
 		{
-			if (InputHelper.IsEmpty(y.GetValue("qbxmlversion")))
+			if (InputHelper.IsEmpty(request.GetValue("qbxmlversion")))
 			{
-				y.SetValue("qbxmlversion", new QBXmlVersionLookup().GetSupportedVersion(a, y));
+				request.SetValue("qbxmlversion", new QBXmlVersionLookup().GetSupportedVersion(context, request));
 			}
 		}
 
 		// the connection settings as a connection string
-		public static string GetConnectionString(IScriptContext a)
+		public static string GetConnectionString(IScriptContext context)
 		{
-			AttributeItem conn = ((ScriptLanguageService)a.GetService("language.service")).GetItem("_connection");
+			AttributeItem conn = ((ScriptLanguageService)context.GetService("language.service")).GetItem("_connection");
 			StringBuilder sb = new StringBuilder();
 			foreach (string name in conn.GetNames())
 			{
@@ -44,9 +44,9 @@ namespace rqo150v
 		}
 
 		// the pseudo columns: the inputs, echoed on every row
-		public static void AddPseudoColumns(AttributeItem W, IScriptContext a)
+		public static void AddPseudoColumns(AttributeItem row, IScriptContext context)
 		{
-			InputHelper.CopyAttributes(a.GetInputs(), W, false);
+			InputHelper.CopyAttributes(context.GetInputs(), row, false);
 		}
 	}
 }

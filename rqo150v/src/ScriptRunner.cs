@@ -46,9 +46,9 @@ namespace rqo150v
 
 		public void EmitRow()
 		{
-			OpenAttributeItem r = row;
+			OpenAttributeItem emitted = row;
 			row = new OpenAttributeItem();
-			rows.ReceiveRow(r);
+			rows.ReceiveRow(emitted);
 		}
 
 		// emits the row and keeps the message as the run's status
@@ -84,17 +84,17 @@ namespace rqo150v
 		}
 
 		// runs op with the given input; each row it emits goes to cb
-		public void RunOperation(IQBOperation op, AttributeItem input, IRowReceiver cb)
+		public void RunOperation(IQBOperation op, AttributeItem input, IRowReceiver receiver)
 		{
-			op.Run(new ScriptRunner(input, items, cb));
+			op.Run(new ScriptRunner(input, items, receiver));
 		}
 
 		// runs op with the given input and returns its rows
 		public AttributeItem[] RunOperationForRows(IQBOperation op, AttributeItem input)
 		{
-			RowCollector c = new RowCollector();
-			RunOperation(op, input, c);
-			return c.rows.ToArray();
+			RowCollector collector = new RowCollector();
+			RunOperation(op, input, collector);
+			return collector.rows.ToArray();
 		}
 
 		// runs op with the given input; its rows are this run's rows

@@ -11,13 +11,13 @@ namespace rqo150v
 
 		internal OpenAttributeItem GetItem(string name)
 		{
-			OpenAttributeItem t = (OpenAttributeItem)items.Get(name);
-			if (t == null)
+			OpenAttributeItem item = (OpenAttributeItem)items.Get(name);
+			if (item == null)
 			{
-				t = new OpenAttributeItem();
-				items.Put(name, t);
+				item = new OpenAttributeItem();
+				items.Put(name, item);
 			}
-			return t;
+			return item;
 		}
 
 		public AttributeList GetAttributes(string name)

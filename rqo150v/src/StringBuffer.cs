@@ -8,49 +8,49 @@ namespace rqo150v
 	/// </summary>
 	internal class StringBuffer
 	{
-		private StringBuilder b;
+		private StringBuilder text;
 
 		public StringBuffer()
 		{
-			b = new StringBuilder();
+			text = new StringBuilder();
 		}
 
 		public StringBuffer(int capacity)
 		{
-			b = new StringBuilder(capacity);
+			text = new StringBuilder(capacity);
 		}
 
 		public StringBuffer Append(string s)
 		{
-			b.Append(s);
+			text.Append(s);
 			return this;
 		}
 
 		public StringBuffer Append(StringBuffer s)
 		{
-			b.Append(s.b.ToString());
+			text.Append(s.text.ToString());
 			return this;
 		}
 
 		public int GetLength()
 		{
-			return b.Length;
+			return text.Length;
 		}
 
 		public StringBuffer Insert(int index, string s)
 		{
-			b.Insert(index, s);
+			text.Insert(index, s);
 			return this;
 		}
 
 		public void SetLength(int length)
 		{
-			b.Length = length;
+			text.Length = length;
 		}
 
 		public override string ToString()
 		{
-			return b.ToString();
+			return text.ToString();
 		}
 	}
 }

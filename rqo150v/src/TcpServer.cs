@@ -26,7 +26,7 @@ namespace rqo150v
 		private volatile bool stopListening;
 		private Dictionary<string, Connection> connections = new Dictionary<string, Connection>();
 
-		public TcpServer(object owner, object ctx)
+		public TcpServer(object owner, object context)
 		{
 		}
 
@@ -170,9 +170,9 @@ namespace rqo150v
 					{
 						readable.Add(listener.Server);
 					}
-					foreach (Connection n in connections.Values)
+					foreach (Connection client in connections.Values)
 					{
-						readable.Add(n.socket);
+						readable.Add(client.socket);
 					}
 					if (readable.Count == 0)
 					{
@@ -180,37 +180,37 @@ namespace rqo150v
 						continue;
 					}
 					Socket.Select(readable, null, null, 100000);
-					foreach (Socket s in readable)
+					foreach (Socket socket in readable)
 					{
-						if (listener != null && s == listener.Server)
+						if (listener != null && socket == listener.Server)
 						{
-							Connection n = new Connection("" + (++connectionCount), listener.AcceptSocket());
-							connections[n.id] = n;
+							Connection client = new Connection("" + (++connectionCount), listener.AcceptSocket());
+							connections[client.id] = client;
 							try
 							{
 								lock (lockObject)
 								{
-									OnConnected(n.id, 0, "");
+									OnConnected(client.id, 0, "");
 								}
 							}
 							catch (Exception error)
 							{
-								Disconnect(n, error.Message);
+								Disconnect(client, error.Message);
 							}
 							continue;
 						}
 						Connection connection = null;
-						foreach (Connection n in connections.Values)
+						foreach (Connection client in connections.Values)
 						{
-							if (n.socket == s)
+							if (client.socket == socket)
 							{
-								connection = n;
+								connection = client;
 							}
 						}
 						int count = 0;
 						try
 						{
-							count = connection == null ? 0 : s.Receive(buffer);
+							count = connection == null ? 0 : socket.Receive(buffer);
 						}
 						catch (SocketException)
 						{
@@ -226,15 +226,15 @@ namespace rqo150v
 							DeliverData(connection);
 						}
 					}
-					foreach (Connection n in new List<Connection>(connections.Values))
+					foreach (Connection client in new List<Connection>(connections.Values))
 					{
-						if (n.aborted)
+						if (client.aborted)
 						{
-							Disconnect(n, "");
+							Disconnect(client, "");
 						}
-						else if ((DateTime.Now - n.lastActivity).TotalSeconds > idleTimeout)
+						else if ((DateTime.Now - client.lastActivity).TotalSeconds > idleTimeout)
 						{
-							Disconnect(n, "Timeout.");
+							Disconnect(client, "Timeout.");
 						}
 					}
 				}
@@ -246,41 +246,41 @@ namespace rqo150v
 					listener.Stop();
 					listener = null;
 				}
-				foreach (Connection n in new List<Connection>(connections.Values))
+				foreach (Connection client in new List<Connection>(connections.Values))
 				{
-					Disconnect(n, "");
+					Disconnect(client, "");
 				}
 			}
 		}
 
 		// Hands the buffered data on: whole lines while an end of line is set, else all of it.
-		private void DeliverData(Connection n)
+		private void DeliverData(Connection connection)
 		{
-			while (n.buffer.Length > 0 && !n.closing && connections.ContainsKey(n.id))
+			while (connection.buffer.Length > 0 && !connection.closing && connections.ContainsKey(connection.id))
 			{
-				byte[] data = n.buffer.ToArray();
-				int at = n.endOfLine.Length == 0 ? data.Length : FindEndOfLine(data, n.endOfLine);
+				byte[] data = connection.buffer.ToArray();
+				int at = connection.endOfLine.Length == 0 ? data.Length : FindEndOfLine(data, connection.endOfLine);
 				if (at < 0)
 				{
 					return;
 				}
 				byte[] chunk = new byte[at];
 				Array.Copy(data, chunk, at);
-				int used = n.endOfLine.Length == 0 ? at : at + n.endOfLine.Length;
-				n.buffer.SetLength(0);
-				n.buffer.Write(data, used, data.Length - used);
+				int used = connection.endOfLine.Length == 0 ? at : at + connection.endOfLine.Length;
+				connection.buffer.SetLength(0);
+				connection.buffer.Write(data, used, data.Length - used);
 				try
 				{
 					lock (lockObject)
 					{
-						OnDataIn(n.id, chunk, n.endOfLine.Length > 0);
+						OnDataIn(connection.id, chunk, connection.endOfLine.Length > 0);
 					}
 				}
 				catch (Exception error)
 				{
-					n.Close(true);
-					n.buffer.SetLength(0);
-					Disconnect(n, error.Message);
+					connection.Close(true);
+					connection.buffer.SetLength(0);
+					Disconnect(connection, error.Message);
 				}
 			}
 		}
@@ -303,13 +303,13 @@ namespace rqo150v
 		}
 
 		// Closes a connection after its Disconnected event, which may still use it.
-		private void Disconnect(Connection n, string text)
+		private void Disconnect(Connection connection, string text)
 		{
 			try
 			{
 				lock (lockObject)
 				{
-					OnDisconnected(n.id, 0, text);
+					OnDisconnected(connection.id, 0, text);
 				}
 			}
 			catch (Exception)
@@ -317,8 +317,8 @@ namespace rqo150v
 			}
 			finally
 			{
-				connections.Remove(n.id);
-				n.socket.Close();
+				connections.Remove(connection.id);
+				connection.socket.Close();
 			}
 		}
 

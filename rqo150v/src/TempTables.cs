@@ -17,9 +17,9 @@ namespace rqo150v
 
 		private SharedItems items;
 
-		public TempTables(IScriptContext a)
+		public TempTables(IScriptContext context)
 		{
-			items = ((ScriptRunner)a).GetSharedItems();
+			items = ((ScriptRunner)context).GetSharedItems();
 		}
 
 		// a statement whose rows are in a temporary table is a bulk one

@@ -19,8 +19,8 @@ namespace rqo150v
 
 		public static int ParseIntOrZero(string s)
 		{
-			int r;
-			return int.TryParse((s ?? "").Trim(), out r) ? r : 0;
+			int value;
+			return int.TryParse((s ?? "").Trim(), out value) ? value : 0;
 		}
 	}
 }

@@ -20,48 +20,48 @@ namespace rqo150v
 
 		public void Select(string path)
 		{
-			XmlElement cur = null;
+			XmlElement current = null;
 			string[] steps = path.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
 			if (steps.Length == 0)
 			{
 				node = doc.DocumentElement;
 				return;
 			}
-			for (int s = 0; s < steps.Length; s++)
+			for (int stepIndex = 0; stepIndex < steps.Length; stepIndex++)
 			{
-				string name = steps[s];
+				string name = steps[stepIndex];
 				int index = 1;
-				int b = name.IndexOf('[');
-				if (b >= 0)
+				int bracket = name.IndexOf('[');
+				if (bracket >= 0)
 				{
-					index = int.Parse(name.Substring(b + 1, name.IndexOf(']') - b - 1));
-					name = name.Substring(0, b);
+					index = int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1));
+					name = name.Substring(0, bracket);
 				}
 				XmlElement found = null;
 				int n = 0;
-				if (s == 0)
+				if (stepIndex == 0)
 				{
 					XmlElement root = doc.DocumentElement;
 					found = root != null && (name == "" || root.Name == name) && index == 1 ? root : null;
 				}
 				else
 				{
-					foreach (XmlNode c in cur.ChildNodes)
+					foreach (XmlNode child in current.ChildNodes)
 					{
-						if (c is XmlElement && (name == "" || c.Name == name) && ++n == index)
+						if (child is XmlElement && (name == "" || child.Name == name) && ++n == index)
 						{
-							found = (XmlElement)c;
+							found = (XmlElement)child;
 							break;
 						}
 					}
 				}
-				cur = found;
-				if (cur == null)
+				current = found;
+				if (current == null)
 				{
 					break;
 				}
 			}
-			node = cur;
+			node = current;
 		}
 
 		// the number of child elements
@@ -70,9 +70,9 @@ namespace rqo150v
 			int n = 0;
 			if (node != null)
 			{
-				foreach (XmlNode c in node.ChildNodes)
+				foreach (XmlNode child in node.ChildNodes)
 				{
-					if (c is XmlElement)
+					if (child is XmlElement)
 					{
 						n++;
 					}

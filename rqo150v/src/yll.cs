@@ -15,9 +15,9 @@ namespace rqo150v
 		private static readonly Regex field = new Regex("<(input|output)\\s+name\\s*=\\s*['\"]?([^'\"\\s/>]+)", RegexOptions.IgnoreCase);
 		private List<string> seen = new List<string>();
 
-		public void Run(IScriptContext a)
+		public void Run(IScriptContext context)
 		{
-			string table = a.GetInput("query:table");
+			string table = context.GetInput("query:table");
 			IQBOperation op;
 			try
 			{
@@ -32,33 +32,33 @@ namespace rqo150v
 				catch (QBOperationException)
 				{
 					// a table without an operation of its own: the columns the statement gives it (_query's column#)
-					AttributeItem query = ((ScriptLanguageService)a.GetService("language.service")).GetItem("_query");
+					AttributeItem query = ((ScriptLanguageService)context.GetService("language.service")).GetItem("_query");
 					for (int i = 0; i < query.CountValues("column"); i++)
 					{
-						b(a, query.GetValueAt("column", i), true, false);
+						EmitColumn(context, query.GetValueAt("column", i), true, false);
 					}
 					return;
 				}
 			}
-			foreach (Match m in field.Matches(op.GetDescription()))
+			foreach (Match match in field.Matches(op.GetDescription()))
 			{
-				b(a, m.Groups[2].Value.TrimEnd('#'), m.Groups[1].Value.ToLower() == "input", m.Groups[2].Value.EndsWith("#"));
+				EmitColumn(context, match.Groups[2].Value.TrimEnd('#'), match.Groups[1].Value.ToLower() == "input", match.Groups[2].Value.EndsWith("#"));
 			}
 		}
 
 		// a column: a string, writable when it is an input
-		private void b(IScriptContext a, string name, bool input, bool list)
+		private void EmitColumn(IScriptContext context, string name, bool input, bool list)
 		{
 			if (name == "*" || seen.Contains(name.ToLower()))
 			{
 				return;
 			}
 			seen.Add(name.ToLower());
-			a.SetOutput("columnname", name);
-			a.SetOutput("datatype", "string");
-			a.SetOutput("isreadonly", input ? "false" : "true");
-			a.SetOutput("islist", list ? "true" : "false");
-			a.EmitRow();
+			context.SetOutput("columnname", name);
+			context.SetOutput("datatype", "string");
+			context.SetOutput("isreadonly", input ? "false" : "true");
+			context.SetOutput("islist", list ? "true" : "false");
+			context.EmitRow();
 		}
 
 		public string GetDescription()

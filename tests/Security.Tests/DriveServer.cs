@@ -57,7 +57,7 @@ namespace Security.Tests
 			{
 				cmd.Parameters.Add(new GoogleAppsParameter("@p" + i, values[i]));
 			}
-			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.a, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(CommandBehavior.Default) };
+			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.settings, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(CommandBehavior.Default) };
 			context.SetParameters((List<CommandParameter>)typeof(GoogleAppsCommand).GetMethod("DeriveParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
 			var rows = new List<Dictionary<string, string>>();
 			using (var reader = new GoogleAppsDataReader(SqlStatement.Parse(sql), context))

@@ -13,7 +13,7 @@ namespace Security.Tests
 		// The command's own context, as ExecuteDataReader builds it behind the licence check.
 		private static GoogleAppsDataReader Run(GoogleAppsCommand cmd, CommandBehavior behavior = CommandBehavior.Default)
 		{
-			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.a, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(behavior) };
+			var context = new CommandContext { Command = cmd.commandObj, Connection = cmd.Connection.settings, CommandType = AdoNetCodes.FromCommandType(cmd.CommandType), Behavior = AdoNetCodes.FromBehavior(behavior) };
 			context.SetParameters(Derive(cmd));
 			SqlStatement[] statements = cmd.CommandType == CommandType.Text ? SqlStatement.Parse(cmd.CommandText) : new[] { SqlStatement.Raw(cmd.CommandText) };
 			return new GoogleAppsDataReader(statements, context);

@@ -11,7 +11,7 @@ namespace Security.Tests
 		{
 			var language = new LanguageService();
 			var connection = new System.Data.CData.GoogleApps.GoogleAppsConnection("keep alive=true;OAuth Access Token=tok;Timeout=30;culture=en-US");
-			ValueHelpers.Copy(connection.a.Properties, language.GetMap("_connection"), true);
+			ValueHelpers.Copy(connection.settings.Properties, language.GetMap("_connection"), true);
 			var target = new AttributeMap();
 			target.Set("timeout", "10");
 			var context = new Dictionary<string, object> { { "language.service", language } };

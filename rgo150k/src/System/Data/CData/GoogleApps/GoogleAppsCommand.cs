@@ -234,21 +234,21 @@ namespace System.Data.CData.GoogleApps {
     public override int ExecuteNonQuery() {
       // The count is taken from the reader's RecordsAffected before it is closed; the using block
       // also disposes it on failure.
-      using (DbDataReader r = ExecuteDbDataReader(CommandBehavior.Default)) {
-        int ra = r.RecordsAffected;
-        r.Close();
-        return ra;
+      using (DbDataReader reader = ExecuteDbDataReader(CommandBehavior.Default)) {
+        int recordsAffected = reader.RecordsAffected;
+        reader.Close();
+        return recordsAffected;
       }
     }
 
     public override object ExecuteScalar() {
       VerifyConnectionPresentAndOpen();
 
-      using (IDataReader dr = ExecuteReader()) {
+      using (IDataReader reader = ExecuteReader()) {
         // Only the first column of the first row is returned; an empty result gives null rather
         // than DBNull.
-        if (dr.Read()) {
-			return dr.GetValue(0);
+        if (reader.Read()) {
+			return reader.GetValue(0);
         } else {
           return null;
         }
@@ -274,13 +274,13 @@ namespace System.Data.CData.GoogleApps {
         // guarantees at least one element.
         EnsureCommand();
 
-        bool MetaQuery = IsMetaQuery();
+        bool isMetaQuery = IsMetaQuery();
 
         // A fresh context is built on every execution, so parameter values and behaviour are read
         // at execute time, not when the command was configured.
         context = new rgo150k.CommandContext();
         context.Command = commandObj;
-        context.Connection = providergoogleappsConnection.a;
+        context.Connection = providergoogleappsConnection.settings;
         context.SetParameters(DeriveParameters());
         context.CommandType = rgo150k.AdoNetCodes.FromCommandType(this.CommandType);
         context.Behavior = rgo150k.AdoNetCodes.FromBehavior(behavior);
@@ -311,12 +311,12 @@ namespace System.Data.CData.GoogleApps {
     }
 
     private List<rgo150k.CommandParameter> DeriveParameters() {
-      List<rgo150k.CommandParameter> parms = new List<rgo150k.CommandParameter>();
+      List<rgo150k.CommandParameter> commandParameters = new List<rgo150k.CommandParameter>();
 
-      foreach (GoogleAppsParameter p in Parameters) {
-        rgo150k.CommandParameter param = new rgo150k.CommandParameter(p.GetUnprefixedName(), 
-          (p.Value == System.DBNull.Value) ? null : p.Value);
-        switch (p.Direction) {
+      foreach (GoogleAppsParameter parameter in Parameters) {
+        rgo150k.CommandParameter param = new rgo150k.CommandParameter(parameter.GetUnprefixedName(), 
+          (parameter.Value == System.DBNull.Value) ? null : parameter.Value);
+        switch (parameter.Direction) {
           case System.Data.ParameterDirection.Input:
             param.Direction = (int)rgo150k.ParameterDirectionCode.gd;
             break;
@@ -328,11 +328,11 @@ namespace System.Data.CData.GoogleApps {
             param.Direction = (int)rgo150k.ParameterDirectionCode.sX;
             break;
         }
-        param.DbType = rgo150k.AdoNetCodes.FromDbType(p.DbType);
-        parms.Add(param);
+        param.DbType = rgo150k.AdoNetCodes.FromDbType(parameter.DbType);
+        commandParameters.Add(param);
       }
 
-      return parms;
+      return commandParameters;
     }
 
 
@@ -343,7 +343,7 @@ namespace System.Data.CData.GoogleApps {
     private void UpdateConnection() {
       rgo150k.ConnectionSettings connection = null;
       if (providergoogleappsConnection != null) {
-        connection = providergoogleappsConnection.a;
+        connection = providergoogleappsConnection.settings;
       }
       commandObj.SetConnection(connection);
     }
@@ -378,8 +378,8 @@ namespace System.Data.CData.GoogleApps {
       Connection.CheckLicense();
     }
 
-    private CommandType ToCommandType(int val) {
-      switch (val) {
+    private CommandType ToCommandType(int code) {
+      switch (code) {
         case (((int)rgo150k.CommandTypeCode.uA)):
           return CommandType.Text;
         // Unknown values map to Text in both directions, so an unsupported CommandType assigned
@@ -422,7 +422,7 @@ namespace System.Data.CData.GoogleApps {
           } catch (Exception ex) {
             // A parse error is swallowed only when the connection's check allows it; the text then
             // falls through to the single-statement fallback below.
-            if (!providergoogleappsConnection.y())
+            if (!providergoogleappsConnection.AllowsRawStatements())
               throw ex;
           }
       }
@@ -528,11 +528,11 @@ namespace System.Data.CData.GoogleApps {
 	protected override DataTable GetSchemaTable(System.Data.Common.DbCommand srcCommand) {
 	  // Only the schema is requested, so building commands reads column metadata without fetching
 	  // rows; the reader is closed even if GetSchemaTable throws.
-	  IDataReader dr = srcCommand.ExecuteReader(CommandBehavior.SchemaOnly);
+	  IDataReader reader = srcCommand.ExecuteReader(CommandBehavior.SchemaOnly);
 	  try {
-		return dr.GetSchemaTable();
+		return reader.GetSchemaTable();
 	  } finally {
-		dr.Close();
+		reader.Close();
 	  }
 	}
 

@@ -7,7 +7,7 @@ namespace System.Data.CData.GoogleApps
 	{
 		private GoogleAppsConnectionStringBuilder builder = new GoogleAppsConnectionStringBuilder();
 		private ConnectionState state = ConnectionState.Closed;
-		internal rgo150k.ConnectionSettings a = new rgo150k.ConnectionSettings();
+		internal rgo150k.ConnectionSettings settings = new rgo150k.ConnectionSettings();
 
 		public GoogleAppsConnection()
 		{
@@ -41,7 +41,7 @@ namespace System.Data.CData.GoogleApps
 				{
 					properties.Set(entry.Key, entry.Value);
 				}
-				a.Properties = properties;
+				settings.Properties = properties;
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace System.Data.CData.GoogleApps
 		/// <summary>
 		/// Whether command text that does not parse may run as one raw statement: it may not.
 		/// </summary>
-		internal bool y()
+		internal bool AllowsRawStatements()
 		{
 			return false;
 		}

@@ -11,7 +11,7 @@ namespace System.Data.CData.GoogleApps {
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes) {
             PropertyDescriptorCollection props = TypeDescriptor.GetProperties(value, attributes, true);
             System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
-            foreach (PropertyDescriptor p in props) if (p.Attributes[typeof(MyBrowsableAttribute)] != null) names.Add(p.Name);
+            foreach (PropertyDescriptor property in props) if (property.Attributes[typeof(MyBrowsableAttribute)] != null) names.Add(property.Name);
             return props.Sort(names.ToArray());
         }
     }

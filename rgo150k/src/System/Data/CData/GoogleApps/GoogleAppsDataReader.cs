@@ -42,7 +42,7 @@ namespace System.Data.CData.GoogleApps
 			return true;
 		}
 
-		private void Run(SqlStatement s)
+		private void Run(SqlStatement sqlStatement)
 		{
 			AttributeMap inputs = new AttributeMap();
 			LanguageService language = new LanguageService();
@@ -50,9 +50,9 @@ namespace System.Data.CData.GoogleApps
 			{
 				ValueHelpers.Copy(context.Connection.Properties, language.GetMap("_connection"), true);
 			}
-			bool table = s.Kind != "EXEC";
+			bool table = sqlStatement.Kind != "EXEC";
 			string action = null;
-			switch (s.Kind)
+			switch (sqlStatement.Kind)
 			{
 				case "RAW":
 					table = context.CommandType == (int)CommandTypeCode.bar;
@@ -61,11 +61,11 @@ namespace System.Data.CData.GoogleApps
 						action = "Get";
 						break;
 					}
-					foreach (CommandParameter p in context.Parameters)
+					foreach (CommandParameter parameter in context.Parameters)
 					{
-						if (p.Direction != (int)ParameterDirectionCode.sX && p.Value != null)
+						if (parameter.Direction != (int)ParameterDirectionCode.sX && parameter.Value != null)
 						{
-							inputs.Set(p.Name, Text(p.Value));
+							inputs.Set(parameter.Name, Text(parameter.Value));
 						}
 					}
 					break;
@@ -82,39 +82,39 @@ namespace System.Data.CData.GoogleApps
 					action = "Delete";
 					break;
 			}
-			if (table && !OperationRegistry.IsTable(s.Name))
+			if (table && !OperationRegistry.IsTable(sqlStatement.Name))
 			{
-				throw new EngineException("No table named '" + s.Name + "' exists.");
+				throw new EngineException("No table named '" + sqlStatement.Name + "' exists.");
 			}
-			if (!table && !OperationRegistry.IsOperation(s.Name))
+			if (!table && !OperationRegistry.IsOperation(sqlStatement.Name))
 			{
-				throw new EngineException("No operation named '" + s.Name + "' exists.");
+				throw new EngineException("No operation named '" + sqlStatement.Name + "' exists.");
 			}
-			foreach (SqlStatement.NameValue v in s.Values)
+			foreach (SqlStatement.NameValue pair in sqlStatement.Values)
 			{
-				inputs.Set(v.Name, Bind(v));
+				inputs.Set(pair.Name, Bind(pair));
 			}
-			foreach (SqlStatement.NameValue v in s.Where)
+			foreach (SqlStatement.NameValue pair in sqlStatement.Where)
 			{
-				string value = Bind(v);
-				inputs.Set(v.Name, value);
-				language.GetMap("_where").Set(v.Name, value);
+				string value = Bind(pair);
+				inputs.Set(pair.Name, value);
+				language.GetMap("_where").Set(pair.Name, value);
 			}
 			if (action != null)
 			{
 				inputs.Set("action", action);
 			}
 
-			IOperation operation = OperationRegistry.Find(s.Name);
+			IOperation operation = OperationRegistry.Find(sqlStatement.Name);
 			columns = OperationRegistry.Declared(operation, "output");
 			rows = new List<AttributeMap>();
 			row = -1;
 			if ((context.Behavior & (int)CommandBehavior.SchemaOnly) == 0)
 			{
-				rows = OperationRegistry.Run(s.Name, inputs, language);
-				foreach (AttributeMap r in rows)
+				rows = OperationRegistry.Run(sqlStatement.Name, inputs, language);
+				foreach (AttributeMap resultRow in rows)
 				{
-					foreach (string name in r.Names())
+					foreach (string name in resultRow.Names())
 					{
 						if (!columns.Exists(c => string.Equals(c, name, StringComparison.OrdinalIgnoreCase)))
 						{
@@ -123,25 +123,25 @@ namespace System.Data.CData.GoogleApps
 					}
 				}
 			}
-			if (s.Kind == "SELECT" && s.Columns[0] != "*")
+			if (sqlStatement.Kind == "SELECT" && sqlStatement.Columns[0] != "*")
 			{
-				columns = new List<string>(s.Columns);
+				columns = new List<string>(sqlStatement.Columns);
 			}
-			recordsAffected = (s.Kind == "INSERT" || s.Kind == "UPDATE" || s.Kind == "DELETE") ? rows.Count : -1;
+			recordsAffected = (sqlStatement.Kind == "INSERT" || sqlStatement.Kind == "UPDATE" || sqlStatement.Kind == "DELETE") ? rows.Count : -1;
 		}
 
-		private string Bind(SqlStatement.NameValue v)
+		private string Bind(SqlStatement.NameValue pair)
 		{
-			if (!v.Parameter)
+			if (!pair.Parameter)
 			{
-				return v.Text;
+				return pair.Text;
 			}
-			CommandParameter p = context.Parameters.Find(x => string.Equals(x.Name, v.Text, StringComparison.OrdinalIgnoreCase));
-			if (p == null)
+			CommandParameter parameter = context.Parameters.Find(x => string.Equals(x.Name, pair.Text, StringComparison.OrdinalIgnoreCase));
+			if (parameter == null)
 			{
-				throw new EngineException("No value was given for the parameter @" + v.Text + ".");
+				throw new EngineException("No value was given for the parameter @" + pair.Text + ".");
 			}
-			return p.Value == null ? null : Text(p.Value);
+			return parameter.Value == null ? null : Text(parameter.Value);
 		}
 
 		private static string Text(object value)
