@@ -187,14 +187,14 @@ namespace rqo150v
 					if (this.active)
 					{
 						connection.session.CloseIfIdle();
-						MonitorHelper.PulseAll(this.lockObject);
+						System.Threading.Monitor.PulseAll(this.lockObject);
 					}
 					else
 					{
 						if (this.IsConnectedToQuickBooks())
 						{
 							connection.session.Close();
-							MonitorHelper.PulseAll(this.lockObject);
+							System.Threading.Monitor.PulseAll(this.lockObject);
 						}
 						return;
 					}
