@@ -729,7 +729,7 @@ namespace rqo150v
 					message = message + InputHelper.TypeName(this) + " request sent]\r\n";
 				}
 
-				FileLog.Open(logFile).Write(2, "\r\n" + message);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + message);
 			}
 
 		}
@@ -737,7 +737,7 @@ namespace rqo150v
 		protected internal void LogResponse(IScriptContext context, QBCreditMemoComponent memo) {
 			string logFile = context.GetInput("logfile");
 			if (!InputHelper.IsEmpty(logFile)) {
-				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + memo.GetResponse());
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + memo.GetResponse());
 			}
 
 		}

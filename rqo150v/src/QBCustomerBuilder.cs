@@ -1015,7 +1015,7 @@ namespace rqo150v
                 }
                 // Logging happens only when logfile is set. Add and update requests log the
                 // request text from GetRequestText, and any other mode logs only the class name from TypeName.
-                rqo150v.FileLog.Open(logFile).Write(2, "\r\n" + logText);
+                rqo150v.FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + logText);
             }
         }
 
@@ -1029,7 +1029,7 @@ namespace rqo150v
             string logFile = aUserInputs.GetInput("logfile");
             if (!rqo150v.InputHelper.IsEmpty(logFile))
             {
-                rqo150v.FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + aCustomer.GetResponse());
+                rqo150v.FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + aCustomer.GetResponse());
             }
         }
 

@@ -398,7 +398,7 @@ namespace rqo150v {
 				} else {
 					message = message + InputHelper.TypeName(this) + " request sent\r\n";
 				}
-				FileLog.Open(logFile).Write(2, "\r\n" + message);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + message);
 			}
 		}
 
@@ -413,7 +413,7 @@ namespace rqo150v {
 				if (InputHelper.IsEmpty(verbosity)) {
 					verbosity = "2";
 				}
-				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + deposit.GetResponse());
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + deposit.GetResponse());
 			}
 		}
 	}

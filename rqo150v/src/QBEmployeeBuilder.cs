@@ -1335,7 +1335,7 @@ namespace rqo150v
 
 				// Log level 2 is passed explicitly, so the entry is written whenever a log file is
 				// named, whatever the verbosity.
-				FileLog.Open(logFile).Write(2, "\r\n" + logdata);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + logdata);
 			}
 		}
 
@@ -1349,7 +1349,7 @@ namespace rqo150v
 			{
 				// Logs the raw response text; this runs at the start of a() before any row is
 				// built.
-				FileLog.Open(logFile).Write(2,
+				FileLog.Open(logFile).Write(IOLevels.QBXML,
 					"\r\nResponse:\r\n" + employee.GetResponse());
 			}
 		}

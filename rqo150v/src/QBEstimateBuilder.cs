@@ -592,7 +592,7 @@ namespace rqo150v {
                     message = message + "Add request:\r\n" + estimate.GetRequestText() + "\r\n";
                 } else
                     message = message + InputHelper.TypeName(this) + " request sent:\r\n";
-                FileLog.Open(logFile).Write(2, "\r\n" + message);
+                FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + message);
             }
         }
 
@@ -603,7 +603,7 @@ namespace rqo150v {
                 String verbosity = request.GetInput("verbosity");
                 if (InputHelper.IsEmpty(verbosity))
                     verbosity = "2";
-                FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + estimate.GetResponse());
+                FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + estimate.GetResponse());
             }
         }
     }

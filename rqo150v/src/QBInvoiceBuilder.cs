@@ -867,7 +867,7 @@ namespace rqo150v
                 }
                 else
                     sLog = sLog + InputHelper.TypeName(this) + " request sent" + "\r\n";
-                FileLog.Open(logFile).Write(2, "\r\n" +  sLog);
+                FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" +  sLog);
                 
             }
         }
@@ -877,7 +877,7 @@ namespace rqo150v
             string logFile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logFile))
             {
-                FileLog.Open(logFile).Write(2, "\r\n" + "Response:" + "\r\n" + arInvoice.GetResponse());
+                FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + "Response:" + "\r\n" + arInvoice.GetResponse());
             }
         }
 

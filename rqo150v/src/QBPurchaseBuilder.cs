@@ -181,7 +181,7 @@ namespace rqo150v
 		{
 			if (!InputHelper.IsEmpty(request.GetInput("logfile")))
 			{
-				FileLog.Open(request.GetInput("logfile")).Write(2, "\r\n" + (Mode() == BuilderMode.Update ? "Update" : "Add") + " request:\r\n" + text + "\r\n");
+				FileLog.Open(request.GetInput("logfile")).Write(IOLevels.QBXML, "\r\n" + (Mode() == BuilderMode.Update ? "Update" : "Add") + " request:\r\n" + text + "\r\n");
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace rqo150v
 		{
 			if (!InputHelper.IsEmpty(row.GetInput("logfile")))
 			{
-				FileLog.Open(row.GetInput("logfile")).Write(2, "\r\nResponse:\r\n" + transaction.Response());
+				FileLog.Open(row.GetInput("logfile")).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + transaction.Response());
 			}
 			string item = row.GetInput("outputitem") ?? "";
 			if (item == "lineitem" || item == "expenseitem")

@@ -1054,7 +1054,7 @@ namespace rqo150v
 				{
 					message = message + InputHelper.TypeName(this) + " request sent\r\n";
 				}
-				FileLog.Open(logFile).Write(2, "\r\n" + message);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + message);
 			}
 		}
 
@@ -1064,7 +1064,7 @@ namespace rqo150v
 
 			if (!(InputHelper.IsEmpty(logFile)))
 			{
-				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + order.GetResponse());
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + order.GetResponse());
 			}
 		}
 	}

@@ -345,14 +345,14 @@ namespace rqo150v{
 				}else{
 					entry += InputHelper.TypeName(this) + " request sent\r\n";
 				}
-				FileLog.Open(logFile).Write(2, "\r\n" + entry);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + entry);
 			}
 		}
 		
 		protected internal void LogResponse(IScriptContext request, QBReceivePaymentComponent payment){
 			string logFile = request.GetInput("logfile");
 			if(!InputHelper.IsEmpty(logFile)){
-				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + payment.GetResponse());
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + payment.GetResponse());
 			}
 		}
 		

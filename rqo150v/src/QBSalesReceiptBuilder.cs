@@ -789,7 +789,7 @@ namespace rqo150v
 				{
 					message = message + InputHelper.TypeName(this) + " request sent\r\n";
 				}
-				FileLog.Open(logFile).Write(2, "\r\n" + message);
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\n" + message);
 			}
 		}
 		
@@ -799,7 +799,7 @@ namespace rqo150v
 			if (!InputHelper.IsEmpty(logFile))
 			{
 				// The raw response text from GetResponse() is appended to the same log as the request.
-				FileLog.Open(logFile).Write(2, "\r\nResponse:\r\n" + receipt.GetResponse());
+				FileLog.Open(logFile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + receipt.GetResponse());
 			}
 		}
 		

@@ -358,7 +358,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
                 }
                 // The line starts with CRLF so that successive entries in the shared log file stay
                 // separated.
-                FileLog.Open(logfile).Write(2, "\r\n" + message);
+                FileLog.Open(logfile).Write(IOLevels.QBXML, "\r\n" + message);
             }
         }
 
@@ -371,7 +371,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
             String logfile = request.GetInput("logfile");
             if (!InputHelper.IsEmpty(logfile))
             {
-                FileLog.Open(logfile).Write(2, "\r\nResponse:\r\n" + vendor.GetResponse());
+                FileLog.Open(logfile).Write(IOLevels.QBXML, "\r\nResponse:\r\n" + vendor.GetResponse());
             }
 
         }

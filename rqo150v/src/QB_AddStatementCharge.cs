@@ -263,7 +263,7 @@ namespace rqo150v
 				FileLog log = FileLog.Open(logFile);
 
 				// Log entries are written at level 2 with a leading blank line.
-				log.Write(2, "\r\n" + message);
+				log.Write(IOLevels.QBXML, "\r\n" + message);
 			}
 		}
         //
@@ -276,7 +276,7 @@ namespace rqo150v
 			{
 				FileLog log = FileLog.Open(logFile);
 
-				log.Write(2, "\r\nResponse:\r\n" + charge.GetResponse());
+				log.Write(IOLevels.QBXML, "\r\nResponse:\r\n" + charge.GetResponse());
 			}
 		}
 		

@@ -204,7 +204,7 @@ namespace rqo150v
 
 				FileLog log = FileLog.Open(logFile);
 
-				log.Write(2, "\r\n" + message);
+				log.Write(IOLevels.QBXML, "\r\n" + message);
 			}
 		}
 		protected internal void LogResponse(rqo150v.IScriptContext request, rqo150v.QBTimeTrackingComponent timeTracking)
@@ -215,7 +215,7 @@ namespace rqo150v
 			{
 				FileLog log = FileLog.Open(logFile);
 
-				log.Write(2, "\r\nResponse:\r\n" + timeTracking.GetResponse());
+				log.Write(IOLevels.QBXML, "\r\nResponse:\r\n" + timeTracking.GetResponse());
 			}
 		}
 
