@@ -47,7 +47,7 @@ namespace rgo150k
 		public static string DateRangeInputs = "<input name=min desc='The lower bound of this date range, inclusive.' /><input name=max desc='The upper bound of this date range, inclusive.' />";
 		/// <summary>
 		/// The prefix is placed at the front of each output name. For example, prefix = "total" gives
-		/// totalbudget_name, and p = "" gives budget_name. An empty prefix and a non-empty prefix
+		/// totalbudget_name, and prefix = "" gives budget_name. An empty prefix and a non-empty prefix
 		/// therefore produce different columns.
 		/// </summary>
 		public static string BudgetOutputs(string prefix)

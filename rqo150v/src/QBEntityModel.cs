@@ -136,7 +136,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The fields for a request of kind L (0 add, 1 modify) in slot order. A field the request's
+		/// The fields for a request of the given kind (0 add, 1 modify) in slot order. A field the request's
 		/// version does not know is left out; a version-conditional one that has a value is refused.
 		/// </summary>
 		internal string Body(int kind)
@@ -169,7 +169,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The whole request of kind L, as it would be sent.
+		/// The whole request of the given kind, as it would be sent.
 		/// </summary>
 		internal string Request(int kind)
 		{

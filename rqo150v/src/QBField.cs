@@ -106,7 +106,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The mode for L (0 add, 1 modify, 2 query).
+		/// The mode for kind (0 add, 1 modify, 2 query).
 		/// </summary>
 		internal int Mode(int kind)
 		{
@@ -114,7 +114,7 @@ namespace rqo150v
 		}
 
 		/// <summary>
-		/// The element for a request of kind L: nothing when not sent, error 201 when required and unset.
+		/// The element for a request of the given kind: nothing when not sent, error 201 when required and unset.
 		/// </summary>
 		internal virtual string RequestXml(int kind)
 		{

@@ -218,7 +218,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
         }
 
         /// <summary>
-        /// Sets custom fields only after the record exists. rt.Do() runs first in K, and rt.Dy()
+        /// Sets custom fields only after the record exists. vendor.Do() runs first in K, and vendor.Dy()
         /// supplies the record id.
         /// </summary>
         protected internal void SetCustomFields(IScriptContext request, QBVendorComponent vendor)
@@ -256,7 +256,7 @@ QBBuilderBase.PrefixedAddressOutputInfo("", "Vendor") + QBBuilderBase.PrefixedAd
 
         /// <summary>
         /// Logs the response, then copies the stored record back into the outputs and commits a
-        /// single output row with EmitRow. Runs only after rt.Do() and the custom-field step.
+        /// single output row with EmitRow. Runs only after vendor.Do() and the custom-field step.
         /// </summary>
         protected internal void ReturnResult(IScriptContext request, QBVendorComponent vendor)
         {

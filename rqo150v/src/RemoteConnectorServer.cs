@@ -41,7 +41,7 @@ namespace rqo150v
 
 		/// <summary>
 		/// connection is built here, before U() runs, because U() dereferences it; events are only raised
-		/// when w is a ConnectorOwner.
+		/// when owner is a ConnectorOwner.
 		/// </summary>
 		public RemoteConnectorServer(object owner, object context) : base(owner, context)
 		{
@@ -222,8 +222,9 @@ namespace rqo150v
 		} // h
 
 		/// <summary>
-		/// Runs one request: w is the XML, aa the connection string, ab the interaction type (-1 is
-		/// treated as 0), ac selects POS mode, ad and ae the POS practice flag and version, af the
+		/// Runs one request: request is the XML, connectionString the connection string,
+		/// interactionType the interaction type (-1 is treated as 0), pointOfSale selects POS mode,
+		/// practice and pointOfSaleVersion the POS practice flag and version, delayAfterOpen the
 		/// delay after open.
 		/// </summary>
 		private string RunRequest(string request, string connectionString, int interactionType, bool pointOfSale, bool practice, string pointOfSaleVersion, int delayAfterOpen)

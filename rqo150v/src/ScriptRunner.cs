@@ -83,7 +83,7 @@ namespace rqo150v
 			return items;
 		}
 
-		// runs op with the given input; each row it emits goes to cb
+		// runs op with the given input; each row it emits goes to receiver
 		public void RunOperation(IQBOperation op, AttributeItem input, IRowReceiver receiver)
 		{
 			op.Run(new ScriptRunner(input, items, receiver));
