@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -111,9 +112,9 @@ namespace rqo150v
 			return valueList == null ? 0 : valueList.Count;
 		}
 
-		public UntypedList FindNames(string pattern)
+		public ArrayList FindNames(string pattern)
 		{
-			UntypedList matches = new UntypedList();
+			ArrayList matches = new ArrayList();
 			foreach (string name in names)
 			{
 				if (NameMatches(name, pattern))

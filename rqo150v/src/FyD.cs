@@ -57,9 +57,9 @@ namespace rqo150v
             results.Clear();
             (scriptContext as ScriptRunner).RunOperation(QBEntityBase.operations.CreateOperation(name), request, this);
 
-            for (int i = 0; i < results.Size(); ++i)
+            for (int i = 0; i < results.Count; ++i)
             {
-                AttributeItem result = (AttributeItem)results.Get(i);
+                AttributeItem result = (AttributeItem)results[i];
                 string id = "";
 
                 if (name.Equals("qbSearchDeletedEntities"))
@@ -99,9 +99,9 @@ namespace rqo150v
                 lineRequest.SetValue("objecttype", type);
                 results.Clear();
                 (scriptContext as ScriptRunner).RunOperation(new Fym(), lineRequest, this);
-                for (int i = 0; i < results.Size(); ++i)
+                for (int i = 0; i < results.Count; ++i)
                 {
-                    AttributeItem result = (AttributeItem)results.Get(i);
+                    AttributeItem result = (AttributeItem)results[i];
                     string linekey = GetIdPrefix();
                     scriptContext.SetOutput("deleteby", linekey + "id");
                     scriptContext.SetOutput(linekey + "id", result.GetValue("qb:id"));

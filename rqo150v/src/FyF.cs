@@ -20,9 +20,9 @@ namespace rqo150v
         }
         public void EmitResults()
         {
-            for (int i = 0; i < base.results.Size(); ++i)
+            for (int i = 0; i < base.results.Count; ++i)
             {
-                AttributeList result = (AttributeList)base.results.Get(i);
+                AttributeList result = (AttributeList)base.results[i];
                 AttributeList currentRow = ((OpenAttributeItem)context.GetCurrentRow()).GetAttributes();
                 currentRow.AddEntries(result.GetEntries());
                 context.EmitRow();

@@ -31,9 +31,9 @@ namespace rqo150v
         }
         public void EmitRows(bool bPushInTitleColumnsFlag)
         {
-            for (int i = 0; i < results.Size(); ++i)
+            for (int i = 0; i < results.Count; ++i)
             {
-                AttributeList result = (AttributeList)results.Get(i);
+                AttributeList result = (AttributeList)results[i];
                 string type = result.GetValue("qb:rowtype");
 
                 if ( type.Equals("TitleData") && bPushInTitleColumnsFlag == false)

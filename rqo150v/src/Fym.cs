@@ -289,7 +289,7 @@ namespace rqo150v
 
             if (!QBEntityBase.entityCache.ContainsKey(query.GetValue("_hashcode")))
             {
-                QBEntityBase.entityCache.Put(query.GetValue("_hashcode"), conn.GetValue("_hashcode"));
+                QBEntityBase.entityCache[query.GetValue("_hashcode")] = conn.GetValue("_hashcode");
             }
             request.SetValue("connectionguid", query.GetValue("_hashcode"));
 
@@ -303,7 +303,7 @@ namespace rqo150v
 
             if (objectType.Equals("List") || objectType.Equals("Transaction") || objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
             {
-                if (childTables.Size() < 1)
+                if (childTables.Count < 1)
                 {
                     OutputEntities();
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Security;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -34,16 +35,16 @@ namespace rqo150v
                 throw new QBOperationException("Either the MergeToId or MergeToName must be specified.");
             }
 
-            UntypedMap fromtype = setListType(mergetype, fromid, fromname);
-            UntypedMap totype = setListType(mergetype, toid, toname);
+            Hashtable fromtype = setListType(mergetype, fromid, fromname);
+            Hashtable totype = setListType(mergetype, toid, toname);
 
             StringBuffer mergeXml = new StringBuffer();
             mergeXml.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             mergeXml.Append("<?qbxml version=\"" + version + "\"?>");
             mergeXml.Append("<QBXML><QBXMLMsgsRq onError=\"stopOnError\"><ListMergeRq>");
             mergeXml.Append("<ListMergeType>" + SecurityElement.Escape(mergetype) + "</ListMergeType>");
-            mergeXml.Append("<MergeFrom><ListID>" + fromtype.Get("id") + "</ListID><EditSequence>" + fromtype.Get("editsequence") + "</EditSequence></MergeFrom>");
-            mergeXml.Append("<MergeTo><ListID>" + totype.Get("id") + "</ListID><EditSequence>" + totype.Get("editsequence") + "</EditSequence></MergeTo>");
+            mergeXml.Append("<MergeFrom><ListID>" + fromtype["id"] + "</ListID><EditSequence>" + fromtype["editsequence"] + "</EditSequence></MergeFrom>");
+            mergeXml.Append("<MergeTo><ListID>" + totype["id"] + "</ListID><EditSequence>" + totype["editsequence"] + "</EditSequence></MergeTo>");
             if (InputHelper.ParseInt(SubstringHelper.Split(version, ".")[0], 0) > 8)
             {
                 mergeXml.Append("<SameShipAddrOk>" + (bShipToHandling ? "1": "0") + "</SameShipAddrOk>");
@@ -65,9 +66,9 @@ namespace rqo150v
 
             scriptContext.EmitRow();
         }
-        private UntypedMap setListType(string tabletype, string id, string name)
+        private Hashtable setListType(string tabletype, string id, string name)
         {
-            UntypedMap type = new UntypedMap();
+            Hashtable type = new Hashtable();
             AttributeItem searchRequest = context.NewItem();
             InputHelper.CopyAttributes(request, searchRequest, false);
             if (!InputHelper.IsEmpty(id))
@@ -102,8 +103,8 @@ namespace rqo150v
                 listid = match.GetValue("qb:id");
                 editsequence = match.GetValue("qb:editsequence");
             }
-            type.Put("id", listid);
-            type.Put("editsequence", editsequence);
+            type["id"] = listid;
+            type["editsequence"] = editsequence;
 
             return type;
         }

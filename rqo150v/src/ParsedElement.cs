@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -24,9 +25,9 @@ namespace rqo150v
 			return element.InnerText;
 		}
 
-		public ObjectList Children()
+		public ArrayList Children()
 		{
-			ObjectList children = new ObjectList();
+			ArrayList children = new ArrayList();
 			foreach (XmlNode child in element.ChildNodes)
 			{
 				if (child is XmlElement)

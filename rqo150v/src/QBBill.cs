@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	/// <summary>
@@ -119,7 +121,7 @@ namespace rqo150v
 			return this.linkToTxnId.Value();
 		}
 
-		public ObjectList LinkedTxns()
+		public ArrayList LinkedTxns()
 		{
 			return this.linkedTxns.Entries();
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -294,7 +295,7 @@ namespace rqo150v
 			paymentMethod = value;
 			return ;
 		}
-		public ObjectList AppliedToTxns()
+		public ArrayList AppliedToTxns()
 		{
 			return appliedToTxn.Entries();
 		}
@@ -311,12 +312,12 @@ namespace rqo150v
 			if (node.IsNamed("AppliedToAggregate"))
 			{
 				int index = node.Index();
-				if (index < 0 || index >= this.appliedToTxn.Entries().Size())
+				if (index < 0 || index >= this.appliedToTxn.Entries().Count)
 				{
 					return "";
 				}
 
-				QBAppliedToTxnLine txnRef = (QBAppliedToTxnLine)this.appliedToTxn.Entries().Get(index);
+				QBAppliedToTxnLine txnRef = (QBAppliedToTxnLine)this.appliedToTxn.Entries()[index];
 				if (node.IsRead())
 				{
 					// it's null!! zap stuff

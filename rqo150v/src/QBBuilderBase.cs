@@ -1,5 +1,6 @@
 using System.IO;
 using System.Xml;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -249,7 +250,7 @@ namespace rqo150v
 		/// that it names by itemlineid, or to the group line itself when it is updated. True when the
 		/// line was handled here and is not to be taken as a line of the transaction.
 		/// </summary>
-		protected internal bool ApplyGroupLine(UntypedList groups, int kind, IScriptContext request, int i)
+		protected internal bool ApplyGroupLine(ArrayList groups, int kind, IScriptContext request, int i)
 		{
 			string lineId = request.GetInputAt("itemlineid", i);
 			string behavior = (request.GetInputAt("item_behavior", i) ?? "").ToUpper();
@@ -257,9 +258,9 @@ namespace rqo150v
 			{
 				return false;
 			}
-			for (int index = 0; index < groups.Size(); index++)
+			for (int index = 0; index < groups.Count; index++)
 			{
-				ItemGroupLineEditor group = (ItemGroupLineEditor) groups.Get(index);
+				ItemGroupLineEditor group = (ItemGroupLineEditor) groups[index];
 				if (group.LineId() == lineId)
 				{
 					if (!behavior.Equals("UPDATE"))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -179,7 +180,7 @@ namespace rqo150v
 		{
 			return taxForm.Value();
 		}
-		public ObjectList SubscribedServices()
+		public ArrayList SubscribedServices()
 		{
 			return subscribedServices.Services();
 		}

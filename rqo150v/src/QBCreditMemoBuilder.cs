@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Transactions;
 using rqo150v;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -194,7 +195,7 @@ namespace rqo150v
 
 		protected internal void SetLines(IScriptContext context, QBCreditMemoComponent memo) {
 			string[] lineIds = null;
-			UntypedList groups = new UntypedList();
+			ArrayList groups = new ArrayList();
 			int count = 0;
 			if (Mode() == BuilderMode.Update) {
 				lineIds = new string[memo.GetLineCount()];
@@ -440,9 +441,9 @@ namespace rqo150v
 
 			if (Mode() == BuilderMode.Update) {
 				int groupIndex = 0;
-				while (groupIndex < groups.Size()) {
+				while (groupIndex < groups.Count) {
 					int lineCount = memo.GetLineCount();
-					ItemGroupLineEditor group = (ItemGroupLineEditor)groups.Get(groupIndex);
+					ItemGroupLineEditor group = (ItemGroupLineEditor)groups[groupIndex];
 					string groupLineId = group.LineId();
 					if (groupLineId.Equals("-1")) {
 						memo.AppendLine();

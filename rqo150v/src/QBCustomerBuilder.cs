@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -489,7 +490,7 @@ namespace rqo150v
                     // An update starts from the ship-to aggregates already on the record. They are
                     // loaded into a list that the behaviors below edit in input order.
                     int arrLen = rqo150v.InputHelper.ParseIntOrZero(aCustomer.Option("ShipToAddressCount"));
-                    rqo150v.UntypedList shipToAggs = new rqo150v.UntypedList();
+                    ArrayList shipToAggs = new ArrayList();
                     for (int i = 0; i < arrLen; i++)
                     {
                         rqo150v.AddressAggregate newAgg = new rqo150v.AddressAggregate();
@@ -505,7 +506,7 @@ namespace rqo150v
                     if (shipToCount == 0 && arrLen>0)
                     {
                         //Customer is currently hard coded to update the first aggregate when there is no behavior.
-                        rqo150v.AddressAggregate newAgg = (rqo150v.AddressAggregate) shipToAggs.Get(0);
+                        rqo150v.AddressAggregate newAgg = (rqo150v.AddressAggregate) shipToAggs[0];
                         if (!rqo150v.InputHelper.IsEmpty(aUserInputs.GetInput("shippingline1"))) { newAgg.SetAddr1(aUserInputs.GetInput("shippingline1")); }
                         if (!rqo150v.InputHelper.IsEmpty(aUserInputs.GetInput("shippingline2"))) { newAgg.SetAddr2(aUserInputs.GetInput("shippingline2")); }
                         if (!rqo150v.InputHelper.IsEmpty(aUserInputs.GetInput("shippingline3"))) { newAgg.SetAddr3(aUserInputs.GetInput("shippingline3")); }
@@ -528,15 +529,15 @@ namespace rqo150v
                         if (shiptobehavior.Equals("DELETE"))
                         {
                             string userNameDelete = aUserInputs.GetInputAt("shiptoname", i);
-                            for (int j = 0; j < shipToAggs.Size(); j++)
+                            for (int j = 0; j < shipToAggs.Count; j++)
                             {
-                                rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs.ItemAt(j);
+                                rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs[j];
                                 string aggregateXml = aggVal.ToXml();
                                 // Only the first ship-to whose Name equals the input is removed. A
                                 // name with no match removes nothing.
                                 if(userNameDelete.Equals(this.GetTagValue(aggregateXml,"Name")))
                                 {
-                                    shipToAggs.RemoveItemAt(j);
+                                    shipToAggs.RemoveAt(j);
                                     break;
                                 }
                             }                          
@@ -546,9 +547,9 @@ namespace rqo150v
                             string userName = aUserInputs.GetInputAt("shiptoname", i);
                             bool foundIt = false;
                             //Update and replace a shipto aggregate if it is found in QuickBooks customer record.
-                            for (int j = 0; j < shipToAggs.Size(); j++)
+                            for (int j = 0; j < shipToAggs.Count; j++)
                             {
-                                rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs.ItemAt(j);
+                                rqo150v.AddressAggregate aggVal = (rqo150v.AddressAggregate)shipToAggs[j];
                                 string aggregateXml = aggVal.ToXml();
                                 // Matching is by exact, case-sensitive Name. Only non-empty inputs
                                 // overwrite the stored parts, so a blank column keeps the current
@@ -605,9 +606,9 @@ namespace rqo150v
                             string deleteabsentlines = aUserInputs.GetInput("deleteabsentlines").ToLower();
                             if (deleteabsentlines.Contains("customershippingaddresses"))
                             {
-                                for (int i = 0; i < shipToAggs.Size(); i++)
+                                for (int i = 0; i < shipToAggs.Count; i++)
                                 {
-                                    rqo150v.AddressAggregate currentAggregate = (rqo150v.AddressAggregate)shipToAggs.ItemAt(i);
+                                    rqo150v.AddressAggregate currentAggregate = (rqo150v.AddressAggregate)shipToAggs[i];
                                     string name = currentAggregate.Part("Name");
                                     if (("," + updateNames).IndexOf("," + name + ",") == -1)
                                     {
@@ -618,7 +619,7 @@ namespace rqo150v
                                             {
                                                 // A ship-to of the record that the request does not
                                                 // name is taken out of the list written back below.
-                                                shipToAggs.RemoveItemAt(i--);
+                                                shipToAggs.RemoveAt(i--);
                                                 break;
                                             }
                                         }
@@ -628,13 +629,13 @@ namespace rqo150v
                         }
                     }
                     //Put Aggregates back into Input message for QB  
-                    aCustomer.Option("ShipToAddressCount=" + shipToAggs.Size());
+                    aCustomer.Option("ShipToAddressCount=" + shipToAggs.Count);
                     // ShipToAddressCount was just reset to the list size, and the list is written
                     // from slot 0. Removed entries therefore leave no gaps, and the slot order
                     // follows the list.
-                    for (int i = 0; i < shipToAggs.Size();i++)
+                    for (int i = 0; i < shipToAggs.Count;i++)
                     {
-                        rqo150v.AddressAggregate currAgg = (rqo150v.AddressAggregate)shipToAggs.ItemAt(i);
+                        rqo150v.AddressAggregate currAgg = (rqo150v.AddressAggregate)shipToAggs[i];
                         aCustomer.Option("ShipToAddressAggregate[" + i + "]=" + currAgg.ToXml());
                     }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -143,7 +144,7 @@ namespace rqo150v
 			metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
 			((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, callback);
 			AttributeItem inputs = scriptContext.GetInputs();
-			UntypedList collections = new UntypedList();
+			ArrayList collections = new ArrayList();
 			for (int i = 0; i < inputs.CountValues("qbcollections"); i++)
 			{
 				collections.Add(inputs.GetValueAt("qbcollections", i));
@@ -153,9 +154,9 @@ namespace rqo150v
 			{
 				aggregateColumns = InputHelper.Split(scriptContext.GetInput("aggregatecolumns"), ",");
 			}
-			for (int columnIndex = 0; columnIndex < results.Size(); columnIndex++)
+			for (int columnIndex = 0; columnIndex < results.Count; columnIndex++)
 			{
-				AttributeList column = (AttributeList) results.Get(columnIndex);
+				AttributeList column = (AttributeList) results[columnIndex];
 				string columnName = column.GetValue("columnname");
 				string isReadOnly = column.GetValue("isreadonly");
 				string dataType = column.GetValue("datatype");
@@ -176,9 +177,9 @@ namespace rqo150v
 								}
 							}
 						}
-						for (int collectionIndex = 0; collectionIndex < collections.Size(); collectionIndex++)
+						for (int collectionIndex = 0; collectionIndex < collections.Count; collectionIndex++)
 						{
-							string collection = (string) collections.Get(collectionIndex);
+							string collection = (string) collections[collectionIndex];
 							if (columnName.StartsWith(collection))
 							{
 								property = Replace(columnName, collection, collection + "#" + (valueIndex + 1));
@@ -213,9 +214,9 @@ namespace rqo150v
 			{
 				renames = InputHelper.SplitAtChar(context.GetInput("renameoutputs"), ',');
 			}
-			for (int i = 0; i < results.Size(); i++)
+			for (int i = 0; i < results.Count; i++)
 			{
-				AttributeList result = (AttributeList) results.Get(i);
+				AttributeList result = (AttributeList) results[i];
 				AttributeList row = ((OpenAttributeItem) ((object) context.GetCurrentRow())).GetAttributes();
 				row.AddEntries(result.GetEntries());
 				for (int k = 0; k < pseudoKeys.Length; k++)
@@ -254,16 +255,16 @@ namespace rqo150v
 		public void OutputEntitiesWithChildTables()
 		{
 			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
-			for (int i = 0; i < results.Size(); i++)
+			for (int i = 0; i < results.Count; i++)
 			{
-				AttributeList result = (AttributeList) results.Get(i);
-				UntypedList outputNames = result.FindNames("qb:*");
+				AttributeList result = (AttributeList) results[i];
+				ArrayList outputNames = result.FindNames("qb:*");
 				int maxCount = 0;
-				for (int n = 0; n < outputNames.Size(); n++)
+				for (int n = 0; n < outputNames.Count; n++)
 				{
-					if (result.CountValues((string) outputNames.ItemAt(n)) > maxCount)
+					if (result.CountValues((string) outputNames[n]) > maxCount)
 					{
-						maxCount = result.CountValues((string) outputNames.ItemAt(n));
+						maxCount = result.CountValues((string) outputNames[n]);
 					}
 				}
 				for (int index = 1; index <= maxCount; index++)
@@ -272,10 +273,10 @@ namespace rqo150v
 					{
 						context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 					}
-					int count = outputNames.Size();
+					int count = outputNames.Count;
 					for (int n = 0; n < count; n++)
 					{
-						string name = (string) outputNames.ItemAt(n);
+						string name = (string) outputNames[n];
 						if (objectType.Equals("List"))
 						{
 							if (name.Equals("qb:listid"))
@@ -299,13 +300,13 @@ namespace rqo150v
 							{
 								string column = SubstringHelper.From(name, prefixLength);
 								bool handled = false;
-								int childCount = childTables.Size();
+								int childCount = childTables.Count;
 								for (int childIndex = 0; childIndex < childCount; childIndex++)
 								{
-									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
+									QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables[childIndex];
 									if (child.listColumns.ContainsKey(column))
 									{
-										column = (string) child.listColumns.Get(column);
+										column = (string) child.listColumns[column];
 										AppendElement(child.rowBuffer, column, value);
 										handled = true;
 										break;
@@ -322,9 +323,9 @@ namespace rqo150v
 							context.SetOutput(SubstringHelper.From(name, prefixLength), result.GetValueAt(name, 1));
 						}
 					}
-					for (int childIndex = 0; childIndex < childTables.Size(); childIndex++)
+					for (int childIndex = 0; childIndex < childTables.Count; childIndex++)
 					{
-						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
+						QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables[childIndex];
 						WrapRow(child.rowBuffer);
 						if (child.rowBuffer.GetLength() > 0)
 						{
@@ -333,9 +334,9 @@ namespace rqo150v
 						}
 					}
 				}
-				for (int childIndex = 0; childIndex < childTables.Size(); childIndex++)
+				for (int childIndex = 0; childIndex < childTables.Count; childIndex++)
 				{
-					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables.Get(childIndex);
+					QBEntityBase.ChildTable child = (QBEntityBase.ChildTable) childTables[childIndex];
 					if (child.tableBuffer.GetLength() > 0)
 					{
 						child.tableBuffer.Insert(0, "<" + child.tableName + ">\r\n");
@@ -354,17 +355,17 @@ namespace rqo150v
 			bool found = false;
 			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
 			int i;
-			if (lastOnly && results.Size() > 0)
+			if (lastOnly && results.Count > 0)
 			{
-				i = results.Size() - 1;
+				i = results.Count - 1;
 			}
 			else
 			{
 				i = 0;
 			}
-			for (; i < results.Size(); i++)
+			for (; i < results.Count; i++)
 			{
-				AttributeList result = (AttributeList) results.Get(i);
+				AttributeList result = (AttributeList) results[i];
 				if (lineKeyValue.Equals("") || result.GetValue(key).Equals(lineKeyValue))
 				{
 					AttributeList row = ((OpenAttributeItem) ((object) context.GetCurrentRow())).GetAttributes();
@@ -426,10 +427,10 @@ namespace rqo150v
 		public void OutputCollection(string key)
 		{
 			string[] pseudoKeys = pseudoColumnOutputs.GetNames();
-			for (int i = 0; i < results.Size(); i++)
+			for (int i = 0; i < results.Count; i++)
 			{
-				AttributeList result = (AttributeList) results.Get(i);
-				UntypedList outputNames = result.FindNames("qb:*");
+				AttributeList result = (AttributeList) results[i];
+				ArrayList outputNames = result.FindNames("qb:*");
 				for (int index = 1; index <= result.CountValues(key); index++)
 				{
 					if (lineKeyValue.Equals("") || result.GetValueAt(key, index).Equals(lineKeyValue))
@@ -438,9 +439,9 @@ namespace rqo150v
 						{
 							context.SetOutput(pseudoKeys[k], pseudoColumnOutputs.GetValue(pseudoKeys[k]));
 						}
-						for (int n = 0; n < outputNames.Size(); n++)
+						for (int n = 0; n < outputNames.Count; n++)
 						{
-							string name = (string) outputNames.ItemAt(n);
+							string name = (string) outputNames[n];
 							if (name.Equals("qb:id") || name.Equals("qb:txnid") || name.Equals("qb:listid"))
 							{
 								string prefix = GetIdPrefix();
@@ -517,15 +518,15 @@ namespace rqo150v
 						metaInput.SetValue("query:table", child.tableName);
 						metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
 						((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, callback);
-						UntypedList columns = results;
-						for (int columnIndex = 0; columnIndex < columns.Size(); columnIndex++)
+						ArrayList columns = results;
+						for (int columnIndex = 0; columnIndex < columns.Count; columnIndex++)
 						{
-							AttributeList column = (AttributeList) columns.Get(columnIndex);
+							AttributeList column = (AttributeList) columns[columnIndex];
 							string columnName = column.GetValue("columnname");
 							string isList = column.GetValue("islist");
 							if (!InputHelper.IsEmpty(isList) && isList.Equals("true"))
 							{
-								child.listColumns.Put(columnName.ToLower(), columnName);
+								child.listColumns[columnName.ToLower()] = columnName;
 							}
 						}
 						string aggregateXml = context.GetInput(child.aggregateColumn);
@@ -725,8 +726,8 @@ namespace rqo150v
 			return dateParser.Parse(value).Format("");
 		}
 
-		protected internal UntypedList results = new UntypedList();
-		protected internal UntypedList childTables = new UntypedList();
+		protected internal ArrayList results = new ArrayList();
+		protected internal ArrayList childTables = new ArrayList();
 		protected internal IScriptContext context = null;
 		protected internal AttributeItem request = null;
 		protected internal string entityName = "";
@@ -739,7 +740,7 @@ namespace rqo150v
 		{
 		}
 
-		protected internal static UntypedMap entityCache = new UntypedMap();
+		protected internal static Hashtable entityCache = new Hashtable();
 		protected internal static string[] filterColumns = new string[] { "OpeningBalance", "OpeningDate", "ActiveStatus", "StartModifiedDate", "EndModifiedDate", "StartTxnDate", "EndTxnDate" };
 		protected internal static QBOperationRegistry operations = new QBOperationRegistry();
 
@@ -747,7 +748,7 @@ namespace rqo150v
 		{
 			public string tableName = "";
 			public string aggregateColumn = "";
-			public UntypedMap listColumns = new UntypedMap();
+			public Hashtable listColumns = new Hashtable();
 			public StringBuffer rowBuffer = new StringBuffer(512);
 			public StringBuffer tableBuffer = new StringBuffer(512);
 			public string lineKey = "";

@@ -1,6 +1,7 @@
 using System.Data.Common;
 using System;
 using System.Collections.Generic;
+using System.Collections;
 namespace rqo150v {
     internal class QBEstimateBuilder : QBBuilderBase {
         public static string OutputInfo = "<output name=referencenumber                desc='Transaction reference number.'/>"
@@ -186,7 +187,7 @@ namespace rqo150v {
 
         protected internal void SetLines(IScriptContext request, QBEstimateComponent estimate) {
             System.String[] existingLineIds = null;
-            UntypedList listofEltoEle = new UntypedList();
+            ArrayList listofEltoEle = new ArrayList();
             int itemCount = 0;
             if (this.Mode() == BuilderMode.Update) {
                 existingLineIds = new System.String[estimate.GetLineCount()];
@@ -341,9 +342,9 @@ namespace rqo150v {
                 }
             }
             if (this.Mode() == BuilderMode.Update) {
-                for (int groupIndex = 0; groupIndex < listofEltoEle.Size(); groupIndex++) {
+                for (int groupIndex = 0; groupIndex < listofEltoEle.Count; groupIndex++) {
                     int lineCount = estimate.GetLineCount();
-                    ItemGroupLineEditor lineKeyEle = (ItemGroupLineEditor) listofEltoEle.Get(groupIndex);
+                    ItemGroupLineEditor lineKeyEle = (ItemGroupLineEditor) listofEltoEle[groupIndex];
                     System.String groupLineId = lineKeyEle.LineId();
                     if (groupLineId.Equals("-1")) {
                         estimate.AppendLine();

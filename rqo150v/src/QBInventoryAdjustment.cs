@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	/// <summary>
@@ -195,7 +197,7 @@ namespace rqo150v
 			return this.lastIndex;
 		}
 
-		public ObjectList AdjustmentLines()
+		public ArrayList AdjustmentLines()
 		{
 			return this.lines.Entries();
 		}
@@ -209,7 +211,7 @@ namespace rqo150v
 			{
 				index = field.Index();
 				bool read = field.IsRead();
-				QBAdjustmentLine line = (QBAdjustmentLine) this.lines.Entries().Get(index);
+				QBAdjustmentLine line = (QBAdjustmentLine) this.lines.Entries()[index];
 				if (read)
 				{
 					return line.LotNumber();

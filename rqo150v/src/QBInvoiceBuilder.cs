@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -232,7 +233,7 @@ namespace rqo150v
         protected internal void SetLines(IScriptContext request, QBInvoiceComponent arInvoice)
         {
             string[] arrLineItemIds = null;
-            UntypedList arrItemSD = new UntypedList();
+            ArrayList arrItemSD = new ArrayList();
             int qboItemLineCount = 0;
             int i;
             ItemGroupLineEditor item;
@@ -512,10 +513,10 @@ namespace rqo150v
             }
             if (Mode() == BuilderMode.Update)
             {
-                for (i = 0; i < arrItemSD.Size(); i++)
+                for (i = 0; i < arrItemSD.Count; i++)
                 {
                     qboItemLineCount = arInvoice.GetLineCount();
-                    item = (ItemGroupLineEditor)arrItemSD.Get(i);
+                    item = (ItemGroupLineEditor)arrItemSD[i];
                     sItemLineId = item.LineId();
                     if (sItemLineId.Equals("-1"))
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -14,13 +15,13 @@ namespace rqo150v
 			// ==================================
 			if (entries == null)
 			{
-				entries = new ObjectList();
+				entries = new ArrayList();
 			}
 			entries.Add(new QBGroupedItemLine(reference));
-			((QBGroupedItemLine)entries.LastItem()).SetElement(lineElement);
-			((QBGroupedItemLine)entries.LastItem()).SetRetElement(lineRetElement);
-			((QBGroupedItemLine) entries.LastItem()).SetGroupElement(groupElement);
-			((QBGroupedItemLine) entries.LastItem()).SetGroupRetElement(groupRetElement);
+			((QBGroupedItemLine)entries[entries.Count - 1]).SetElement(lineElement);
+			((QBGroupedItemLine)entries[entries.Count - 1]).SetRetElement(lineRetElement);
+			((QBGroupedItemLine) entries[entries.Count - 1]).SetGroupElement(groupElement);
+			((QBGroupedItemLine) entries[entries.Count - 1]).SetGroupRetElement(groupRetElement);
 			// ==================================
 			// EOF: QBVector xs Method Code Gen
 			// ==================================

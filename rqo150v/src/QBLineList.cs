@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	/// <summary>
@@ -12,7 +14,7 @@ namespace rqo150v
 		protected internal string groupElement;
 		protected internal string lineRetElement;
 		protected internal string groupRetElement;
-		protected internal ObjectList entries;
+		protected internal ArrayList entries;
 
 		public QBLineList(object owner, string lineName, string groupName, string lineRetName, string groupRetName, int addMode, int modMode, int queryMode) : base(owner, lineName, lineName, addMode, modMode, queryMode)
 		{
@@ -24,11 +26,11 @@ namespace rqo150v
 
 		public abstract void AddLine(string reference);
 
-		public ObjectList Entries()
+		public ArrayList Entries()
 		{
 			if (entries == null)
 			{
-				entries = new ObjectList();
+				entries = new ArrayList();
 			}
 			return entries;
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Collections;
 
 
 namespace rqo150v
@@ -384,7 +385,7 @@ namespace rqo150v
 			int lineCount;
 			string groupLineId, deleteAbsentLines, existingLineId;
 
-			UntypedList groupLines = new UntypedList();
+			ArrayList groupLines = new ArrayList();
 
 			int itemCount = 0;
 
@@ -658,10 +659,10 @@ namespace rqo150v
 			}
 			if (Mode() == BuilderMode.Update)
 			{
-				for (i = 0; i < groupLines.Size(); i++)
+				for (i = 0; i < groupLines.Count; i++)
 				{
 					lineCount = order.GetLineCount();
-					groupLine = (ItemGroupLineEditor)groupLines.Get(i);
+					groupLine = (ItemGroupLineEditor)groupLines[i];
 					groupLineId = groupLine.LineId();
 					if (groupLineId.Equals("-1"))
 					{

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	/// <summary>
@@ -88,7 +90,7 @@ namespace rqo150v
 			return this.amount.Value();
 		}
 
-		public override ObjectList ItemLines()
+		public override ArrayList ItemLines()
 		{
 			return this.itemLines.Entries();
 		}
@@ -214,9 +216,9 @@ namespace rqo150v
 				index = field.Index();
 				// An index outside the range is silently ignored, so both reads and writes fall
 				// through to return an empty string.
-				if (index >= 0 && index < this.itemLines.Entries().Size())
+				if (index >= 0 && index < this.itemLines.Entries().Count)
 				{
-					line = (QBItemLine) this.itemLines.Entries().Get(index);
+					line = (QBItemLine) this.itemLines.Entries()[index];
 					if (field.IsRead())
 					{
 						return line.LinkToTxnId();
@@ -227,9 +229,9 @@ namespace rqo150v
 			else if (field.IsNamed("ItemLineLinkToTxnLineId"))
 			{
 				index = field.Index();
-				if (index >= 0 && index < this.itemLines.Entries().Size())
+				if (index >= 0 && index < this.itemLines.Entries().Count)
 				{
-					line = (QBItemLine) this.itemLines.Entries().Get(index);
+					line = (QBItemLine) this.itemLines.Entries()[index];
 					if (field.IsRead())
 					{
 						return line.LinkToTxnLineId();
@@ -240,9 +242,9 @@ namespace rqo150v
 			else if (field.IsNamed("ItemLineSerialNumber") || field.IsNamed("LineItems.SerialNumber"))
 			{
 				index = field.Index();
-				if (index >= 0 && index < this.itemLines.Entries().Size())
+				if (index >= 0 && index < this.itemLines.Entries().Count)
 				{
-					line = (QBItemLine) this.itemLines.Entries().Get(index);
+					line = (QBItemLine) this.itemLines.Entries()[index];
 					if (field.IsRead())
 					{
 						return line.SerialNumber();
@@ -253,9 +255,9 @@ namespace rqo150v
 			else if (field.IsNamed("ItemLineLotNumber") || field.IsNamed("LineItems.LotNumber"))
 			{
 				index = field.Index();
-				if (index >= 0 && index < this.itemLines.Entries().Size())
+				if (index >= 0 && index < this.itemLines.Entries().Count)
 				{
-					line = (QBItemLine) this.itemLines.Entries().Get(index);
+					line = (QBItemLine) this.itemLines.Entries()[index];
 					if (field.IsRead())
 					{
 						return line.LotNumber();

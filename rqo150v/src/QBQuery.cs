@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 namespace rqo150v
 {
 	///Builds qbXML query requests, including iterator requests, and parses the returned records.
@@ -9,7 +10,7 @@ namespace rqo150v
 		private int requestMode;
 		private string lastRequest;
 		private string lastResponse;
-		protected internal ObjectList results;
+		protected internal ArrayList results;
 		//-----------------------------------------
 		//Utility Functions
 		//-----------------------------------------
@@ -29,7 +30,7 @@ namespace rqo150v
 			maxReturned = 0;
 			queryTypeName = "";
 			findWithChildren = false;
-			results = new ObjectList();
+			results = new ArrayList();
 			criteria = new QBSearchCriteria();
 			retrieveNamesOnly = false;
 			includeComponentLineItems = true;
@@ -76,7 +77,7 @@ namespace rqo150v
 		public int IteratorRemainingCount() { int result = (iteratorRemainingCount); return (result); }
 		public bool IncludeLineItems() { bool result = (includeLineItems); return (result); }
 		public int MaxReturned() { int result = (maxReturned); return (result); }
-		public ObjectList Results() { ObjectList result = (results); return (result); }
+		public ArrayList Results() { ArrayList result = (results); return (result); }
 		public bool IterateResults() { bool result = (iterateResults); return (result); }
 		public QBSearchCriteria Criteria() { QBSearchCriteria result = (criteria); return (result); }
 		public bool RetrieveNamesOnly() { bool result = (retrieveNamesOnly); return (result); }
@@ -677,13 +678,13 @@ namespace rqo150v
 				if (!check) throw error;
 			}
 			//Copy the parsed records into the result list.
-			results = new ObjectList();
-			for (int index = 0; index < handler.records.Size(); index++) {
+			results = new ArrayList();
+			for (int index = 0; index < handler.records.Count; index++) {
 				// ID and name lists can be shorter than the records list, for example when no ID
 				// was found; missing entries become empty strings.
-				string id; id = index<handler.ids.Size()?(string)handler.ids.ItemAt(index):"";
-				string name; name = index<handler.names.Size()?(string)handler.names.ItemAt(index):"";
-				results.Append(new SearchRecord(id,name,(string)handler.records.ItemAt(index)));
+				string id; id = index<handler.ids.Count?(string)handler.ids[index]:"";
+				string name; name = index<handler.names.Count?(string)handler.names[index]:"";
+				results.Add(new SearchRecord(id,name,(string)handler.records[index]));
 			}
 			// The iterator ID and remaining count from this response drive the next call to ContinueSearch.
 			SetIteratorId(handler.iteratorId);	//Copy in the Iterator ID.
@@ -936,14 +937,14 @@ namespace rqo150v
 			public void SetCheckSignon(bool value) { checkSignon = value; }
 			public void SetMessageSetName(string value) { msgSetName = value; }
 			public bool acceptPartialResults = false;
-			public ObjectList records = new ObjectList();
-			public ObjectList ids = new ObjectList();
-			public ObjectList names = new ObjectList();
+			public ArrayList records = new ArrayList();
+			public ArrayList ids = new ArrayList();
+			public ArrayList names = new ArrayList();
 			private bool checkSignon = false;
 			private int startTagCount = 0;
 			public string iteratorId="";
 			public int iteratorRemainingCount;
-			private ObjectList elementStack = new ObjectList();
+			private ArrayList elementStack = new ArrayList();
 			private byte lessThan = ((byte)'<');
 			private byte greaterThan = ((byte)'>');
 			private byte slash = ((byte)'/');
@@ -1030,7 +1031,7 @@ namespace rqo150v
 									// When a Name was seen and FullName follows, the name slot is
 									// emptied again so FullName replaces Name rather than being
 									// appended to it.
-									names.Set("",names.Size()-1);	//Empty placeholder, Column 2.
+									names[names.Count-1] = "";	//Empty placeholder, Column 2.
 								}
 							}
 						}
@@ -1044,7 +1045,7 @@ namespace rqo150v
 									// A name only counts when its parent is the Ret element
 									// itself; a FullName nested inside a reference element is
 									// ignored.
-									parentName = (string)elementStack.Get(elementStack.Size()-1);
+									parentName = (string)elementStack[elementStack.Count-1];
 									check = !IsRetElement(parentName);
 									if (!check) {
 										waitingForName = false;
@@ -1084,13 +1085,13 @@ namespace rqo150v
 				check = !readingName;
 				if (!check) {
 					//The name may arrive in pieces, so append each piece to the current name.
-					last = names.Size()-1;
-					name = (string)names.ItemAt(last);
+					last = names.Count-1;
+					name = (string)names[last];
 					// The shown code does not explain the argument 9; each chunk of name text is
 					// appended to the last name slot, so a name split across chunks is rebuilt in
 					// order.
 					name+=TextHelper.DecodeUtf8(TextHelper.UnescapeXml(9,data));
-					names.Set(name,last);	//column2.
+					names[last] = name;	//column2.
 				}
 			}
 			//-----------------------------------------
@@ -1124,7 +1125,7 @@ namespace rqo150v
 						}
 					}	
 				}
-				elementStack.RemoveItemAt(elementStack.Size()-1);
+				elementStack.RemoveAt(elementStack.Count-1);
 			}
 			//-----------------------------------------
 			public void xb(string text) {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -14,7 +15,7 @@ namespace rqo150v
 			// ==================================
 			if (entries == null)
 			{
-				entries = new ObjectList();
+				entries = new ArrayList();
 			}
 			entries.Add(new QBReturnedItemLine(reference));
             // ==================================

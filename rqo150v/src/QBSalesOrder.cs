@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	internal sealed class QBSalesOrder : QBSalesTransactionBase
@@ -207,12 +209,12 @@ namespace rqo150v
 			return isManuallyClosed.State();
 		}
 
-		public override ObjectList ItemLines()
+		public override ArrayList ItemLines()
 		{
 			return this.lines.Entries();
 		}
 
-		public ObjectList LinkedTxns()
+		public ArrayList LinkedTxns()
 		{
 			return linkedTxns.Entries();
 		}
@@ -237,9 +239,9 @@ namespace rqo150v
 				{
 					// The index is not range checked here; an out-of-range index fails in the list
 					// lookup.
-					return ((QBSalesOrderLine) this.lines.Entries().Get(index)).InventorySiteId();
+					return ((QBSalesOrderLine) this.lines.Entries()[index]).InventorySiteId();
 				}
-				((QBSalesOrderLine) this.lines.Entries().Get(index)).SetInventorySiteId(column.Value());
+				((QBSalesOrderLine) this.lines.Entries()[index]).SetInventorySiteId(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.InventorySiteName"))
@@ -247,9 +249,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return ((QBSalesOrderLine) this.lines.Entries().Get(index)).InventorySiteName();
+					return ((QBSalesOrderLine) this.lines.Entries()[index]).InventorySiteName();
 				}
-				((QBSalesOrderLine) this.lines.Entries().Get(index)).SetInventorySiteName(column.Value());
+				((QBSalesOrderLine) this.lines.Entries()[index]).SetInventorySiteName(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.SerialNumber"))
@@ -257,9 +259,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return ((QBSalesOrderLine) this.lines.Entries().Get(index)).SerialNumber();
+					return ((QBSalesOrderLine) this.lines.Entries()[index]).SerialNumber();
 				}
-				((QBSalesOrderLine) this.lines.Entries().Get(index)).SetSerialNumber(column.Value());
+				((QBSalesOrderLine) this.lines.Entries()[index]).SetSerialNumber(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.LotNumber"))
@@ -267,9 +269,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return ((QBSalesOrderLine) this.lines.Entries().Get(index)).LotNumber();
+					return ((QBSalesOrderLine) this.lines.Entries()[index]).LotNumber();
 				}
-				((QBSalesOrderLine) this.lines.Entries().Get(index)).SetLotNumber(column.Value());
+				((QBSalesOrderLine) this.lines.Entries()[index]).SetLotNumber(column.Value());
 				return "";
 			}
 			return base.HandleSetting(column);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections;
 
 namespace rqo150v {
 internal class QBSalesOrderBuilder : QBBuilderBase{
@@ -473,7 +474,7 @@ internal class QBSalesOrderBuilder : QBBuilderBase{
 
 		string[] existingLineIds = null;
 		List<string> lineIds = new List<string>();
-		UntypedList groupLines = new UntypedList();
+		ArrayList groupLines = new ArrayList();
 
 		int count = 0;
 
@@ -639,9 +640,9 @@ if(!InputHelper.IsEmpty(rate)){
 
 
 		if(Mode()==BuilderMode.Update){
-			for(int i=0;i<groupLines.Size();i++){
+			for(int i=0;i<groupLines.Count;i++){
 				int lineCount = order.GetLineCount();
-				ItemGroupLineEditor groupItem = (ItemGroupLineEditor)groupLines.Get(i);
+				ItemGroupLineEditor groupItem = (ItemGroupLineEditor)groupLines[i];
 				String groupLineId = groupItem.LineId();
 				if(groupLineId.Equals("-1")){
 				order.AppendLine();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -142,7 +143,7 @@ namespace rqo150v
 			return creditCardTxnInfo.ValueXml();
 		}
 
-		public override ObjectList ItemLines()
+		public override ArrayList ItemLines()
 		{
 			return this.lines.Entries();
 		}
@@ -225,9 +226,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return this.lines.Entries().Get(index) is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries().Get(index)).InventorySiteId() : "";
+					return this.lines.Entries()[index] is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries()[index]).InventorySiteId() : "";
 				}
-				((QBSalesReceiptLine) this.lines.Entries().Get(index)).SetInventorySiteId(column.Value());
+				((QBSalesReceiptLine) this.lines.Entries()[index]).SetInventorySiteId(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.InventorySiteName"))
@@ -235,9 +236,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return this.lines.Entries().Get(index) is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries().Get(index)).InventorySiteName() : "";
+					return this.lines.Entries()[index] is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries()[index]).InventorySiteName() : "";
 				}
-				((QBSalesReceiptLine) this.lines.Entries().Get(index)).SetInventorySiteName(column.Value());
+				((QBSalesReceiptLine) this.lines.Entries()[index]).SetInventorySiteName(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.SerialNumber"))
@@ -245,9 +246,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return this.lines.Entries().Get(index) is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries().Get(index)).SerialNumber() : "";
+					return this.lines.Entries()[index] is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries()[index]).SerialNumber() : "";
 				}
-				((QBSalesReceiptLine) this.lines.Entries().Get(index)).SetSerialNumber(column.Value());
+				((QBSalesReceiptLine) this.lines.Entries()[index]).SetSerialNumber(column.Value());
 				return "";
 			}
 			if (column.IsNamed("LineItems.LotNumber"))
@@ -255,9 +256,9 @@ namespace rqo150v
 				index = column.Index();
 				if (column.IsRead())
 				{
-					return this.lines.Entries().Get(index) is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries().Get(index)).LotNumber() : "";
+					return this.lines.Entries()[index] is QBSalesReceiptLine ? ((QBSalesReceiptLine) this.lines.Entries()[index]).LotNumber() : "";
 				}
-				((QBSalesReceiptLine) this.lines.Entries().Get(index)).SetLotNumber(column.Value());
+				((QBSalesReceiptLine) this.lines.Entries()[index]).SetLotNumber(column.Value());
 				return "";
 			}
 			return base.HandleSetting(column);

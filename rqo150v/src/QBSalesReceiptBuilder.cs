@@ -1,5 +1,6 @@
 using System ;
 using System.Collections.Generic;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -397,7 +398,7 @@ namespace rqo150v
 			// groups collects one entry for each existing line that carries a group id. This
 			// happens only when Mode() returns 1, and these entries are written back after the input
 			// loop.
-			UntypedList groups = new UntypedList();
+			ArrayList groups = new ArrayList();
 			int itemCount = 0;
 			if (this.Mode() == BuilderMode.Update)
 			{
@@ -704,10 +705,10 @@ namespace rqo150v
 			}
 			if (this.Mode() == BuilderMode.Update)
 			{
-				for (int i = 0; i < groups.Size(); i++)
+				for (int i = 0; i < groups.Count; i++)
 				{
 					int count = receipt.GetLineCount();
-					ItemGroupLineEditor group = (ItemGroupLineEditor) groups.Get(i);
+					ItemGroupLineEditor group = (ItemGroupLineEditor) groups[i];
 					string groupLineId = group.LineId();
 					// A group marked "-1" is new, so a line is appended at the old count and the
 					// group is written there. Other groups are written back only if their line id

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	internal sealed class QBSalesReceiptLineList : QBItemLineList
@@ -14,7 +16,7 @@ namespace rqo150v
 			bool isMissing = this.entries == null;
 			if (isMissing)
 			{
-				this.entries = new ObjectList();
+				this.entries = new ArrayList();
 			}
 			this.entries.Add(new QBSalesReceiptLine(id));
 		}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -23,7 +24,7 @@ namespace rqo150v
 			return kind;
 		}
 
-		public override ObjectList ItemLines()
+		public override ArrayList ItemLines()
 		{
 			return lines.Entries();
 		}

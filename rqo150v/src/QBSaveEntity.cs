@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -57,10 +58,10 @@ namespace rqo150v
 				metaInput.SetValue("connectionobject", RequestDefaults.GetConnectionString(context));
 				results.Clear();
 				((ScriptRunner) ((object) context)).RunOperation(new yll(), metaInput, this);
-				UntypedList listColumns = new UntypedList();
-				for (int i = 0; i < results.Size(); i++)
+				ArrayList listColumns = new ArrayList();
+				for (int i = 0; i < results.Count; i++)
 				{
-					AttributeList column = (AttributeList) results.ItemAt(i);
+					AttributeList column = (AttributeList) results[i];
 					if (InputHelper.ParseBool(column.GetValue("islist"), false))
 					{
 						listColumns.Add(column.GetValue("columnname").ToLower());
@@ -70,7 +71,7 @@ namespace rqo150v
 				TempTables tempTables = new TempTables(scriptContext);
 				string tempTable = query.GetValue("TempSelectTable");
 				AttributeItem[] rows = tempTables.GetRows(tempTable);
-				UntypedMap singleValues = new UntypedMap();
+				Hashtable singleValues = new Hashtable();
 				string behavior = GetBehaviorName(lineKey);
 				if (rows.Length > 0)
 				{
@@ -85,7 +86,7 @@ namespace rqo150v
 							{
 								if (singleValues.ContainsKey(columnName))
 								{
-									if (!((string) singleValues.Get(columnName)).Equals(row.GetValue(columnName)))
+									if (!((string) singleValues[columnName]).Equals(row.GetValue(columnName)))
 									{
 										tempTables.Clear(tempTable);
 										throw new QBOperationException("Multiple values found for the " + columnName + " column. Please specify only a single value.");
@@ -94,7 +95,7 @@ namespace rqo150v
 								else
 								{
 									request.SetValue(columnName, row.GetValue(columnName));
-									singleValues.Put(columnName, row.GetValue(columnName));
+									singleValues[columnName] = row.GetValue(columnName);
 								}
 							}
 							else
@@ -107,7 +108,7 @@ namespace rqo150v
 					if (singleValues.Contains(entityName.ToLower() + "id"))
 					{
 						operation = "qbUpdate" + entityName;
-						request.SetValue("id", (string) singleValues.Get(entityName.ToLower() + "id"));
+						request.SetValue("id", (string) singleValues[entityName.ToLower() + "id"]);
 					}
 				}
 				tempTables.Clear(tempTable);
@@ -120,7 +121,7 @@ namespace rqo150v
 			}
 			if (objectType.Equals("List") || objectType.Equals("Transaction") || objectType.Equals("KnownList") || objectType.Equals("KnownTransaction"))
 			{
-				if (childTables.Size() < 1)
+				if (childTables.Count < 1)
 				{
 					OutputEntities();
 				}

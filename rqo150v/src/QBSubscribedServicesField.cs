@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -21,24 +22,24 @@ namespace rqo150v
 		}
 		internal override void LoadXml(System.String value)
 		{
-			services = new ObjectList();
+			services = new ArrayList();
 			try
 			{
 				XmlPathDocument parser = new XmlPathDocument();
 				parser.SetKeepWhitespace(true);
 				parser.Load("<SubscribedServices>" + value + "</SubscribedServices>");
 				parser.MoveTo("/SubscribedServices");
-				ObjectList serviceNodes;
+				ArrayList serviceNodes;
 				serviceNodes = parser.ChildElements();
-				for (int serviceIndex = 0 ; serviceIndex < serviceNodes.Size() ; serviceIndex++)
+				for (int serviceIndex = 0 ; serviceIndex < serviceNodes.Count ; serviceIndex++)
 				{
-					ObjectList children = ((ParsedElement) serviceNodes.Get(serviceIndex)).Children();
+					ArrayList children = ((ParsedElement) serviceNodes[serviceIndex]).Children();
 					System.String name = "";
 					System.String domain = "";
 					System.String status = "";
-					for (int childIndex = 0 ; childIndex < children.Size() ; childIndex++)
+					for (int childIndex = 0 ; childIndex < children.Count ; childIndex++)
 					{
-						ParsedElement child = (ParsedElement) children.Get(childIndex);
+						ParsedElement child = (ParsedElement) children[childIndex];
 						if (child.Name().Equals("Name"))
 						{
 							name = child.Text();
@@ -59,10 +60,10 @@ namespace rqo150v
 			{
 			}
 		} //
-		public ObjectList Services()
+		public ArrayList Services()
 		{
 			return this.services;
 		}
-		private ObjectList services = new ObjectList(); // Subscribed service array.
+		private ArrayList services = new ArrayList(); // Subscribed service array.
 	}
 }

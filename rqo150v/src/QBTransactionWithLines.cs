@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace rqo150v
 {
 	/// <summary>
@@ -10,7 +12,7 @@ namespace rqo150v
 
 		public QBRefField template;
 
-		public ObjectList ExpenseLines()
+		public ArrayList ExpenseLines()
 		{
 			return this.expenseLines.Entries();
 		}
@@ -19,7 +21,7 @@ namespace rqo150v
 		/// The default is no line item collection. Subclasses override this, and lookups by line
 		/// item name then fail with error 303.
 		/// </summary>
-		public virtual ObjectList ItemLines()
+		public virtual ArrayList ItemLines()
 		{
 			return null;
 		}
@@ -49,7 +51,7 @@ namespace rqo150v
 					throw new RequestException(303, "No LineItems collection present.");
 				}
 				// The index is passed to the collection as is and is not range-checked here.
-				line = (QBAggregateField) this.ItemLines().ItemAt(index);
+				line = (QBAggregateField) this.ItemLines()[index];
 				result = line.SubFieldValue(subField);
 			}
 			else
@@ -73,7 +75,7 @@ namespace rqo150v
 				{
 					throw new RequestException(303, "No LineItems collection present.");
 				}
-				line = (QBAggregateField) this.ItemLines().ItemAt(index);
+				line = (QBAggregateField) this.ItemLines()[index];
 				line.SetSubFieldValue(subField, value);
 			}
 			else

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using System.Collections;
 
 namespace rqo150v
 {
     class QBXmlVersionLookup : IRowReceiver
     {
-        private UntypedList rows = new UntypedList();
+        private ArrayList rows = new ArrayList();
 
         public string GetSupportedVersion(IScriptContext context, AttributeItem request)
         {
@@ -30,9 +31,9 @@ namespace rqo150v
             request.SetValue("objecttype", prevoperation);
             request.SetValue("maxresults", maxresults);
 
-            if (rows.Size() > 0)
+            if (rows.Count > 0)
             {
-                AttributeItem hostRow = (AttributeItem)rows.Get(0);
+                AttributeItem hostRow = (AttributeItem)rows[0];
                 int versionCount = hostRow.CountValues("qb:supportedqbxmlversion");
                 if (versionCount > 0)
                 {

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 
 using Microsoft.VisualBasic;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -24,7 +25,7 @@ namespace rqo150v
 
 		private ConnectorOwner events = null;
 
-		private ObjectList applications = new ObjectList();
+		private ArrayList applications = new ArrayList();
 
 		// The default QuickBooks connection string
 		private string defaultConnectionString = "";
@@ -37,7 +38,7 @@ namespace rqo150v
 
 		private bool interactiveLogon = false;
 
-		private ObjectList requestStates = new ObjectList();
+		private ArrayList requestStates = new ArrayList();
 
 		/// <summary>
 		/// connection is built here, before U() runs, because U() dereferences it; events are only raised
@@ -54,7 +55,7 @@ namespace rqo150v
 		}
 
 		/// Returns the Companies collection.
-		public ObjectList Applications()
+		public ArrayList Applications()
 		{
 			return applications;
 		} // Y
@@ -135,7 +136,7 @@ namespace rqo150v
 			this.SetTimeout(30);
 			// Replaces the application list, so every entry added through p(string, string,
 			// string, int) is lost and index-based lookups start over.
-			applications = new ObjectList();
+			applications = new ArrayList();
 		} // Reset
 
 		/// Shut down the server.
@@ -346,7 +347,7 @@ namespace rqo150v
 			ConnectorRequestState state = null;
 			try
 			{
-				state = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(id)));
+				state = (ConnectorRequestState)(requestStates[requestStates.IndexOf(id)]);
 			}
 			catch (Exception e)
 			{
@@ -378,7 +379,7 @@ namespace rqo150v
 			// connection string is used as is.
 			if (applicationIndex != -1)
 			{
-				ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(applicationIndex));
+				ConnectorApplication application = (ConnectorApplication)(applications[applicationIndex]);
 				connectionString = application.ConnectionString();
 				// ApplicationName is our way of sending the connector's AppName/AppID to QuickBooks
 				// via a web connection. It is only added when the connection string doesn't
@@ -455,7 +456,7 @@ namespace rqo150v
 			ConnectorRequestState state = null;
 			try
 			{
-				state = (ConnectorRequestState)(requestStates.ItemAt(requestStates.IndexOf(id)));
+				state = (ConnectorRequestState)(requestStates[requestStates.IndexOf(id)]);
 			}
 			catch (Exception)
 			{
@@ -617,9 +618,9 @@ namespace rqo150v
 		{
 			int result = -1;
 			int index = 0;
-			while (index < applications.Size())
+			while (index < applications.Count)
 			{
-				ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(index));
+				ConnectorApplication application = (ConnectorApplication)(applications[index]);
 				if (TextHelper.EqualsIgnoreCase(application.Name(), name))
 				{
 					result = index;
@@ -665,7 +666,7 @@ namespace rqo150v
 				applicationIndex = this.FindApplication(user);
 				if (applicationIndex != -1)
 				{
-					ConnectorApplication application = (ConnectorApplication)(applications.ItemAt(applicationIndex));
+					ConnectorApplication application = (ConnectorApplication)(applications[applicationIndex]);
 					if (application.Kind() == 1)
 					{
 						string domain = "";
@@ -747,7 +748,7 @@ namespace rqo150v
 			{
 				this.events.FireConnected(id, code, text);
 			}
-			requestStates.Append(new rqo150v.ConnectorRequestState(id, 4));
+			requestStates.Add(new rqo150v.ConnectorRequestState(id, 4));
 		} // FireConnected
 
 		protected internal override void OnDisconnected(string id, int code, string text)
@@ -757,7 +758,7 @@ namespace rqo150v
 			{
 				// The connection state is removed before the disconnect event; the event still
 				// fires if removal throws.
-				requestStates.RemoveItemAt(requestStates.IndexOf(id));
+				requestStates.RemoveAt(requestStates.IndexOf(id));
 			}
 			finally
 			{

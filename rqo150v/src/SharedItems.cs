@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -7,15 +8,15 @@ namespace rqo150v
 	/// </summary>
 	internal class SharedItems
 	{
-		private UntypedMap items = new UntypedMap();
+		private Hashtable items = new Hashtable();
 
 		internal OpenAttributeItem GetItem(string name)
 		{
-			OpenAttributeItem item = (OpenAttributeItem)items.Get(name);
+			OpenAttributeItem item = (OpenAttributeItem)items[name];
 			if (item == null)
 			{
 				item = new OpenAttributeItem();
-				items.Put(name, item);
+				items[name] = item;
 			}
 			return item;
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using System.Xml;
+using System.Collections;
 
 namespace rqo150v
 {
@@ -105,9 +106,9 @@ namespace rqo150v
 		/// <summary>
 		/// The child elements of the current element.
 		/// </summary>
-		public ObjectList ChildElements()
+		public ArrayList ChildElements()
 		{
-			return current == null ? new ObjectList() : new ParsedElement(current).Children();
+			return current == null ? new ArrayList() : new ParsedElement(current).Children();
 		}
 
 		/// <summary>

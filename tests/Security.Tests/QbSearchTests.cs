@@ -259,12 +259,12 @@ namespace Security.Tests
 		{
 			QBQuery q = Query(18, "13.0");
 			q.HandleSetting(new ConfigSetting("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"0\" statusSeverity=\"Info\" statusMessage=\"Status OK\" iteratorRemainingCount=\"4\" iteratorID=\"{x}\"><ItemServiceRet><ListID>1</ListID><Name>A &amp; B</Name><FullName>P:A &amp; B</FullName><ParentRef><FullName>P</FullName></ParentRef></ItemServiceRet><ItemGroupRet><ListID>2</ListID><Name>G</Name></ItemGroupRet><ClassRet><ListID>3</ListID></ClassRet></ItemQueryRs></QBXMLMsgsRs></QBXML>"));
-			Assert.Equal(2, q.Results().Size());
-			SearchRecord first = (SearchRecord)q.Results().ItemAt(0);
+			Assert.Equal(2, q.Results().Count);
+			SearchRecord first = (SearchRecord)q.Results()[0];
 			Assert.Equal("1", first.id);
 			Assert.Equal("P:A & B", first.name);
 			Assert.Contains("<Name>A &amp; B</Name>", first.xml);
-			Assert.Equal("G", ((SearchRecord)q.Results().ItemAt(1)).name);
+			Assert.Equal("G", ((SearchRecord)q.Results()[1]).name);
 			Assert.Equal("{x}", q.IteratorId());
 			Assert.Equal(4, q.IteratorRemainingCount());
 			RequestException error = Assert.Throws<RequestException>(() => q.HandleSetting(new ConfigSetting("ParseResponse=<?xml version=\"1.0\" ?><QBXML><QBXMLMsgsRs><ItemQueryRs statusCode=\"3100\" statusSeverity=\"Error\" statusMessage=\"Bad &amp; wrong\"/></QBXMLMsgsRs></QBXML>")));
